@@ -1,0 +1,101 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security.Permissions;
+using Microsoft.VisualC;
+using Microsoft.Win32.SafeHandles;
+namespace ThermoFisher.Foundation.IO
+{
+	/// <summary>
+	/// Owns one native CFilter; every path that replaces or drops the pointer runs cls and then
+	/// delete on the old one first, so a filter is freed at most once.
+	/// </summary>
+	internal class FilterPointer : IDisposable
+	{
+		private unsafe CFilter* m_ptr;
+
+		public unsafe FilterPointer()
+		{
+			m_ptr = null;
+		}
+
+		private unsafe void ReleaseFilter()
+		{
+			CFilter* ptr = m_ptr;
+			if (ptr != null)
+			{
+				Module1.cls(ptr);
+				Module1.delete(ptr);
+			}
+			m_ptr = null;
+		}
+
+		[SpecialName]
+		public unsafe static CFilter* op_MemberSelection(FilterPointer pointer)
+		{
+			return pointer.m_ptr;
+		}
+
+		public unsafe CFilter* Get()
+		{
+			return m_ptr;
+		}
+
+		/// <summary>
+		/// Frees the held filter before taking the new one, so passing the pointer already held
+		/// would leave a freed pointer behind.
+		/// </summary>
+		public unsafe void Reset(CFilter* ptr)
+		{
+			CFilter* ptr2 = m_ptr;
+			if (ptr2 != null)
+			{
+				Module1.cls(ptr2);
+				Module1.delete(ptr2);
+			}
+			m_ptr = ptr;
+		}
+
+		public unsafe void Reset()
+		{
+			CFilter* ptr = m_ptr;
+			if (ptr != null)
+			{
+				Module1.cls(ptr);
+				Module1.delete(ptr);
+			}
+			m_ptr = null;
+		}
+
+		/// <summary>
+		/// Both branches free the filter the same way; m_ptr is nulled after, so a second Dispose
+		/// does nothing.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				CFilter* ptr = m_ptr;
+				if (ptr != null)
+				{
+					Module1.cls(ptr);
+					Module1.delete(ptr);
+				}
+				m_ptr = null;
+				return;
+			}
+			ReleaseFilter();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

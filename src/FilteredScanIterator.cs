@@ -1,0 +1,191 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Security.Permissions;
+using Microsoft.VisualC;
+using Microsoft.Win32.SafeHandles;
+namespace ThermoFisher.Foundation.IO
+{
+	public class FilteredScanIterator : IDisposable
+	{
+		private RawFile m_file;
+
+		private readonly FilterPointer m_pCurrentSpectrumFilter;
+
+		private int m_firstSpectrumNumber;
+
+		private int m_lastSpectrumNumber;
+
+		private int m_currentSpectrumNumber;
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool IsOpen()
+		{
+			RawFile rawFile = m_file;
+			if (rawFile != null)
+			{
+				int result;
+				if ((nint)rawFile.m_pRawfile == 0L)
+				{
+					result = 0;
+				}
+				else
+				{
+					result = 1;
+				}
+				return (byte)result != 0;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Allocates and constructs a fresh native filter, hands ownership to
+		/// m_pCurrentSpectrumFilter (freeing any earlier one), then fills it from the managed
+		/// filter.
+		/// </summary>
+		private unsafe void SetFilter(ScanFilter filter)
+		{
+			CFilter* ptr = (CFilter*)Module1.@new(456u);
+			bool flag = false;
+			CFilter* cf;
+			try
+			{
+				if (ptr != null)
+				{
+					cf = Module1.chf(ptr);
+					flag = true;
+				}
+				else
+				{
+					cf = null;
+					flag = true;
+				}
+			}
+			finally
+			{
+				// Frees the raw allocation only if the constructor call threw before the flag was
+				// set.
+				if (!flag)
+				{
+					Module1.delete(ptr);
+				}
+			}
+			m_pCurrentSpectrumFilter.Reset(cf);
+			filter.ToCFilter(m_pCurrentSpectrumFilter.Get());
+		}
+
+		/// <summary>
+		/// Accepts a value only when the file is open and it lies within the first..last range
+		/// inclusive; anything else is ignored without error.
+		/// </summary>
+		public unsafe int SpectrumPosition
+		{
+			set
+			{
+				RawFile rawFile = m_file;
+				if (rawFile != null)
+				{
+					int num;
+					if ((nint)rawFile.m_pRawfile == 0L)
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					byte b = (byte)num;
+					if (b != 0 && value >= m_firstSpectrumNumber && value <= m_lastSpectrumNumber)
+					{
+						m_currentSpectrumNumber = value;
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// False when no file is open; otherwise true while the position is past the first
+		/// spectrum.
+		/// </summary>
+		public unsafe bool HasPreviousSpectrum
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				RawFile rawFile = m_file;
+				if (rawFile != null)
+				{
+					int num;
+					if ((nint)rawFile.m_pRawfile == 0L)
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					byte b = (byte)num;
+					if (b != 0)
+					{
+						return m_currentSpectrumNumber > m_firstSpectrumNumber;
+					}
+				}
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// False when no file is open; otherwise true while the position is before the last
+		/// spectrum.
+		/// </summary>
+		public unsafe bool HasNextSpectrum
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				RawFile rawFile = m_file;
+				if (rawFile != null)
+				{
+					int num;
+					if ((nint)rawFile.m_pRawfile == 0L)
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					byte b = (byte)num;
+					if (b != 0)
+					{
+						return m_currentSpectrumNumber < m_lastSpectrumNumber;
+					}
+				}
+				return false;
+			}
+		}
+
+		public void Release()
+		{
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				((IDisposable)m_pCurrentSpectrumFilter).Dispose();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

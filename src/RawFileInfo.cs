@@ -1,0 +1,336 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace ThermoFisher.Foundation.IO
+{
+	public class RawFileInfo : ICloneable, IDisposable
+	{
+		private unsafe CRawfileInfo* m_pRawfileInfo;
+
+		private unsafe void DisposeNative()
+		{
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null)
+			{
+				Module1.chy(pRawfileInfo);
+				Module1.delete((void*)pRawfileInfo);
+			}
+		}
+
+		private unsafe void FinalizeNative()
+		{
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null)
+			{
+				Module1.chy(pRawfileInfo);
+				Module1.delete((void*)pRawfileInfo);
+			}
+		}
+
+		internal unsafe static implicit operator CRawfileInfo*(RawFileInfo rawFileInfo)
+		{
+			return rawFileInfo.m_pRawfileInfo;
+		}
+
+		/// <summary>
+		/// Raw 112-byte allocation constructed in place. If construction throws, the raw memory is
+		/// freed and the exception is rethrown. A null allocation leaves the pointer null, and
+		/// every member below then does nothing.
+		/// </summary>
+		public unsafe RawFileInfo()
+		{
+			CRawfileInfo* ptr = (CRawfileInfo*)Module1.@new(112u);
+			bool flag = default(bool);
+			CRawfileInfo* value;
+			try
+			{
+				if (ptr != null)
+				{
+					value = Module1.cij(ptr);
+					flag = true;
+				}
+				else
+				{
+					value = null;
+					flag = true;
+				}
+			}
+			catch
+			{
+				if (!flag)
+				{
+					Module1.delete((void*)ptr);
+				}
+				throw;
+			}
+			m_pRawfileInfo = value;
+		}
+
+		internal unsafe RawFileInfo(CRawfileInfo* source)
+		{
+			Module1.cik(m_pRawfileInfo, source);
+		}
+
+		public virtual unsafe object Clone()
+		{
+			return new RawFileInfo(m_pRawfileInfo);
+		}
+
+		/// <summary>
+		/// Only a native value of exactly 1 reads as true; any other value, including other
+		/// non-zero ones, reads as false.
+		/// </summary>
+		public unsafe bool HasExpMethod
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool result = false;
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					int num = Module1.byz(pRawfileInfo);
+					result = ((num == 1) ? true : false);
+				}
+				return result;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					Module1.byz(pRawfileInfo, value ? 1 : 0);
+				}
+			}
+		}
+
+		public unsafe int NumberOfVirtualControllers
+		{
+			get
+			{
+				int result = 0;
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					result = Module1.cii(pRawfileInfo);
+				}
+				return result;
+			}
+			set
+			{
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					Module1.cii(pRawfileInfo, value);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The same exact-1 rule applies here as for HasExpMethod.
+		/// </summary>
+		public unsafe bool InAcquisition
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool result = false;
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					int num = Module1.bzb(pRawfileInfo);
+					result = ((num == 1) ? true : false);
+				}
+				return result;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					Module1.bzb(pRawfileInfo, value ? 1 : 0);
+				}
+			}
+		}
+
+		public unsafe long MSDataOffset
+		{
+			get
+			{
+				long result = 0L;
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					result = Module1.bza(pRawfileInfo);
+				}
+				return result;
+			}
+			set
+			{
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					Module1.bza(pRawfileInfo, value);
+				}
+			}
+		}
+
+		public unsafe int GetNextAvailableControllerIndex
+		{
+			get
+			{
+				int result = 0;
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
+				{
+					result = Module1.cih(pRawfileInfo);
+				}
+				return result;
+			}
+		}
+
+		public unsafe void UserLabel(string label, int index)
+		{
+			if (m_pRawfileInfo != null)
+			{
+				// The unmanaged copy is freed right after the call, so the native side must copy
+				// the text if it needs to keep it.
+				IntPtr intPtr = Marshal.StringToHGlobalAuto(label);
+				char* ptrToLabel = (char*)intPtr.ToPointer();
+				Module1.cig(m_pRawfileInfo, ptrToLabel, index);
+				Marshal.FreeHGlobal(intPtr);
+			}
+		}
+
+		public unsafe void VirtualControllerData(int index, VIRTUALCONTROLLERINFO virtualController)
+		{
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null && virtualController != null && (void*)virtualController != null)
+			{
+				Module1.cif(pRawfileInfo, index, virtualController);
+			}
+		}
+
+		public unsafe void AddControllerInfo(VIRTUALCONTROLLERINFO virtualController, int registeredControllerIndex)
+		{
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null && virtualController != null && (void*)virtualController != null)
+			{
+				Module1.cie(pRawfileInfo, virtualController, registeredControllerIndex);
+			}
+		}
+
+		public unsafe int NumberOfVirtualControllersOfType(XcaliburDetectorType detectorType)
+		{
+			int result = 0;
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null)
+			{
+				// -1 is the value passed on when the detector type has no case below.
+				VirtualDeviceType detectorType2 = (VirtualDeviceType)(-1);
+				switch (detectorType)
+				{
+				case XcaliburDetectorType.EMaldiTof:
+					detectorType2 = VirtualDeviceType.EMaldiTOF;
+					break;
+				case XcaliburDetectorType.EMaldiFt:
+					detectorType2 = VirtualDeviceType.EMaldiFT;
+					break;
+				case XcaliburDetectorType.EAnalog:
+					detectorType2 = VirtualDeviceType.EAnalog;
+					break;
+				case XcaliburDetectorType.EUV:
+					detectorType2 = VirtualDeviceType.EUV;
+					break;
+				case XcaliburDetectorType.EMS:
+					detectorType2 = VirtualDeviceType.EMS;
+					break;
+				case XcaliburDetectorType.EMsAnalog:
+					detectorType2 = VirtualDeviceType.EMsAnalog;
+					break;
+				case XcaliburDetectorType.EGasChromDevice:
+					detectorType2 = VirtualDeviceType.EGasChromDevice;
+					break;
+				case XcaliburDetectorType.EMax:
+					detectorType2 = VirtualDeviceType.EMax;
+					break;
+				}
+				result = Module1.cid(pRawfileInfo, detectorType2);
+			}
+			return result;
+		}
+
+		public unsafe int ReMapViewOfFile()
+		{
+			int result = 0;
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null)
+			{
+				result = Module1.cic(pRawfileInfo);
+			}
+			return result;
+		}
+
+		public unsafe int OnSave(IntPtr handle)
+		{
+			int result = 0;
+			if (m_pRawfileInfo != null)
+			{
+				result = Module1.cib(m_pRawfileInfo, handle.ToPointer());
+			}
+			return result;
+		}
+
+		public unsafe int OnConvert(IntPtr voidPtr, uint offset, [MarshalAs(UnmanagedType.U1)] bool bReadFlag, int fileRevision)
+		{
+			int result = 0;
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null)
+			{
+				// fileRevision is cut to 16 bits, so 65537 is passed as 1.
+				result = Module1.cia(pRawfileInfo, voidPtr.ToPointer(), offset, bReadFlag ? 1 : 0, unchecked((ushort)fileRevision));
+			}
+			return result;
+		}
+
+		public unsafe int OnCreate()
+		{
+			int result = 0;
+			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+			if (pRawfileInfo != null)
+			{
+				result = Module1.chz(pRawfileInfo);
+			}
+			return result;
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			// When disposing is true, this releases the native object just as DisposeNative does:
+			// it is torn down first and then its memory is freed.
+			if (disposing)
+			{
+				CRawfileInfo* ptr = m_pRawfileInfo;
+				if (ptr != null)
+				{
+					Module1.chy(ptr);
+					Module1.delete((void*)ptr);
+				}
+			}
+			else
+			{
+				FinalizeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

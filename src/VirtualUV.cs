@@ -1,0 +1,94 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace ThermoFisher.Foundation.IO
+{
+	public partial class VirtualUV : IDisposable
+	{
+		/// <summary>
+		/// Native UV object this wrapper points at. Other wrappers can reach it through the
+		/// implicit conversion below, so it must stay alive while they use it.
+		/// </summary>
+		private unsafe CVirtualUV* m_pVirtualUv;
+
+		private bool virtualUvCreated;
+
+		internal unsafe static implicit operator CVirtualUV*(VirtualUV virtualUv)
+		{
+			return virtualUv.m_pVirtualUv;
+		}
+
+		internal unsafe void CopyFrom(CVirtualUV* source)
+		{
+			Module1.cjc(m_pVirtualUv, source);
+		}
+
+		/// <summary>
+		/// Wraps a native object that already exists. virtualUvCreated is false to record that this
+		/// wrapper did not create it.
+		/// </summary>
+		internal unsafe VirtualUV(CVirtualUV* source)
+		{
+			m_pVirtualUv = source;
+			this.virtualUvCreated = false;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool WriteInstIDData(InstID instId)
+		{
+			CVirtualUV* pVirtualUv = this.m_pVirtualUv;
+			// Both checks must pass: the managed reference must be non-null, and the native
+			// pointer it converts to must be non-null. If either is null, nothing is written and
+			// the method returns false.
+			if (pVirtualUv != null && instId != null && (void*)instId != null)
+			{
+				return Module1.cjk((CVirtualData*)pVirtualUv, instId) != 0;
+			}
+			return false;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool WriteInstExpectedRunTime(double runtime)
+		{
+			CVirtualUV* pVirtualUv = this.m_pVirtualUv;
+			// With no native object there is nothing to write to, so the method reports failure.
+			if (pVirtualUv == null)
+			{
+				return false;
+			}
+			return Module1.cjj((CVirtualData*)pVirtualUv, runtime) != 0;
+		}
+
+		public unsafe void InitializeScanIndex(int scanIndexPosition, XcaliburSpectrumPacketType packetType)
+		{
+			if (m_pVirtualUv != null)
+			{
+				Module1.ciy(m_pVirtualUv, scanIndexPosition, XcaliburCommon.GetSpectrumTypeValue(packetType));
+			}
+		}
+
+		/// <summary>
+		/// When disposing is true, Dispose() was called and the native side is released the normal
+		/// way. When false, the finalizer is running and only the finalizer-safe path is used.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				DisposeNative();
+			}
+			else
+			{
+				FinalizeNative();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

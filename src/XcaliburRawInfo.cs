@@ -1,0 +1,120 @@
+namespace ThermoFisher.Foundation.IO
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+
+    public partial class XcaliburRawInfo : ICloneable
+    {
+        internal int m_DetectorCount;
+        internal int m_DetectorsOfTypeCount;
+        internal int[] m_DetectorTypes;
+        internal Hashtable m_DetectorTypesCount;
+        internal string[] m_UserLabels;
+
+        private unsafe XcaliburRawInfo(CRawfileInfo* rawFileInfo)
+        {
+            int num = QfbUtilities.CRawfileInfo_DetectorCount(rawFileInfo);
+            this.m_DetectorCount = num;
+            // Sized from the native detector count. InitializeRawInfo fills this array, the labels
+            // and the per-type table.
+            this.m_DetectorTypes = new int[num];
+            this.m_UserLabels = new string[5];
+            this.m_DetectorTypesCount = new Hashtable(6);
+            this.InitializeRawInfo(rawFileInfo);
+        }
+
+        private XcaliburRawInfo()
+        {
+        }
+
+        /// <summary>
+        /// Shallow copy: the detector arrays and the hashtable stay shared with the original.
+        /// </summary>
+        public virtual object Clone()
+        {
+            return (XcaliburRawInfo) base.MemberwiseClone();
+        }
+
+        /// <summary>
+        /// Device types with no mapping here come back as XNoDevice.
+        /// </summary>
+        private XcaliburDetectorType getDetectorType(VirtualDeviceType device)
+        {
+            switch (device)
+            {
+                case VirtualDeviceType.VdPda:
+                    return XcaliburDetectorType.XpdaDevice;
+
+                case VirtualDeviceType.VdMsAnalog:
+                    return XcaliburDetectorType.XmsAnalogDevice;
+
+                case VirtualDeviceType.VdMs:
+                    return XcaliburDetectorType.XmsDevice;
+
+                case VirtualDeviceType.VdUv:
+                    return XcaliburDetectorType.XuvDevice;
+
+                case VirtualDeviceType.VdAnalog:
+                    return XcaliburDetectorType.XAnalogDevice;
+            }
+            return XcaliburDetectorType.XNoDevice;
+        }
+
+        internal static unsafe XcaliburRawInfo FromXcaliburRawInfo(CRawfileInfo* rawFileInfo)
+        {
+            return new XcaliburRawInfo(rawFileInfo);
+        }
+
+        /// <summary>
+        /// Throws NullReferenceException if the type was never counted, because unboxing a missing
+        /// hashtable entry fails.
+        /// </summary>
+        [IndexerName("DetectorsOfTypeCount")]
+        public int this[XcaliburDetectorType deviceType]
+        {
+            get
+            {
+                return (int) this.m_DetectorTypesCount[deviceType];
+            }
+        }
+
+        public int DetectorCount
+        {
+            get
+            {
+                return this.m_DetectorCount;
+            }
+        }
+
+        /// <summary>
+        /// Index is one-based. Only 1 to DetectorCount-1 pass, so the last detector reads back as
+        /// XNoDevice. With three detectors, indexes 1 and 2 return entries 0 and 1.
+        /// </summary>
+        public XcaliburDetectorType get_DetectorType(int index)
+        {
+            if ((index >= 1) && (index < this.m_DetectorCount))
+            {
+                return (XcaliburDetectorType) this.m_DetectorTypes[index - 1];
+            }
+            return XcaliburDetectorType.XNoDevice;
+        }
+
+        /// <summary>
+        /// Labels are numbered 1 to 5; any other index returns an empty string and never throws.
+        /// </summary>
+        public string get_UserLabel(int index)
+        {
+            switch (index)
+            {
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                case 5:
+                    return this.m_UserLabels[index - 1];
+            }
+            return string.Empty;
+        }
+    }
+}

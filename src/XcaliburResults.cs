@@ -1,0 +1,245 @@
+namespace ThermoFisher.Foundation.IO
+{
+    using System;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+
+    public partial class XcaliburResults : ICloneable, IDisposable
+    {
+        internal XcaliburDetectedQualPeakCollection m_DetectedQualPeaks;
+        internal XcaliburDetectedQuanPeakCollection m_DetectedQuanPeaks;
+        internal string m_FileName;
+        internal XcaliburHeader m_Header;
+        internal bool m_LibrarySearchPerformed;
+        internal bool m_NewFile;
+        internal XcaliburProcessingMethod m_ProcessingMethod;
+        internal bool m_QualPeakDetectionPerformed;
+        internal bool m_QualPerformed;
+        internal bool m_QuanPerformed;
+        internal XcaliburRawInfo m_RawInfo;
+        internal bool m_ReadOnly;
+        internal XcaliburSample m_Sample;
+        internal bool m_SpecEnhancementPerformed;
+        private unsafe CRsltFile* pRsltFile;
+        private static Resources ResLoader;
+
+        static XcaliburResults()
+        {
+        }
+
+        /// <summary>
+        /// Deep copy of the child objects. The native handle is copied as well, so disposing either
+        /// object frees the file both point at.
+        /// </summary>
+        public virtual object Clone()
+        {
+            XcaliburResults results = (XcaliburResults) base.MemberwiseClone();
+            if (this.m_DetectedQualPeaks != null)
+            {
+                results.m_DetectedQualPeaks = (XcaliburDetectedQualPeakCollection) this.m_DetectedQualPeaks.Clone();
+            }
+            if (this.m_DetectedQuanPeaks != null)
+            {
+                results.m_DetectedQuanPeaks = (XcaliburDetectedQuanPeakCollection) this.m_DetectedQuanPeaks.Clone();
+            }
+            if (this.m_Header != null)
+            {
+                results.m_Header = (XcaliburHeader) this.m_Header.Clone();
+            }
+            if (this.m_ProcessingMethod != null)
+            {
+                results.m_ProcessingMethod = (XcaliburProcessingMethod) this.m_ProcessingMethod.Clone();
+            }
+            if (this.m_RawInfo != null)
+            {
+                results.m_RawInfo = (XcaliburRawInfo) this.m_RawInfo.Clone();
+            }
+            if (this.m_Sample != null)
+            {
+                results.m_Sample = (XcaliburSample) this.m_Sample.Clone();
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// Each release path closes the file first, then frees the native object, then sets the
+        /// pointer to null. The null check makes a second call do nothing.
+        /// </summary>
+        private unsafe void ReleaseResultsFile()
+        {
+            CRsltFile* pRsltFile = this.pRsltFile;
+            if (pRsltFile != null)
+            {
+                QfbUtilities.CRsltFile_CloseResults(pRsltFile);
+                QfbUtilities.delete(pRsltFile);
+                this.pRsltFile = null;
+            }
+        }
+
+        private unsafe void CloseResults()
+        {
+            CRsltFile* pRsltFile = this.pRsltFile;
+            if (pRsltFile != null)
+            {
+                QfbUtilities.CRsltFile_CloseResults(pRsltFile);
+                QfbUtilities.delete(pRsltFile);
+                this.pRsltFile = null;
+            }
+        }
+
+        /// <summary>
+        /// With true, the native file is released right away; with false, the finalizer path does
+        /// the same release.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool fSuppressFinalize)
+        {
+            if (fSuppressFinalize)
+            {
+                CRsltFile* pRsltFile = this.pRsltFile;
+                if (pRsltFile != null)
+                {
+                    QfbUtilities.CRsltFile_CloseResults(pRsltFile);
+                    QfbUtilities.delete(pRsltFile);
+                    this.pRsltFile = null;
+                }
+            }
+            else
+            {
+                this.FinalizeResultsFile();
+            }
+        }
+
+        private unsafe void FinalizeResultsFile()
+        {
+            CRsltFile* pRsltFile = this.pRsltFile;
+            if (pRsltFile != null)
+            {
+                QfbUtilities.CRsltFile_CloseResults(pRsltFile);
+                QfbUtilities.delete(pRsltFile);
+                this.pRsltFile = null;
+            }
+        }
+
+        /// <summary>
+        /// Releases the native file and suppresses finalization, so the file is not closed twice.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Always opens the file with the second argument set to true.
+        /// </summary>
+        public static XcaliburResults FromFile(string fileName)
+        {
+            return new XcaliburResults(fileName, true);
+        }
+
+        public XcaliburDetectedQualPeakCollection DetectedQualPeaks
+        {
+            get
+            {
+                return this.m_DetectedQualPeaks;
+            }
+        }
+
+        public XcaliburDetectedQuanPeakCollection DetectedQuanPeaks
+        {
+            get
+            {
+                return this.m_DetectedQuanPeaks;
+            }
+        }
+
+        public string FileName
+        {
+            get
+            {
+                return this.m_FileName;
+            }
+        }
+
+        public XcaliburHeader Header
+        {
+            get
+            {
+                return this.m_Header;
+            }
+        }
+
+        public bool LibrarySearchPerformed
+        {
+            get
+            {
+                return this.m_LibrarySearchPerformed;
+            }
+        }
+
+        public bool NewFile
+        {
+            get
+            {
+                return this.m_NewFile;
+            }
+        }
+
+        public bool QualPeakDetectionPerformed
+        {
+            get
+            {
+                return this.m_QualPeakDetectionPerformed;
+            }
+        }
+
+        public bool QualPerformed
+        {
+            get
+            {
+                return this.m_QualPerformed;
+            }
+        }
+
+        public bool QuanPerformed
+        {
+            get
+            {
+                return this.m_QuanPerformed;
+            }
+        }
+
+        public bool SpecEnhancementPerformed
+        {
+            get
+            {
+                return this.m_SpecEnhancementPerformed;
+            }
+        }
+
+        public XcaliburProcessingMethod ProcessingMethod
+        {
+            get
+            {
+                return this.m_ProcessingMethod;
+            }
+        }
+
+        public XcaliburRawInfo RawInfo
+        {
+            get
+            {
+                return this.m_RawInfo;
+            }
+        }
+
+        public XcaliburSample Sample
+        {
+            get
+            {
+                return this.m_Sample;
+            }
+        }
+    }
+}
