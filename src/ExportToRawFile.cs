@@ -17,6 +17,115 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe CVirtualMS* pOutVMS;
 
 		/// <summary>
+		/// Exports into outputFile, a raw file opened for writing (OpenFlag.Create for a new file).
+		/// Everything goes to its MS device, which is added when the file has none yet. The output
+		/// stays owned by the caller, who saves and closes it after the export.
+		/// </summary>
+		public unsafe ExportToRawFile(RawFile outputFile)
+		{
+			m_rawFile = outputFile;
+			CVirtualMS* pVirtualMS = Module1.cgr(outputFile.m_pRawfile);
+			if (pVirtualMS == null)
+			{
+				pVirtualMS = (CVirtualMS*)Module1.CRawfile_AddVirtualDevice(outputFile.m_pRawfile, VirtualDeviceType.MS);
+			}
+			pOutVMS = pVirtualMS;
+			// The device belongs to the output file; the RawFile keeps the same pointer as its MS
+			// device.
+			outputFile.VirtualMSPointer = pVirtualMS;
+		}
+
+		/// <summary>
+		/// Reads the scan from the input's current device and writes it to the output. A scan
+		/// number the input does not have is skipped.
+		/// </summary>
+		private unsafe void WriteSingleSpecDataFromPcSet(RawFile inputFile, int scanNumber)
+		{
+			CRawScan* pRawScan = Module1.getScan(inputFile.m_pRawfile, scanNumber);
+			if (pRawScan != null)
+			{
+				WriteSingleSpecDataFromPcSet(inputFile, new RawScan(pRawScan));
+			}
+		}
+
+		/// <summary>
+		/// Appends the scan (index, segments, peaks, label and noise data) to the output MS device
+		/// with its scan event. The event is the input's: it is found in the input's scan-event
+		/// table by the segment (high half) and event (low half) of word 2 of the scan index.
+		/// </summary>
+		private unsafe void WriteSingleSpecDataFromPcSet(RawFile inputFile, RawScan scan)
+		{
+			CRawScan* pRawScan = scan;
+			int* pScanIndex = (int*)Module1.ceg(pRawScan);
+			int scanEvent = (ushort)pScanIndex[2];
+			int segment = *((ushort*)(pScanIndex + 2) + 1);
+			CMSScanEvents* pScanEvents = Module1.cdu(Module1.cgr(inputFile.m_pRawfile));
+			CScanEvent* pScanEvent = Module1.djl(Module1.ckq(pScanEvents, segment), scanEvent);
+			Module1.cir(pOutVMS, pRawScan, pScanEvent);
+		}
+
+		/// <summary>
+		/// Copies the input status-log record at the scan's retention time, with one string field
+		/// per custom key added after the input fields. The first record written also writes the
+		/// output status-log header (the input fields, then the custom keys, each sized for its
+		/// value); later values longer than their field are cut to fit. A scan with no status-log
+		/// record is skipped.
+		/// </summary>
+		private unsafe void CopySingleStatusLog(RawFile inputFile, int scanNumber, string[] customKeys, string[] customValues)
+		{
+			CVirtualData* pInData = (CVirtualData*)Module1.cgr(inputFile.m_pRawfile);
+			CGenericDataHeader* pInHeader = Module1.cbl(pInData);
+			double scanTime = Module1.getStartTimeOfScanPosition(inputFile.m_pRawfile, scanNumber);
+			double recordTime = 0.0;
+			byte* pInRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(pInData, scanTime, &recordTime);
+			if (pInRecord == null)
+			{
+				return;
+			}
+			int inFields = Module1.cbf(pInHeader);
+			int inSize = Module1.clq(pInHeader);
+			CVirtualData* pOutData = (CVirtualData*)pOutVMS;
+			if (Module1.cbf(Module1.cbl(pOutData)) <= 0)
+			{
+				using (GenericDataHeader header = new GenericDataHeader())
+				{
+					header.CopyFrom(pInHeader);
+					header.Fields = inFields + customKeys.Length;
+					for (int key = 0; key < customKeys.Length; key++)
+					{
+						// 8-bit string; the length counts the terminating zero.
+						header.ItemData(inFields + key, customKeys[key], GenericDataTypes.STRING, customValues[key].Length + 1);
+					}
+					Module1.cjn(pOutData, header);
+				}
+			}
+			CGenericDataHeader* pOutHeader = Module1.cbl(pOutData);
+			int outFields = Module1.cbf(pOutHeader);
+			int outSize = Module1.clq(pOutHeader);
+			byte[] record = new byte[outSize];
+			fixed (byte* pRecord = record)
+			{
+				Buffer.MemoryCopy(pInRecord, pRecord, outSize, Math.Min(inSize, outSize));
+				for (int key = 0; key < customKeys.Length && inFields + key < outFields; key++)
+				{
+					byte* pField = pRecord + Module1.ckg(pOutHeader, inFields + key);
+					int fieldLength = (int)Module1.cbd(Module1.clr(pOutHeader, inFields + key));
+					string value = customValues[key];
+					int count = Math.Min(value.Length, fieldLength - 1);
+					for (int c = 0; c < count; c++)
+					{
+						pField[c] = (byte)value[c];
+					}
+					if (count >= 0)
+					{
+						pField[count] = 0;
+					}
+				}
+				Module1.CVirtualData_WriteStatusLogRecord(pOutData, recordTime, pRecord);
+			}
+		}
+
+		/// <summary>
 		/// Copies the trailer entry only when scanNum is within the count reported by the input;
 		/// scans above it are skipped silently.
 		/// </summary>
@@ -71,7 +180,7 @@ namespace ThermoFisher.Foundation.IO
 			if (inputFile.SelectInstrument(InstrumentType.MassSpec, 1))
 			{
 				InstID instID = inputFile.GetInstID();
-				Module1.cjk(pOutVMS, instID.op_Implicit());
+				Module1.cjk(pOutVMS, (CInstID*)instID);
 			}
 			Module1.bvg(m_rawFile.m_pRawfile);
 		}

@@ -22,6 +22,21 @@ namespace ThermoFisher.Foundation.IO
 
 		private int m_currentSpectrumNumber;
 
+		/// <summary>
+		/// Iterates the spectra of the file's current device from its first to its last
+		/// spectrum; the position starts at the first one. The filter is copied into a native
+		/// filter that this iterator owns until Dispose.
+		/// </summary>
+		public FilteredScanIterator(RawFile file, ScanFilter filter)
+		{
+			m_file = file;
+			m_pCurrentSpectrumFilter = new FilterPointer();
+			SetFilter(filter);
+			m_firstSpectrumNumber = file.FirstSpectrum;
+			m_lastSpectrumNumber = file.LastSpectrum;
+			m_currentSpectrumNumber = m_firstSpectrumNumber;
+		}
+
 		[return: MarshalAs(UnmanagedType.U1)]
 		private unsafe bool IsOpen()
 		{

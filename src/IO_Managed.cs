@@ -1768,6 +1768,27 @@ namespace ThermoFisher.Foundation.IO
 		}
 
 		/// <summary>
+		///   Gets or sets the item's label (the name of the column)
+		/// </summary>
+		public unsafe string Label
+		{
+			get
+			{
+				// The native label is UTF-16 text owned by the item; it is copied into a managed
+				// string.
+				return new string(Module1.CGenericDataItem_GetLabel(m_pGenericDataItem));
+			}
+			set
+			{
+				// The unmanaged copy is freed right after the call, so the native side must copy
+				// the text.
+				IntPtr labelText = Marshal.StringToHGlobalUni(value);
+				Module1.CGenericDataItem_SetLabel(m_pGenericDataItem, (char*)labelText.ToPointer());
+				Marshal.FreeHGlobal(labelText);
+			}
+		}
+
+		/// <summary>
 		///   Gets or sets the item's data type
 		/// </summary>
 		public unsafe GenericDataTypes DataType
@@ -1948,7 +1969,7 @@ namespace ThermoFisher.Foundation.IO
 		/// <summary>
 		///   Property that returns a pointer to a C++ CGenericDataHeader object
 		/// </summary>
-		internal static unsafe CGenericDataHeader* op_Implicit(GenericDataHeader dataHeaderManage)
+		public static unsafe implicit operator CGenericDataHeader*(GenericDataHeader dataHeaderManage)
 		{
 			// Returns null after Close or Dispose.
 			return dataHeaderManage.m_pGenericDataHeader;
@@ -2048,6 +2069,42 @@ namespace ThermoFisher.Foundation.IO
 		{
 			// The short overload always stores the item with scientific notation turned off.
 			this.ItemData(itemIndex, label, type, stringLengthOrPrecision, false);
+		}
+
+		/// <summary>
+		///   Sets the C++ object's internal variables for the columns being
+		///   sent into or out of a generic data record set
+		/// </summary>
+		/// <param name="itemIndex">element in the table row</param>
+		/// <param name="label">name of the column</param>
+		/// <param name="type">type being transferred for tihs column</param>
+		/// <param name="stringLengthOrPrecision">maximum length of a string item in bytes which includes the implied terminating zero, or precision for a double value</param>
+		/// <param name="isScientificNotation">whether a floating point value is printed in scientific notation</param>
+		public unsafe void ItemData(int itemIndex, string label, GenericDataTypes type, int stringLengthOrPrecision, [MarshalAs(UnmanagedType.U1)] bool isScientificNotation)
+		{
+			CGenericDataHeader* dataHeader = m_pGenericDataHeader;
+			if (dataHeader != null)
+			{
+				// The header's own item is changed in place; the index is passed on without a
+				// bounds check, so Fields must be set first.
+				CGenericDataItem* dataItem = Module1.clr(dataHeader, itemIndex);
+				IntPtr labelText = Marshal.StringToHGlobalUni(label);
+				Module1.CGenericDataItem_SetLabel(dataItem, (char*)labelText.ToPointer());
+				Marshal.FreeHGlobal(labelText);
+				// The managed type is cast to the native enum by numeric value.
+				Module1.cbc(dataItem, (eGenericDataTypes)type);
+				Module1.cbd(dataItem, (uint)stringLengthOrPrecision);
+				int scientificFlag;
+				if (!isScientificNotation)
+				{
+					scientificFlag = 0;
+				}
+				else
+				{
+					scientificFlag = 1;
+				}
+				Module1.ckk(dataItem, scientificFlag);
+			}
 		}
 
 		/// <summary>

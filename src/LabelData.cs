@@ -65,6 +65,29 @@ namespace ThermoFisher.Foundation.IO
 		{
 			this.Length = 0;
 		}
+
+		/// <summary>
+		/// Copies count native label records of 26 bytes each: mass double at 0, intensity,
+		/// resolution, baseline and noise floats at 8, 12, 16 and 20, charge at 24 (signed) and the
+		/// option bits at 25.
+		/// </summary>
+		unsafe internal LabelData(int count, LabelPeak* pLabelPeaks)
+		{
+			this.Length = count;
+			byte* pPeak = (byte*)pLabelPeaks;
+			for (int index = 0; index < count; index++)
+			{
+				SetAllValues(index,
+					*(double*)pPeak,
+					*(float*)(pPeak + 8),
+					*(float*)(pPeak + 12),
+					*(float*)(pPeak + 16),
+					*(float*)(pPeak + 20),
+					*(sbyte*)(pPeak + 24),
+					(LabelOptions)(*(pPeak + 25)));
+				pPeak += 26;
+			}
+		}
 		#endregion Constructors
 
 		#region Properties

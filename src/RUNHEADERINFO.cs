@@ -31,10 +31,43 @@ namespace ThermoFisher.Foundation.IO
         /// Hands out the raw native pointer. The record stays owned by this instance, so callers
         /// must not keep the pointer after this object is disposed.
         /// </summary>
-        [global::System.Runtime.CompilerServices.SpecialName]
-        internal unsafe runheader* op_Implicit()
+        public static unsafe implicit operator runheader*(RUNHEADERINFO runHeaderInfo)
         {
-            return this.m_pRunHeaderInfo;
+            return runHeaderInfo.m_pRunHeaderInfo;
+        }
+
+        /// <summary>
+        /// Size in bytes of the native run header record: the last field, InstrumentType, ends at
+        /// offset 7576.
+        /// </summary>
+        private const uint RunHeaderSize = 7576u;
+
+        /// <summary>
+        /// Allocates a run header record of its own, which this instance owns and deletes on
+        /// Dispose.
+        /// </summary>
+        public unsafe RUNHEADERINFO()
+        {
+            this.m_pRunHeaderInfo = (runheader*)Module1.@new(RunHeaderSize);
+        }
+
+        /// <summary>
+        /// Allocates a record of its own and copies the source record into it, so the source stays
+        /// owned by the caller and a clone can be disposed separately from the original.
+        /// </summary>
+        internal unsafe RUNHEADERINFO(runheader* source)
+        {
+            this.m_pRunHeaderInfo = (runheader*)Module1.@new(RunHeaderSize);
+            this.FromRunHeaderInfo(source);
+        }
+
+        /// <summary>
+        /// Copies the whole source record into the record this instance owns. The source is only
+        /// read and stays owned by the caller.
+        /// </summary>
+        internal unsafe void FromRunHeaderInfo(runheader* source)
+        {
+            Buffer.MemoryCopy(source, this.m_pRunHeaderInfo, RunHeaderSize, RunHeaderSize);
         }
 
         /// <summary>

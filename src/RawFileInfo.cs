@@ -28,7 +28,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 		}
 
-		internal unsafe static implicit operator CRawfileInfo*(RawFileInfo rawFileInfo)
+		public unsafe static implicit operator CRawfileInfo*(RawFileInfo rawFileInfo)
 		{
 			return rawFileInfo.m_pRawfileInfo;
 		}

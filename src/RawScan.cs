@@ -7,7 +7,7 @@ namespace ThermoFisher.Foundation.IO
 	{
 		private unsafe CRawScan* m_pRawScan;
 
-		internal unsafe static implicit operator CRawScan*(RawScan rawScan)
+		public unsafe static implicit operator CRawScan*(RawScan rawScan)
 		{
 			return rawScan.m_pRawScan;
 		}
@@ -443,6 +443,16 @@ namespace ThermoFisher.Foundation.IO
 				result = result | PeakOptions.LockPeak;
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// The native scan is borrowed: it belongs to the raw file (or averager) that handed it
+		/// out, and clones share it, so only this wrapper's pointer is cleared and nothing is
+		/// freed.
+		/// </summary>
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			m_pRawScan = null;
 		}
 
 		public void Dispose()

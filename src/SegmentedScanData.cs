@@ -35,6 +35,34 @@ namespace ThermoFisher.Foundation.IO
 			this.SegmentCount = 0;
 			this.PositionCount = 0;
 		}
+
+		/// <summary>
+		/// Reads every segment of a native scan: its size and mass range, then all peaks at once.
+		/// ImportPeaks always fills from index 0, so the peaks of all segments are read as one
+		/// run that starts at the peaks of segment 0; the native scan keeps them contiguous.
+		/// </summary>
+		unsafe internal SegmentedScanData(CRawScan* pRawScan, int scanNumber)
+		{
+			this.m_scan = scanNumber;
+			int segments = Module1.ceh(pRawScan);
+			this.SegmentCount = segments;
+			int positions = 0;
+			for (int segment = 0; segment < segments; segment++)
+			{
+				int segmentSize = Module1.cej(pRawScan, segment);
+				m_segmentSizeArray[segment] = segmentSize;
+				double lowMass = 0.0;
+				double highMass = 0.0;
+				Module1.CRawScan_GetSegmentMassRange(pRawScan, &lowMass, &highMass, segment);
+				m_segmentRangeArray[segment] = new Range(lowMass, highMass);
+				positions += segmentSize;
+			}
+			this.PositionCount = positions;
+			if (positions > 0)
+			{
+				ImportPeaks(positions, Module1.cei(pRawScan, 0));
+			}
+		}
 		#endregion Constructors
 
 		#region Methods

@@ -19,6 +19,98 @@ namespace ThermoFisher.Foundation.IO
 
 		private bool scansetstatus;
 
+		/// <summary>
+		/// Collects the scans from requestedStartScan to requestedEndScan of the file's current
+		/// device that pass the filter. The filter is copied into a new native filter that the
+		/// native list takes over (its master filter, freed with the list). ScanSetStatus tells
+		/// whether the native list was built.
+		/// </summary>
+		private unsafe SpecList(RawFile rawfile, int requestedStartScan, int requestedEndScan, ScanFilter filter, [MarshalAs(UnmanagedType.U1)] bool average, [MarshalAs(UnmanagedType.U1)] bool forceAllToSameType, [MarshalAs(UnmanagedType.U1)] bool includeReference, [MarshalAs(UnmanagedType.U1)] bool validateSegmentMassRanges)
+		{
+			pSpecList = NewCspecList();
+			CFilter* ptr = (CFilter*)Module1.@new(456u);
+			bool flag = false;
+			CFilter* masterFilter;
+			try
+			{
+				if (ptr != null)
+				{
+					masterFilter = Module1.chf(ptr);
+				}
+				else
+				{
+					masterFilter = null;
+				}
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete(ptr);
+				}
+			}
+			filter.ToCFilter(masterFilter);
+			scansetstatus = Module1.CspecList_Build(pSpecList, rawfile.m_pRawfile, requestedStartScan, requestedEndScan, masterFilter, average ? 1 : 0, forceAllToSameType ? 1 : 0, includeReference ? 1 : 0, validateSegmentMassRanges ? 1 : 0) != 0;
+		}
+
+		/// <summary>
+		/// Allocates and constructs an empty native list; the raw block is freed only if the
+		/// construction throws.
+		/// </summary>
+		private static unsafe CspecList* NewCspecList()
+		{
+			CspecList* ptr = (CspecList*)Module1.@new((uint)sizeof(CspecList));
+			bool flag = false;
+			CspecList* result;
+			try
+			{
+				if (ptr != null)
+				{
+					result = Module1.CspecList_Construct(ptr);
+				}
+				else
+				{
+					result = null;
+				}
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete(ptr);
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Copies the native list (scan index, master filter, file and flags) into a new one.
+		/// </summary>
+		public virtual unsafe object Clone()
+		{
+			SpecList specList = (SpecList)MemberwiseClone();
+			specList.pSpecList = NewCspecList();
+			Module1.CspecList_Assign(specList.pSpecList, pSpecList);
+			return specList;
+		}
+
+		/// <summary>
+		/// Destroys and frees the native list once; later calls find null and do nothing.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			CspecList* ptr = pSpecList;
+			if (ptr != null)
+			{
+				Module1.CspecList_Destroy(ptr);
+				Module1.delete(ptr);
+				pSpecList = null;
+			}
+		}
+
 		internal unsafe CspecList* ToCspecList()
 		{
 			return pSpecList;

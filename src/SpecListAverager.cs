@@ -3,6 +3,7 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Security.Permissions;
 using Microsoft.VisualC;
@@ -12,6 +13,36 @@ namespace ThermoFisher.Foundation.IO
 	public partial class SpecListAverager : ICloneable, IDisposable
 	{
 		private unsafe CspecListAverager* pSpecListAverager;
+
+		/// <summary>
+		/// Allocates and constructs an empty native averager (no averaged scan yet).
+		/// </summary>
+		public unsafe SpecListAverager()
+		{
+			CspecListAverager* ptr = (CspecListAverager*)Module1.@new((uint)sizeof(CspecListAverager));
+			bool flag = false;
+			CspecListAverager* result;
+			try
+			{
+				if (ptr != null)
+				{
+					result = Module1.CspecListAverager_Construct(ptr);
+				}
+				else
+				{
+					result = null;
+				}
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					Module1.delete(ptr);
+				}
+			}
+			pSpecListAverager = result;
+		}
 
 		/// <summary>
 		/// Copies the native state of this averager into a newly built one via dit.
@@ -33,7 +64,7 @@ namespace ThermoFisher.Foundation.IO
 			uint num = (uint)(*(int*)((nint)ptr + 28));
 			if (num != 0)
 			{
-				Module1.delete(num);
+				Module1.delete((void*)num);
 				*(int*)((nint)ptr + 28) = 0;
 				*(int*)((nint)ptr + 32) = 0;
 			}
@@ -48,7 +79,7 @@ namespace ThermoFisher.Foundation.IO
 			int result;
 			if (num != 0)
 			{
-				result = Module1.ceh(num);
+				result = Module1.ceh((CRawScan*)num);
 			}
 			else
 			{
@@ -66,13 +97,13 @@ namespace ThermoFisher.Foundation.IO
 			uint num, num3;
 			int result = 0;
 			num3 = (uint)(*(int*)((nint)pSpecListAverager + 24));
-			if (num3 != 0 && Module1.ceh(num3) > 0)
+			if (num3 != 0 && Module1.ceh((CRawScan*)num3) > 0)
 			{
 				num = (uint)(*(int*)((nint)pSpecListAverager + 24));
 				int result2;
 				if (num != 0)
 				{
-					result2 = Module1.cej(num, nSegment);
+					result2 = Module1.cej((CRawScan*)num, nSegment);
 				}
 				else
 				{
@@ -133,6 +164,22 @@ namespace ThermoFisher.Foundation.IO
 				}
 			}
 			return val;
+		}
+
+		/// <summary>
+		/// Destroys and frees the native averager once, with its averaged scan and scan array;
+		/// later calls find null and do nothing.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			CspecListAverager* ptr = pSpecListAverager;
+			if (ptr != null)
+			{
+				Module1.CspecListAverager_Destroy(ptr);
+				Module1.delete(ptr);
+				pSpecListAverager = null;
+			}
 		}
 
 		public void Dispose()

@@ -131,7 +131,27 @@ namespace ThermoFisher.Foundation.IO
 		XpdaDevice,
 		XuvDevice,
 		XStatusDevice,
-		XEndDevice
+		XEndDevice,
+
+		// Other names for the same device kinds, used by RawFile and RawFileInfo. They take the
+		// numbers of the VirtualDeviceType members of the same names, so a device type passes
+		// between the two enums by value; kinds with no X* member follow from 6.
+		AnyDetector = -1,
+		MS = 0,
+		EMS = 0,
+		MSAnalog = 1,
+		EMsAnalog = 1,
+		Analog = 2,
+		EAnalog = 2,
+		PDA = 3,
+		UV = 4,
+		EUV = 4,
+		ADC = 6,
+		ASAnalog = 7,
+		EMaldiTof = 8,
+		EMaldiFt = 9,
+		EGasChromDevice = 10,
+		EMax = 11
 	}
 
 	public enum XcaliburElementType

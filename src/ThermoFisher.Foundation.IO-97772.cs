@@ -109,6 +109,96 @@ namespace ThermoFisher.Foundation.IO
 		}
 
 		/// <summary>
+		/// Opens the file for writing, a new one (makeNewFile, overwriting any file of that name)
+		/// or an existing one, and adds a device of the given type to it. Any file opened before is
+		/// closed first. On success the device is in the setup state and nothing has been written
+		/// to it yet; on failure every pointer stays null.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool OpenRawFile(string fileName, InstrumentType deviceType, [MarshalAs(UnmanagedType.U1)] bool makeNewFile)
+		{
+			this.Close();
+			this.m_makeNewFile = makeNewFile;
+			this.m_DeviceType = deviceType;
+			this.m_bWrittenExpectedRunTime = false;
+			this.m_bWrittenInstID = false;
+			this.m_bWrittenStatusLogFormat = false;
+			this.m_nStatusLogSizeInBytes = 0;
+			VirtualDeviceType virtualDeviceType = this.getDeviceType(deviceType);
+			if (virtualDeviceType == VirtualDeviceType.NoDevice)
+			{
+				return false;
+			}
+			OpenFlag openFlag;
+			if (makeNewFile)
+			{
+				openFlag = OpenFlag.Create;
+			}
+			else
+			{
+				openFlag = OpenFlag.ReadWrite;
+			}
+			// The name is passed as UTF-16 text and freed right after the call.
+			IntPtr name = Marshal.StringToHGlobalUni(fileName);
+			CRawfile* pRawFile = Module1.CRawfile_Open((char*)name.ToPointer(), (int)openFlag);
+			Marshal.FreeHGlobal(name);
+			if (pRawFile == null)
+			{
+				return false;
+			}
+			CVirtualData* pVirtualData = Module1.CRawfile_AddVirtualDevice(pRawFile, virtualDeviceType);
+			if (pVirtualData == null)
+			{
+				Module1.deleteRawfile(pRawFile, 1u);
+				return false;
+			}
+			this.m_pRawFile = pRawFile;
+			this.m_pVirtualData = pVirtualData;
+			// The device object serves as each of its base types at the same address, so the
+			// typed pointer is the same device.
+			switch (deviceType)
+			{
+			case InstrumentType.MassSpec:
+				this.m_pVirtualMS = (CVirtualMS*)pVirtualData;
+				break;
+			case InstrumentType.MassSpecAnalog:
+			case InstrumentType.Analog:
+			case InstrumentType.PDA:
+			case InstrumentType.UV:
+				this.m_pVirtualUV = (CVirtualUV*)pVirtualData;
+				break;
+			case InstrumentType.Status:
+				this.m_pVirtualStatus = (CVirtualStatus*)pVirtualData;
+				break;
+			}
+			this.m_DeviceStatus.SetDeviceStatus(VirtualDeviceAcquireStatus.DeviceStatusSetup);
+			return true;
+		}
+
+		/// <summary>
+		/// Marks the device finished, commits and saves what was written, then deletes the native
+		/// file object and clears every pointer. Does nothing when no file is open, so it may be
+		/// called again (Dispose and the finalizer both call it).
+		/// </summary>
+		public unsafe void Close()
+		{
+			CRawfile* pRawFile = this.m_pRawFile;
+			if (pRawFile != null)
+			{
+				this.m_DeviceStatus.SetDeviceStatus(VirtualDeviceAcquireStatus.DeviceStatusFinished);
+				Module1.saveChanges((CBaseIO*)pRawFile);
+				Module1.saveRawFile(pRawFile, 0);
+				// The device objects belong to the file object and go with it.
+				Module1.deleteRawfile(pRawFile, 1u);
+			}
+			this.m_pRawFile = null;
+			this.m_pVirtualData = null;
+			this.m_pVirtualMS = null;
+			this.m_pVirtualUV = null;
+			this.m_pVirtualStatus = null;
+		}
+
+		/// <summary>
 		/// Differs from AttachToRawFile only in passing true to OpenRawFile.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -156,7 +246,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return false;
 			}
-			if (Module1.cjk(pVirtualData, instid.op_Implicit()) == 0)
+			if (Module1.cjk(pVirtualData, (CInstID*)instid) == 0)
 			{
 				return false;
 			}

@@ -70,6 +70,37 @@ namespace ThermoFisher.Foundation.IO
 		{
 			return this.Open(name, OpenFlag.ReadOnly, false);
 		}
+		/// <summary>
+		/// Closes any file that is open, then opens (ReadOnly, ReadWrite) or creates (Create,
+		/// CreateUnique) the named file. No instrument is selected. On failure nothing stays open,
+		/// and ErrorCode reports the native error when there is one. largeFile is accepted for
+		/// compatibility; it does not change how the file is read.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool Open(string name, OpenFlag flag, [MarshalAs(UnmanagedType.U1)] bool largeFile)
+		{
+			this.Close();
+			m_openFlag = flag;
+			// The name is passed as UTF-16 text and freed right after the call.
+			IntPtr fileName = Marshal.StringToHGlobalUni(name);
+			CRawfile* pRawfile = Module1.CRawfile_Open((char*)fileName.ToPointer(), (int)flag);
+			Marshal.FreeHGlobal(fileName);
+			if (null == pRawfile)
+			{
+				m_sErrorMessage = "Unable to open the raw file " + name;
+				return false;
+			}
+			if (1 == Module1.isError((CBaseIO*)pRawfile))
+			{
+				// The error is kept here because the native object that holds it is deleted.
+				m_iErrorCode = Module1.getLastErrorCode((CBaseIO*)pRawfile);
+				m_sErrorMessage = "Unable to open the raw file " + name;
+				Module1.deleteRawfile(pRawfile, 1u);
+				return false;
+			}
+			this.m_pRawfile = pRawfile;
+			return true;
+		}
 		public unsafe void Close()
 		{
 			// All instances share this lock, so closes of different files are serialized with each
@@ -267,6 +298,48 @@ namespace ThermoFisher.Foundation.IO
 				int index = Module1.selectedInstrument(m_pRawfile, (int)deviceType, (Module1.virtualDeviceTypeIndex (Module1.getVirtualDeviceDescriptor (m_pVirData))));
 				return new InstrumentTypeInfo(deviceType, index);
 			}
+		}
+		/// <summary>
+		/// Selects the instrumentNumber-th (1-based) device of the given type and makes it the
+		/// file's current device, which the scan, run-header and retention-time lookups use. The
+		/// typed device pointer that matches the type is set and the others are cleared. Returns
+		/// false, keeping the previous selection, when no file is open or there is no such device.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool SelectInstrument(InstrumentType instrumentType, int instrumentNumber)
+		{
+			if (null == m_pRawfile)
+			{
+				return false;
+			}
+			CVirtualData* pVirData = Module1.getVirtualDeviceInfo(m_pRawfile, (VirtualDeviceType)instrumentType, instrumentNumber);
+			if (null == pVirData)
+			{
+				return false;
+			}
+			Module1.CRawfile_SetCurrentDevice(m_pRawfile, pVirData);
+			this.m_pVirData = pVirData;
+			this.m_pVirMS = null;
+			this.m_pVirUV = null;
+			this.m_pVirStatus = null;
+			// The device object serves as each of its base types at the same address, so the
+			// typed pointer is the same device.
+			switch (instrumentType)
+			{
+				case InstrumentType.MassSpec:
+					this.m_pVirMS = (CVirtualMS*)pVirData;
+					break;
+				case InstrumentType.MassSpecAnalog:
+				case InstrumentType.Analog:
+				case InstrumentType.PDA:
+				case InstrumentType.UV:
+					this.m_pVirUV = (CVirtualUV*)pVirData;
+					break;
+				case InstrumentType.Status:
+					this.m_pVirStatus = (CVirtualStatus*)pVirData;
+					break;
+			}
+			return true;
 		}
 		public unsafe VirtualMS SelectedVirtualMS
 		{
@@ -628,6 +701,64 @@ namespace ThermoFisher.Foundation.IO
 		{
 			return this.GetScanFromScanNumber(this.ScanNumberFromRT(forRT), stats);
 		}
+		/// <summary>
+		/// Flattens the peaks of all segments of the scan into one ScanData: position from the
+		/// double at offset 8 of each 32-byte peak, intensity from offset 0, and flag bits 0 to 6
+		/// of the byte at offset 24, which have the PeakOptions values. A segment with no peak
+		/// buffer is skipped, so its slots stay 0 at the tail. stats, when given, is filled from the
+		/// scan index: the UV layout for UV-type devices, the MS layout otherwise. Null when the
+		/// scan cannot be read.
+		/// </summary>
+		private unsafe ScanData GetScanData(int scanNumber, ScanStats stats)
+		{
+			CRawScan* pRawScan = Module1.getScan(m_pRawfile, scanNumber);
+			if (null == pRawScan)
+			{
+				return null;
+			}
+			int segments = Module1.ceh(pRawScan);
+			int totalPeaks = 0;
+			for (int segment = 0; segment < segments; segment++)
+			{
+				totalPeaks += Module1.cej(pRawScan, segment);
+			}
+			ScanData scanData = new ScanData(totalPeaks);
+			scanData.ScanNumber = scanNumber;
+			int index = 0;
+			for (int segment = 0; segment < segments; segment++)
+			{
+				int count = Module1.cej(pRawScan, segment);
+				_fi_data_peak* pPeak = Module1.cei(pRawScan, segment);
+				if (null == pPeak)
+				{
+					continue;
+				}
+				for (int i = 0; i < count; i++)
+				{
+					scanData.PositionsArray[index] = *(double*)((nint)pPeak + 8);
+					scanData.IntensitiesArray[index] = *(double*)pPeak;
+					scanData.FlagsArray[index] = (PeakOptions)(*(byte*)((nint)pPeak + 24) & 0x7F);
+					index++;
+					pPeak = (_fi_data_peak*)((nint)pPeak + 32);
+				}
+			}
+			if (null != stats)
+			{
+				if (null != m_pVirUV)
+				{
+					_fi_uv_scan_index* pUVIndex = Module1.CVirtualUV_GetScanIndex(m_pVirUV, scanNumber);
+					if (null != pUVIndex)
+					{
+						stats.FromIndex(pUVIndex);
+					}
+				}
+				else
+				{
+					stats.FromIndex(Module1.ceg(pRawScan));
+				}
+			}
+			return scanData;
+		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsCentroidScanFromScanNumber(int scanNumber)
 		{
@@ -647,9 +778,36 @@ namespace ThermoFisher.Foundation.IO
 			}
 			return false;
 		}
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool IsProfileScanFromScanNumber(int scanNumber)
+		{
+			if (null == m_pRawfile)
+			{
+				return false;
+			}
+			if (m_pVirData == null)
+			{
+				return false;
+			}
+			if (scanNumber >= Module1.getRunheader(m_pRawfile)->FirstSpectrum && scanNumber <= Module1.getRunheader(m_pRawfile)->LastSpectrum)
+			{
+				// A scan whose packet type is not a centroid type is a profile scan. Out-of-range
+				// scans report false.
+				return 1 != Module1.IsCentroidScan(Module1.getPacketType(m_pRawfile, scanNumber));
+			}
+			return false;
+		}
 		public ChromatogramData GetChromatogramData(ChromatogramSettings[] settings)
 		{
 			return this.GetChromatogramData(settings, -1, -1);
+		}
+		/// <summary>
+		/// One trace per settings entry over the scans startScan to endScan; -1 for both means the
+		/// whole run.
+		/// </summary>
+		public ChromatogramData GetChromatogramData(ChromatogramSettings[] settings, int startScan, int endScan)
+		{
+			throw new NotImplementedException();
 		}
 		public unsafe GenericDataItemCollection GetStatusLogDataBlockForRT(double forRT)
 		{
@@ -1078,6 +1236,19 @@ namespace ThermoFisher.Foundation.IO
 		public LabelData GetLabelData(int scanNumber)
 		{
 			return this.GetLabelData(scanNumber, false);
+		}
+		/// <summary>
+		/// The label peaks of the scan, or null when the scan is out of range or has no label
+		/// buffer. The flag has no effect here.
+		/// </summary>
+		private LabelData GetLabelData(int scanNumber, [MarshalAs(UnmanagedType.U1)] bool reserved)
+		{
+			RawScan rawScan = this.GetRawScan(scanNumber);
+			if (rawScan == null)
+			{
+				return null;
+			}
+			return rawScan.GetLabelData();
 		}
 		public unsafe int InstMethodsCount
 		{
@@ -1591,6 +1762,33 @@ namespace ThermoFisher.Foundation.IO
 			this.m_pVirUV = null;
 			this.m_pVirMS = null;
 		}
+		/// <summary>
+		/// User label index (0 to 4) of the file's own file info. Null when no file is open.
+		/// </summary>
+		public unsafe string GetUserLabel(int index)
+		{
+			if (null == m_pRawfile)
+			{
+				return null;
+			}
+			return new string(Module1.CRawfileInfo_GetUserLabel(Module1.getFileInfo(m_pRawfile), index));
+		}
+		/// <summary>
+		/// Sets user label index (0 to 4) in the file's own file info; it is stored when the file
+		/// is saved. Does nothing when no file is open.
+		/// </summary>
+		public unsafe void SetUserLabel(int index, string label)
+		{
+			if (null == m_pRawfile)
+			{
+				return;
+			}
+			// The unmanaged copy is freed right after the call, so the native side must copy the
+			// text.
+			IntPtr labelText = Marshal.StringToHGlobalUni(label);
+			Module1.cig(Module1.getFileInfo(m_pRawfile), (char*)labelText.ToPointer(), index);
+			Marshal.FreeHGlobal(labelText);
+		}
 		internal void CopyUserLabels(RawFile inputFile)
 		{
 			// Copies user labels 0 to 4. Exactly five labels are transferred.
@@ -1742,6 +1940,274 @@ namespace ThermoFisher.Foundation.IO
 					return null;
 			}
 			return baseGenericDataItem;
+		}
+		/// <summary>
+		/// Decodes every field of the status-log record found for forRT (labels, values or both)
+		/// into the collection, and returns the record's retention time in foundRT. False when the
+		/// device has no record for that time.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool GetStatusLogDataForRT(double forRT, DataBlockItemType itemType, GenericDataItemCollection collection, ref double foundRT)
+		{
+			double recordRT = 0.0;
+			byte* pRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(m_pVirData, forRT, &recordRT);
+			if (null == pRecord)
+			{
+				return false;
+			}
+			foundRT = recordRT;
+			return DataBlockToGenericDataItemCollection(Module1.getStatusLogHeader(m_pVirData), pRecord, itemType, collection);
+		}
+		/// <summary>
+		/// Gives the label and the value, as text, of one field of the status-log record found for
+		/// forRT, and the record's retention time in foundRT. False when the device has no record
+		/// for that time.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool GetStatusLogDataForRT(double forRT, DataBlockItemType itemType, int fieldIndex, ref string label, ref string value, ref double foundRT)
+		{
+			double recordRT = 0.0;
+			byte* pRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(m_pVirData, forRT, &recordRT);
+			if (null == pRecord)
+			{
+				return false;
+			}
+			CGenericDataHeader* pHeader = Module1.getStatusLogHeader(m_pVirData);
+			CGenericDataItem* pItem = Module1.clr(pHeader, fieldIndex);
+			if (DataBlockItemType.Values != itemType)
+			{
+				label = new string(Module1.CGenericDataItem_GetLabel(pItem));
+			}
+			if (DataBlockItemType.Labels != itemType)
+			{
+				value = DataItemToString(pItem, pRecord + Module1.ckg(pHeader, fieldIndex));
+			}
+			foundRT = recordRT;
+			return true;
+		}
+		/// <summary>
+		/// Fills the label and/or value arrays (a null array is skipped) from the status-log record
+		/// found for forRT, one entry per header field, and returns the record's retention time in
+		/// foundRT. False when the device has no record for that time.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool GetStatusLogDataForRT(double forRT, DataBlockItemType itemType, string[] labels, string[] values, ref double foundRT)
+		{
+			double recordRT = 0.0;
+			byte* pRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(m_pVirData, forRT, &recordRT);
+			if (null == pRecord)
+			{
+				return false;
+			}
+			CGenericDataHeader* pHeader = Module1.getStatusLogHeader(m_pVirData);
+			int numFields = Module1.getNumberFields(pHeader);
+			for (int i = 0; i < numFields; i++)
+			{
+				CGenericDataItem* pItem = Module1.clr(pHeader, i);
+				if (DataBlockItemType.Values != itemType && null != labels && i < labels.Length)
+				{
+					labels[i] = new string(Module1.CGenericDataItem_GetLabel(pItem));
+				}
+				if (DataBlockItemType.Labels != itemType && null != values && i < values.Length)
+				{
+					values[i] = DataItemToString(pItem, pRecord + Module1.ckg(pHeader, i));
+				}
+			}
+			foundRT = recordRT;
+			return true;
+		}
+		/// <summary>
+		/// As the one-field GetStatusLogDataForRT, but for the record at logIndex (0-based). The
+		/// callers do not check the index, so an index outside the log gives false here.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool GetStatusLogDataForLogIndex(int logIndex, DataBlockItemType itemType, int fieldIndex, ref string label, ref string value, ref double foundRT)
+		{
+			if (logIndex < 0 || logIndex >= Module1.getLogRecordCount(m_pVirData))
+			{
+				return false;
+			}
+			double recordRT = 0.0;
+			byte* pRecord = (byte*)Module1.CVirtualData_GetStatusLogRecordAt(m_pVirData, logIndex, &recordRT);
+			if (null == pRecord)
+			{
+				return false;
+			}
+			CGenericDataHeader* pHeader = Module1.getStatusLogHeader(m_pVirData);
+			CGenericDataItem* pItem = Module1.clr(pHeader, fieldIndex);
+			if (DataBlockItemType.Values != itemType)
+			{
+				label = new string(Module1.CGenericDataItem_GetLabel(pItem));
+			}
+			if (DataBlockItemType.Labels != itemType)
+			{
+				value = DataItemToString(pItem, pRecord + Module1.ckg(pHeader, fieldIndex));
+			}
+			foundRT = recordRT;
+			return true;
+		}
+		/// <summary>
+		/// Copies each header field's label and/or typed value into the collection. A field is read
+		/// from the record at the offset the header gives for it; a field whose offset is unknown
+		/// gets a null value. Fields beyond the collection's length are not copied.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool DataBlockToGenericDataItemCollection(CGenericDataHeader* header, void* data, DataBlockItemType itemType, GenericDataItemCollection collection)
+		{
+			if (null == header || null == collection)
+			{
+				return false;
+			}
+			int numFields = Module1.getNumberFields(header);
+			for (int i = 0; i < numFields && i < collection.Length; i++)
+			{
+				CGenericDataItem* pItem = Module1.clr(header, i);
+				if (DataBlockItemType.Values != itemType)
+				{
+					collection.LabelsArray[i] = new string(Module1.CGenericDataItem_GetLabel(pItem));
+				}
+				if (DataBlockItemType.Labels != itemType)
+				{
+					int offset = Module1.ckg(header, i);
+					if (offset < 0)
+					{
+						collection.ValuesArray[i] = null;
+					}
+					else
+					{
+						collection.ValuesArray[i] = DataItemToGenericDataItem(pItem, (byte*)data + offset);
+					}
+				}
+			}
+			return true;
+		}
+		/// <summary>
+		/// Finds the first header field whose label matches and decodes its value from the record.
+		/// Labels are compared exactly (ordinal) after trimming white space and a trailing colon on
+		/// both sides, so "Charge State" finds a field labelled "Charge State:".
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool GetValueForLabel(CGenericDataHeader* header, void* data, string label, ref object val)
+		{
+			string wanted = label.Trim().TrimEnd(':').TrimEnd();
+			int numFields = Module1.getNumberFields(header);
+			for (int i = 0; i < numFields; i++)
+			{
+				CGenericDataItem* pItem = Module1.clr(header, i);
+				string itemLabel = new string(Module1.CGenericDataItem_GetLabel(pItem));
+				if (string.Equals(itemLabel.Trim().TrimEnd(':').TrimEnd(), wanted, StringComparison.Ordinal))
+				{
+					int offset = Module1.ckg(header, i);
+					if (offset < 0)
+					{
+						return false;
+					}
+					return DataItemToObject(pItem, (byte*)data + offset, ref val);
+				}
+			}
+			return false;
+		}
+		/// <summary>
+		/// Decodes one field of a native record by the item's type: char and uchar as a char,
+		/// the three boolean types as a bool (byte not 0), short, ushort, int, uint, float and
+		/// double as themselves, an 8-bit string and a wide (UTF-16) string up to the first zero
+		/// within the item's size. A field with no data type gives null. False for an unknown type.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private static unsafe bool DataItemToObject(CGenericDataItem* item, void* data, ref object val)
+		{
+			byte* pData = (byte*)data;
+			// The native and managed type enums have the same numbers.
+			switch ((GenericDataTypes)(int)Module1.getDataType(item))
+			{
+				case GenericDataTypes.NONE:
+					val = null;
+					return true;
+				case GenericDataTypes.CHAR:
+				case GenericDataTypes.UCHAR:
+					val = (char)(*pData);
+					return true;
+				case GenericDataTypes.TRUEFALSE:
+				case GenericDataTypes.YESNO:
+				case GenericDataTypes.ONOFF:
+					val = 0 != *pData;
+					return true;
+				case GenericDataTypes.SHORT:
+					val = *(short*)pData;
+					return true;
+				case GenericDataTypes.USHORT:
+					val = *(ushort*)pData;
+					return true;
+				case GenericDataTypes.LONG:
+					val = *(int*)pData;
+					return true;
+				case GenericDataTypes.ULONG:
+					val = *(uint*)pData;
+					return true;
+				case GenericDataTypes.FLOAT:
+					val = *(float*)pData;
+					return true;
+				case GenericDataTypes.DOUBLE:
+					val = *(double*)pData;
+					return true;
+				case GenericDataTypes.STRING:
+					{
+						// 8-bit text: each byte is one character.
+						int size = Module1.ckj(item);
+						int length = 0;
+						while (length < size && 0 != pData[length])
+						{
+							length++;
+						}
+						char[] text = new char[length];
+						for (int i = 0; i < length; i++)
+						{
+							text[i] = (char)pData[i];
+						}
+						val = new string(text);
+						return true;
+					}
+				case GenericDataTypes.WSTRING:
+					{
+						char* pText = (char*)pData;
+						int size = Module1.ckj(item) / 2;
+						int length = 0;
+						while (length < size && 0 != pText[length])
+						{
+							length++;
+						}
+						val = new string(pText, 0, length);
+						return true;
+					}
+			}
+			val = null;
+			return false;
+		}
+		/// <summary>
+		/// One field of a native record as text: booleans as True/False, Yes/No or On/Off by type,
+		/// float and double with the item's precision and notation, the rest in invariant culture.
+		/// A field with no data type gives an empty string.
+		/// </summary>
+		private static unsafe string DataItemToString(CGenericDataItem* item, void* data)
+		{
+			object val = null;
+			if (!DataItemToObject(item, data, ref val) || null == val)
+			{
+				return string.Empty;
+			}
+			switch ((GenericDataTypes)(int)Module1.getDataType(item))
+			{
+				case GenericDataTypes.TRUEFALSE:
+					return (bool)val ? "True" : "False";
+				case GenericDataTypes.YESNO:
+					return (bool)val ? "Yes" : "No";
+				case GenericDataTypes.ONOFF:
+					return (bool)val ? "On" : "Off";
+				case GenericDataTypes.FLOAT:
+				case GenericDataTypes.DOUBLE:
+					return Module1.azw(Convert.ToDouble(val), 0, (int)Module1.getDataPrecision(item), StringUtilities.StringFormat.FormatFlags.AlignNone, 0 != Module1.getFloatDataIsSci(item));
+			}
+			return Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		public string BlobTemporaryFileName
 		{

@@ -25,10 +25,33 @@ namespace ThermoFisher.Foundation.IO
 			Module1.delete(m_pVirtualControllerInfo);
 		}
 
-		[SpecialName]
-		internal unsafe VirtualControllerInfo* op_Implicit()
+		public static unsafe implicit operator VirtualControllerInfo*(VIRTUALCONTROLLERINFO virtualControllerInfo)
 		{
-			return m_pVirtualControllerInfo;
+			return virtualControllerInfo.m_pVirtualControllerInfo;
+		}
+
+		/// <summary>
+		/// Allocates a 16-byte record of its own, owned by this instance: no device (type -1),
+		/// index 0, offset 0.
+		/// </summary>
+		public unsafe VIRTUALCONTROLLERINFO()
+		{
+			m_pVirtualControllerInfo = (VirtualControllerInfo*)Module1.@new(16u);
+			*(int*)m_pVirtualControllerInfo = -1;
+			*(int*)((byte*)m_pVirtualControllerInfo + 4) = 0;
+			*(long*)((byte*)m_pVirtualControllerInfo + 8) = 0L;
+		}
+
+		/// <summary>
+		/// Allocates a record of its own and copies the 16 bytes of the source into it, so the
+		/// source stays owned by the caller.
+		/// </summary>
+		internal unsafe VIRTUALCONTROLLERINFO(VirtualControllerInfo* source)
+		{
+			m_pVirtualControllerInfo = (VirtualControllerInfo*)Module1.@new(16u);
+			*(int*)m_pVirtualControllerInfo = *(int*)source;
+			*(int*)((byte*)m_pVirtualControllerInfo + 4) = *(int*)((byte*)source + 4);
+			*(long*)((byte*)m_pVirtualControllerInfo + 8) = *(long*)((byte*)source + 8);
 		}
 
 		[HandleProcessCorruptedStateExceptions]
@@ -48,8 +71,7 @@ namespace ThermoFisher.Foundation.IO
 
 		public virtual unsafe object Clone()
 		{
-			// The clone is built from the same native pointer, so the clone and the original refer
-			// to one block of memory.
+			// The pointer constructor copies the record, so the clone has a block of its own.
 			return new VIRTUALCONTROLLERINFO(m_pVirtualControllerInfo);
 		}
 

@@ -7,7 +7,7 @@ namespace ThermoFisher.Foundation.IO
 	{
 		private unsafe CVirtualData* m_pVirtualData;
 
-		internal unsafe static implicit operator CVirtualData*(VirtualData virtualData)
+		public unsafe static implicit operator CVirtualData*(VirtualData virtualData)
 		{
 			return virtualData.m_pVirtualData;
 		}
@@ -88,6 +88,15 @@ namespace ThermoFisher.Foundation.IO
 				return Module1.cjn(pVirtualData, genericDataHeader) != 0;
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// The native device is borrowed from the raw file that owns it, so only this wrapper's
+		/// pointer is cleared and nothing is freed.
+		/// </summary>
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			m_pVirtualData = null;
 		}
 
 		public void Dispose()

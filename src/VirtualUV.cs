@@ -14,7 +14,7 @@ namespace ThermoFisher.Foundation.IO
 
 		private bool virtualUvCreated;
 
-		internal unsafe static implicit operator CVirtualUV*(VirtualUV virtualUv)
+		public unsafe static implicit operator CVirtualUV*(VirtualUV virtualUv)
 		{
 			return virtualUv.m_pVirtualUv;
 		}
@@ -32,6 +32,38 @@ namespace ThermoFisher.Foundation.IO
 		{
 			m_pVirtualUv = source;
 			this.virtualUvCreated = false;
+		}
+
+		/// <summary>
+		/// Destroys and frees the native object only if this wrapper created it; a borrowed one is
+		/// left to its owner. The pointer is cleared either way, so a second call does nothing.
+		/// </summary>
+		private unsafe void DisposeNative()
+		{
+			CVirtualUV* pVirtualUv = this.m_pVirtualUv;
+			if (pVirtualUv != null)
+			{
+				if (this.virtualUvCreated)
+				{
+					Module1.CVirtualUV_Destroy(pVirtualUv);
+					Module1.delete((void*)pVirtualUv);
+				}
+				this.m_pVirtualUv = null;
+			}
+		}
+
+		private unsafe void FinalizeNative()
+		{
+			CVirtualUV* pVirtualUv = this.m_pVirtualUv;
+			if (pVirtualUv != null)
+			{
+				if (this.virtualUvCreated)
+				{
+					Module1.CVirtualUV_Destroy(pVirtualUv);
+					Module1.delete((void*)pVirtualUv);
+				}
+				this.m_pVirtualUv = null;
+			}
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

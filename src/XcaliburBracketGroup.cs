@@ -9,6 +9,18 @@ namespace ThermoFisher.Foundation.IO
         private XcaliburSummaryReportCollection m_SummaryReports;
 
         /// <summary>
+        /// One quan result per sequence row of the bracket's quan file. The reports are those of
+        /// the bracket's processing method.
+        /// </summary>
+        private unsafe XcaliburBracketGroup(CBracket* pBracket)
+        {
+            this.m_QuanResults = XcaliburQuanResultCollection.FromXcaliburQuanResultCollection(Module1.CBracket_GetRowCount(pBracket), Module1.CBracket_GetQuanFile(pBracket));
+            CProcMethod* pProcMethod = Module1.CBracket_GetProcMethod(pBracket);
+            this.m_SampleReports = XcaliburSampleReportCollection.FromXcaliburSampleReportCollection(pProcMethod);
+            this.m_SummaryReports = XcaliburSummaryReportCollection.FromXcaliburSummaryReportCollection(pProcMethod);
+        }
+
+        /// <summary>
         /// Deep copy: each non-null collection is cloned, so the two groups share no reports or
         /// results.
         /// </summary>

@@ -141,6 +141,14 @@ namespace ThermoFisher.Foundation.IO
         internal XcaliburReplicateCollection m_ReplicateCollection;
         internal XcaliburTargetIonRatioCollection m_TargetIonRatios;
         #endregion Variable declarations
+        #region Constructors
+        unsafe private XcaliburCalibrationData(CCalibrationData* oldObject)
+        {
+            this.m_ComponentName = new string(Module1.CCalibrationData_GetComponentName(oldObject));
+            this.m_ReplicateCollection = XcaliburReplicateCollection.FromXcaliburReplicateCollection(oldObject);
+            this.m_TargetIonRatios = XcaliburTargetIonRatioCollection.FromXcaliburTargetIonRatioCollection(oldObject);
+        }
+        #endregion Constructors
 
         #region Public Methods
 
@@ -220,6 +228,41 @@ namespace ThermoFisher.Foundation.IO
         private bool m_NewFile;
         private bool m_ReadOnly;
         #endregion Variable declarations
+
+        #region Constructors
+        /// <summary>
+        /// Opens the native calibration file and copies its header and every calibration data
+        /// entry, in native order. A read-only open of a missing file throws
+        /// FileNotFoundException; a file the native side cannot open throws IOException.
+        /// </summary>
+        unsafe private XcaliburCalibrationCollection(string fileName, bool readOnly)
+        {
+            bool exists = System.IO.File.Exists(fileName);
+            if (readOnly && !exists)
+            {
+                throw new System.IO.FileNotFoundException("The calibration file does not exist.", fileName);
+            }
+            fixed (char* pFileName = fileName)
+            {
+                this.pCalibrationFile = Module1.CCalibrationFile_Open(pFileName, readOnly ? 1 : 0);
+            }
+            if (this.pCalibrationFile == null)
+            {
+                throw new System.IO.IOException("The calibration file could not be opened: " + fileName);
+            }
+            this.m_FileName = fileName;
+            this.m_ReadOnly = readOnly;
+            this.m_NewFile = !exists;
+            this.m_Header = XcaliburHeader.FromXcaliburHeader(Module1.CCalibrationFile_GetHeader(this.pCalibrationFile));
+            this.m_CalibrationData = new List<XcaliburCalibrationData>();
+            this.m_Count = Module1.CCalibrationFile_GetCalibrationDataCount(this.pCalibrationFile);
+            for (int index = 0; index < this.m_Count; index++)
+            {
+                this.pCalibrationData = Module1.CCalibrationFile_GetCalibrationData(this.pCalibrationFile, index);
+                this.m_CalibrationData.Add(XcaliburCalibrationData.FromXcaliburCalibrationData(this.pCalibrationData));
+            }
+        }
+        #endregion Constructors
 
         /// <summary>
         /// This releases the native calibration file and clears both pointers. The data pointer is
@@ -734,6 +777,30 @@ namespace ThermoFisher.Foundation.IO
         internal string[] m_SynonymArray;
         internal List<StructureInfo> m_Structure;
         #endregion Variable declarations
+        #region Constructors
+        /// <summary>
+        /// Copies the scalar hit fields, the spectrum, the synonyms and the structure of the
+        /// native hit.
+        /// </summary>
+        unsafe private XcaliburLibrarySearchResult(CHitData* hitData)
+        {
+            this.m_CASNo = ConvertCASNumberToString(Module1.CHitData_GetCASNumber(hitData));
+            this.m_ChemicalFormula = new string(Module1.CHitData_GetFormula(hitData));
+            this.m_CompoundName = new string(Module1.CHitData_GetName(hitData));
+            this.m_HitComment = new string(Module1.CHitData_GetComment(hitData));
+            this.m_HitProbability = Module1.CHitData_GetProbability(hitData);
+            this.m_LibraryIdentificationNumber = Module1.CHitData_GetLibraryId(hitData);
+            this.m_LibraryName = new string(Module1.CHitData_GetLibraryName(hitData));
+            this.m_MolWeight = Module1.CHitData_GetMolWeight(hitData);
+            this.m_OtherDatabases = Module1.CHitData_GetOtherDatabases(hitData);
+            this.m_ReverseSimilarityNumber = Module1.CHitData_GetReverseSimilarity(hitData);
+            this.m_SimilarityNumber = Module1.CHitData_GetSimilarity(hitData);
+            this.m_SpectrumComment = new string(Module1.CHitData_GetSpectrumComment(hitData));
+            this.m_Spectrum = SpectrumMethod(hitData);
+            this.m_SynonymArray = SynonymMethod(hitData);
+            this.m_Structure = StructureMethod(hitData);
+        }
+        #endregion Constructors
 
         #region Public Methods
 
@@ -1243,6 +1310,21 @@ namespace ThermoFisher.Foundation.IO
         IEnumerable<XcaliburDetectedQualPeak>
     {
         private List<XcaliburDetectedQualPeak> m_DetectedQualPeak;
+        #region Constructors
+        /// <summary>
+        /// One detected qual peak per native qual peak of the results file, in native order.
+        /// </summary>
+        unsafe private XcaliburDetectedQualPeakCollection(CRsltFile* objResultsFile)
+        {
+            this.m_DetectedQualPeak = new List<XcaliburDetectedQualPeak>();
+            int count = Module1.CRsltFile_GetQualPeakCount(objResultsFile);
+            for (int index = 0; index < count; index++)
+            {
+                this.m_DetectedQualPeak.Add(XcaliburDetectedQualPeak.FromXcaliburDetectedQualPeak(
+                    objResultsFile, Module1.CRsltFile_GetQualPeak(objResultsFile, index)));
+            }
+        }
+        #endregion Constructors
         #region Public Methods
         /// <summary>
         /// returns the XcaliburDetectedQualPeak object specified by index
@@ -1349,6 +1431,17 @@ namespace ThermoFisher.Foundation.IO
         internal string m_LevelName;
         internal string m_ResultFileName;
         #endregion Variable declarations
+        #region Constructors
+        unsafe private XcaliburReplicateRow(CReplicate* oldObject, string nameOfLevel)
+        {
+            this.m_Amount = Module1.CReplicate_GetAmount(oldObject);
+            this.m_AreaRatio = Module1.CReplicate_GetAreaRatio(oldObject);
+            this.m_ExcludeFromCalibration = Module1.CReplicate_GetExclude(oldObject) != 0;
+            this.m_HeightRatio = Module1.CReplicate_GetHeightRatio(oldObject);
+            this.m_LevelName = nameOfLevel;
+            this.m_ResultFileName = new string(Module1.CReplicate_GetResultFileName(oldObject));
+        }
+        #endregion Constructors
         #region Public Methods
         /// <summary>
         /// Amount property
@@ -1432,6 +1525,28 @@ namespace ThermoFisher.Foundation.IO
         ICloneable
     {
         private List<XcaliburReplicateRow> m_ReplicateRows;
+        #region Constructors
+        /// <summary>
+        /// One row per replicate of every calibration level of the component, levels and
+        /// replicates in native order. Each row carries the name of its level.
+        /// </summary>
+        unsafe private XcaliburReplicateRowCollection(CComponentIO* objComponentIO)
+        {
+            this.m_ReplicateRows = new List<XcaliburReplicateRow>();
+            int levelCount = Module1.CComponentIO_GetLevelCount(objComponentIO);
+            for (int level = 0; level < levelCount; level++)
+            {
+                CLevel* pLevel = Module1.CComponentIO_GetLevel(objComponentIO, level);
+                string levelName = new string(Module1.CLevel_GetName(pLevel));
+                int replicateCount = Module1.CLevel_GetReplicateCount(pLevel);
+                for (int index = 0; index < replicateCount; index++)
+                {
+                    this.m_ReplicateRows.Add(
+                        XcaliburReplicateRow.FromXcaliburReplicateRow(Module1.CLevel_GetReplicate(pLevel, index), levelName));
+                }
+            }
+        }
+        #endregion Constructors
         #region Public Methods
         /// <summary>
         /// returns the XcaliburReplicateRow object specified by index

@@ -112,6 +112,153 @@ namespace ThermoFisher.Foundation.IO
     {
     }
 
+    // Bits of m_CalibrationFlags and m_DataFlags behind the *Set properties.
+    private const int CALIB_RSQUARED = 0x01;
+    private const int CALIB_DETECTION_LIMIT = 0x02;
+    private const int CALIB_QUANTITATION_LIMIT = 0x04;
+    private const int CALIB_LINEARITY_LIMIT = 0x08;
+    private const int CALIB_CARRYOVER_LIMIT = 0x10;
+    private const int DATA_AREA_THRESHOLD = 0x01;
+    private const int DATA_HEIGHT_THRESHOLD = 0x02;
+
+    /// <summary>
+    /// A detected peak of a results file. Also the base of XcaliburDetectedQualPeak.
+    /// </summary>
+    internal unsafe XcaliburDetectedQuanPeak(CRsltFile* pResults, CPeak* pPeak)
+    {
+      this.InitializeFromPeak(pPeak);
+    }
+
+    /// <summary>
+    /// The peak of one integration type (nPeakType: -1 selected, 0 method, 1 user, 2 manual) of a
+    /// quan results row.
+    /// </summary>
+    private unsafe XcaliburDetectedQuanPeak(CQuanResultsRow* pQuanResultsRow, CPeak* pPeak, int nPeakType)
+    {
+      this.InitializeFromPeak(pPeak);
+      m_nPeakType = nPeakType;
+    }
+
+    /// <summary>
+    /// A sub-peak: only the retention times, edges, bases, heights, area and scan count are
+    /// set. The lists and PeakFound stay null.
+    /// </summary>
+    private unsafe XcaliburDetectedQuanPeak(_peak_info* pPeakInfo)
+    {
+      m_ApexRT = Module1._peak_info_GetApexRT(pPeakInfo);
+      m_LeftRT = Module1._peak_info_GetLeftRT(pPeakInfo);
+      m_RightRT = Module1._peak_info_GetRightRT(pPeakInfo);
+      m_Area = Module1._peak_info_GetArea(pPeakInfo);
+      m_ApexHeight = Module1._peak_info_GetApexHeight(pPeakInfo);
+      m_ApexBase = Module1._peak_info_GetApexBase(pPeakInfo);
+      m_BasePeak = Module1._peak_info_GetBasePeak(pPeakInfo);
+      m_LeftBase = Module1._peak_info_GetLeftBase(pPeakInfo);
+      m_RightBase = Module1._peak_info_GetRightBase(pPeakInfo);
+      m_LeftHeight = Module1._peak_info_GetLeftHeight(pPeakInfo);
+      m_RightHeight = Module1._peak_info_GetRightHeight(pPeakInfo);
+      m_LeftEdge = Module1._peak_info_GetLeftEdge(pPeakInfo);
+      m_RightEdge = Module1._peak_info_GetRightEdge(pPeakInfo);
+      m_Scans = Module1._peak_info_GetScans(pPeakInfo);
+    }
+
+    /// <summary>
+    /// Copies every value of the native peak. The *Set flags are bits of the calibration and
+    /// data flags. The candidate, qualifier ion and sub-peak lists and PeakFound are read in
+    /// native order, and the two counts are the list sizes.
+    /// </summary>
+    private unsafe void InitializeFromPeak(CPeak* pPeak)
+    {
+      m_AmountHigh = Module1.CPeak_GetAmountHigh(pPeak);
+      m_AmountLow = Module1.CPeak_GetAmountLow(pPeak);
+      m_ApexBase = Module1.CPeak_GetApexBase(pPeak);
+      m_ApexHeight = Module1.CPeak_GetApexHeight(pPeak);
+      m_ApexRT = Module1.CPeak_GetApexRT(pPeak);
+      m_Area = Module1.CPeak_GetArea(pPeak);
+      m_BasePeak = Module1.CPeak_GetBasePeak(pPeak);
+      m_CalcAmount = Module1.CPeak_GetCalcAmount(pPeak);
+      m_CalibrationFlags = Module1.CPeak_GetCalibrationFlags(pPeak);
+      m_CalibrationFlagsCarryOverLimitSet = (m_CalibrationFlags & CALIB_CARRYOVER_LIMIT) != 0;
+      m_CalibrationFlagsDetectionLimitSet = (m_CalibrationFlags & CALIB_DETECTION_LIMIT) != 0;
+      m_CalibrationFlagsLinearityLimitSet = (m_CalibrationFlags & CALIB_LINEARITY_LIMIT) != 0;
+      m_CalibrationFlagsQuantitationLimitSet = (m_CalibrationFlags & CALIB_QUANTITATION_LIMIT) != 0;
+      m_CalibrationFlagsRSquaredSet = (m_CalibrationFlags & CALIB_RSQUARED) != 0;
+      m_ChargeState = Module1.CPeak_GetChargeState(pPeak);
+      m_ComponentName = new string(Module1.CPeak_GetComponentName(pPeak));
+      m_ConfidenceLevel = Module1.CPeak_GetConfidenceLevel(pPeak);
+      m_DataFlags = Module1.CPeak_GetDataFlags(pPeak);
+      m_DataFlagsAreaThresholdSet = (m_DataFlags & DATA_AREA_THRESHOLD) != 0;
+      m_DataFlagsHeightThresholdSet = (m_DataFlags & DATA_HEIGHT_THRESHOLD) != 0;
+      m_ExpectedRT = Module1.CPeak_GetExpectedRT(pPeak);
+      m_Fit = Module1.CPeak_GetFit(pPeak);
+      m_ForwardFit = Module1.CPeak_GetForwardFit(pPeak);
+      m_GenericRT = Module1.CPeak_GetGenericRT(pPeak);
+      m_IsAcceptanceOk = Module1.CPeak_GetIsAcceptanceOk(pPeak) != 0;
+      m_IsCalcAmount = Module1.CPeak_GetIsCalcAmount(pPeak) != 0;
+      m_IsPeakValid = Module1.CPeak_GetIsPeakValid(pPeak) != 0;
+      m_IsQCFailed = Module1.CPeak_GetIsQCFailed(pPeak) != 0;
+      m_IsResponseHigh = Module1.CPeak_GetIsResponseHigh(pPeak) != 0;
+      m_IsResponseLow = Module1.CPeak_GetIsResponseLow(pPeak) != 0;
+      m_IsResponseOK = Module1.CPeak_GetIsResponseOK(pPeak) != 0;
+      m_IsRTRefOk = Module1.CPeak_GetIsRTRefOk(pPeak) != 0;
+      m_IsSaturated = Module1.CPeak_GetIsSaturated(pPeak) != 0;
+      m_IsSurrogateRecovery = Module1.CPeak_GetIsSurrogateRecovery(pPeak) != 0;
+      m_ISTDArea = Module1.CPeak_GetISTDArea(pPeak);
+      m_ISTDHeight = Module1.CPeak_GetISTDHeight(pPeak);
+      m_ISTDResponse = Module1.CPeak_GetISTDResponse(pPeak);
+      m_ISTDValid = Module1.CPeak_GetISTDValid(pPeak) != 0;
+      m_IsValleyDetected = Module1.CPeak_GetIsValleyDetected(pPeak) != 0;
+      m_LeftBase = Module1.CPeak_GetLeftBase(pPeak);
+      m_LeftEdge = Module1.CPeak_GetLeftEdge(pPeak);
+      m_LeftHeight = Module1.CPeak_GetLeftHeight(pPeak);
+      m_LeftRT = Module1.CPeak_GetLeftRT(pPeak);
+      m_Match = Module1.CPeak_GetMatch(pPeak);
+      m_Noise = Module1.CPeak_GetNoise(pPeak);
+      m_PeakDetectionMethod = this.getPeakDetectionMethod(Module1.CPeak_GetPeakMethod(pPeak));
+      m_PeakDirection = this.getPeakDirection(Module1.CPeak_GetPeakDirection(pPeak));
+      m_Purity = Module1.CPeak_GetPurity(pPeak);
+      m_Response = Module1.CPeak_GetResponse(pPeak);
+      m_ReverseFit = Module1.CPeak_GetReverseFit(pPeak);
+      m_RightBase = Module1.CPeak_GetRightBase(pPeak);
+      m_RightEdge = Module1.CPeak_GetRightEdge(pPeak);
+      m_RightHeight = Module1.CPeak_GetRightHeight(pPeak);
+      m_RightRT = Module1.CPeak_GetRightRT(pPeak);
+      m_Scans = Module1.CPeak_GetScans(pPeak);
+      m_SignalToNoise = Module1.CPeak_GetSignalToNoise(pPeak);
+      m_SurrogateRecovery = Module1.CPeak_GetSurrogateRecovery(pPeak) != 0;
+      m_SystemSuitabilityFlags = Module1.CPeak_GetSystemSuitabilityFlags(pPeak);
+      m_UV_RT = Module1.CPeak_GetUVRT(pPeak);
+
+      int peakFoundCount = Module1.CPeak_GetPeakFoundCount(pPeak);
+      m_PeakFound = new bool[peakFoundCount];
+      for (int i = 0; i < peakFoundCount; i++)
+      {
+	m_PeakFound[i] = Module1.CPeak_GetPeakFound(pPeak, i) != 0;
+      }
+
+      m_FindCandidates = new List<XcaliburFindCandidate>();
+      int candidateCount = Module1.CPeak_GetFindCandidateCount(pPeak);
+      for (int i = 0; i < candidateCount; i++)
+      {
+	m_FindCandidates.Add(XcaliburFindCandidate.FromXcaliburFindCandidate(Module1.CPeak_GetFindCandidate(pPeak, i)));
+      }
+      m_NumFindCandidates = m_FindCandidates.Count;
+
+      m_IonRatioQualifierIons = new List<XcaliburIonRatioQualifierIon>();
+      int ionCount = Module1.CPeak_GetQualifierIonCount(pPeak);
+      for (int i = 0; i < ionCount; i++)
+      {
+	m_IonRatioQualifierIons.Add(XcaliburIonRatioQualifierIon.FromXcaliburIonRatioQualifierIon(Module1.CPeak_GetQualifierIon(pPeak, i)));
+      }
+      m_NumIonRatioQualifierIons = m_IonRatioQualifierIons.Count;
+
+      m_DetectedPeaks = new List<XcaliburDetectedQuanPeak>();
+      int peakCount = Module1.CPeak_GetPeakInfoCount(pPeak);
+      for (int i = 0; i < peakCount; i++)
+      {
+	m_DetectedPeaks.Add(FromXcaliburDetectedQuanPeak2(Module1.CPeak_GetPeakInfo(pPeak, i)));
+      }
+    }
+
     /// <summary>
     /// Maps the native peak method onto the public enum. Any value not listed falls back to XFit,
     /// so new native values quietly show up as XFit.

@@ -10,6 +10,20 @@ namespace ThermoFisher.Foundation.IO
         private List<XcaliburDetectedQuanPeak> m_DetectedQuanPeak;
 
         /// <summary>
+        /// One detected peak per native quan peak of the results file, in native order.
+        /// </summary>
+        private unsafe XcaliburDetectedQuanPeakCollection(CRsltFile* objectResultFile)
+        {
+            this.m_DetectedQuanPeak = new List<XcaliburDetectedQuanPeak>();
+            int num = Module1.CRsltFile_GetQuanPeakCount(objectResultFile);
+            for (int i = 0; i < num; i++)
+            {
+                XcaliburDetectedQuanPeak item = XcaliburDetectedQuanPeak.FromXcaliburDetectedQuanPeak(objectResultFile, Module1.CRsltFile_GetQuanPeak(objectResultFile, i));
+                this.m_DetectedQuanPeak.Add(item);
+            }
+        }
+
+        /// <summary>
         /// Each peak is cloned into a fresh list, so the copy can be edited without touching this
         /// one.
         /// </summary>

@@ -106,6 +106,66 @@ namespace ThermoFisher.Foundation.IO
     unsafe private CComponentIO* component;
 #endregion
 
+    /// <summary>
+    /// Opens the native processing method, which this object then owns. A read-only open of a
+    /// missing file throws FileNotFoundException; a file the native side cannot open throws
+    /// IOException.
+    /// </summary>
+    unsafe private XcaliburProcessingMethod(String fileName, bool readOnly)
+    {
+      bool exists = System.IO.File.Exists(fileName);
+      if (readOnly && !exists)
+      {
+        throw new System.IO.FileNotFoundException("The processing method does not exist.", fileName);
+      }
+      fixed (char* pFileName = fileName)
+      {
+        m_ProcFile = Module1.CProcMethod_Open(pFileName, readOnly ? 1 : 0);
+      }
+      if (m_ProcFile == null)
+      {
+        throw new System.IO.IOException("The processing method could not be opened: " + fileName);
+      }
+      m_FileName = fileName;
+      m_ReadOnly = readOnly;
+      m_IsNewFile = !exists;
+      ReadProcessingMethod(m_ProcFile);
+    }
+
+    /// <summary>
+    /// Wraps a processing method owned by someone else (the method embedded in a results file).
+    /// m_ProcFile stays null, so neither Dispose nor the finalizer frees the native method.
+    /// </summary>
+    unsafe internal XcaliburProcessingMethod(CProcMethod* pProcMethod)
+    {
+      m_ReadOnly = true;
+      ReadProcessingMethod(pProcMethod);
+    }
+
+    /// <summary>
+    /// Copies the settings, header, programs, reports, Quan and Qual parts of the native method.
+    /// </summary>
+    unsafe private void ReadProcessingMethod(CProcMethod* pProcMethod)
+    {
+      m_BaseNoiseLimit = Module1.CProcMethod_GetBaseNoiseLimit(pProcMethod);
+      m_SearchWindow = Module1.CProcMethod_GetSearchWindow(pProcMethod);
+      m_BaseNoiseRejectionFactor = Module1.CProcMethod_GetBaseNoiseRejectionFactor(pProcMethod);
+      m_MassInclRefAndExceptionPeaks = Module1.CProcMethod_GetMassInclRefAndExceptionPeaks(pProcMethod) != 0;
+      m_MassPrecision = Module1.CProcMethod_GetMassPrecision(pProcMethod);
+      m_MassToleranceUnits = (XcaliburToleranceUnit)Module1.CProcMethod_GetMassToleranceUnits(pProcMethod);
+      m_MassToleranceWindow = Module1.CProcMethod_GetMassToleranceWindow(pProcMethod);
+      m_MinScansInBaseline = Module1.CProcMethod_GetMinScansInBaseline(pProcMethod);
+      m_ScansInBackground = Module1.CProcMethod_GetScansInBackground(pProcMethod);
+      m_VoidTimeValue = Module1.CProcMethod_GetVoidTimeValue(pProcMethod);
+      m_VoidTimeType = (XcaliburVoidTimeType)Module1.CProcMethod_GetVoidTimeType(pProcMethod);
+      m_Header = XcaliburHeader.FromXcaliburHeader(Module1.CProcMethod_GetHeader(pProcMethod));
+      m_Programs = XcaliburProgramCollection.FromXcaliburProgramCollection(pProcMethod);
+      m_SummaryReports = XcaliburSummaryReportCollection.FromXcaliburSummaryReportCollection(pProcMethod);
+      m_SampleReports = XcaliburSampleReportCollection.FromXcaliburSampleReportCollection(pProcMethod);
+      m_Quan = XcaliburQuan.FromXcaliburQuan(pProcMethod);
+      m_Qual = XcaliburQual.FromXcaliburQual(pProcMethod);
+    }
+
     public static XcaliburProcessingMethod FromFile(String fileName)
     {
       // The second argument is always true for objects created from a file path.

@@ -10,6 +10,26 @@ namespace ThermoFisher.Foundation.IO
         private List<XcaliburQuanComponent> m_QuanComponent;
 
         /// <summary>
+        /// Walks the file's components in order and takes those that qualify, at most
+        /// nQuanComponents: with nPeakType -1 (selected) every component, otherwise those whose
+        /// results in the row have an integration of that type. This agrees with the counts of
+        /// XcaliburQuanResult.
+        /// </summary>
+        private unsafe XcaliburQuanComponentCollection(int nQuanComponents, CQuanFile* pLCQuanFile, int nPeakType, int nSeqRowIndex)
+        {
+            this.m_QuanComponent = new List<XcaliburQuanComponent>();
+            int num = Module1.CQuanFile_GetComponentCount(pLCQuanFile);
+            for (int i = 0; (i < num) && (this.m_QuanComponent.Count < nQuanComponents); i++)
+            {
+                CQuanComponent* pQuanComponent = Module1.CQuanFile_GetComponent(pLCQuanFile, i);
+                if ((nPeakType == -1) || (Module1.CQuanComponent_HasIntegrationType(pQuanComponent, nPeakType, nSeqRowIndex) != 0))
+                {
+                    this.m_QuanComponent.Add(XcaliburQuanComponent.FromobjectQuanComponent(pQuanComponent, nPeakType, nSeqRowIndex));
+                }
+            }
+        }
+
+        /// <summary>
         /// Builds a new list with a clone of each component, so changes to the copy leave this
         /// collection untouched.
         /// </summary>

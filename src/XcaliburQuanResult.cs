@@ -27,6 +27,33 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
+        /// The total number of quan components of the file; every one of them is in the
+        /// selected set for any row.
+        /// </summary>
+        private unsafe int GetNumberQuanComponents(CQuanFile* pLCQuanFile, int nSeqRowIndex)
+        {
+            return Module1.CQuanFile_GetComponentCount(pLCQuanFile);
+        }
+
+        /// <summary>
+        /// The number of quan components whose results in the row have an integration of
+        /// nPeakType (0 method, 1 user, 2 manual).
+        /// </summary>
+        private unsafe int GetNumberQuanComponentsForPeakType(CQuanFile* pLCQuanFile, int nPeakType, int nSeqRowIndex)
+        {
+            int count = 0;
+            int num = Module1.CQuanFile_GetComponentCount(pLCQuanFile);
+            for (int i = 0; i < num; i++)
+            {
+                if (Module1.CQuanComponent_HasIntegrationType(Module1.CQuanFile_GetComponent(pLCQuanFile, i), nPeakType, nSeqRowIndex) != 0)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        /// <summary>
         /// Deep copy of all four collections and the sample.
         /// </summary>
         public virtual object Clone()

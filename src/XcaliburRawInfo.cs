@@ -29,6 +29,30 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
+        /// Fills the detector types (in native controller order; the first int of each controller
+        /// record is its device type), the count per detector type and the five user labels
+        /// (native index 0..4). The count table is keyed by the boxed XcaliburDetectorType, as the
+        /// DetectorsOfTypeCount indexer reads it, and every type starts at 0.
+        /// </summary>
+        private unsafe void InitializeRawInfo(CRawfileInfo* rawFileInfo)
+        {
+            foreach (XcaliburDetectorType type in Enum.GetValues(typeof(XcaliburDetectorType)))
+            {
+                this.m_DetectorTypesCount[type] = 0;
+            }
+            for (int i = 0; i < this.m_DetectorCount; i++)
+            {
+                XcaliburDetectorType type = this.getDetectorType((VirtualDeviceType) (*(int*) Module1.GetInstRecordAt(rawFileInfo, i)));
+                this.m_DetectorTypes[i] = (int) type;
+                this.m_DetectorTypesCount[type] = (int) this.m_DetectorTypesCount[type] + 1;
+            }
+            for (int i = 0; i < 5; i++)
+            {
+                this.m_UserLabels[i] = new string(Module1.CRawfileInfo_GetUserLabel(rawFileInfo, i));
+            }
+        }
+
+        /// <summary>
         /// Shallow copy: the detector arrays and the hashtable stay shared with the original.
         /// </summary>
         public virtual object Clone()

@@ -30,6 +30,20 @@ namespace ThermoFisher.Foundation.IO
     #endregion
 
     /// <summary>
+    /// Copies the native replicate. The date is stored as a boxed DateTime.
+    /// </summary>
+    private unsafe XcaliburReplicate(CReplicateTable* oldObject)
+    {
+      m_CalibrationAmount = Module1.CReplicateTable_GetAmount(oldObject);
+      m_DateTime = DateTime.FromOADate(Module1.CReplicateTable_GetDateTime(oldObject));
+      m_Exclude = Module1.CReplicateTable_GetExclude(oldObject) != 0;
+      m_Id = new string(Module1.CReplicateTable_GetId(oldObject));
+      m_LevelName = new string(Module1.CReplicateTable_GetLevelName(oldObject));
+      m_LogOn = new string(Module1.CReplicateTable_GetLogOn(oldObject));
+      m_RawFileName = new string(Module1.CReplicateTable_GetRawFileName(oldObject));
+    }
+
+    /// <summary>
     /// Get the calibration amount associated with the replicate.
     /// </summary>
     public double CalibrationAmount

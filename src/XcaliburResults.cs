@@ -28,6 +28,44 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
+        /// Opens the native results file and copies its header, sample, raw file info, processing
+        /// method, performed flags and detected peaks. The processing method wrapper does not own
+        /// the native method, which belongs to the results file. A read-only open of a missing
+        /// file throws FileNotFoundException; a file the native side cannot open throws
+        /// IOException.
+        /// </summary>
+        private unsafe XcaliburResults(string fileName, bool readOnly)
+        {
+            bool exists = System.IO.File.Exists(fileName);
+            if (readOnly && !exists)
+            {
+                throw new System.IO.FileNotFoundException("The results file does not exist.", fileName);
+            }
+            fixed (char* pFileName = fileName)
+            {
+                this.pRsltFile = Module1.CRsltFile_Open(pFileName, readOnly ? 1 : 0);
+            }
+            if (this.pRsltFile == null)
+            {
+                throw new System.IO.IOException("The results file could not be opened: " + fileName);
+            }
+            this.m_FileName = fileName;
+            this.m_ReadOnly = readOnly;
+            this.m_NewFile = !exists;
+            this.m_Header = XcaliburHeader.FromXcaliburHeader(Module1.CRsltFile_GetHeader(this.pRsltFile));
+            this.m_Sample = XcaliburSample.FromXcaliburSample(Module1.CRsltFile_GetSeqRow(this.pRsltFile));
+            this.m_RawInfo = XcaliburRawInfo.FromXcaliburRawInfo(Module1.CRsltFile_GetRawfileInfo(this.pRsltFile));
+            this.m_ProcessingMethod = new XcaliburProcessingMethod(Module1.CRsltFile_GetProcMethod(this.pRsltFile));
+            this.m_QuanPerformed = Module1.CRsltFile_GetQuanPerformed(this.pRsltFile) != 0;
+            this.m_QualPerformed = Module1.CRsltFile_GetQualPerformed(this.pRsltFile) != 0;
+            this.m_QualPeakDetectionPerformed = Module1.CRsltFile_GetQualPeakDetectionPerformed(this.pRsltFile) != 0;
+            this.m_LibrarySearchPerformed = Module1.CRsltFile_GetLibrarySearchPerformed(this.pRsltFile) != 0;
+            this.m_SpecEnhancementPerformed = Module1.CRsltFile_GetSpecEnhancementPerformed(this.pRsltFile) != 0;
+            this.m_DetectedQuanPeaks = XcaliburDetectedQuanPeakCollection.FromXcaliburDetectedQuanPeakCollection(this.pRsltFile);
+            this.m_DetectedQualPeaks = XcaliburDetectedQualPeakCollection.FromXcaliburDetectedQualPeakCollection(this.pRsltFile);
+        }
+
+        /// <summary>
         /// Deep copy of the child objects. The native handle is copied as well, so disposing either
         /// object frees the file both point at.
         /// </summary>

@@ -32,6 +32,51 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
+        /// Copies every field of the native sequence row through the accessors SequenceRow uses:
+        /// the numbers in one call, the texts by field number (0 sample id, 1 sample name, 2 file
+        /// name, 3 path, 4 instrument method, 5 processing method, 6 calibration file, 7 level,
+        /// 8 position, 9 barcode, 10 comment, 11..15 user texts 1..5).
+        /// </summary>
+        private unsafe XcaliburSample(CSeqRow* seqRow)
+        {
+            int sampleType;
+            int barcodeStatus;
+            int rowNumber;
+            int revision;
+            double injVol;
+            double sampleWt;
+            double sampleVol;
+            double istdAmt;
+            double dilFactor;
+            Module1.CSeqRow_GetNumbers(seqRow, &sampleType, &barcodeStatus, &rowNumber, &revision, &injVol, &sampleWt, &sampleVol, &istdAmt, &dilFactor);
+            this.m_SampleType = this.getSampleType(sampleType);
+            this.m_BarcodeStatus = this.getBarcodeStatus(barcodeStatus);
+            this.m_RowNumber = rowNumber;
+            this.m_Revision = revision;
+            this.m_InjVol = injVol;
+            this.m_SampleWt = sampleWt;
+            this.m_SampleVol = sampleVol;
+            this.m_ISTDAmt = istdAmt;
+            this.m_DilFactor = dilFactor;
+            this.m_SampleId = new string(Module1.CSeqRow_GetText(seqRow, 0));
+            this.m_SampleName = new string(Module1.CSeqRow_GetText(seqRow, 1));
+            this.m_SampleFileName = new string(Module1.CSeqRow_GetText(seqRow, 2));
+            this.m_Path = new string(Module1.CSeqRow_GetText(seqRow, 3));
+            this.m_InstMeth = new string(Module1.CSeqRow_GetText(seqRow, 4));
+            this.m_ProcMeth = new string(Module1.CSeqRow_GetText(seqRow, 5));
+            this.m_CalFile = new string(Module1.CSeqRow_GetText(seqRow, 6));
+            this.m_Level = new string(Module1.CSeqRow_GetText(seqRow, 7));
+            this.m_Position = new string(Module1.CSeqRow_GetText(seqRow, 8));
+            this.m_Barcode = new string(Module1.CSeqRow_GetText(seqRow, 9));
+            this.m_Comment = new string(Module1.CSeqRow_GetText(seqRow, 10));
+            this.m_UserTexts = new string[5];
+            for (int i = 0; i < 5; i++)
+            {
+                this.m_UserTexts[i] = new string(Module1.CSeqRow_GetText(seqRow, 11 + i));
+            }
+        }
+
+        /// <summary>
         /// Shallow copy: the user text array stays shared with the original. The strings are
         /// immutable, so sharing them is harmless.
         /// </summary>

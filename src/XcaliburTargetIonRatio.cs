@@ -26,6 +26,18 @@ namespace ThermoFisher.Foundation.IO
     private static int MAX_ION_RATIO_AMOUNTS = 5;
 
     /// <summary>
+    /// Copies the native ion ratio table. The date is stored as a boxed DateTime.
+    /// </summary>
+    private unsafe XcaliburTargetIonRatio(CIonRatioTable* oldObject)
+    {
+      m_AmountCount = Module1.CIonRatioTable_GetAmountCount(oldObject);
+      m_DateTime = DateTime.FromOADate(Module1.CIonRatioTable_GetDateTime(oldObject));
+      m_Id = new string(Module1.CIonRatioTable_GetId(oldObject));
+      m_LogOn = new string(Module1.CIonRatioTable_GetLogOn(oldObject));
+      m_RawFileName = new string(Module1.CIonRatioTable_GetRawFileName(oldObject));
+    }
+
+    /// <summary>
     /// Get the ion ratio amount of the specified index.
     /// </summary>
     [IndexerName("Amount")]

@@ -104,6 +104,47 @@ namespace ThermoFisher.Foundation.IO
 			init(null);
 		}
 
+		/// <summary>
+		/// Allocates a native header owned by this wrapper. A new header gets the file id, the
+		/// current revision and the signature; given a source header, the new one is a copy of it.
+		/// </summary>
+		/// <param name="pSource">C-style header to copy, or null for a fresh header</param>
+		private unsafe void init(CHeader* pSource)
+		{
+			// Allocation and in-place construction use the guarded pattern of the other wrappers:
+			// the raw block is freed only if construction throws.
+			CHeader* pNativeMemoryRequested = (CHeader*)Module1.@new((uint)sizeof(CHeader));
+			bool gcFlag = false;
+			CHeader* result;
+			try
+			{
+				if (pNativeMemoryRequested == null)
+				{
+					result = null;
+				}
+				else if (pSource == null)
+				{
+					result = Module1.CHeader_Construct(pNativeMemoryRequested);
+				}
+				else
+				{
+					result = Module1.CHeader_CopyConstruct(pNativeMemoryRequested, pSource);
+				}
+				gcFlag = true;
+			}
+			finally
+			{
+				if (!gcFlag)
+				{
+					Module1.delete((void*)pNativeMemoryRequested);
+				}
+			}
+			// The copy is owned by this wrapper, so a clone and its original each delete only
+			// their own native header.
+			m_pCHeader = result;
+			m_bWasAllocated = true;
+		}
+
 		[return: MarshalAs(UnmanagedType.U1)]
 		private unsafe bool IsOK()
 		{
@@ -126,8 +167,8 @@ namespace ThermoFisher.Foundation.IO
 		/// <returns>A shallow copy of the object</returns>
 		public virtual object Clone()
 		{
-			// The clone is built from this header's native pointer, so it refers to the same
-			// native header.
+			// The clone is built from this header's native pointer: init copies that native
+			// header into a new one owned by the clone.
 			return new Header(this);
 		}
 
@@ -571,6 +612,73 @@ namespace ThermoFisher.Foundation.IO
 			return EnumSubstorages(m_mainStorage, storageStrings);
 		}
 
+		/// <summary>
+		/// Adds the names of the sub-storages of a storage to a string array.
+		/// </summary>
+		/// <param name="storage">The storage whose child storages are listed</param>
+		/// <param name="storageStrings">The array that receives one name per sub-storage</param>
+		/// <returns>0 (S_OK) on success, else the error code of the enumeration</returns>
+		public static unsafe uint EnumSubstorages(IStorage* storage, CStringArray* storageStrings)
+		{
+			return Module1.IStorage_EnumSubstorages(storage, storageStrings);
+		}
+
+		/// <summary>
+		/// Opens or creates the storage file.
+		/// </summary>
+		/// <param name="fileName">Path of the storage file</param>
+		/// <param name="openType">How the storage is opened (see FileOpenTypes)</param>
+		/// <param name="bWrite">true to open the storage for writing, false to read it</param>
+		/// <returns>true if the storage was opened</returns>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool Open(string fileName, FileOpenTypes openType, [MarshalAs(UnmanagedType.U1)] bool bWrite)
+		{
+			char* pFileName = (char*)(void*)Marshal.StringToHGlobalUni(fileName);
+			try
+			{
+				this.m_mainStorage = Module1.IStorage_Open(pFileName, (int)openType, bWrite ? 1 : 0);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(new IntPtr((void*)pFileName));
+			}
+			// The storage counts as writing only when it was opened for write.
+			m_bWriteFile = bWrite && IsValid();
+			return IsValid();
+		}
+
+		/// <summary>
+		/// Commits the changes made to the storage.
+		/// </summary>
+		/// <param name="commitFlags">STGC commit flags (1 = STGC_OVERWRITE)</param>
+		/// <returns>0 (S_OK) on success, else the error code of the commit</returns>
+		public unsafe uint Commit(uint commitFlags)
+		{
+			return Module1.IStorage_Commit(m_mainStorage, commitFlags);
+		}
+
+		/// <summary>
+		/// Releases the storage. Changes that were not committed are discarded.
+		/// </summary>
+		public unsafe void Close()
+		{
+			IStorage* mainStorage = this.m_mainStorage;
+			if (mainStorage != null)
+			{
+				Module1.IStorage_Release(mainStorage);
+			}
+			this.m_mainStorage = null;
+		}
+
+		/// <summary>
+		/// Releases the storage if it is still open.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			Close();
+		}
+
 		public void Dispose()
 		{
 			Dispose(true);
@@ -599,6 +707,60 @@ namespace ThermoFisher.Foundation.IO
 
 		private unsafe CInstMethod* m_pCInstMethod;
 		private readonly StorageHelperForCPP m_Storage;
+
+		/// <summary>
+		/// Opens an instrument method file for reading or writing. The result is reported through
+		/// IsError and ErrorCode (a FileIOErrors value).
+		/// </summary>
+		/// <param name="fileName">Path of the instrument method file</param>
+		/// <param name="bWrite">true to open the file for writing, false to read it</param>
+		/// <param name="openType">How the storage is opened: FileCreate for a new file</param>
+		public unsafe InstMethod(string fileName, [MarshalAs(UnmanagedType.U1)] bool bWrite, StorageHelperForCPP.FileOpenTypes openType)
+		{
+			this.m_Storage = new StorageHelperForCPP();
+			// The native method is allocated and then constructed in place; the raw block is freed
+			// only if construction throws.
+			CInstMethod* pNativeMemoryRequested = (CInstMethod*)Module1.@new((uint)sizeof(CInstMethod));
+			bool gcFlag = false;
+			CInstMethod* result;
+			try
+			{
+				if (pNativeMemoryRequested != null)
+				{
+					result = Module1.CInstMethod_Construct(pNativeMemoryRequested);
+				}
+				else
+				{
+					result = null;
+				}
+				gcFlag = true;
+			}
+			finally
+			{
+				if (!gcFlag)
+				{
+					Module1.delete((void*)pNativeMemoryRequested);
+				}
+			}
+			this.m_pCInstMethod = result;
+			// Without a native method there is nowhere to keep the error code; IsError then
+			// reports true.
+			if (result != null)
+			{
+				FileIOErrors error;
+				if (!m_Storage.Open(fileName, openType, bWrite))
+				{
+					error = bWrite ? FileIOErrors.FileWriteStorageOpenError : FileIOErrors.FileReadStorageOpenError;
+				}
+				else
+				{
+					// The native method reads the device methods held by the storage (a new
+					// storage holds none) and keeps the storage for later saves.
+					error = (FileIOErrors)Module1.CInstMethod_Open(result, m_Storage.getIStorage(), bWrite ? 1 : 0);
+				}
+				this.ErrorCode = (uint)error;
+			}
+		}
 
 		/// <summary>
 		/// Closes the instrument method if it is open.
@@ -952,6 +1114,39 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe SubtractSettings* m_pSubtractSettings;
 
 		/// <summary>
+		/// Initializes a new instance of the SubtractionSettings class with no range selected and
+		/// all times 0.
+		/// </summary>
+		public unsafe SubtractionSettings()
+		{
+			// The record is 40 bytes: two int flags at 0 and 4, then four doubles at 8 to 32.
+			SubtractSettings* pSettings = (SubtractSettings*)Module1.@new(40u);
+			*(int*)pSettings = 0;
+			*(int*)((byte*)pSettings + 4) = 0;
+			*(double*)((byte*)pSettings + 8L) = 0.0;
+			*(double*)((byte*)pSettings + 16L) = 0.0;
+			*(double*)((byte*)pSettings + 24L) = 0.0;
+			*(double*)((byte*)pSettings + 32L) = 0.0;
+			this.m_pSubtractSettings = pSettings;
+		}
+
+		/// <summary>
+		/// Creates a copy of the settings with its own native record
+		/// </summary>
+		/// <returns>A copy of the settings</returns>
+		public virtual object Clone()
+		{
+			SubtractionSettings clone = new SubtractionSettings();
+			clone.SelectedRange1 = SelectedRange1;
+			clone.SelectedRange2 = SelectedRange2;
+			clone.Range1StartTime = Range1StartTime;
+			clone.Range1EndTime = Range1EndTime;
+			clone.Range2StartTime = Range2StartTime;
+			clone.Range2EndTime = Range2EndTime;
+			return clone;
+		}
+
+		/// <summary>
 		/// Releases the unmanaged resources used by the SubtractionSettings or a class that overrides it.
 		/// </summary>
 		/// <filterpriority>2</filterpriority>
@@ -1159,6 +1354,112 @@ namespace ThermoFisher.Foundation.IO
 				}
 			}
 			return scanNumber;
+		}
+
+		/// <summary>
+		/// Builds a new, empty native spec list averager.
+		/// </summary>
+		/// <returns>The averager; free it with TakeAverageScan</returns>
+		private unsafe CspecListAverager* CreateAverager()
+		{
+			CspecListAverager* pNativeMemoryRequested = (CspecListAverager*)Module1.@new((uint)sizeof(CspecListAverager));
+			bool gcFlag = false;
+			CspecListAverager* result;
+			try
+			{
+				if (pNativeMemoryRequested != null)
+				{
+					result = Module1.CspecListAverager_Construct(pNativeMemoryRequested);
+				}
+				else
+				{
+					result = null;
+				}
+				gcFlag = true;
+			}
+			finally
+			{
+				if (!gcFlag)
+				{
+					Module1.delete((void*)pNativeMemoryRequested);
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Adds the scans of a retention time range that pass the scan filter to an averager.
+		/// </summary>
+		/// <param name="pSpecListAverager">The averager to add the scans to</param>
+		/// <param name="startTime">The start time of the range</param>
+		/// <param name="endTime">The end time of the range</param>
+		private unsafe void AddTimeRange(CspecListAverager* pSpecListAverager, double startTime, double endTime)
+		{
+			int startScan = GetScanNumberFromRT(startTime);
+			int endScan = GetScanNumberFromRT(endTime);
+			SpecList specList = SpecList.FromSpecList(m_Rawfile, startScan, endScan, m_ScanFilter, true, true, false);
+			try
+			{
+				// A range without matching scans adds nothing to the average.
+				if (specList.ScansRead > 0)
+				{
+					AddSpecList(pSpecListAverager, specList.ToCspecList());
+				}
+			}
+			finally
+			{
+				specList.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Takes the averaged scan out of an averager and frees the averager.
+		/// </summary>
+		/// <param name="pSpecListAverager">The averager, which is deleted here</param>
+		/// <returns>The averaged scan, now owned by the caller, or null if no scans were added</returns>
+		private unsafe CRawScan* TakeAverageScan(CspecListAverager* pSpecListAverager)
+		{
+			// Offset 24 holds the averaged scan. It is cleared so that destroying the averager
+			// leaves the scan alive.
+			CRawScan* pAverageScan = (CRawScan*)(*(int*)((byte*)pSpecListAverager + 24));
+			*(int*)((byte*)pSpecListAverager + 24) = 0;
+			Module1.CspecListAverager_Destroy(pSpecListAverager);
+			Module1.delete((void*)pSpecListAverager);
+			return pAverageScan;
+		}
+
+		/// <summary>
+		/// Averages the scans of the foreground time range that pass the scan filter.
+		/// </summary>
+		/// <param name="startTime">The start time of the foreground range</param>
+		/// <param name="endTime">The end time of the foreground range</param>
+		/// <returns>The averaged foreground scan, or null if no scan matched</returns>
+		private unsafe CRawScan* GetForeGroundAvgScan(double startTime, double endTime)
+		{
+			CspecListAverager* pSpecListAverager = CreateAverager();
+			AddTimeRange(pSpecListAverager, startTime, endTime);
+			return TakeAverageScan(pSpecListAverager);
+		}
+
+		/// <summary>
+		/// Averages the scans of the selected background ranges that pass the scan filter, all
+		/// into one average.
+		/// </summary>
+		/// <param name="backSettings">The background ranges</param>
+		/// <param name="pForeGroundScan">The averaged foreground scan the background is for</param>
+		/// <returns>The averaged background scan, or null if no range is selected or no scan matched</returns>
+		private unsafe CRawScan* GetBackGroundAverageScan(SubtractionSettings backSettings, CRawScan* pForeGroundScan)
+		{
+			CspecListAverager* pSpecListAverager = CreateAverager();
+			if (backSettings.SelectedRange1)
+			{
+				AddTimeRange(pSpecListAverager, backSettings.Range1StartTime, backSettings.Range1EndTime);
+			}
+			if (backSettings.SelectedRange2)
+			{
+				AddTimeRange(pSpecListAverager, backSettings.Range2StartTime, backSettings.Range2EndTime);
+			}
+			return TakeAverageScan(pSpecListAverager);
 		}
 
 		public BackgroundSubtractor()
@@ -1658,6 +1959,43 @@ namespace ThermoFisher.Foundation.IO
 		internal XcaliburTraceOperator m_TraceOperator;
 
 		/// <summary>
+		/// Copies the identification settings of the native component. Mass range 1 and 2 are
+		/// built from the component's native ranges in order. Without filter text (UV/PDA) the
+		/// filter stays null.
+		/// </summary>
+		private unsafe XcaliburQuanIdentification(CComponentIO* component)
+		{
+			m_Adjust = Module1.CComponentIO_GetAdjust(component) != 0;
+			m_AdjustedUsing = new string(Module1.CComponentIO_GetAdjustedUsing(component));
+			m_DetectorType = (XcaliburDetectorType)Module1.CComponentIO_GetDetectorType(component);
+			m_ExpectedRT = Module1.CComponentIO_GetExpectedRT(component);
+			string filter = new string(Module1.CComponentIO_GetFilter(component));
+			if (filter.Length > 0)
+			{
+				m_XcaliburFilter = ScanFilter.FromString(filter);
+			}
+			m_Keys = new string(Module1.CComponentIO_GetKeys(component));
+			m_MassRange1 = XcaliburRangeSelector.FromXcaliburRangeSelector();
+			int count1 = Module1.CComponentIO_GetMassRangeCount(component, 1);
+			for (int i = 0; i < count1; i++)
+			{
+				m_MassRange1.Add(Module1.CComponentIO_GetMassRange(component, 1, i));
+			}
+			m_MassRange2 = XcaliburRangeSelector.FromXcaliburRangeSelector();
+			int count2 = Module1.CComponentIO_GetMassRangeCount(component, 2);
+			for (int i = 0; i < count2; i++)
+			{
+				m_MassRange2.Add(Module1.CComponentIO_GetMassRange(component, 2, i));
+			}
+			m_RTReference = Module1.CComponentIO_GetRTReference(component) != 0;
+			m_RTViewWidth = Module1.CComponentIO_GetRTViewWidth(component);
+			m_RTWindow = Module1.CComponentIO_GetRTWindow(component);
+			m_Trace1Type = (XcaliburTraceType)Module1.CComponentIO_GetTraceType(component, 1);
+			m_Trace2Type = (XcaliburTraceType)Module1.CComponentIO_GetTraceType(component, 2);
+			m_TraceOperator = (XcaliburTraceOperator)Module1.CComponentIO_GetTraceOperator(component);
+		}
+
+		/// <summary>
 		/// Gets the state of the "Adjust" check box.
 		/// </summary>
 		/// <value>
@@ -1876,6 +2214,12 @@ namespace ThermoFisher.Foundation.IO
 		/// Name of the level
 		/// </summary>
 		private string m_CallLevel;
+
+		private unsafe XcaliburCalibrationLevel(CLevel* oldObject)
+		{
+			m_Amount = Module1.CLevel_GetAmount(oldObject);
+			m_CallLevel = new string(Module1.CLevel_GetName(oldObject));
+		}
 
 		/// <summary>
 		/// Gets the amount of the component.

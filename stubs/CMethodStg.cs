@@ -1,0 +1,16 @@
+// Stand-in for the missing native engine: the CMethodStg natives that the managed code calls.
+// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+using System;
+internal partial class Module1
+{
+    internal static unsafe CMethodInformation* getMethodInformation(CMethodStg* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void readInstrumentMethodInformation(CMethodStg* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+}

@@ -1,0 +1,111 @@
+// Stand-in for the missing native engine: the CRawScan natives that the managed code calls.
+// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+using System;
+internal partial class Module1
+{
+    internal static unsafe CVirtualMS* cef(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe _fi_scan_index* ceg(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int ceh(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe _fi_data_peak* cei(CRawScan* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int cej(CRawScan* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe LabelPeak* cek(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe NoiseInfoPacket* cel(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int cem(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int cen(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void cep(CRawScan* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe bool ceq(CRawScan* a0, LabelPeak* a1, int a2)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe bool cer(CRawScan* a0, NoiseInfoPacket* a1, int a2)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void cin(CRawScan* a0, double a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe double cio(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void ciq(CRawScan* a0, CRawScan* a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void cit(CRawScan* a0, double a1, double a2, int a3)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void civ(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void cix(CRawScan* a0, CRawScan* a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int CRawScan_GetNSegments(CRawScan* a0)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int CRawScan_GetScanStart(CRawScan* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe void CRawScan_GetSegmentMassRange(CRawScan* a0, double* a1, double* a2, int a3)
+    {
+        throw new NotImplementedException();
+    }
+
+}
