@@ -18,4 +18,8 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    internal static unsafe CCalibrationFile* CCalibrationFile_Open(char* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
 }

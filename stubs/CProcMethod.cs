@@ -158,4 +158,8 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    internal static unsafe CProcMethod* CProcMethod_Open(char* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
 }

@@ -153,4 +153,18 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    internal static unsafe CRawfile* CRawfile_Open(char* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int CRawfile_FindVirtualDevice(void* a0, VirtualDeviceType a1, int a2)
+    {
+        throw new NotImplementedException();
+    }
+
+    internal static unsafe int CRawfile_GetVirtualDevice(void* a0, VirtualDeviceType a1, int a2)
+    {
+        throw new NotImplementedException();
+    }
 }

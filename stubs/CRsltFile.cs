@@ -68,4 +68,8 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    internal static unsafe CRsltFile* CRsltFile_Open(char* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
 }

@@ -18,4 +18,8 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    internal static unsafe CXQNFile* CXQNFile_Open(char* a0, int a1)
+    {
+        throw new NotImplementedException();
+    }
 }

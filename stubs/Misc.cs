@@ -3,31 +3,6 @@
 using System;
 internal partial class Module1
 {
-    internal static unsafe byte* AfxGetModuleState()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe ATL.IAtlStringMgr* AfxGetStringManager()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void AfxThrowInvalidArgException()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void AfxThrowMemoryException()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe void AfxThrowOleException(int a0)
-    {
-        throw new NotImplementedException();
-    }
-
     internal static unsafe string azw(double a0, int a1, int a2, StringUtilities.StringFormat.FormatFlags a3, bool a4)
     {
         throw new NotImplementedException();
@@ -49,11 +24,6 @@ internal partial class Module1
     }
 
     internal static unsafe CRunHeader* CRunHeader_Create()
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe int EvaluateCalibration(double a0, double a1, double a2, double a3)
     {
         throw new NotImplementedException();
     }
@@ -139,16 +109,6 @@ internal partial class Module1
     }
 
     internal static unsafe int numTuneRecords(CRunHeader* a0)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe char* SysAllocStringByteLen(int a0, uint a1)
-    {
-        throw new NotImplementedException();
-    }
-
-    internal static unsafe uint SysStringByteLen(uint a0)
     {
         throw new NotImplementedException();
     }
