@@ -72,12 +72,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 		}
 
-		/// <summary>
-		/// Declared without override, so it runs only when called through a DoubleDataItem
-		/// reference. Called through an object or base reference, the default ToString runs
-		/// instead.
-		/// </summary>
-		public string ToString()
+		public override string ToString()
 		{
 			return Module1.azw(m_ItemValue, 0, StringLengthOrPrecision, StringUtilities.StringFormat.FormatFlags.AlignNone, IsScientificNotation);
 		}
@@ -162,10 +157,9 @@ namespace ThermoFisher.Foundation.IO
 			}
 		}
 
-		public string ToString()
+		public override string ToString()
 		{
 			// The float is widened to double, so it is formatted the same way as DoubleDataItem.
-			// The same non-override rule applies here.
 			return Module1.azw((double)m_ItemValue, 0, StringLengthOrPrecision, StringUtilities.StringFormat.FormatFlags.AlignNone, IsScientificNotation);
 		}
 	}

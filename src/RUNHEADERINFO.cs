@@ -530,7 +530,7 @@ namespace ThermoFisher.Foundation.IO
             {
                 // The managed string is copied into unmanaged memory so wcscpy_s gets a
                 // null-terminated wide-character source. The copy is freed right after.
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // The count is in wide characters, not bytes, and includes the terminator.
                 // wcscpy_s does not truncate: a value that does not fit is treated as an error and
                 // not copied in part.
@@ -552,7 +552,7 @@ namespace ThermoFisher.Foundation.IO
             {
                 // Same pattern as AcqFile. The managed string is copied to unmanaged memory, then
                 // to the record, then freed.
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // InstDesc takes at most 20 wide characters including the terminator, so 19
                 // visible characters at most.
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 212), 20u, ptr);
@@ -569,7 +569,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // AcqDate is stored as free text, and nothing here checks its format.
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 232), 40u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
@@ -585,7 +585,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // Operator, Comment1 and Comment2 are copied the same way. Only the character
                 // count passed to wcscpy_s differs.
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 272), 80u, ptr);
@@ -602,7 +602,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 352), 80u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -617,7 +617,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // Comment2 allows 128 wide characters, more than Comment1.
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 432), 128u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
@@ -633,7 +633,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // The units fields allow 8 wide characters including the terminator, so a units
                 // string can have at most 7 characters.
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 560), 8u, ptr);
@@ -650,7 +650,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 568), 8u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -665,7 +665,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 576), 8u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -718,7 +718,7 @@ namespace ThermoFisher.Foundation.IO
             {
                 // The file-path fields below all follow the same copy-then-free pattern, each with
                 // a 520 wide-character limit.
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // A path of 520 or more characters does not fit once the terminator is counted,
                 // and wcscpy_s treats it as an error.
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 592), 520u, ptr);
@@ -735,7 +735,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1112), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -750,7 +750,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1632), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -765,7 +765,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2152), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -780,7 +780,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2672), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -795,7 +795,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3192), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -841,7 +841,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3728), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -856,7 +856,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4248), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -871,7 +871,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4768), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -886,7 +886,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5288), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -901,7 +901,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5808), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -916,7 +916,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6328), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
@@ -931,7 +931,7 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalAuto(value);
+                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6848), 520u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);

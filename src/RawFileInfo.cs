@@ -69,6 +69,7 @@ namespace ThermoFisher.Foundation.IO
 
 		internal unsafe RawFileInfo(CRawfileInfo* source)
 		{
+			m_pRawfileInfo = Module1.cij((CRawfileInfo*)Module1.@new(112u));
 			Module1.cik(m_pRawfileInfo, source);
 		}
 
@@ -198,7 +199,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// The unmanaged copy is freed right after the call, so the native side must copy
 				// the text if it needs to keep it.
-				IntPtr intPtr = Marshal.StringToHGlobalAuto(label);
+				IntPtr intPtr = Marshal.StringToHGlobalUni(label);
 				char* ptrToLabel = (char*)intPtr.ToPointer();
 				Module1.cig(m_pRawfileInfo, ptrToLabel, index);
 				Marshal.FreeHGlobal(intPtr);

@@ -348,10 +348,12 @@ namespace ThermoFisher.Foundation.IO
         /// <returns>the calibration collection cloned object.</returns>
         public virtual object Clone()
         {
-            // MemberwiseClone copies the native file and data pointers as they are. The clone
-            // refers to the same native file and does not get a copy of it.
+            // The clone is a managed copy: it holds no native file or data pointer, so only the
+            // original releases the native file.
             XcaliburCalibrationCollection newCalibrationCollection =
                             (XcaliburCalibrationCollection)this.MemberwiseClone();
+            newCalibrationCollection.pCalibrationFile = null;
+            newCalibrationCollection.pCalibrationData = null;
             //Clone the Header object.
             XcaliburHeader newHeader = this.m_Header as XcaliburHeader;
             if (newHeader != null)
@@ -1267,7 +1269,7 @@ namespace ThermoFisher.Foundation.IO
         /// Clone the detected qual peak object.
         /// </summary>
         /// <returns>the detected qual peak cloned object.</returns>
-        public virtual object Clone()
+        public override object Clone()
         {
             // MemberwiseClone is a shallow copy, not a deep copy.
             // Clone the XcaliburLibrarySearchResultCollection object too, as we have

@@ -80,7 +80,7 @@ namespace ThermoFisher.Foundation.IO
 
     /// <summary>
     /// Native object owned by this instance and released only through the det/delete sequence. A
-    /// clone shares this pointer instead of copying it.
+    /// clone does not take this pointer.
     /// </summary>
     unsafe private CProcMethod*	m_ProcFile;   // CProcFile
 
@@ -172,12 +172,13 @@ namespace ThermoFisher.Foundation.IO
       return new XcaliburProcessingMethod(fileName, true);
     }
 
-    public virtual object Clone()
+    public virtual unsafe object Clone()
     {
-      // MemberwiseClone copies the native pointers m_ProcFile and component. Both the clone and
-      // the source then point at one native object, and whichever is disposed first deletes it for
-      // both.
+      // The clone is a managed copy: it does not take the native pointers m_ProcFile and
+      // component, so only the source deletes the native object.
       XcaliburProcessingMethod obj = (XcaliburProcessingMethod)this.MemberwiseClone();
+      obj.m_ProcFile = null;
+      obj.component = null;
       // Each managed child is deep-cloned only when present, so a null child stays null in the
       // copy.
       XcaliburHeader mHeader = this.m_Header;

@@ -91,8 +91,8 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
-        /// Throws NullReferenceException if the type was never counted, because unboxing a missing
-        /// hashtable entry fails.
+        /// Every type is in the table (InitializeRawInfo starts each at 0), so a type with no
+        /// detector gives 0.
         /// </summary>
         [IndexerName("DetectorsOfTypeCount")]
         public int this[XcaliburDetectorType deviceType]
@@ -112,12 +112,11 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
-        /// Index is one-based. Only 1 to DetectorCount-1 pass, so the last detector reads back as
-        /// XNoDevice. With three detectors, indexes 1 and 2 return entries 0 and 1.
+        /// Index is one-based, 1 to DetectorCount; any other index returns XNoDevice.
         /// </summary>
         public XcaliburDetectorType get_DetectorType(int index)
         {
-            if ((index >= 1) && (index < this.m_DetectorCount))
+            if ((index >= 1) && (index <= this.m_DetectorCount))
             {
                 return (XcaliburDetectorType) this.m_DetectorTypes[index - 1];
             }

@@ -66,12 +66,13 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
-        /// Deep copy of the child objects. The native handle is copied as well, so disposing either
-        /// object frees the file both point at.
+        /// Deep copy of the child objects. The copy does not take the native handle, so only the
+        /// original frees the file.
         /// </summary>
-        public virtual object Clone()
+        public virtual unsafe object Clone()
         {
             XcaliburResults results = (XcaliburResults) base.MemberwiseClone();
+            results.pRsltFile = null;
             if (this.m_DetectedQualPeaks != null)
             {
                 results.m_DetectedQualPeaks = (XcaliburDetectedQualPeakCollection) this.m_DetectedQualPeaks.Clone();

@@ -15,6 +15,7 @@ namespace ThermoFisher.Foundation.IO
   public partial class XcaliburTargetIonRatio : ICloneable
   {
     internal double m_Amount;
+    internal double[] m_Amounts;
     internal int m_AmountCount;
     internal ValueType m_DateTime;
     internal string m_Id;
@@ -35,6 +36,11 @@ namespace ThermoFisher.Foundation.IO
       m_Id = new string(Module1.CIonRatioTable_GetId(oldObject));
       m_LogOn = new string(Module1.CIonRatioTable_GetLogOn(oldObject));
       m_RawFileName = new string(Module1.CIonRatioTable_GetRawFileName(oldObject));
+      m_Amounts = new double[MAX_ION_RATIO_AMOUNTS];
+      for (int i = 1; i <= MAX_ION_RATIO_AMOUNTS; i++)
+      {
+        m_Amounts[i - 1] = Module1.dei(oldObject, i);
+      }
     }
 
     /// <summary>
@@ -45,34 +51,11 @@ namespace ThermoFisher.Foundation.IO
     {
       get
       {
-        // Any index outside 1..5 skips the native read and returns the last value stored in
-        // m_Amount, which starts at 0.
+        // Any index outside 1..5 returns the last value stored in m_Amount, which starts at 0.
         if (index > 0 && index <= MAX_ION_RATIO_AMOUNTS)
         {
-          // Allocates 40 bytes of native memory for the table object that Module1.dej then builds
-          // in place.
-          CIonRatioTable* pTargetIonRatio = (CIonRatioTable*)Module1.@new(40);
-          CIonRatioTable* pIonRatioTable = null;
-          bool constructed = false;
-          try
-          {
-            if (pTargetIonRatio != null)
-            {
-              pIonRatioTable = Module1.dej(pTargetIonRatio);
-            }
-            constructed = true;
-          }
-          finally
-          {
-            // The allocation is freed only when construction throws. On success it is not freed
-            // here.
-            if (!constructed)
-            {
-              Module1.delete(pTargetIonRatio);
-            }
-          }
           // The result is cached in m_Amount, so a later out-of-range read returns this value.
-          this.m_Amount = Module1.dei(pIonRatioTable, index);
+          this.m_Amount = this.m_Amounts[index - 1];
         }
         return this.m_Amount;
       }

@@ -46,12 +46,13 @@ namespace ThermoFisher.Foundation.IO
         }
 
         /// <summary>
-        /// Deep copy of the brackets and header. The native handle is copied as well, so both
-        /// objects point at the same native file.
+        /// Deep copy of the brackets and header. The copy holds no native handle, so disposing
+        /// it leaves the original's native file alone.
         /// </summary>
         public virtual object Clone()
         {
             XcaliburXQN xqn = (XcaliburXQN) base.MemberwiseClone();
+            xqn.pXcaliburQuanFile = null;
             if (this.m_bracketColl != null)
             {
                 xqn.m_bracketColl = (XcaliburBracketGroupCollection) this.m_bracketColl.Clone();

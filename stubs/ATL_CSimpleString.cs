@@ -1,11 +1,35 @@
-// Stand-in for the missing native engine: the ATL.CSimpleString natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the ATL CSimpleString, the base of CString (ATL_CString.cs): the same 4-byte block whose
+// one int points to the zero-terminated UTF-16 text.
 using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace ATL
+{
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	public partial struct CSimpleString
+	{
+		internal int pszData;
+	}
+}
+
 internal partial class Module1
 {
+    private static unsafe char* emptyStringText;
+
+    /// <summary>GetString(): the text pointer as an int; an empty string gives a "" buffer, never 0.</summary>
     internal static unsafe int CSimpleString_GetString(ATL.CSimpleString* a0)
     {
-        throw new NotImplementedException();
+        if (a0->pszData != 0)
+        {
+            return a0->pszData;
+        }
+        if (emptyStringText == null)
+        {
+            emptyStringText = (char*)Module1.@new(2u);
+        }
+        return (int)(long)emptyStringText;
     }
-
 }

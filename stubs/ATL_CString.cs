@@ -1,21 +1,61 @@
-// Stand-in for the missing native engine: the ATL.CString natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the ATL CString (the MFC string that CStringArray holds, 4 bytes as in a 32-bit process).
+// Its one int is a pointer (below 2 GiB) to the string's own zero-terminated UTF-16 buffer from the
+// native heap; 0 is the empty string. Assigning or emptying frees the old buffer.
 using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace ATL
+{
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	public partial struct CString
+	{
+		internal int pszData;
+	}
+}
+
 internal partial class Module1
 {
+    /// <summary>The text of a CString.</summary>
+    internal static unsafe string CString_Text(ATL.CString* s)
+    {
+        return s->pszData == 0 ? string.Empty : new string((char*)s->pszData);
+    }
+
+    /// <summary>Sets a CString to a copy of the text (its old buffer is freed).</summary>
+    internal static unsafe void CString_SetText(ATL.CString* s, string text)
+    {
+        text = text ?? string.Empty;
+        char* buffer = (char*)Module1.@new((uint)(text.Length + 1) * 2u);
+        for (int i = 0; i < text.Length; i++)
+        {
+            buffer[i] = text[i];
+        }
+        buffer[text.Length] = '\0';
+        int old = s->pszData;
+        s->pszData = (int)(long)buffer;
+        Module1.delete((uint)old);
+    }
+
+    /// <summary>operator=(const CString&amp;).</summary>
     internal static unsafe void CString_Assign(ATL.CString* a0, ATL.CString* a1)
     {
-        throw new NotImplementedException();
+        Module1.CString_SetText(a0, Module1.CString_Text(a1));
     }
 
+    /// <summary>Compare(psz): ordinal comparison with the UTF-16 text at a1 (&lt;0, 0, &gt;0).</summary>
     internal static unsafe int CString_Compare(ATL.CString* a0, int a1)
     {
-        throw new NotImplementedException();
+        return Math.Sign(string.CompareOrdinal(Module1.CString_Text(a0), NativeObjects.Text((char*)a1)));
     }
 
+    /// <summary>Empty(): frees the text.</summary>
     internal static unsafe void CString_Empty(ATL.CString* a0)
     {
-        throw new NotImplementedException();
+        int old = a0->pszData;
+        a0->pszData = 0;
+        Module1.delete((uint)old);
     }
-
 }

@@ -1,11 +1,10 @@
-// Stand-in for the missing native engine: the ATL.ew natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the engine's string object ATL.ew: the block is its own zero-terminated UTF-16 buffer
+// (see CInstID.cs), so reading its text is the same operation as GetString16 (Misc.cs).
 using System;
 internal partial class Module1
 {
     internal static unsafe char* cfl(ATL.ew* a0)
     {
-        throw new NotImplementedException();
+        return Module1.GetString16(a0);
     }
-
 }

@@ -1,81 +1,125 @@
 // Stand-in for the missing native engine: the CBaseIO natives that the managed code calls.
 // A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A CBaseIO is the block of a document object (a CRawfile is one): its first int is an id into
+// NativeObjects whose state implements IBaseIOState. The block also serves as the document's
+// preference interface (IPreference*), which gives the format version.
 using System;
+
+/// <summary>
+/// The state every CBaseIO document keeps: format version, status flags and last error code.
+/// </summary>
+internal interface IBaseIOState
+{
+    int Version { get; }
+    bool IsError { get; }
+    bool IsWarning { get; }
+    bool IsNewFile { get; }
+    uint LastErrorCode { get; set; }
+}
+
 internal partial class Module1
 {
+    internal static unsafe IBaseIOState BaseIO(CBaseIO* p)
+    {
+        return NativeObjects.Get<IBaseIOState>(p);
+    }
+
     internal static unsafe void abortChanges(CBaseIO* a0)
     {
+        InstMethodState method = Module1.InstMethodOf(a0);
+        if (method != null)
+        {
+            Module1.InstMethod_AbortChanges(method);
+            return;
+        }
         throw new NotImplementedException();
     }
 
     internal static unsafe IPreference* BaseIOToIPreference(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        return (IPreference*)a0;
     }
 
     internal static unsafe CHeader* bvf(CBaseIO* a0)
     {
+        InstMethodState method = Module1.InstMethodOf(a0);
+        if (method != null)
+        {
+            return Module1.InstMethod_Header(method);
+        }
         throw new NotImplementedException();
     }
 
     internal static unsafe void bvg(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        Module1.saveChanges(a0);
     }
 
     internal static unsafe void bvh(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        Module1.abortChanges(a0);
     }
 
     internal static unsafe void cht(CBaseIO* a0, uint a1, uint a2, uint a3)
     {
-        throw new NotImplementedException();
+        Module1.setLastErrorCode(a0, a1, a2, a3);
     }
 
     internal static unsafe uint chu(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getLastErrorCode(a0);
     }
 
     internal static unsafe int chw(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        return Module1.isError(a0);
     }
 
     internal static unsafe int cnl(CBaseIO* a0)
     {
+        InstMethodState method = Module1.InstMethodOf(a0);
+        if (method != null)
+        {
+            return Module1.InstMethod_SaveToDisk(method);
+        }
         throw new NotImplementedException();
     }
 
     internal static unsafe uint getLastErrorCode(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        return Module1.BaseIO(a0).LastErrorCode;
     }
 
     internal static unsafe int isError(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        return Module1.BaseIO(a0).IsError ? 1 : 0;
     }
 
     internal static unsafe int isNewFile(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        return Module1.BaseIO(a0).IsNewFile ? 1 : 0;
     }
 
     internal static unsafe int isWarning(CBaseIO* a0)
     {
-        throw new NotImplementedException();
+        return Module1.BaseIO(a0).IsWarning ? 1 : 0;
     }
 
     internal static unsafe void saveChanges(CBaseIO* a0)
     {
+        InstMethodState method = Module1.InstMethodOf(a0);
+        if (method != null)
+        {
+            Module1.InstMethod_SaveChanges(method);
+            return;
+        }
         throw new NotImplementedException();
     }
 
     internal static unsafe void setLastErrorCode(CBaseIO* a0, uint a1, uint a2, uint a3)
     {
-        throw new NotImplementedException();
+        // facility (12 bits), severity (2 bits) and code (16 bits) put together as ErrorCode splits them
+        Module1.BaseIO(a0).LastErrorCode = (a2 << 30) | ((a1 & 0xfffu) << 16) | (a3 & 0xffffu);
     }
 
 }

@@ -1,21 +1,26 @@
 // Stand-in for the missing native engine: the CBracket natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A bracket is a <Bracket> element of an XQN file (form in XqnDocuments.cs); its block is a QuanNode
+// block. The bracket's rows and components are its quan file, so its quan file is the same block.
 using System;
+using System.Xml.Linq;
 internal partial class Module1
 {
+    // the bracket's method; a bracket without one has an empty method (no reports)
     internal static unsafe CProcMethod* CBracket_GetProcMethod(CBracket* a0)
     {
-        throw new NotImplementedException();
+        QuanNode node = QuanDocuments.Node(a0);
+        return (CProcMethod*)node.Owned("ProcessingMethod",
+            () => (IntPtr)QuanDocuments.FromXml(node.Element.Element("ProcessingMethod") ?? new XElement("ProcessingMethod")),
+            block => QuanDocuments.Release((void*)block));
     }
 
     internal static unsafe CQuanFile* CBracket_GetQuanFile(CBracket* a0)
     {
-        throw new NotImplementedException();
+        return (CQuanFile*)a0;
     }
 
     internal static unsafe int CBracket_GetRowCount(CBracket* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Count(a0, "SeqRow");
     }
-
 }

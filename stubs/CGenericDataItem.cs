@@ -1,86 +1,186 @@
-// Stand-in for the missing native engine: the CGenericDataItem natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the missing native engine: CGenericDataItem, one field of a generic data header (the
+// layout of a status-log, trailer-extra or tune record). The managed code allocates it as 40 bytes and
+// only reaches it through the natives below, so the block is laid out plainly:
+//   +0 data type (eGenericDataTypes)   +4 length or precision   +8 scientific flag (0/1)
+//   +12 label: a zero-terminated UTF-16 buffer in the native heap that the item owns (0 = "")
+// A field's size in a record (ckj): none 0; char, uchar and the three boolean kinds 1; short and ushort 2;
+// int, uint and float 4; double 8; an 8-bit string its length in bytes; a wide string twice its length
+// (the length counts characters, the terminating zero included); an unknown type -1.
 using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Explicit, Size = 40)]
+public partial struct CGenericDataItem
+{
+    [FieldOffset(0)]
+    internal int DataType;
+
+    [FieldOffset(4)]
+    internal uint Precision;
+
+    [FieldOffset(8)]
+    internal int Scientific;
+
+    [FieldOffset(12)]
+    internal int Label;
+}
+
 internal partial class Module1
 {
-    internal static unsafe void cba(CGenericDataItem* a0)
+    /// <summary>
+    /// The bytes that a field of the type and length or precision takes in a record, or -1.
+    /// </summary>
+    internal static int GenericItemSize(int dataType, uint precision)
     {
-        throw new NotImplementedException();
+        switch ((eGenericDataTypes)dataType)
+        {
+            case eGenericDataTypes.NODATATYPE:
+                return 0;
+            case eGenericDataTypes.CHARTYPE:
+            case eGenericDataTypes.ASCIICHARTYPE:
+            case eGenericDataTypes.BOOLEANTRUEFALSE:
+            case eGenericDataTypes.BOOLEANYESNO:
+            case eGenericDataTypes.BOOLEANONOFF:
+                return 1;
+            case eGenericDataTypes.SHORTTYPE:
+            case eGenericDataTypes.USHORTTYPE:
+                return 2;
+            case eGenericDataTypes.INTTYPE:
+            case eGenericDataTypes.UINTTYPE:
+            case eGenericDataTypes.FLOATTYPE:
+                return 4;
+            case eGenericDataTypes.DOUBLETYPE:
+                return 8;
+            case eGenericDataTypes.ASCIIZTYPE:
+                return precision > int.MaxValue ? -1 : (int)precision;
+            case eGenericDataTypes.STRINGTYPE:
+                return precision > int.MaxValue / 2 ? -1 : (int)precision * 2;
+        }
+        return -1;
     }
 
+    private static unsafe void SetItemLabel(CGenericDataItem* item, string label)
+    {
+        Module1.delete((void*)item->Label);
+        item->Label = 0;
+        if (!string.IsNullOrEmpty(label))
+        {
+            char* buffer = (char*)Module1.@new((uint)(label.Length + 1) * 2u);
+            for (int i = 0; i < label.Length; i++)
+            {
+                buffer[i] = label[i];
+            }
+            item->Label = (int)(long)buffer;
+        }
+    }
+
+    /// <summary>
+    /// The item's label as a managed string.
+    /// </summary>
+    internal static unsafe string ItemLabel(CGenericDataItem* item)
+    {
+        return item->Label == 0 ? string.Empty : new string((char*)item->Label);
+    }
+
+    // destructor: frees the label
+    internal static unsafe void cba(CGenericDataItem* a0)
+    {
+        Module1.delete((void*)a0->Label);
+        a0->Label = 0;
+    }
+
+    // data type: set / get
     internal static unsafe void cbc(CGenericDataItem* a0, eGenericDataTypes a1)
     {
-        throw new NotImplementedException();
+        a0->DataType = (int)a1;
     }
 
     internal static unsafe ThermoFisher.Foundation.IO.GenericDataTypes cbc(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        return (ThermoFisher.Foundation.IO.GenericDataTypes)a0->DataType;
     }
 
+    // length (strings) or precision (float, double): set / get
     internal static unsafe void cbd(CGenericDataItem* a0, uint a1)
     {
-        throw new NotImplementedException();
+        a0->Precision = a1;
     }
 
     internal static unsafe uint cbd(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        return a0->Precision;
     }
 
     internal static unsafe void CGenericDataItem_Destroy(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        Module1.cba(a0);
     }
 
     internal static unsafe char* CGenericDataItem_GetLabel(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        // the item's own buffer (valid until the label changes or the item is destroyed)
+        return a0->Label == 0 ? NativeObjects.Chars(string.Empty) : (char*)a0->Label;
     }
 
     internal static unsafe void CGenericDataItem_SetLabel(CGenericDataItem* a0, char* a1)
     {
-        throw new NotImplementedException();
+        Module1.SetItemLabel(a0, NativeObjects.Text(a1));
     }
 
+    // bytes the field takes in a record
     internal static unsafe int ckj(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        return Module1.GenericItemSize(a0->DataType, a0->Precision);
     }
 
+    // scientific-notation flag: set / get
     internal static unsafe void ckk(CGenericDataItem* a0, int a1)
     {
-        throw new NotImplementedException();
+        a0->Scientific = a1 != 0 ? 1 : 0;
     }
 
     internal static unsafe int ckk(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        return a0->Scientific;
     }
 
+    // copy constructor (placement): the label is copied
     internal static unsafe CGenericDataItem* ckl(CGenericDataItem* a0, CGenericDataItem* a1)
     {
-        throw new NotImplementedException();
+        a0->DataType = a1->DataType;
+        a0->Precision = a1->Precision;
+        a0->Scientific = a1->Scientific;
+        a0->Label = 0;
+        Module1.SetItemLabel(a0, Module1.ItemLabel(a1));
+        return a0;
     }
 
+    // constructor (placement): no type, no label
     internal static unsafe CGenericDataItem* ckl(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        a0->DataType = (int)eGenericDataTypes.NODATATYPE;
+        a0->Precision = 0;
+        a0->Scientific = 0;
+        a0->Label = 0;
+        return a0;
     }
 
     internal static unsafe int getDataPrecision(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        return (int)Module1.cbd(a0);
     }
 
     internal static unsafe eGenericDataTypes getDataType(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        return (eGenericDataTypes)a0->DataType;
     }
 
     internal static unsafe int getFloatDataIsSci(CGenericDataItem* a0)
     {
-        throw new NotImplementedException();
+        return Module1.ckk(a0);
     }
 
 }

@@ -1,71 +1,152 @@
 // Stand-in for the missing native engine: the CInstID natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// An instrument ID is a native block (112 bytes when the managed code allocates it) whose first int
+// is an id into NativeObjects; its state is an InstIdState. A channel label goes out as a string
+// object (ATL.ew*) that is its own zero-terminated UTF-16 buffer, so GetString16 and cfl read it as is.
+// It is read from the raw file's <InstID> element, inside a <Device>:
+//   <InstID Valid="1" AbsorbanceUnits="mAU">
+//     <ChannelLabel>Channel A</ChannelLabel>     one per channel, in order
+//   </InstID>
+// Valid is 0/1 (or false/true), absent 0; AbsorbanceUnits is an AbsorbanceUnit name or number, absent 0.
 using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+/// <summary>
+/// The state of a native instrument ID.
+/// </summary>
+internal sealed class InstIdState
+{
+    internal readonly List<string> ChannelLabels = new List<string>();
+    internal int Valid;
+    internal int AbsorbanceUnits;
+
+    internal static InstIdState FromXml(XElement e)
+    {
+        InstIdState s = new InstIdState();
+        if (e == null)
+        {
+            return s;
+        }
+        s.Valid = XmlValues.Bool(e, "Valid") ? 1 : 0;
+        XAttribute units = e.Attribute("AbsorbanceUnits");
+        if (units != null)
+        {
+            s.AbsorbanceUnits = (int)(ThermoFisher.Foundation.IO.AbsorbanceUnit)Enum.Parse(typeof(ThermoFisher.Foundation.IO.AbsorbanceUnit), units.Value.Trim(), true);
+        }
+        foreach (XElement label in e.Elements("ChannelLabel"))
+        {
+            s.ChannelLabels.Add(label.Value);
+        }
+        return s;
+    }
+
+    internal void CopyFrom(InstIdState source)
+    {
+        ChannelLabels.Clear();
+        ChannelLabels.AddRange(source.ChannelLabels);
+        Valid = source.Valid;
+        AbsorbanceUnits = source.AbsorbanceUnits;
+    }
+}
+
 internal partial class Module1
 {
+    /// <summary>
+    /// A new native instrument ID read from the element (a null element gives an empty one).
+    /// </summary>
+    internal static unsafe CInstID* CInstID_FromXml(XElement e)
+    {
+        return (CInstID*)NativeObjects.New(InstIdState.FromXml(e), 112u);
+    }
+
+    private static unsafe InstIdState InstId(CInstID* p)
+    {
+        return NativeObjects.Get<InstIdState>(p);
+    }
+
+    // destructor
     internal static unsafe void cam(CInstID* a0)
     {
-        throw new NotImplementedException();
+        NativeObjects.Detach(a0);
     }
 
     internal static unsafe ATL.ew* can(CInstID* a0, short a1)
     {
-        throw new NotImplementedException();
+        return Module1.getInstIDInstrumentChannelLabel(a0, a1);
     }
 
+    // valid flag: set / get
     internal static unsafe void cao(CInstID* a0, int a1)
     {
-        throw new NotImplementedException();
+        InstId(a0).Valid = a1;
     }
 
     internal static unsafe int cao(CInstID* a0)
     {
-        throw new NotImplementedException();
+        return InstId(a0).Valid;
     }
 
     internal static unsafe ThermoFisher.Foundation.IO.AbsorbanceUnit cap(CInstID* a0)
     {
-        throw new NotImplementedException();
+        return (ThermoFisher.Foundation.IO.AbsorbanceUnit)InstId(a0).AbsorbanceUnits;
     }
 
+    // channel label count: set (labels past it are dropped, new ones are empty)
     internal static unsafe void cay(CInstID* a0, short a1)
     {
-        throw new NotImplementedException();
+        List<string> labels = InstId(a0).ChannelLabels;
+        int n = Math.Max((int)a1, 0);
+        if (labels.Count > n)
+        {
+            labels.RemoveRange(n, labels.Count - n);
+        }
+        while (labels.Count < n)
+        {
+            labels.Add(string.Empty);
+        }
     }
 
     internal static unsafe int cay(CInstID* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getInstIDInstrumentChannelLabelLength(a0);
     }
 
     internal static unsafe void caz(CInstID* a0, enumAbsorbanceUnits a1)
     {
-        throw new NotImplementedException();
+        InstId(a0).AbsorbanceUnits = (int)a1;
     }
 
     internal static unsafe void CInstID_Destroy(CInstID* a0)
     {
-        throw new NotImplementedException();
+        Module1.cam(a0);
     }
 
+    // copy constructor in place
     internal static unsafe CInstID* ckm(CInstID* a0, CInstID* a1)
     {
-        throw new NotImplementedException();
+        InstIdState s = new InstIdState();
+        s.CopyFrom(InstId(a1));
+        NativeObjects.Attach(a0, s);
+        return a0;
     }
 
+    // constructor in place
     internal static unsafe CInstID* ckm(CInstID* a0)
     {
-        throw new NotImplementedException();
+        NativeObjects.Attach(a0, new InstIdState());
+        return a0;
     }
 
+    // channel label a1 as a string object; an index outside the labels gives ""
     internal static unsafe ATL.ew* getInstIDInstrumentChannelLabel(CInstID* a0, short a1)
     {
-        throw new NotImplementedException();
+        List<string> labels = InstId(a0).ChannelLabels;
+        return (ATL.ew*)NativeObjects.Chars(a1 >= 0 && a1 < labels.Count ? labels[a1] : string.Empty);
     }
 
     internal static unsafe int getInstIDInstrumentChannelLabelLength(CInstID* a0)
     {
-        throw new NotImplementedException();
+        return InstId(a0).ChannelLabels.Count;
     }
 
 }

@@ -1,21 +1,178 @@
-// Stand-in for the missing native engine: the CInstMethod natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the missing native engine: CInstMethod, the instrument-method document (a structured
+// storage file, IStorage.cs, whose root holds the method's <Header> and one sub-storage per device
+// method). A CInstMethod is a 4-byte native block whose first int is an id into NativeObjects; its
+// state is an InstMethodState. The same block is the method's CBaseIO (CBaseIO.cs forwards to the
+// InstMethod* functions below when the block is an instrument method).
+// The storage element is the committed state; the method's header (bvf) is the working copy:
+// saveChanges (bvg) writes it into the storage element, abortChanges (bvh) reloads it from there,
+// SaveToDisk (cnl) and IStorage::Commit write the storage file.
 using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Xml.Linq;
+using Microsoft.VisualC;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+public partial struct CInstMethod
+{
+    internal int id;
+}
+
+/// <summary>
+/// The state of a native instrument method.
+/// </summary>
+internal sealed unsafe class InstMethodState : IBaseIOState
+{
+    internal const string HeaderElement = "Header";
+    internal const ushort MethodFileType = 0x0100;
+
+    internal StorageNode Storage;
+    internal CHeader* Header;
+    internal bool Created;
+
+    /// <summary>Format version: the revision in the method's header.</summary>
+    public int Version
+    {
+        get { return Header == null ? 0 : Module1.bva(Header); }
+    }
+
+    /// <summary>An error is a nonzero code (InstMethod.FileIOErrors) in the low 16 bits.</summary>
+    public bool IsError
+    {
+        get { return (LastErrorCode & 0xffffu) != 0u; }
+    }
+
+    public bool IsWarning
+    {
+        get { return false; }
+    }
+
+    /// <summary>True when this open created the file.</summary>
+    public bool IsNewFile
+    {
+        get { return Created; }
+    }
+
+    public uint LastErrorCode { get; set; }
+
+    /// <summary>The working header from the committed storage (a fresh one when it has none).</summary>
+    internal void LoadHeader()
+    {
+        CHeader* loaded = Module1.CHeader_FromXml(Storage == null ? null : Storage.Element.Element(HeaderElement));
+        if (Header == null)
+        {
+            Header = loaded;
+            return;
+        }
+        *Header = *loaded;
+        Module1.dfn(loaded);
+        Module1.delete(loaded);
+    }
+
+    /// <summary>Writes the working header into the storage element.</summary>
+    internal void StoreHeader()
+    {
+        XElement header = Module1.CHeader_ToXml(Header);
+        XElement old = Storage.Element.Element(HeaderElement);
+        if (old != null)
+        {
+            old.ReplaceWith(header);
+        }
+        else
+        {
+            Storage.Element.AddFirst(header);
+        }
+    }
+}
+
 internal partial class Module1
 {
+    /// <summary>The instrument-method state behind a CBaseIO*, or null when the block is another object.</summary>
+    internal static unsafe InstMethodState InstMethodOf(CBaseIO* p)
+    {
+        return NativeObjects.Get<InstMethodState>(p);
+    }
+
+    /// <summary>CInstMethod::CInstMethod(): an empty method with a fresh header and no storage.</summary>
     internal static unsafe CInstMethod* CInstMethod_Construct(CInstMethod* a0)
     {
-        throw new NotImplementedException();
+        InstMethodState s = new InstMethodState();
+        s.LoadHeader();
+        NativeObjects.Attach(a0, s);
+        return a0;
     }
 
+    /// <summary>
+    /// Reads the method from an open storage and keeps the storage for later saves. A new (empty)
+    /// storage opened for writing gets a method-file header stamped as created now; a header that
+    /// does not parse is a binary read (or write-open) error.
+    /// </summary>
     internal static unsafe ThermoFisher.Foundation.IO.InstMethod.FileIOErrors CInstMethod_Open(CInstMethod* a0, IStorage* a1, int a2)
     {
-        throw new NotImplementedException();
+        InstMethodState s = NativeObjects.Get<InstMethodState>(a0);
+        StorageNode node = Module1.StorageOf(a1);
+        if (node == null)
+        {
+            return a2 != 0 ? ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileWriteStorageOpenError : ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileReadStorageOpenError;
+        }
+        s.Storage = node;
+        bool isNew = !node.Element.HasElements;
+        try
+        {
+            s.LoadHeader();
+        }
+        catch (Exception e) when (e is FormatException || e is OverflowException)
+        {
+            return a2 != 0 ? ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileWriteBinaryError : ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileReadBinaryError;
+        }
+        if (isNew && a2 != 0)
+        {
+            Module1.cmx(s.Header, InstMethodState.MethodFileType);
+            Module1.dfp(s.Header);
+            s.StoreHeader();
+            s.Created = true;
+        }
+        return ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileOK;
     }
 
+    /// <summary>~CInstMethod: frees the header; the storage belongs to its caller.</summary>
     internal static unsafe void dfl(CInstMethod* a0)
     {
-        throw new NotImplementedException();
+        InstMethodState s = NativeObjects.Get<InstMethodState>(a0);
+        if (s != null && s.Header != null)
+        {
+            Module1.dfn(s.Header);
+            Module1.delete(s.Header);
+            s.Header = null;
+        }
+        NativeObjects.Detach(a0);
     }
 
+    /// <summary>saveChanges: the working state becomes the committed state (in the storage).</summary>
+    internal static unsafe void InstMethod_SaveChanges(InstMethodState s)
+    {
+        if (s.Storage != null && s.Storage.File.Writable)
+        {
+            s.StoreHeader();
+        }
+    }
+
+    /// <summary>abortChanges: the working state goes back to the committed state.</summary>
+    internal static unsafe void InstMethod_AbortChanges(InstMethodState s)
+    {
+        s.LoadHeader();
+    }
+
+    /// <summary>SaveToDisk: writes the committed state to the file; 1 = saved, 0 = read-only or failed.</summary>
+    internal static unsafe int InstMethod_SaveToDisk(InstMethodState s)
+    {
+        return s.Storage != null && s.Storage.File.Save() ? 1 : 0;
+    }
+
+    /// <summary>The method's own header.</summary>
+    internal static unsafe CHeader* InstMethod_Header(InstMethodState s)
+    {
+        return s.Header;
+    }
 }

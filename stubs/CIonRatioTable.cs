@@ -1,41 +1,38 @@
 // Stand-in for the missing native engine: the CIonRatioTable natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// An ion ratio table is a <TargetIonRatio Amounts DateTime Id LogOn RawFile/> element of a calibration
+// file's <CalibrationData> (form in XqnDocuments.cs).
 using System;
 internal partial class Module1
 {
     internal static unsafe int CIonRatioTable_GetAmountCount(CIonRatioTable* a0)
     {
-        throw new NotImplementedException();
+        return XqnDocuments.Amounts(QuanDocuments.Element(a0)).Length;
     }
 
     internal static unsafe double CIonRatioTable_GetDateTime(CIonRatioTable* a0)
     {
-        throw new NotImplementedException();
+        return XqnDocuments.OleDate(QuanDocuments.Element(a0), "DateTime");
     }
 
     internal static unsafe char* CIonRatioTable_GetId(CIonRatioTable* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Chars(a0, "Id");
     }
 
     internal static unsafe char* CIonRatioTable_GetLogOn(CIonRatioTable* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Chars(a0, "LogOn");
     }
 
     internal static unsafe char* CIonRatioTable_GetRawFileName(CIonRatioTable* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Chars(a0, "RawFile");
     }
 
+    // amount a1 (1..5); an amount the table does not list is 0
     internal static unsafe double dei(CIonRatioTable* a0, int a1)
     {
-        throw new NotImplementedException();
+        double[] amounts = XqnDocuments.Amounts(QuanDocuments.Element(a0));
+        return a1 >= 1 && a1 <= amounts.Length ? amounts[a1 - 1] : 0.0;
     }
-
-    internal static unsafe CIonRatioTable* dej(CIonRatioTable* a0)
-    {
-        throw new NotImplementedException();
-    }
-
 }

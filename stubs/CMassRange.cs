@@ -1,16 +1,17 @@
 // Stand-in for the missing native engine: the CMassRange natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A mass range is a <Range Min Max/> element of a component's identification (QuanDocuments.cs).
 using System;
 internal partial class Module1
 {
+    // low end
     internal static unsafe double bww(CMassRange* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Number(a0, "Min");
     }
 
+    // high end
     internal static unsafe double bwx(CMassRange* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Number(a0, "Max");
     }
-
 }

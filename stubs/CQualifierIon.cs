@@ -1,31 +1,36 @@
 // Stand-in for the missing native engine: the CQualifierIon natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// An ion-ratio qualifier ion is a <QualifierIon AbsoluteWindow TargetRatioPercent PassedCoelution
+// PassedRatio PeakFound/> element of a <Peak> (QuanDocuments.cs).
 using System;
 internal partial class Module1
 {
+    // peak found
     internal static unsafe bool czj(CQualifierIon* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Flag(a0, "PeakFound") != 0;
     }
 
+    // passed the ion ratio test
     internal static unsafe bool czk(CQualifierIon* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Flag(a0, "PassedRatio") != 0;
     }
 
+    // passed the ion coelution test
     internal static unsafe bool czl(CQualifierIon* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Flag(a0, "PassedCoelution") != 0;
     }
 
+    // target ratio in percent
     internal static unsafe double czm(CQualifierIon* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Number(a0, "TargetRatioPercent");
     }
 
+    // absolute window
     internal static unsafe double czn(CQualifierIon* a0)
     {
-        throw new NotImplementedException();
+        return QuanDocuments.Number(a0, "AbsoluteWindow");
     }
-
 }

@@ -1,41 +1,185 @@
 // Stand-in for the missing native engine: the CRawfileInfo natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A file info (the controller table, user labels and flags of a raw file) is a native block (112 bytes
+// when the managed code allocates it) whose first int is an id into NativeObjects; its state is a
+// RawfileInfoState. Each controller record is a 16-byte native block (VirtualControllerInfo: device
+// type int at 0, per-type device index int at 4, offset long at 8) that GetInstRecordAt hands out.
+// It is read from one XML element (the raw file's <FileInfo>, or any element another document uses):
+//   <FileInfo InAcquisition="0" MethodEmbedded="0" MSDataOffset="0">
+//     <UserLabel>Study</UserLabel>          up to five, in order (labels 0..4); missing ones are ""
+//     <Controller Type="MS" Offset="0"/>    controller records in controller order
+//   </FileInfo>
+// InAcquisition and MethodEmbedded are 0/1 (or false/true); absent attributes are 0. A Controller's Type
+// is a VirtualDeviceType name (MS, MSAnalog, Analog, PDA, UV, Status) or its number; its Index (the
+// 0-based number among the controllers of that type) may be given and otherwise follows the order.
+// In a raw file, FileInfo carries no <Controller>: the table is built from the file's <Device> elements
+// (see RawDocument.cs).
 using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+/// <summary>
+/// The state of a native file info.
+/// </summary>
+internal sealed unsafe class RawfileInfoState
+{
+    internal const int UserLabelCount = 5;
+
+    internal readonly List<IntPtr> Controllers = new List<IntPtr>();
+    internal readonly string[] UserLabels = new string[UserLabelCount];
+    internal int InAcquisition;
+    internal int MethodEmbedded;
+    internal long MSDataOffset;
+
+    internal RawfileInfoState()
+    {
+        for (int i = 0; i < UserLabelCount; i++)
+        {
+            UserLabels[i] = string.Empty;
+        }
+    }
+
+    internal static RawfileInfoState FromXml(XElement e)
+    {
+        RawfileInfoState s = new RawfileInfoState();
+        if (e == null)
+        {
+            return s;
+        }
+        s.InAcquisition = XmlValues.Bool(e, "InAcquisition") ? 1 : 0;
+        s.MethodEmbedded = XmlValues.Bool(e, "MethodEmbedded") ? 1 : 0;
+        s.MSDataOffset = XmlValues.Long(e, "MSDataOffset", 0L);
+        int n = 0;
+        foreach (XElement label in e.Elements("UserLabel"))
+        {
+            if (n < UserLabelCount)
+            {
+                s.UserLabels[n++] = label.Value;
+            }
+        }
+        foreach (XElement c in e.Elements("Controller"))
+        {
+            VirtualDeviceType type = ParseDeviceType((string)c.Attribute("Type"));
+            int index = XmlValues.Int(c, "Index", s.CountOfType(type));
+            s.AddController(type, index, XmlValues.Long(c, "Offset", 0L));
+        }
+        return s;
+    }
+
+    /// <summary>
+    /// A VirtualDeviceType name (any of its aliases, any case) or number.
+    /// </summary>
+    internal static VirtualDeviceType ParseDeviceType(string text)
+    {
+        if (string.IsNullOrEmpty(text))
+        {
+            throw new FormatException("a device needs a Type");
+        }
+        return (VirtualDeviceType)Enum.Parse(typeof(VirtualDeviceType), text.Trim(), true);
+    }
+
+    internal int CountOfType(VirtualDeviceType type)
+    {
+        int n = 0;
+        foreach (IntPtr c in Controllers)
+        {
+            if (*(int*)c == (int)type)
+            {
+                n++;
+            }
+        }
+        return n;
+    }
+
+    internal void AddController(VirtualDeviceType type, int index, long offset)
+    {
+        byte* record = (byte*)Module1.@new(16u);
+        *(int*)record = (int)type;
+        *(int*)(record + 4) = index;
+        *(long*)(record + 8) = offset;
+        Controllers.Add((IntPtr)record);
+    }
+
+    internal void CopyFrom(RawfileInfoState source)
+    {
+        FreeControllers();
+        foreach (IntPtr c in source.Controllers)
+        {
+            AddController((VirtualDeviceType)(*(int*)c), *(int*)((byte*)c + 4), *(long*)((byte*)c + 8));
+        }
+        Array.Copy(source.UserLabels, UserLabels, UserLabelCount);
+        InAcquisition = source.InAcquisition;
+        MethodEmbedded = source.MethodEmbedded;
+        MSDataOffset = source.MSDataOffset;
+    }
+
+    internal void FreeControllers()
+    {
+        foreach (IntPtr c in Controllers)
+        {
+            Module1.delete((void*)c);
+        }
+        Controllers.Clear();
+    }
+}
+
 internal partial class Module1
 {
+    /// <summary>
+    /// A new native file info read from the element (form at the top of this file); a null element
+    /// gives an empty one.
+    /// </summary>
+    internal static unsafe CRawfileInfo* CRawfileInfo_FromXml(XElement e)
+    {
+        return (CRawfileInfo*)NativeObjects.New(RawfileInfoState.FromXml(e), 112u);
+    }
+
+    private static unsafe RawfileInfoState Info(CRawfileInfo* p)
+    {
+        return NativeObjects.Get<RawfileInfoState>(p);
+    }
+
+    // isInstrumentMethodEmbedded: set / get
     internal static unsafe void byz(CRawfileInfo* a0, int a1)
     {
-        throw new NotImplementedException();
+        Info(a0).MethodEmbedded = a1;
     }
 
     internal static unsafe int byz(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        return Info(a0).MethodEmbedded;
     }
 
+    // MS data offset: set / get
     internal static unsafe void bza(CRawfileInfo* a0, long a1)
     {
-        throw new NotImplementedException();
+        Info(a0).MSDataOffset = a1;
     }
 
     internal static unsafe long bza(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        return Info(a0).MSDataOffset;
     }
 
+    // isInAcquisition: set / get
     internal static unsafe void bzb(CRawfileInfo* a0, int a1)
     {
-        throw new NotImplementedException();
+        Info(a0).InAcquisition = a1;
     }
 
     internal static unsafe int bzb(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        return Info(a0).InAcquisition;
     }
 
+    // destructor: frees the controller records and unties the block (delete frees the block)
     internal static unsafe void chy(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        RawfileInfoState s = Info(a0);
+        if (s != null)
+        {
+            s.FreeControllers();
+        }
+        NativeObjects.Detach(a0);
     }
 
     internal static unsafe int chz(CRawfileInfo* a0)
@@ -58,64 +202,98 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    // getNumInstRecordsOfType
     internal static unsafe int cid(CRawfileInfo* a0, VirtualDeviceType a1)
     {
-        throw new NotImplementedException();
+        return Info(a0).CountOfType(a1);
     }
 
+    // add a controller record (a copy of the given one)
     internal static unsafe void cie(CRawfileInfo* a0, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a1, int a2)
     {
-        throw new NotImplementedException();
+        byte* src = (byte*)(VirtualControllerInfo*)a1;
+        Info(a0).AddController((VirtualDeviceType)(*(int*)src), *(int*)(src + 4), *(long*)(src + 8));
     }
 
+    // overwrite controller record a1 with a copy of the given one
     internal static unsafe void cif(CRawfileInfo* a0, int a1, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a2)
     {
-        throw new NotImplementedException();
+        RawfileInfoState s = Info(a0);
+        if (a1 >= 0 && a1 < s.Controllers.Count)
+        {
+            byte* src = (byte*)(VirtualControllerInfo*)a2;
+            byte* dst = (byte*)s.Controllers[a1];
+            *(int*)dst = *(int*)src;
+            *(int*)(dst + 4) = *(int*)(src + 4);
+            *(long*)(dst + 8) = *(long*)(src + 8);
+        }
     }
 
+    // set user label a2 (0..4) to a copy of the text
     internal static unsafe void cig(CRawfileInfo* a0, char* a1, int a2)
     {
-        throw new NotImplementedException();
+        RawfileInfoState s = Info(a0);
+        if (a2 >= 0 && a2 < RawfileInfoState.UserLabelCount)
+        {
+            s.UserLabels[a2] = NativeObjects.Text(a1);
+        }
     }
 
+    // next free controller index
     internal static unsafe int cih(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        return Info(a0).Controllers.Count;
     }
 
+    // getNumInstRecords: set (records past the count are dropped, new ones have no device) / get
     internal static unsafe void cii(CRawfileInfo* a0, int a1)
     {
-        throw new NotImplementedException();
+        RawfileInfoState s = Info(a0);
+        while (s.Controllers.Count > Math.Max(a1, 0))
+        {
+            Module1.delete((void*)s.Controllers[s.Controllers.Count - 1]);
+            s.Controllers.RemoveAt(s.Controllers.Count - 1);
+        }
+        while (s.Controllers.Count < a1)
+        {
+            s.AddController(VirtualDeviceType.NoDevice, 0, 0L);
+        }
     }
 
     internal static unsafe int cii(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        return Info(a0).Controllers.Count;
     }
 
+    // constructor in place
     internal static unsafe CRawfileInfo* cij(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        NativeObjects.Attach(a0, new RawfileInfoState());
+        return a0;
     }
 
+    // assignment: a0 becomes a copy of a1
     internal static unsafe void cik(CRawfileInfo* a0, CRawfileInfo* a1)
     {
-        throw new NotImplementedException();
+        Info(a0).CopyFrom(Info(a1));
     }
 
     internal static unsafe void CRawfileInfo_Destroy(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        Module1.chy(a0);
     }
 
     internal static unsafe char* CRawfileInfo_GetUserLabel(CRawfileInfo* a0, int a1)
     {
-        throw new NotImplementedException();
+        RawfileInfoState s = Info(a0);
+        return NativeObjects.Chars(a1 >= 0 && a1 < RawfileInfoState.UserLabelCount ? s.UserLabels[a1] : string.Empty);
     }
 
+    // controller record a1 (VirtualControllerInfo, 16 bytes), or null outside the table
     internal static unsafe int* GetInstRecordAt(CRawfileInfo* a0, int a1)
     {
-        throw new NotImplementedException();
+        RawfileInfoState s = Info(a0);
+        return a1 >= 0 && a1 < s.Controllers.Count ? (int*)s.Controllers[a1] : null;
     }
 
 }

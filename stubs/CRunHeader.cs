@@ -1,16 +1,42 @@
 // Stand-in for the missing native engine: the CRunHeader natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A CRunHeader (a device's descriptor) is a small native block whose first int is an id into
+// NativeObjects; its state is a RunHeaderState that points at a run-header record (runheader.cs).
+// A device's descriptor points at the device's own record; one made by CRunHeader_Create owns its record.
 using System;
+
+/// <summary>
+/// The state of a native CRunHeader: its run-header record.
+/// </summary>
+internal sealed unsafe class RunHeaderState
+{
+    internal runheader* Record;
+    internal bool OwnsRecord;
+}
+
 internal partial class Module1
 {
+    /// <summary>
+    /// The run-header record behind a descriptor.
+    /// </summary>
+    internal static unsafe runheader* RecordOf(CRunHeader* descriptor)
+    {
+        return NativeObjects.Get<RunHeaderState>(descriptor).Record;
+    }
+
+    // copies the source's run-header record into the target's
     internal static unsafe void CRunHeader_Assign(CRunHeader* a0, CRunHeader* a1)
     {
-        throw new NotImplementedException();
+        Buffer.MemoryCopy(RecordOf(a1), RecordOf(a0), RunHeaderFields.Size, RunHeaderFields.Size);
     }
 
     internal static unsafe void CRunHeader_Destroy(CRunHeader* a0)
     {
-        throw new NotImplementedException();
+        RunHeaderState s = NativeObjects.Get<RunHeaderState>(a0);
+        if (s != null && s.OwnsRecord)
+        {
+            Module1.delete(s.Record);
+        }
+        NativeObjects.Detach(a0);
     }
 
 }

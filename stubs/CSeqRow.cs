@@ -1,26 +1,178 @@
 // Stand-in for the missing native engine: the CSeqRow natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A sequence row (the sample of a raw file) is a small native block whose first int is an id into
+// NativeObjects; its state is a SeqRowState. It is read from one XML element (the raw file's
+// <SeqRow>, or any element another document uses for a row), every field an attribute, absent = 0 or "":
+//   <SeqRow SampleType="0" BarcodeStatus="0" RowNumber="1" Revision="0"
+//           InjVol="10" SampleWt="0" SampleVol="0" ISTDAmt="0" DilFactor="1"
+//           SampleId="" SampleName="" FileName="" Path="" InstMeth="" ProcMeth="" CalFile=""
+//           Level="" Position="" Barcode="" Comment=""
+//           UserText1="" UserText2="" UserText3="" UserText4="" UserText5="" />
+// Numbers are in invariant culture; SampleType and BarcodeStatus are the numeric enum values.
+// Text field numbers (CSeqRow_GetText/SetText): 0 SampleId .. 10 Comment in the order above,
+// 11..15 UserText1..UserText5.
 using System;
+using System.Globalization;
+using System.Xml.Linq;
+
+/// <summary>
+/// The state of a native sequence row.
+/// </summary>
+internal sealed class SeqRowState
+{
+    internal static readonly string[] IntNames = { "SampleType", "BarcodeStatus", "RowNumber", "Revision" };
+    internal static readonly string[] DoubleNames = { "InjVol", "SampleWt", "SampleVol", "ISTDAmt", "DilFactor" };
+    internal static readonly string[] TextNames =
+    {
+        "SampleId", "SampleName", "FileName", "Path", "InstMeth", "ProcMeth", "CalFile", "Level",
+        "Position", "Barcode", "Comment", "UserText1", "UserText2", "UserText3", "UserText4", "UserText5"
+    };
+
+    internal readonly int[] Ints = new int[4];
+    internal readonly double[] Doubles = new double[5];
+    internal readonly string[] Texts = new string[16];
+
+    internal SeqRowState()
+    {
+        for (int i = 0; i < Texts.Length; i++)
+        {
+            Texts[i] = string.Empty;
+        }
+    }
+
+    internal static SeqRowState FromXml(XElement e)
+    {
+        SeqRowState s = new SeqRowState();
+        if (e == null)
+        {
+            return s;
+        }
+        for (int i = 0; i < IntNames.Length; i++)
+        {
+            s.Ints[i] = XmlValues.Int(e, IntNames[i], 0);
+        }
+        for (int i = 0; i < DoubleNames.Length; i++)
+        {
+            s.Doubles[i] = XmlValues.Double(e, DoubleNames[i], 0.0);
+        }
+        for (int i = 0; i < TextNames.Length; i++)
+        {
+            s.Texts[i] = (string)e.Attribute(TextNames[i]) ?? string.Empty;
+        }
+        return s;
+    }
+
+    internal XElement ToXml(string name)
+    {
+        XElement e = new XElement(name);
+        for (int i = 0; i < IntNames.Length; i++)
+        {
+            e.SetAttributeValue(IntNames[i], Ints[i].ToString(CultureInfo.InvariantCulture));
+        }
+        for (int i = 0; i < DoubleNames.Length; i++)
+        {
+            e.SetAttributeValue(DoubleNames[i], Doubles[i].ToString("R", CultureInfo.InvariantCulture));
+        }
+        for (int i = 0; i < TextNames.Length; i++)
+        {
+            e.SetAttributeValue(TextNames[i], Texts[i]);
+        }
+        return e;
+    }
+}
+
+/// <summary>
+/// Attribute readers shared by the stand-in's XML documents: numbers in invariant culture.
+/// </summary>
+internal static class XmlValues
+{
+    internal static int Int(XElement e, string name, int absent)
+    {
+        XAttribute a = e == null ? null : e.Attribute(name);
+        return a == null ? absent : int.Parse(a.Value.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture);
+    }
+
+    internal static long Long(XElement e, string name, long absent)
+    {
+        XAttribute a = e == null ? null : e.Attribute(name);
+        return a == null ? absent : long.Parse(a.Value.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture);
+    }
+
+    internal static double Double(XElement e, string name, double absent)
+    {
+        XAttribute a = e == null ? null : e.Attribute(name);
+        return a == null ? absent : double.Parse(a.Value.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);
+    }
+
+    internal static bool Bool(XElement e, string name)
+    {
+        XAttribute a = e == null ? null : e.Attribute(name);
+        if (a == null)
+        {
+            return false;
+        }
+        string v = a.Value.Trim();
+        return v == "1" || string.Equals(v, "true", StringComparison.OrdinalIgnoreCase);
+    }
+
+    internal static string Text(XElement e, string name)
+    {
+        XAttribute a = e == null ? null : e.Attribute(name);
+        return a == null ? string.Empty : a.Value;
+    }
+}
+
 internal partial class Module1
 {
+    /// <summary>
+    /// A new native sequence row read from the element (form at the top of this file); a null
+    /// element gives an empty row.
+    /// </summary>
+    internal static unsafe CSeqRow* CSeqRow_FromXml(XElement e)
+    {
+        return (CSeqRow*)NativeObjects.New(SeqRowState.FromXml(e), 4u);
+    }
+
     internal static unsafe void CSeqRow_GetNumbers(CSeqRow* a0, int* a1, int* a2, int* a3, int* a4, double* a5, double* a6, double* a7, double* a8, double* a9)
     {
-        throw new NotImplementedException();
+        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
+        *a1 = s.Ints[0];
+        *a2 = s.Ints[1];
+        *a3 = s.Ints[2];
+        *a4 = s.Ints[3];
+        *a5 = s.Doubles[0];
+        *a6 = s.Doubles[1];
+        *a7 = s.Doubles[2];
+        *a8 = s.Doubles[3];
+        *a9 = s.Doubles[4];
     }
 
     internal static unsafe char* CSeqRow_GetText(CSeqRow* a0, int a1)
     {
-        throw new NotImplementedException();
+        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
+        return NativeObjects.Chars(a1 >= 0 && a1 < s.Texts.Length ? s.Texts[a1] : string.Empty);
     }
 
     internal static unsafe void CSeqRow_SetNumbers(CSeqRow* a0, int a1, int a2, int a3, int a4, double a5, double a6, double a7, double a8, double a9)
     {
-        throw new NotImplementedException();
+        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
+        s.Ints[0] = a1;
+        s.Ints[1] = a2;
+        s.Ints[2] = a3;
+        s.Ints[3] = a4;
+        s.Doubles[0] = a5;
+        s.Doubles[1] = a6;
+        s.Doubles[2] = a7;
+        s.Doubles[3] = a8;
+        s.Doubles[4] = a9;
     }
 
     internal static unsafe void CSeqRow_SetText(CSeqRow* a0, int a1, char* a2)
     {
-        throw new NotImplementedException();
+        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
+        if (a1 >= 0 && a1 < s.Texts.Length)
+        {
+            s.Texts[a1] = NativeObjects.Text(a2);
+        }
     }
 
 }

@@ -1,26 +1,29 @@
 // Stand-in for the missing native engine: the CVirtualData natives that the managed code calls.
 // A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A device block's first int is an id into NativeObjects whose state is the RawDevice (RawDocument.cs);
+// the same block serves as CVirtualMS, CVirtualUV and CVirtualStatus.
 using System;
 internal partial class Module1
 {
     internal static unsafe runheader* cbj(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getVirtualDataRunheader(a0);
     }
 
     internal static unsafe CRunHeader* cbk(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getVirtualDeviceDescriptor(a0);
     }
 
     internal static unsafe CGenericDataHeader* cbl(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getStatusLogHeader(a0);
     }
 
+    // number of error-log records
     internal static unsafe int cbo(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return Module1.numErrorLogRecords(Module1.getVirtualDeviceDescriptor(a0));
     }
 
     internal static unsafe void cil(CVirtualData* a0, CVirtualData* a1)
@@ -48,14 +51,22 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    // the status record nearest to time a1 (RawLogs.cs), its time in *a2; null when the log is empty
     internal static unsafe byte* CVirtualData_GetStatusLogRecord(CVirtualData* a0, double a1, double* a2)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs(a0).StatusLog.Nearest(a1, a2);
     }
 
+    // status record a1 (log index), its time in *a2; null when there is no such record
     internal static unsafe byte* CVirtualData_GetStatusLogRecordAt(CVirtualData* a0, int a1, double* a2)
     {
-        throw new NotImplementedException();
+        GenericLog log = RawLogs.Logs(a0).StatusLog;
+        byte* record = log.At(a1);
+        if (record != null && a2 != null)
+        {
+            *a2 = log.Times[a1];
+        }
+        return record;
     }
 
     internal static unsafe void CVirtualData_WriteStatusLogRecord(CVirtualData* a0, double a1, byte* a2)
@@ -65,27 +76,28 @@ internal partial class Module1
 
     internal static unsafe int getLogRecordCount(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs(a0).StatusLog.Count;
     }
 
+    // the status-log header, owned by the device (no fields when the device has no status log)
     internal static unsafe CGenericDataHeader* getStatusLogHeader(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs(a0).StatusLog.Header;
     }
 
     internal static unsafe runheader* getVirtualDataRunheader(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return RawDocument.DeviceOf(a0).Record;
     }
 
     internal static unsafe CRunHeader* getVirtualDeviceDescriptor(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return RawDocument.DeviceOf(a0).Descriptor;
     }
 
     internal static unsafe CInstID* getVirtualDeviceID(CVirtualData* a0)
     {
-        throw new NotImplementedException();
+        return RawDocument.DeviceOf(a0).InstID;
     }
 
 }

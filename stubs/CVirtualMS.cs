@@ -5,7 +5,7 @@ internal partial class Module1
 {
     internal static unsafe CRunHeader* cbk(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getVirtualDeviceDescriptor((CVirtualData*)a0);
     }
 
     internal static unsafe CMSScanEvents* cdu(CVirtualMS* a0)
@@ -13,24 +13,24 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe int cdv(CVirtualMS* a0)
+    internal static unsafe CGenericDataHeader* cdv(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getTuneDataHeaderInformation(a0);
     }
 
     internal static unsafe byte* cdw(CVirtualMS* a0, int a1)
     {
-        throw new NotImplementedException();
+        return (byte*)Module1.getTuneData(a0, a1);
     }
 
-    internal static unsafe int cdy(CVirtualMS* a0)
+    internal static unsafe CGenericDataHeader* cdy(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return Module1.getTrailerDataHeaderInformation(a0);
     }
 
     internal static unsafe byte* cdz(CVirtualMS* a0, int a1)
     {
-        throw new NotImplementedException();
+        return (byte*)Module1.getTrailerData(a0, a1);
     }
 
     internal static unsafe int cir(CVirtualMS* a0, CRawScan* a1, CScanEvent* a2)
@@ -43,7 +43,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void cjr(CVirtualMS* a0, int a1)
+    internal static unsafe void cjr(CVirtualMS* a0, CGenericDataHeader* a1)
     {
         throw new NotImplementedException();
     }
@@ -58,7 +58,7 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
-    internal static unsafe void cju(CVirtualMS* a0, int a1)
+    internal static unsafe void cju(CVirtualMS* a0, CGenericDataHeader* a1)
     {
         throw new NotImplementedException();
     }
@@ -68,24 +68,28 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    // the trailer-extra record of scan a1 (RawLogs.cs), or null
     internal static unsafe void* getTrailerData(CVirtualMS* a0, int a1)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs((CVirtualData*)a0).TrailerExtra.ForScan(a1);
     }
 
+    // the trailer-extra header, owned by the device (no fields when there is no trailer extra)
     internal static unsafe CGenericDataHeader* getTrailerDataHeaderInformation(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs((CVirtualData*)a0).TrailerExtra.Header;
     }
 
+    // tune block a1 (0-based), or null
     internal static unsafe void* getTuneData(CVirtualMS* a0, int a1)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs((CVirtualData*)a0).TuneData.At(a1);
     }
 
+    // the tune-data header, owned by the device (no fields when there is no tune data)
     internal static unsafe CGenericDataHeader* getTuneDataHeaderInformation(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs((CVirtualData*)a0).TuneData.Header;
     }
 
     internal static unsafe int isReferenceExceptionIncluded(CVirtualMS* a0)
@@ -93,14 +97,16 @@ internal partial class Module1
         throw new NotImplementedException();
     }
 
+    // 1 when the device has a trailer-extra log
     internal static unsafe int isTrailerExtraValuesPresent(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs((CVirtualData*)a0).TrailerExtra.Present ? 1 : 0;
     }
 
+    // 1 when the device has tune data
     internal static unsafe int isTuneDataExtraValuesPresent(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return RawLogs.Logs((CVirtualData*)a0).TuneData.Present ? 1 : 0;
     }
 
     internal static unsafe void setReferenceExceptionIncluded(CVirtualMS* a0, int a1)

@@ -1,25 +1,198 @@
-// Stand-in for the missing native engine: the IStorage natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the COM structured storage (IStorage) that the engine's documents live in.
+// A storage file is one XML document: a tree of named storages (folders) and streams (byte blobs).
+// An IStorage* is a 4-byte native block whose first int is an id into NativeObjects; its state is a
+// StorageNode: the storage's element in the file's in-memory document. Nothing reaches the disk until
+// the storage is committed, and a storage opened for reading never writes.
+//
+// XML form of a storage file:
+//   <Storage>                               the root storage
+//     <Header ... />                        a document's file header (CHeader.cs), when it has one
+//     <Storage Name="LC Pump">              a sub-storage, by name (any depth)
+//       <Stream Name="Data">AQID</Stream>   a stream: its bytes as base64
+//     </Storage>
+//   </Storage>
 using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Xml.Linq;
+using Microsoft.VisualC;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+public partial struct IStorage
+{
+    internal int id;
+}
+
+/// <summary>
+/// One open storage file: its path, its in-memory document, and whether it may be written.
+/// </summary>
+internal sealed class StorageFile
+{
+    internal const string StorageElement = "Storage";
+    internal const string StreamElement = "Stream";
+    internal const string NameAttribute = "Name";
+
+    internal readonly string Path;
+    internal readonly XDocument Document;
+    internal readonly bool Writable;
+
+    private StorageFile(string path, XDocument document, bool writable)
+    {
+        Path = path;
+        Document = document;
+        Writable = writable;
+    }
+
+    /// <summary>
+    /// Opens the file (FileOpenTypes: 0 create, 1 open, 2 read-only open); null when it cannot be
+    /// created, does not exist or is not a storage file.
+    /// </summary>
+    internal static StorageFile Open(string path, int openType, bool write)
+    {
+        if (string.IsNullOrEmpty(path))
+        {
+            return null;
+        }
+        try
+        {
+            if (write && openType == 0)
+            {
+                StorageFile created = new StorageFile(path, new XDocument(new XElement(StorageElement)), true);
+                created.Save();
+                return created;
+            }
+            if (!File.Exists(path))
+            {
+                return null;
+            }
+            XDocument document = XDocument.Load(path);
+            if (document.Root == null || document.Root.Name != StorageElement)
+            {
+                return null;
+            }
+            return new StorageFile(path, document, write && openType != 2);
+        }
+        catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is System.Xml.XmlException || e is ArgumentException || e is NotSupportedException)
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Writes the document to the file; false for a read-only storage or a failed write.
+    /// </summary>
+    internal bool Save()
+    {
+        if (!Writable)
+        {
+            return false;
+        }
+        try
+        {
+            Document.Save(Path);
+            return true;
+        }
+        catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+        {
+            return false;
+        }
+    }
+}
+
+/// <summary>
+/// The state of an IStorage*: one storage element of an open storage file.
+/// </summary>
+internal sealed class StorageNode
+{
+    internal readonly StorageFile File;
+    internal readonly XElement Element;
+
+    internal StorageNode(StorageFile file, XElement element)
+    {
+        File = file;
+        Element = element;
+    }
+}
+
 internal partial class Module1
 {
-    internal static unsafe uint IStorage_Commit(IStorage* a0, uint a1)
+    private const uint S_OK = 0u;
+    private const uint E_POINTER = 0x80004003u;
+    private const uint STG_E_ACCESSDENIED = 0x80030005u;
+    private const uint STG_E_WRITEFAULT = 0x8003001Du;
+
+    /// <summary>The storage state behind an IStorage*, or null.</summary>
+    internal static unsafe StorageNode StorageOf(IStorage* storage)
     {
-        throw new NotImplementedException();
+        return NativeObjects.Get<StorageNode>(storage);
     }
 
-    internal static unsafe uint IStorage_EnumSubstorages(IStorage* a0, CStringArray* a1)
+    /// <summary>A new IStorage* for a storage element of an open file.</summary>
+    internal static unsafe IStorage* IStorage_New(StorageNode node)
     {
-        throw new NotImplementedException();
+        return (IStorage*)NativeObjects.New(node, (uint)sizeof(IStorage));
     }
 
-    internal static unsafe void IStorage_Release(IStorage* a0)
-    {
-        throw new NotImplementedException();
-    }
-
+    /// <summary>
+    /// Opens (or, for FileCreate with a1 = write, creates) the storage file a0; null on failure.
+    /// </summary>
     internal static unsafe IStorage* IStorage_Open(char* a0, int a1, int a2)
     {
-        throw new NotImplementedException();
+        StorageFile file = StorageFile.Open(NativeObjects.Text(a0), a1, a2 != 0);
+        if (file == null)
+        {
+            return null;
+        }
+        return Module1.IStorage_New(new StorageNode(file, file.Document.Root));
+    }
+
+    /// <summary>
+    /// IStorage::Commit: writes the storage's file. A storage opened for reading cannot commit.
+    /// </summary>
+    internal static unsafe uint IStorage_Commit(IStorage* a0, uint a1)
+    {
+        StorageNode node = Module1.StorageOf(a0);
+        if (node == null)
+        {
+            return E_POINTER;
+        }
+        if (!node.File.Writable)
+        {
+            return STG_E_ACCESSDENIED;
+        }
+        return node.File.Save() ? S_OK : STG_E_WRITEFAULT;
+    }
+
+    /// <summary>
+    /// Adds the name of every sub-storage of a0, in file order, to the string array a1.
+    /// </summary>
+    internal static unsafe uint IStorage_EnumSubstorages(IStorage* a0, CStringArray* a1)
+    {
+        StorageNode node = Module1.StorageOf(a0);
+        if (node == null || a1 == null)
+        {
+            return E_POINTER;
+        }
+        foreach (XElement child in node.Element.Elements(StorageFile.StorageElement))
+        {
+            char* name = NativeObjects.Chars((string)child.Attribute(StorageFile.NameAttribute));
+            Module1.Add(a1, name);
+        }
+        return S_OK;
+    }
+
+    /// <summary>
+    /// IStorage::Release: frees the handle; what was not committed is dropped with the document.
+    /// </summary>
+    internal static unsafe void IStorage_Release(IStorage* a0)
+    {
+        if (a0 == null)
+        {
+            return;
+        }
+        NativeObjects.Detach(a0);
+        Module1.delete(a0);
     }
 }

@@ -10,7 +10,7 @@ internal partial class Module1
     private const int PROT_READ_WRITE = 3;
     private const int MAP_PRIVATE_ANONYMOUS_NORESERVE = 0x02 | 0x20 | 0x4000;
     private const int MAP_FIXED_NOREPLACE = 0x100000;
-    private const long HeapSize = 1L << 30;
+    private static long heapSize;
 
     [DllImport("libc", EntryPoint = "mmap", SetLastError = true)]
     private static extern IntPtr mmap(IntPtr addr, UIntPtr length, int prot, int flags, int fd, IntPtr offset);
@@ -22,13 +22,18 @@ internal partial class Module1
 
     private static void MapHeap()
     {
-        for (long hint = 0x20000000L; hint < 0x50000000L; hint += 0x10000000L)
+        // The runtime keeps blocks of its own in this range, so the largest free window is taken.
+        for (long size = 0x3F000000L; size >= 0x08000000L; size /= 2)
         {
-            IntPtr p = mmap((IntPtr)hint, (UIntPtr)(ulong)HeapSize, PROT_READ_WRITE, MAP_PRIVATE_ANONYMOUS_NORESERVE | MAP_FIXED_NOREPLACE, -1, IntPtr.Zero);
-            if ((long)p == hint)
+            for (long hint = 0x00400000L; hint + size <= 0x7F000000L; hint += 0x01000000L)
             {
-                heapBase = heapTop = hint;
-                return;
+                IntPtr p = mmap((IntPtr)hint, (UIntPtr)(ulong)size, PROT_READ_WRITE, MAP_PRIVATE_ANONYMOUS_NORESERVE | MAP_FIXED_NOREPLACE, -1, IntPtr.Zero);
+                if ((long)p == hint)
+                {
+                    heapBase = heapTop = hint;
+                    heapSize = size;
+                    return;
+                }
             }
         }
         throw new OutOfMemoryException("no address range below 2 GiB for the native heap");
@@ -55,7 +60,7 @@ internal partial class Module1
             }
             else
             {
-                if (heapTop + (1L << cls) > heapBase + HeapSize)
+                if (heapTop + (1L << cls) > heapBase + heapSize)
                 {
                     throw new OutOfMemoryException("native heap exhausted");
                 }

@@ -9,12 +9,12 @@ namespace calibration
     {
         public static unsafe int GetTargetIonRatioCount(global::CCalibrationData* data)
         {
-            throw new NotImplementedException();
+            return Module1.CCalibrationData_GetTargetIonRatioCount(data);
         }
 
         public static unsafe CIonRatioTable* GetTargetIonRatio(global::CCalibrationData* data, int index)
         {
-            throw new NotImplementedException();
+            return Module1.CCalibrationData_GetTargetIonRatio(data, index);
         }
     }
 
@@ -22,53 +22,56 @@ namespace calibration
     {
         public static unsafe void Destroy(global::CCalibrationFile* file)
         {
-            throw new NotImplementedException();
+            Module1.CCalibrationFile_Destroy(file);
         }
     }
 }
 
 namespace Peak
 {
+    // A hit's spectrum is the hit block itself (its <Point> elements); a synonym is the block of one
+    // of its <Synonym> elements (QuanDocuments.cs).
     public struct CPeak
     {
         public static unsafe void* GetMassSpectrum(CHitData* hit)
         {
-            throw new NotImplementedException();
+            return hit;
         }
 
         public static unsafe int GetSynonymCount(CHitData* hit)
         {
-            throw new NotImplementedException();
+            return QuanDocuments.Count(hit, "Synonym");
         }
 
         public static unsafe Point.CStringID* GetSynonym(CHitData* hit, int index)
         {
-            throw new NotImplementedException();
+            return (Point.CStringID*)QuanDocuments.Child(hit, "Synonym", index);
         }
     }
 
     namespace Finder
     {
+        // A spectrum is a block whose <Point Mass Intensity/> elements are its points.
         public struct CPeakFinder
         {
             public static unsafe int GetPointCount(void* spectrum)
             {
-                throw new NotImplementedException();
+                return QuanDocuments.Count(spectrum, "Point");
             }
 
             public static unsafe void* GetPoint(void* spectrum, int index)
             {
-                throw new NotImplementedException();
+                return QuanDocuments.Child(spectrum, "Point", index);
             }
 
             public static unsafe double GetMass(void* point)
             {
-                throw new NotImplementedException();
+                return QuanDocuments.Number(point, "Mass");
             }
 
             public static unsafe double GetIntensity(void* point)
             {
-                throw new NotImplementedException();
+                return QuanDocuments.Number(point, "Intensity");
             }
         }
     }
@@ -80,20 +83,27 @@ namespace Point
     {
         public static unsafe char* GetBuffer(CStringID* id)
         {
-            throw new NotImplementedException();
+            return NativeObjects.Chars(QuanDocuments.Element(id).Value);
         }
     }
 }
 
+// The peak is the struct in native memory that the member is called on.
 public partial struct CPeak
 {
     public unsafe int GetLibraryHitCount()
     {
-        throw new NotImplementedException();
+        fixed (CPeak* self = &this)
+        {
+            return Module1.CPeak_GetLibraryHitCount(self);
+        }
     }
 
     public unsafe CHitData* GetLibraryHit(int index)
     {
-        throw new NotImplementedException();
+        fixed (CPeak* self = &this)
+        {
+            return Module1.CPeak_GetLibraryHit(self, index);
+        }
     }
 }

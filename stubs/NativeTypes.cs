@@ -79,31 +79,11 @@ public partial struct CFMFile
 {
 }
 [NativeCppClass]
-public partial struct CFMObject
-{
-}
-[NativeCppClass]
-public partial struct CGenericDataHeader
-{
-}
-[NativeCppClass]
-public partial struct CGenericDataItem
-{
-}
-[NativeCppClass]
-public partial struct CHeader
-{
-}
-[NativeCppClass]
 public partial struct CHitData
 {
 }
 [NativeCppClass]
 public partial struct CInstID
-{
-}
-[NativeCppClass]
-public partial struct CInstMethod
 {
 }
 [NativeCppClass]
@@ -120,10 +100,6 @@ public partial struct CMassRange
 }
 [NativeCppClass]
 public partial struct CmassRanges
-{
-}
-[NativeCppClass]
-public partial struct CMethodStg
 {
 }
 [NativeCppClass]
@@ -211,10 +187,6 @@ public partial struct CspecListAverager
 {
 }
 [NativeCppClass]
-public partial struct CStringArray
-{
-}
-[NativeCppClass]
 public partial struct CVirtualData
 {
 }
@@ -251,14 +223,6 @@ public partial struct IOUtil
 {
 }
 [NativeCppClass]
-public partial struct IStorage
-{
-}
-[NativeCppClass]
-public partial struct IStream
-{
-}
-[NativeCppClass]
 public partial struct LabelPeak
 {
 }
@@ -268,10 +232,6 @@ public partial struct NoiseInfoPacket
 }
 [NativeCppClass]
 public partial struct QfbUtilities
-{
-}
-[NativeCppClass]
-public partial struct StructureString
 {
 }
 [NativeCppClass]
@@ -331,14 +291,6 @@ namespace ATL
 	}
 	[NativeCppClass]
 	public partial struct CRegKey
-	{
-	}
-	[NativeCppClass]
-	public partial struct CSimpleString
-	{
-	}
-	[NativeCppClass]
-	public partial struct CString
 	{
 	}
 	[NativeCppClass]

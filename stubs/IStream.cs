@@ -1,0 +1,67 @@
+// Stand-in for the COM stream (IStream) of a structured storage (IStorage.cs): a <Stream Name="...">
+// element whose text is the stream's bytes as base64. An IStream* is a 4-byte native block whose first
+// int is an id into NativeObjects; its state is a StreamNode.
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Xml.Linq;
+using Microsoft.VisualC;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+public partial struct IStream
+{
+    internal int id;
+}
+
+/// <summary>
+/// The state of an IStream*: its element in the storage file's document.
+/// </summary>
+internal sealed class StreamNode
+{
+    internal readonly XElement Element;
+
+    internal StreamNode(XElement element)
+    {
+        Element = element;
+    }
+
+    /// <summary>The stream's bytes.</summary>
+    internal byte[] Bytes
+    {
+        get { return Convert.FromBase64String(Element.Value.Trim()); }
+    }
+}
+
+internal partial class Module1
+{
+    /// <summary>IStorage::OpenStream: the stream a1 of storage a0, or null when there is none.</summary>
+    internal static unsafe IStream* IStorage_OpenStream(IStorage* a0, char* a1)
+    {
+        StorageNode node = Module1.StorageOf(a0);
+        if (node == null)
+        {
+            return null;
+        }
+        string name = NativeObjects.Text(a1);
+        foreach (XElement stream in node.Element.Elements(StorageFile.StreamElement))
+        {
+            if ((string)stream.Attribute(StorageFile.NameAttribute) == name)
+            {
+                return (IStream*)NativeObjects.New(new StreamNode(stream), (uint)sizeof(IStream));
+            }
+        }
+        return null;
+    }
+
+    /// <summary>IStream::Release.</summary>
+    internal static unsafe void IStream_Release(IStream* a0)
+    {
+        if (a0 == null)
+        {
+            return;
+        }
+        NativeObjects.Detach(a0);
+        Module1.delete(a0);
+    }
+}
