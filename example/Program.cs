@@ -27,6 +27,34 @@ internal static class Program
             {
                 Console.WriteLine("MS device 1: scans {0} to {1}, time {2} to {3} min, mass {4} to {5}",
                     raw.FirstSpectrum, raw.LastSpectrum, raw.StartTime, raw.EndTime, raw.LowMass, raw.HighMass);
+                ScanStats stats = new ScanStats();
+                for (int scan = raw.FirstSpectrum, shown = 0; scan != -1 && shown < 3; scan = raw.GetNextScanIndex(scan), shown++)
+                {
+                    if (raw.GetScanFromScanNumber(scan, stats) != null)
+                    {
+                        Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  scan {0}: {1:F3} min, TIC {2}, base peak {3} at m/z {4}",
+                            stats.ScanNumber, stats.StartTime, stats.TIC, stats.BasePeakIntensity, stats.BasePeakMass));
+                    }
+                }
+                StatusLogData status = raw.GetStatusLogForRT(raw.StartTime);
+                if (status != null)
+                {
+                    Console.WriteLine("status log ({0} records), first at {1} min:", raw.StatusLogEntriesCount, status.RT);
+                    for (int i = 0; i < status.LabelsArray.Length; i++)
+                    {
+                        Console.WriteLine("  {0} {1}", status.LabelsArray[i], status.ValuesArray[i]);
+                    }
+                }
+                GenericDataItemCollection trailer = raw.GetTrailerExtraDataBlockForScanNumber(raw.FirstSpectrum);
+                if (trailer != null)
+                {
+                    Console.WriteLine("trailer extra of scan {0}:", raw.FirstSpectrum);
+                    for (int i = 0; i < trailer.Count; i++)
+                    {
+                        object value = raw.GetTrailerExtraValueForScanNumber(raw.FirstSpectrum, trailer.LabelsArray[i]);
+                        Console.WriteLine("  {0} {1}", trailer.LabelsArray[i], Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                }
             }
             else
             {

@@ -1621,13 +1621,15 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe RawScan GetScan(int position)
 		{
 			RawScan p = null;
-			// FirstSpectrum and LastSpectrum return -1 when no file is open, so position -1 passes
-			// this test. The null check on m_pRawfile below then keeps the result null.
+			// FirstSpectrum and LastSpectrum return -1 when no file is open or no instrument is
+			// selected, so position -1 passes this test. A scan the file does not have (getScan
+			// gives null) then keeps the result null.
 			if (position >= this.FirstSpectrum && position <= this.LastSpectrum)
 			{
-				if (null != m_pRawfile)
+				CRawScan* pRawScan = null != m_pRawfile ? Module1.getScan ( m_pRawfile, position) : null;
+				if (null != pRawScan)
 				{
-					p = new RawScan( Module1.getScan ( m_pRawfile, position));
+					p = new RawScan( pRawScan);
 				}
 				return p;
 			}
@@ -1667,9 +1669,10 @@ namespace ThermoFisher.Foundation.IO
 			RawScan p = null;
 			if (scanNumber >= this.FirstSpectrum && scanNumber <= this.LastSpectrum)
 			{
-				if (null != m_pRawfile)
+				CRawScan* pRawScan = null != m_pRawfile ? Module1.getScan ( m_pRawfile, scanNumber) : null;
+				if (null != pRawScan)
 				{
-					p = new RawScan( Module1.getScan ( m_pRawfile, scanNumber));
+					p = new RawScan( pRawScan);
 				}
 			}
 			return p;

@@ -346,7 +346,7 @@ namespace ThermoFisher.Foundation.IO
         /// Clone the calibration collection object.
         /// </summary>
         /// <returns>the calibration collection cloned object.</returns>
-        public virtual object Clone()
+        public virtual unsafe object Clone()
         {
             // The clone is a managed copy: it holds no native file or data pointer, so only the
             // original releases the native file.

@@ -49,7 +49,7 @@ namespace ThermoFisher.Foundation.IO
         /// Deep copy of the brackets and header. The copy holds no native handle, so disposing
         /// it leaves the original's native file alone.
         /// </summary>
-        public virtual object Clone()
+        public virtual unsafe object Clone()
         {
             XcaliburXQN xqn = (XcaliburXQN) base.MemberwiseClone();
             xqn.pXcaliburQuanFile = null;

@@ -1,4 +1,5 @@
 // Stand-in for the missing native engine: the CRawScan natives that the managed code calls.
+// A CRawScan's state is a RawScanState (RawScans.cs documents the scans and their records).
 // A body that still throws NotImplementedException belongs to a job issue that is not done yet.
 using System;
 internal partial class Module1
@@ -10,42 +11,44 @@ internal partial class Module1
 
     internal static unsafe _fi_scan_index* ceg(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).Index;
     }
 
     internal static unsafe int ceh(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).Segments;
     }
 
     internal static unsafe _fi_data_peak* cei(CRawScan* a0, int a1)
     {
-        throw new NotImplementedException();
+        // the segment's first peak in the one array of all segments' peaks (null for no such segment)
+        RawScanState s = Module1.Scan(a0);
+        return a1 >= 0 && a1 < s.Segments ? s.Peaks + s.SegmentStart[a1] : null;
     }
 
     internal static unsafe int cej(CRawScan* a0, int a1)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).Count(a1);
     }
 
     internal static unsafe LabelPeak* cek(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).Labels;
     }
 
     internal static unsafe NoiseInfoPacket* cel(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).Noise;
     }
 
     internal static unsafe int cem(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).LabelCount;
     }
 
     internal static unsafe int cen(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).NoiseCount;
     }
 
     internal static unsafe void cep(CRawScan* a0, int a1)
@@ -65,12 +68,12 @@ internal partial class Module1
 
     internal static unsafe void cin(CRawScan* a0, double a1)
     {
-        throw new NotImplementedException();
+        Module1.Scan(a0).MassResolution = a1;
     }
 
     internal static unsafe double cio(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Scan(a0).MassResolution;
     }
 
     internal static unsafe void ciq(CRawScan* a0, CRawScan* a1)
@@ -85,7 +88,7 @@ internal partial class Module1
 
     internal static unsafe void civ(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        Module1.Scan(a0).ToCentroid();
     }
 
     internal static unsafe void cix(CRawScan* a0, CRawScan* a1)
@@ -95,17 +98,24 @@ internal partial class Module1
 
     internal static unsafe int CRawScan_GetNSegments(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        return Module1.ceh(a0);
     }
 
     internal static unsafe int CRawScan_GetScanStart(CRawScan* a0, int a1)
     {
-        throw new NotImplementedException();
+        // index of the segment's first peak in the array of all segments' peaks
+        RawScanState s = Module1.Scan(a0);
+        return a1 >= 0 && a1 <= s.Segments ? s.SegmentStart[a1] : 0;
     }
 
     internal static unsafe void CRawScan_GetSegmentMassRange(CRawScan* a0, double* a1, double* a2, int a3)
     {
-        throw new NotImplementedException();
+        RawScanState s = Module1.Scan(a0);
+        if (a3 >= 0 && a3 < s.Segments)
+        {
+            *a1 = s.SegmentLow[a3];
+            *a2 = s.SegmentHigh[a3];
+        }
     }
 
 }

@@ -34,7 +34,7 @@ internal partial class Module1
 
     internal static unsafe int chi(CRawfile* a0, double a1)
     {
-        throw new NotImplementedException();
+        return Module1.scanNumberFromRT(a0, a1);
     }
 
     internal static unsafe byte* chj(CRawfile* a0)
@@ -109,12 +109,17 @@ internal partial class Module1
 
     internal static unsafe int getNextScanIndex(CRawfile* a0, int a1, int a2)
     {
-        throw new NotImplementedException();
+        // the current device's next scan number after a1, -1 at the end (a2: always 0, not used)
+        RawDevice device = Module1.CurrentDevice(a0);
+        return device == null ? -1 : device.NextScanNumber(a1);
     }
 
     internal static unsafe int getPacketType(CRawfile* a0, int a1)
     {
-        throw new NotImplementedException();
+        // the packet type of the current device's scan a1, -1 when there is no such scan
+        RawDevice device = Module1.CurrentDevice(a0);
+        ScanRecord scan = device == null ? null : device.FindScan(a1);
+        return scan == null ? -1 : scan.PacketType;
     }
 
     internal static unsafe runheader* getRunheader(CRawfile* a0)
@@ -125,7 +130,9 @@ internal partial class Module1
 
     internal static unsafe CRawScan* getScan(CRawfile* a0, int a1)
     {
-        throw new NotImplementedException();
+        // the current device's scan a1 (owned by the file), null when there is no such scan
+        RawDevice device = Module1.CurrentDevice(a0);
+        return device == null ? null : device.GetScan(a1);
     }
 
     internal static unsafe CSeqRow* getSequenceRow(CRawfile* a0)
@@ -135,7 +142,10 @@ internal partial class Module1
 
     internal static unsafe double getStartTimeOfScanPosition(CRawfile* a0, int a1)
     {
-        throw new NotImplementedException();
+        // the start time of the current device's scan a1, -1 when there is no such scan
+        RawDevice device = Module1.CurrentDevice(a0);
+        ScanRecord scan = device == null ? null : device.FindScan(a1);
+        return scan == null ? -1.0 : scan.StartTime;
     }
 
     internal static unsafe CVirtualData* getVirtualData(CRawfile* a0, VirtualDeviceType a1)
@@ -190,7 +200,9 @@ internal partial class Module1
 
     internal static unsafe int scanNumberFromRT(CRawfile* a0, double a1)
     {
-        throw new NotImplementedException();
+        // the current device's scan nearest in time, -1 when there is none
+        RawDevice device = Module1.CurrentDevice(a0);
+        return device == null ? -1 : device.ScanNumberFromRT(a1);
     }
 
     internal static unsafe int selectedInstrument(CRawfile* a0, int a1, int a2)

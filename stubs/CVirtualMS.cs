@@ -94,7 +94,7 @@ internal partial class Module1
 
     internal static unsafe int isReferenceExceptionIncluded(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        return RawDocument.DeviceOf((CVirtualData*)a0).IncludeReferenceAndException ? 1 : 0;
     }
 
     // 1 when the device has a trailer-extra log
@@ -111,7 +111,7 @@ internal partial class Module1
 
     internal static unsafe void setReferenceExceptionIncluded(CVirtualMS* a0, int a1)
     {
-        throw new NotImplementedException();
+        RawDocument.DeviceOf((CVirtualData*)a0).SetIncludeReferenceAndException(a1 != 0);
     }
 
 }

@@ -20,7 +20,9 @@ internal partial class Module1
 
     internal static unsafe _fi_uv_scan_index* CVirtualUV_GetScanIndex(CVirtualUV* a0, int a1)
     {
-        throw new NotImplementedException();
+        // the UV index record of the device's scan a1 (RawScans.cs), null when there is no such scan
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        return device == null ? null : device.GetUVIndex(a1);
     }
 
 }

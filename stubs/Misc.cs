@@ -117,7 +117,7 @@ internal partial class Module1
 
     internal static unsafe int IsCentroidScan(int a0)
     {
-        throw new NotImplementedException();
+        return a0 == ScanPacketTypes.Centroid ? 1 : 0;
     }
 
     internal static unsafe int isInAcquisition(CRawfileInfo* a0)

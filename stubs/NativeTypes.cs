@@ -3,18 +3,6 @@
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 [NativeCppClass]
-public partial struct _fi_data_peak
-{
-}
-[NativeCppClass]
-public partial struct _fi_scan_index
-{
-}
-[NativeCppClass]
-public partial struct _fi_uv_scan_index
-{
-}
-[NativeCppClass]
 public partial struct _peak_info
 {
 }
@@ -220,14 +208,6 @@ public partial struct HKEY__
 }
 [NativeCppClass]
 public partial struct IOUtil
-{
-}
-[NativeCppClass]
-public partial struct LabelPeak
-{
-}
-[NativeCppClass]
-public partial struct NoiseInfoPacket
 {
 }
 [NativeCppClass]

@@ -238,6 +238,10 @@ internal static unsafe class RawLogs
             ReadField(Module1.clr(log.Header, i), fields[i]);
         }
         int size = Module1.clq(log.Header);
+        if (size < 0)
+        {
+            throw Invalid(e, "a field is too long");
+        }
         foreach (XElement r in e.Elements("Record"))
         {
             byte* record = (byte*)Module1.@new((uint)Math.Max(size, 1));
