@@ -103,9 +103,7 @@ internal partial class Module1
 
     internal static unsafe int CRawScan_GetScanStart(CRawScan* a0, int a1)
     {
-        // index of the segment's first peak in the array of all segments' peaks
-        RawScanState s = Module1.Scan(a0);
-        return a1 >= 0 && a1 <= s.Segments ? s.SegmentStart[a1] : 0;
+        throw new NotImplementedException();
     }
 
     internal static unsafe void CRawScan_GetSegmentMassRange(CRawScan* a0, double* a1, double* a2, int a3)

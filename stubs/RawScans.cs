@@ -270,20 +270,17 @@ internal sealed class ScanRecord
     /// </summary>
     internal readonly List<float[]> Noise = new List<float[]>();
 
-    private static string Name(XElement e, string name)
-    {
-        XAttribute a = e.Attribute(name);
-        return a == null ? null : a.Value.Replace(',', ' ').Trim();
-    }
-
+    /// <summary>
+    /// The Flags attribute: names of the enum T separated by blanks or commas, or a number.
+    /// </summary>
     internal static byte Flags<T>(XElement e)
     {
-        string text = Name(e, "Flags");
-        if (string.IsNullOrEmpty(text))
+        string[] names = ((string)e.Attribute("Flags") ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+        if (names.Length == 0)
         {
             return 0;
         }
-        return Convert.ToByte(Enum.Parse(typeof(T), string.Join(",", text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)), true), CultureInfo.InvariantCulture);
+        return Convert.ToByte(Enum.Parse(typeof(T), string.Join(",", names), true), CultureInfo.InvariantCulture);
     }
 
     internal static ScanRecord FromXml(XElement e, double runMassResolution)
@@ -595,14 +592,6 @@ internal sealed unsafe partial class RawDevice
     private readonly Dictionary<int, RawScanState> scanCache = new Dictionary<int, RawScanState>();
     private readonly List<RawScanState> builtScans = new List<RawScanState>();
     private readonly Dictionary<int, IntPtr> uvIndexes = new Dictionary<int, IntPtr>();
-
-    /// <summary>
-    /// True for the device types whose scans have the UV index layout.
-    /// </summary>
-    internal bool IsUVType
-    {
-        get { return Type == VirtualDeviceType.MSAnalog || Type == VirtualDeviceType.Analog || Type == VirtualDeviceType.PDA || Type == VirtualDeviceType.UV; }
-    }
 
     /// <summary>
     /// Reads the device's &lt;Scan&gt; elements (called when the file is opened).
