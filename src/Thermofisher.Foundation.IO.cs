@@ -1971,6 +1971,15 @@ namespace ThermoFisher.Foundation.IO
 		{
 			double recordRT = 0.0;
 			byte* pRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(m_pVirData, forRT, &recordRT);
+			return StatusLogFieldOf(pRecord, recordRT, itemType, fieldIndex, ref label, ref value, ref foundRT);
+		}
+		/// <summary>
+		/// Gives the label and/or the value, as text, of one field of a status-log record and the
+		/// record's retention time; false when there is no record.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool StatusLogFieldOf(byte* pRecord, double recordRT, DataBlockItemType itemType, int fieldIndex, ref string label, ref string value, ref double foundRT)
+		{
 			if (null == pRecord)
 			{
 				return false;
@@ -2032,22 +2041,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			double recordRT = 0.0;
 			byte* pRecord = (byte*)Module1.CVirtualData_GetStatusLogRecordAt(m_pVirData, logIndex, &recordRT);
-			if (null == pRecord)
-			{
-				return false;
-			}
-			CGenericDataHeader* pHeader = Module1.getStatusLogHeader(m_pVirData);
-			CGenericDataItem* pItem = Module1.clr(pHeader, fieldIndex);
-			if (DataBlockItemType.Values != itemType)
-			{
-				label = new string(Module1.CGenericDataItem_GetLabel(pItem));
-			}
-			if (DataBlockItemType.Labels != itemType)
-			{
-				value = DataItemToString(pItem, pRecord + Module1.ckg(pHeader, fieldIndex));
-			}
-			foundRT = recordRT;
-			return true;
+			return StatusLogFieldOf(pRecord, recordRT, itemType, fieldIndex, ref label, ref value, ref foundRT);
 		}
 		/// <summary>
 		/// Copies each header field's label and/or typed value into the collection. A field is read
