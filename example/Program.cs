@@ -71,6 +71,34 @@ internal static class Program
                 Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  {0}: {1:F2} min, area {2}", peak.ComponentName, peak.ApexRT, peak.Area));
             }
         }
+        string xqnPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "example.xqn.xml");
+        using (XcaliburXQN xqn = XcaliburXQN.FromFile(xqnPath, true))
+        {
+            Console.WriteLine("quan file: {0}, {1} bracket group(s)", xqn.BrackettingType, xqn.BracketGroups.Count);
+            int groupNumber = 0;
+            foreach (XcaliburBracketGroup group in xqn.BracketGroups)
+            {
+                Console.WriteLine("  bracket group {0}: {1} row(s)", ++groupNumber, group.QuanResults.Count);
+                foreach (XcaliburQuanResult row in group.QuanResults)
+                {
+                    Console.WriteLine("    row {0} {1} ({2})", row.Sample.RowNumber, row.Sample.SampleName, row.Sample.SampleType);
+                    foreach (XcaliburQuanComponent component in row.Selected)
+                    {
+                        string amount = component.DoesDetectedQuanPeakExist
+                            ? component.DetectedQuanPeak.CalcAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) : "no peak";
+                        Console.WriteLine("      {0}: amount {1}", component.Component.Name, amount);
+                    }
+                }
+            }
+        }
+        string calibrationPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "example.cal.xml");
+        using (XcaliburCalibrationCollection calibration = XcaliburCalibrationCollection.FromFile(calibrationPath))
+        {
+            foreach (XcaliburCalibrationData data in calibration)
+            {
+                Console.WriteLine("calibration of {0}: {1} replicate(s), {2} target ion ratio table(s)", data.ComponentName, data.Replicates.Count, data.TargetIonRatios.Count);
+            }
+        }
         return 0;
     }
 }

@@ -24,12 +24,26 @@ internal partial class Module1
         return NativeObjects.Get<IBaseIOState>(p);
     }
 
+    // roll back to the last commit point; a null object or a read-only raw file has nothing to undo
     internal static unsafe void abortChanges(CBaseIO* a0)
     {
+        if (a0 == null)
+        {
+            return;
+        }
         InstMethodState method = Module1.InstMethodOf(a0);
         if (method != null)
         {
             Module1.InstMethod_AbortChanges(method);
+            return;
+        }
+        RawDocument raw = NativeObjects.Get<RawDocument>(a0);
+        if (raw != null)
+        {
+            if (raw.Writable)
+            {
+                raw.Abort();
+            }
             return;
         }
         throw new NotImplementedException();
@@ -111,6 +125,16 @@ internal partial class Module1
         if (method != null)
         {
             Module1.InstMethod_SaveChanges(method);
+            return;
+        }
+        // a raw file (RawWriter.cs): the document as it is becomes the commit point
+        RawDocument raw = NativeObjects.Get<RawDocument>(a0);
+        if (raw != null)
+        {
+            if (raw.Writable)
+            {
+                raw.Commit();
+            }
             return;
         }
         throw new NotImplementedException();

@@ -4,9 +4,11 @@
 using System;
 internal partial class Module1
 {
+    // the device the scan was read from (where WriteInstData appends it), or null
     internal static unsafe CVirtualMS* cef(CRawScan* a0)
     {
-        throw new NotImplementedException();
+        RawScanState s = Module1.Scan(a0);
+        return s == null || s.Device == null ? null : (CVirtualMS*)s.Device.Block;
     }
 
     internal static unsafe _fi_scan_index* ceg(CRawScan* a0)
@@ -51,19 +53,20 @@ internal partial class Module1
         return Module1.Scan(a0).NoiseCount;
     }
 
+    // the write natives change the scan object only (RawWriter.cs RawScanWrites)
     internal static unsafe void cep(CRawScan* a0, int a1)
     {
-        throw new NotImplementedException();
+        RawScanWrites.SetSegments(Module1.Scan(a0), a1);
     }
 
     internal static unsafe bool ceq(CRawScan* a0, LabelPeak* a1, int a2)
     {
-        throw new NotImplementedException();
+        return RawScanWrites.SetLabels(Module1.Scan(a0), a1, a2);
     }
 
     internal static unsafe bool cer(CRawScan* a0, NoiseInfoPacket* a1, int a2)
     {
-        throw new NotImplementedException();
+        return RawScanWrites.SetNoise(Module1.Scan(a0), a1, a2);
     }
 
     internal static unsafe void cin(CRawScan* a0, double a1)
@@ -83,7 +86,7 @@ internal partial class Module1
 
     internal static unsafe void cit(CRawScan* a0, double a1, double a2, int a3)
     {
-        throw new NotImplementedException();
+        RawScanWrites.SetSegmentRange(Module1.Scan(a0), a1, a2, a3);
     }
 
     internal static unsafe void civ(CRawScan* a0)
@@ -93,7 +96,7 @@ internal partial class Module1
 
     internal static unsafe void cix(CRawScan* a0, CRawScan* a1)
     {
-        throw new NotImplementedException();
+        RawScanWrites.Copy(Module1.Scan(a0), Module1.Scan(a1));
     }
 
     internal static unsafe int CRawScan_GetNSegments(CRawScan* a0)

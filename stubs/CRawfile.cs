@@ -14,7 +14,7 @@ internal partial class Module1
 
     internal static unsafe void bvg(CRawfile* a0)
     {
-        throw new NotImplementedException();
+        Module1.saveChanges((CBaseIO*)a0);
     }
 
     internal static unsafe void cey(CRawfile* a0, int a1)
@@ -48,9 +48,11 @@ internal partial class Module1
         return RawMethods.Copy(a0, a1);
     }
 
+    // a new, empty device of the type as the next controller (RawWriter.cs); null for a read-only file
     internal static unsafe CVirtualData* CRawfile_AddVirtualDevice(CRawfile* a0, VirtualDeviceType a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = Module1.Raw(a0).NewDevice(a1);
+        return device == null ? null : device.Block;
     }
 
     internal static unsafe void CRawfile_Destroy(CRawfile* a0)
@@ -188,14 +190,16 @@ internal partial class Module1
         return Module1.Raw(a0).CountOfType(VirtualDeviceType.MS) > 0 ? 1 : 0;
     }
 
+    // reload the document from its file on disk, in place (RawWriter.cs); 1 on success
     internal static unsafe int remapFileView(CRawfile* a0)
     {
-        throw new NotImplementedException();
+        return Module1.Raw(a0).Remap();
     }
 
+    // commit, set the in-acquisition flag and write the file (RawWriter.cs); 1 on success
     internal static unsafe int saveRawFile(CRawfile* a0, int a1)
     {
-        throw new NotImplementedException();
+        return Module1.Raw(a0).Save(a1 != 0);
     }
 
     internal static unsafe int scanNumberFromRT(CRawfile* a0, double a1)

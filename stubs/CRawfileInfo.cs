@@ -29,6 +29,10 @@ internal sealed unsafe class RawfileInfoState
     internal int InAcquisition;
     internal int MethodEmbedded;
     internal long MSDataOffset;
+    /// <summary>
+    /// The raw file the record was read from (kept by copies; ReMapViewOfFile reads it again), or null.
+    /// </summary>
+    internal string Path;
 
     internal RawfileInfoState()
     {
@@ -110,6 +114,7 @@ internal sealed unsafe class RawfileInfoState
         InAcquisition = source.InAcquisition;
         MethodEmbedded = source.MethodEmbedded;
         MSDataOffset = source.MSDataOffset;
+        Path = source.Path;
     }
 
     internal void FreeControllers()
@@ -182,24 +187,25 @@ internal partial class Module1
         NativeObjects.Detach(a0);
     }
 
+    // OnCreate, OnConvert, OnSave, ReMapViewOfFile: RawWriter.cs (FileInfoWrites)
     internal static unsafe int chz(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        return FileInfoWrites.OnCreate(Info(a0));
     }
 
     internal static unsafe int cia(CRawfileInfo* a0, void* a1, uint a2, int a3, ushort a4)
     {
-        throw new NotImplementedException();
+        return FileInfoWrites.Convert(Info(a0), (byte*)a1, a2, a3 != 0, a4);
     }
 
     internal static unsafe int cib(CRawfileInfo* a0, void* a1)
     {
-        throw new NotImplementedException();
+        return FileInfoWrites.WriteToHandle(Info(a0), (IntPtr)a1);
     }
 
     internal static unsafe int cic(CRawfileInfo* a0)
     {
-        throw new NotImplementedException();
+        return FileInfoWrites.Remap(Info(a0));
     }
 
     // getNumInstRecordsOfType

@@ -26,29 +26,41 @@ internal partial class Module1
         return Module1.numErrorLogRecords(Module1.getVirtualDeviceDescriptor(a0));
     }
 
+    // assignment: device a0 (of a file open for writing) gets a copy of a1's data (RawWriter.cs)
     internal static unsafe void cil(CVirtualData* a0, CVirtualData* a1)
     {
-        throw new NotImplementedException();
+        RawDevice target = RawDocument.DeviceOf(a0);
+        RawDevice source = RawDocument.DeviceOf(a1);
+        if (target != null && source != null)
+        {
+            target.CopyFrom(source);
+        }
     }
 
+    // write the expected run time (run header); 0 for a read-only file
     internal static unsafe int cjj(CVirtualData* a0, double a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf(a0);
+        return device == null ? 0 : device.WriteExpectedRunTime(a1);
     }
 
+    // write the instrument ID (a copy); 0 for a read-only file or no ID
     internal static unsafe int cjk(CVirtualData* a0, CInstID* a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf(a0);
+        return device == null ? 0 : device.WriteInstID(a1);
     }
 
     internal static unsafe int cjk(CVirtualData* a0, ThermoFisher.Foundation.IO.InstID a1)
     {
-        throw new NotImplementedException();
+        return Module1.cjk(a0, (CInstID*)a1);
     }
 
+    // write the status-log header (a copy), while the log has no records; 0 otherwise
     internal static unsafe int cjn(CVirtualData* a0, CGenericDataHeader* a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf(a0);
+        return device == null ? 0 : device.WriteLogHeader(RawLogs.Logs(device).StatusLog, a1, RawDevice.StatusCountOffset);
     }
 
     // the status record nearest to time a1 (RawLogs.cs), its time in *a2; null when the log is empty
@@ -69,9 +81,14 @@ internal partial class Module1
         return record;
     }
 
+    // append a status record (a copy, the size the status-log header gives) at time a1
     internal static unsafe void CVirtualData_WriteStatusLogRecord(CVirtualData* a0, double a1, byte* a2)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf(a0);
+        if (device != null)
+        {
+            device.AppendLogRecord(RawLogs.Logs(device).StatusLog, a2, a1, 0, RawDevice.StatusCountOffset);
+        }
     }
 
     internal static unsafe int getLogRecordCount(CVirtualData* a0)

@@ -33,34 +33,56 @@ internal partial class Module1
         return (byte*)Module1.getTrailerData(a0, a1);
     }
 
+    // append a copy of scan a1 as the device's next scan (RawWriter.cs): its number, 0 when refused
     internal static unsafe int cir(CVirtualMS* a0, CRawScan* a1, CScanEvent* a2)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        return device == null ? 0 : device.AppendScan(Module1.Scan(a1));
     }
 
     internal static unsafe void cjk(CVirtualMS* a0, CInstID* a1)
     {
-        throw new NotImplementedException();
+        Module1.cjk((CVirtualData*)a0, a1);
     }
 
+    // write the trailer-extra header (a copy), while there are no trailer records
     internal static unsafe void cjr(CVirtualMS* a0, CGenericDataHeader* a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        if (device != null)
+        {
+            device.WriteLogHeader(RawLogs.Logs(device).TrailerExtra, a1, RawDevice.TrailerCountOffset);
+        }
     }
 
+    // append a trailer-extra record for the next scan in order (RawDevice.NextTrailerScan)
     internal static unsafe void cjs(CVirtualMS* a0, byte* a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        if (device != null)
+        {
+            device.AppendLogRecord(RawLogs.Logs(device).TrailerExtra, a1, 0.0, device.NextTrailerScan(), RawDevice.TrailerCountOffset);
+        }
     }
 
+    // append a tune record
     internal static unsafe void cjt(CVirtualMS* a0, byte* a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        if (device != null)
+        {
+            device.AppendLogRecord(RawLogs.Logs(device).TuneData, a1, 0.0, 0, RawDevice.TuneCountOffset);
+        }
     }
 
+    // write the tune header (a copy), while there are no tune records
     internal static unsafe void cju(CVirtualMS* a0, CGenericDataHeader* a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        if (device != null)
+        {
+            device.WriteLogHeader(RawLogs.Logs(device).TuneData, a1, RawDevice.TuneCountOffset);
+        }
     }
 
     internal static unsafe void cjv(CVirtualMS* a0, CMSScanEvents* a1)

@@ -185,36 +185,48 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
         SeqRow = Module1.CSeqRow_FromXml(root.Element("SeqRow"));
         AutoSampler = Module1.CASInfo_FromXml(root.Element("AutoSampler"));
         RawfileInfoState info = NativeObjects.Get<RawfileInfoState>(FileInfo);
+        info.Path = Path;
         if (info.Controllers.Count != 0)
         {
             throw new InvalidDataException("a raw file's controllers are its Device elements");
         }
         foreach (XElement e in root.Elements("Device"))
         {
-            RawDevice d = new RawDevice();
-            d.Document = this;
-            d.Element = e;
-            d.Type = RawfileInfoState.ParseDeviceType((string)e.Attribute("Type"));
-            if (d.Type == VirtualDeviceType.NoDevice)
-            {
-                throw new InvalidDataException("a device needs a device type");
-            }
-            d.TypeIndex = CountOfType(d.Type);
-            d.ControllerIndex = Devices.Count;
-            Devices.Add(d);
-            d.Block = (CVirtualData*)NativeObjects.New(d, 4u);
-            d.Record = RunHeaderFields.New();
-            RunHeaderFields.Read(e.Element("RunHeader"), d.Record);
-            *(int*)((byte*)d.Record + RunHeaderFields.DeviceTypeOffset) = (int)d.Type;
-            *(int*)((byte*)d.Record + RunHeaderFields.DeviceIndexOffset) = d.TypeIndex;
-            RunHeaderState descriptor = new RunHeaderState();
-            descriptor.Record = d.Record;
-            d.Descriptor = (CRunHeader*)NativeObjects.New(descriptor, 4u);
-            d.InstID = Module1.CInstID_FromXml(e.Element("InstID"));
-            d.ReadScans();
-            info.AddController(d.Type, d.TypeIndex, *(long*)((byte*)d.Record + 7472));
-            RawLogs.Load(d);
+            AddDevice(e, info);
         }
+        // the state as opened is the first commit point (RawWriter.cs)
+        Committed = new XElement(root);
+    }
+
+    /// <summary>
+    /// Builds the device of a Device element as the next controller.
+    /// </summary>
+    internal RawDevice AddDevice(XElement e, RawfileInfoState info)
+    {
+        RawDevice d = new RawDevice();
+        d.Document = this;
+        d.Element = e;
+        d.Type = RawfileInfoState.ParseDeviceType((string)e.Attribute("Type"));
+        if (d.Type == VirtualDeviceType.NoDevice)
+        {
+            throw new InvalidDataException("a device needs a device type");
+        }
+        d.TypeIndex = CountOfType(d.Type);
+        d.ControllerIndex = Devices.Count;
+        Devices.Add(d);
+        d.Block = (CVirtualData*)NativeObjects.New(d, 4u);
+        d.Record = RunHeaderFields.New();
+        RunHeaderFields.Read(e.Element("RunHeader"), d.Record);
+        *(int*)((byte*)d.Record + RunHeaderFields.DeviceTypeOffset) = (int)d.Type;
+        *(int*)((byte*)d.Record + RunHeaderFields.DeviceIndexOffset) = d.TypeIndex;
+        RunHeaderState descriptor = new RunHeaderState();
+        descriptor.Record = d.Record;
+        d.Descriptor = (CRunHeader*)NativeObjects.New(descriptor, 4u);
+        d.InstID = Module1.CInstID_FromXml(e.Element("InstID"));
+        d.ReadScans();
+        info.AddController(d.Type, d.TypeIndex, *(long*)((byte*)d.Record + 7472));
+        RawLogs.Load(d);
+        return d;
     }
 
     internal int CountOfType(VirtualDeviceType type)
@@ -263,6 +275,7 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
             d.Free();
         }
         Devices.Clear();
+        FreeRetired();
         Current = null;
         if (FileInfo != null)
         {
