@@ -36,6 +36,16 @@ internal static class Program
                             stats.ScanNumber, stats.StartTime, stats.TIC, stats.BasePeakIntensity, stats.BasePeakMass));
                     }
                 }
+                string filterText = "ITMS + c ESI Full ms [100.00-1200.00]";
+                using (FilteredScanIterator scans = new FilteredScanIterator(raw, ScanFilter.FromString(filterText)))
+                {
+                    Console.Write("scans passing \"{0}\":", filterText);
+                    for (int scan = scans.NextSpectrum(); scan != -1; scan = scans.NextSpectrum())
+                    {
+                        Console.Write(" {0}", scan);
+                    }
+                    Console.WriteLine();
+                }
                 StatusLogData status = raw.GetStatusLogForRT(raw.StartTime);
                 if (status != null)
                 {

@@ -24,8 +24,9 @@ namespace ThermoFisher.Foundation.IO
 
 		/// <summary>
 		/// Iterates the spectra of the file's current device from its first to its last
-		/// spectrum; the position starts at the first one. The filter is copied into a native
-		/// filter that this iterator owns until Dispose.
+		/// spectrum; the position starts before the first one, so the first NextSpectrum tests
+		/// the first spectrum. The filter is copied into a native filter that this iterator owns
+		/// until Dispose.
 		/// </summary>
 		public FilteredScanIterator(RawFile file, ScanFilter filter)
 		{
@@ -34,7 +35,53 @@ namespace ThermoFisher.Foundation.IO
 			SetFilter(filter);
 			m_firstSpectrumNumber = file.FirstSpectrum;
 			m_lastSpectrumNumber = file.LastSpectrum;
-			m_currentSpectrumNumber = m_firstSpectrumNumber;
+			m_currentSpectrumNumber = m_firstSpectrumNumber - 1;
+		}
+
+		/// <summary>
+		/// Moves to the first spectrum after the position that passes the filter and returns its
+		/// number. When none does, the position moves past the last spectrum and -1 is returned;
+		/// with no file open, -1 and the position stays.
+		/// </summary>
+		public unsafe int NextSpectrum()
+		{
+			if (!IsOpen())
+			{
+				return -1;
+			}
+			for (int scan = Math.Max(m_currentSpectrumNumber + 1, m_firstSpectrumNumber); scan <= m_lastSpectrumNumber; scan++)
+			{
+				if (Module1.CFilter_Matches(m_pCurrentSpectrumFilter.Get(), m_file.m_pRawfile, scan) != 0)
+				{
+					m_currentSpectrumNumber = scan;
+					return scan;
+				}
+			}
+			m_currentSpectrumNumber = m_lastSpectrumNumber + 1;
+			return -1;
+		}
+
+		/// <summary>
+		/// Moves to the last spectrum before the position that passes the filter and returns its
+		/// number. When none does, the position moves before the first spectrum and -1 is
+		/// returned; with no file open, -1 and the position stays.
+		/// </summary>
+		public unsafe int PreviousSpectrum()
+		{
+			if (!IsOpen())
+			{
+				return -1;
+			}
+			for (int scan = Math.Min(m_currentSpectrumNumber - 1, m_lastSpectrumNumber); scan >= m_firstSpectrumNumber; scan--)
+			{
+				if (Module1.CFilter_Matches(m_pCurrentSpectrumFilter.Get(), m_file.m_pRawfile, scan) != 0)
+				{
+					m_currentSpectrumNumber = scan;
+					return scan;
+				}
+			}
+			m_currentSpectrumNumber = m_firstSpectrumNumber - 1;
+			return -1;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

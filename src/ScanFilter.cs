@@ -44,7 +44,10 @@ namespace ThermoFisher.Foundation.IO
 
 		public override object Clone()
 		{
-			return MemberwiseClone();
+			ScanFilter copy = (ScanFilter)base.Clone();
+			copy.m_sourceFragmentationInfoValid = (SourceFragmentationInfoValidType[])m_sourceFragmentationInfoValid.Clone();
+			copy._compensationVoltages = (double[])_compensationVoltages.Clone();
+			return copy;
 		}
 
 		/// <summary>
@@ -56,6 +59,7 @@ namespace ThermoFisher.Foundation.IO
 			accurateMass = FilterAccurateMass.Any;
 			base.ScanTypeIndex = -1;
 			massResolution = 0.1;
+			_compensationVoltages = new double[0];
 			if (m_sourceFragmentationInfoValid == null)
 			{
 				m_sourceFragmentationInfoValid = new SourceFragmentationInfoValidType[0];

@@ -1,16 +1,25 @@
 // Stand-in for the missing native engine: the CArrMSScanEvents natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A CArrMSScanEvents is a block whose first int is the id of an EventSegment (RawEvents.cs), one
+// segment of a scan-event table, handed out by ckq and owned by the table.
 using System;
 internal partial class Module1
 {
+    // the number of events in the segment (0 for null)
     internal static unsafe int cdr(CArrMSScanEvents* a0)
     {
-        throw new NotImplementedException();
+        EventSegment segment = NativeObjects.Get<EventSegment>(a0);
+        return segment == null ? 0 : segment.Events.Count;
     }
 
+    // event a1 of the segment (borrowed from the table), or null
     internal static unsafe CScanEvent* djl(CArrMSScanEvents* a0, int a1)
     {
-        throw new NotImplementedException();
+        EventSegment segment = NativeObjects.Get<EventSegment>(a0);
+        if (segment == null || a1 < 0 || a1 >= segment.Events.Count)
+        {
+            return null;
+        }
+        return segment.Table.EventBlock(segment.Events[a1]);
     }
 
 }

@@ -1,71 +1,160 @@
 // Stand-in for the missing native engine: the CFilter natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A CFilter is a block (456 bytes when the managed code allocates it) whose first int is the id of a
+// FilterRecord (RawEvents.cs, which also gives the rule a scan event is matched by). ScanFilter.ToCFilter
+// fills it through the Set natives; CFilter_Matches tests a scan of a file's current device against it.
 using System;
+using System.Collections.Generic;
+using ThermoFisher.Foundation.IO;
 internal partial class Module1
 {
+    internal static unsafe FilterRecord FilterOf(CFilter* p)
+    {
+        FilterRecord f = NativeObjects.Get<FilterRecord>(p);
+        if (f == null)
+        {
+            throw new InvalidOperationException("not a constructed filter");
+        }
+        return f;
+    }
+
     internal static unsafe void CFilter_Destroy(CFilter* a0)
     {
-        throw new NotImplementedException();
+        Module1.cls(a0);
     }
 
     internal static unsafe void CFilter_SetActivationOptions(CFilter* a0, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
     {
-        throw new NotImplementedException();
+        FilterRecord f = FilterOf(a0);
+        int[] settings = { a1, a3, a5, a7, a9 };
+        double[] values = { a2, a4, a6, a8, a10 };
+        for (int i = 0; i < 5; i++)
+        {
+            f.Settings[EventFields.ECD + i] = settings[i];
+            f.Values[EventFields.ECDValue + i] = values[i];
+        }
     }
 
+    // accurate mass, mass precision, mass resolution, meta filters, scan type index, name, locale,
+    // compensation voltage count, compensation voltages
     internal static unsafe void CFilter_SetFilterInfo(CFilter* a0, int a1, int a2, double a3, uint a4, int a5, char* a6, char* a7, int a8, double* a9)
     {
-        throw new NotImplementedException();
+        FilterRecord f = FilterOf(a0);
+        f.Settings[EventFields.AccurateMass] = a1;
+        f.MassPrecision = a2;
+        f.MassResolution = a3;
+        f.MetaFilters = a4;
+        f.Settings[EventFields.ScanTypeIndex] = a5;
+        f.Name = NativeObjects.Text(a6);
+        f.LocaleName = NativeObjects.Text(a7);
+        f.CompensationVoltages = a9 == null ? new double[0] : EventFields.Doubles(a8, a9);
     }
 
     internal static unsafe void CFilter_SetMassRanges(CFilter* a0, int a1, double* a2, double* a3)
     {
-        throw new NotImplementedException();
+        FilterOf(a0).MassRanges = EventFields.Ranges(a1, a2, a3);
     }
 
+    // dependent, wideband, corona, turbo scan, lock, ultra, enhanced, photo ionization, detector, detector value
     internal static unsafe void CFilter_SetOptions(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
     {
-        throw new NotImplementedException();
+        FilterRecord f = FilterOf(a0);
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
+        Array.Copy(settings, 0, f.Settings, EventFields.Dependent, settings.Length);
+        f.Values[EventFields.DetectorValue] = a10;
     }
 
+    // masses, energies, packed energy flags, range validity, first and last masses
     internal static unsafe void CFilter_SetPrecursors(CFilter* a0, int a1, double* a2, double* a3, uint* a4, int* a5, double* a6, double* a7)
     {
-        throw new NotImplementedException();
+        List<PrecursorRecord> list = new List<PrecursorRecord>();
+        for (int i = 0; i < a1; i++)
+        {
+            PrecursorRecord p = new PrecursorRecord();
+            p.Mass = a2[i];
+            p.Energy = a3[i];
+            p.EnergyValidEx = a4[i];
+            p.RangeValidity = a5[i] < 0 ? -1 : (a5[i] != 0 ? 1 : 0);
+            p.FirstMass = a6[i];
+            p.LastMass = a7[i];
+            list.Add(p);
+        }
+        FilterOf(a0).Precursors = list;
     }
 
+    // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
     internal static unsafe void CFilter_SetScanType(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
     {
-        throw new NotImplementedException();
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        Array.Copy(settings, 0, FilterOf(a0).Settings, EventFields.MassAnalyzer, settings.Length);
     }
 
+    // option, value type, multiplex, parameters A, B, F, R, V, value count, values, valid flags
     internal static unsafe void CFilter_SetSourceFragmentation(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10, int* a11)
     {
-        throw new NotImplementedException();
+        FilterRecord f = FilterOf(a0);
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        Array.Copy(settings, 0, f.Settings, EventFields.SfOption, settings.Length);
+        f.SfValues = EventFields.Doubles(a9, a10);
+        f.SfValid = new int[f.SfValues.Length];
+        for (int i = 0; i < f.SfValid.Length; i++)
+        {
+            f.SfValid[i] = a11[i];
+        }
     }
 
+    // in-place constructor: a filter that every scan event passes (all settings Any)
     internal static unsafe CFilter* chf(CFilter* a0)
     {
-        throw new NotImplementedException();
+        NativeObjects.Attach(a0, new FilterRecord());
+        return a0;
     }
 
+    // destructor (the memory is freed by delete)
     internal static unsafe void cls(CFilter* a0)
     {
-        throw new NotImplementedException();
+        NativeObjects.Detach(a0);
     }
 
+    // the a1-th precursor mass, counting each multiple-activation entry with the mass before it
     internal static unsafe double FilterInterface_GetMassList(CFilter* a0, int a1)
     {
-        throw new NotImplementedException();
+        int n = -1;
+        foreach (PrecursorRecord p in FilterOf(a0).Precursors)
+        {
+            if (!p.MultipleActivation && ++n == a1)
+            {
+                return p.Mass;
+            }
+        }
+        return 0.0;
     }
 
+    // the number of distinct precursor masses (multiple-activation entries share the mass before them)
     internal static unsafe int FilterInterface_GetMassListRangeCount(CFilter* a0)
     {
-        throw new NotImplementedException();
+        int n = 0;
+        foreach (PrecursorRecord p in FilterOf(a0).Precursors)
+        {
+            if (!p.MultipleActivation)
+            {
+                n++;
+            }
+        }
+        return n;
     }
 
+    // the tolerance precursor masses are matched with: half a unit in the filter's last mass decimal
+    // place, 0.5 when the filter's mass precision is not set
     internal static unsafe double FilterInterface_GetMassPrecisionEstimate(CFilter* a0)
     {
-        throw new NotImplementedException();
+        return RawEvents.MassTolerance(FilterOf(a0).MassPrecision);
+    }
+
+    // 1 when scan a2 of the file's current device passes the filter (RawEvents.ScanMatches), else 0
+    internal static unsafe int CFilter_Matches(CFilter* a0, CRawfile* a1, int a2)
+    {
+        RawDocument raw = Module1.Raw(a1);
+        return raw != null && RawEvents.ScanMatches(raw.Current, a2, FilterOf(a0)) ? 1 : 0;
     }
 
 }

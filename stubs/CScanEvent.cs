@@ -1,111 +1,218 @@
 // Stand-in for the missing native engine: the CScanEvent natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// A CScanEvent is a block (260 bytes when the managed code allocates it) whose first int is the id
+// of an EventRecord (RawEvents.cs, which also documents the scan-event XML). The Get natives fill
+// arrays sized by CScanEvent_GetCounts; the Set natives replace what they name.
 using System;
+using System.Collections.Generic;
+using ThermoFisher.Foundation.IO;
 internal partial class Module1
 {
-    internal static unsafe void cbs(CScanEvent* a0)
+    internal static unsafe EventRecord ScanEventOf(CScanEvent* p)
     {
-        throw new NotImplementedException();
+        EventRecord e = NativeObjects.Get<EventRecord>(p);
+        if (e == null)
+        {
+            throw new InvalidOperationException("not a constructed scan event");
+        }
+        return e;
     }
 
+    // destructor (the memory is freed by delete)
+    internal static unsafe void cbs(CScanEvent* a0)
+    {
+        NativeObjects.Detach(a0);
+    }
+
+    // in-place constructor: an empty event (the values of a new ScanEvent, valid, accurate mass off)
     internal static unsafe CScanEvent* cgj(CScanEvent* a0)
     {
-        throw new NotImplementedException();
+        NativeObjects.Attach(a0, new EventRecord());
+        return a0;
     }
 
     internal static unsafe void CScanEvent_Destroy(CScanEvent* a0)
     {
-        throw new NotImplementedException();
+        Module1.cbs(a0);
     }
 
     internal static unsafe void CScanEvent_GetActivationOptions(CScanEvent* a0, int* a1, double* a2, int* a3, double* a4, int* a5, double* a6, int* a7, double* a8, int* a9, double* a10)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        int*[] settings = { a1, a3, a5, a7, a9 };
+        double*[] values = { a2, a4, a6, a8, a10 };
+        for (int i = 0; i < 5; i++)
+        {
+            *settings[i] = e.Settings[EventFields.ECD + i];
+            *values[i] = e.Values[EventFields.ECDValue + i];
+        }
     }
 
+    // precursors, mass ranges, source fragmentation values, their mass ranges, mass calibrators
     internal static unsafe void CScanEvent_GetCounts(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        *a1 = e.Precursors.Count;
+        *a2 = e.MassRanges.Count;
+        *a3 = e.SfValues.Length;
+        *a4 = e.SfMassRanges.Count;
+        *a5 = e.Calibrators.Length;
     }
 
+    // valid, custom, accurate mass, scan type index, mass calibrators
     internal static unsafe void CScanEvent_GetEventInfo(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, double* a5)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        *a1 = e.Settings[EventFields.Valid];
+        *a2 = e.Settings[EventFields.Custom];
+        *a3 = e.Settings[EventFields.AccurateMass];
+        *a4 = e.Settings[EventFields.ScanTypeIndex];
+        for (int i = 0; i < e.Calibrators.Length; i++)
+        {
+            a5[i] = e.Calibrators[i];
+        }
     }
 
     internal static unsafe void CScanEvent_GetMassRanges(CScanEvent* a0, double* a1, double* a2)
     {
-        throw new NotImplementedException();
+        EventFields.WriteRanges(ScanEventOf(a0).MassRanges, a1, a2);
     }
 
     internal static unsafe char* CScanEvent_GetName(CScanEvent* a0)
     {
-        throw new NotImplementedException();
+        return NativeObjects.Chars(ScanEventOf(a0).Name);
     }
 
+    // dependent, wideband, corona, turbo scan, lock, ultra, enhanced, photo ionization, detector, detector value
     internal static unsafe void CScanEvent_GetOptions(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5, int* a6, int* a7, int* a8, int* a9, double* a10)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        int*[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
+        for (int i = 0; i < settings.Length; i++)
+        {
+            *settings[i] = e.Settings[EventFields.Dependent + i];
+        }
+        *a10 = e.Values[EventFields.DetectorValue];
     }
 
+    // masses, energies, packed energy flags, isolation widths, range validity, first and last masses
     internal static unsafe void CScanEvent_GetPrecursors(CScanEvent* a0, double* a1, double* a2, uint* a3, double* a4, int* a5, double* a6, double* a7)
     {
-        throw new NotImplementedException();
+        List<PrecursorRecord> list = ScanEventOf(a0).Precursors;
+        for (int i = 0; i < list.Count; i++)
+        {
+            a1[i] = list[i].Mass;
+            a2[i] = list[i].Energy;
+            a3[i] = list[i].EnergyValidEx;
+            a4[i] = list[i].IsolationWidth;
+            a5[i] = list[i].RangeValidity;
+            a6[i] = list[i].FirstMass;
+            a7[i] = list[i].LastMass;
+        }
     }
 
+    // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
     internal static unsafe void CScanEvent_GetScanType(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5, int* a6, int* a7, int* a8)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        int*[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        for (int i = 0; i < settings.Length; i++)
+        {
+            *settings[i] = e.Settings[EventFields.MassAnalyzer + i];
+        }
     }
 
+    // option, value type, multiplex, parameters A, B, F, R, V, values
     internal static unsafe void CScanEvent_GetSourceFragmentation(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5, int* a6, int* a7, int* a8, double* a9)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        int*[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        for (int i = 0; i < settings.Length; i++)
+        {
+            *settings[i] = e.Settings[EventFields.SfOption + i];
+        }
+        for (int i = 0; i < e.SfValues.Length; i++)
+        {
+            a9[i] = e.SfValues[i];
+        }
     }
 
     internal static unsafe void CScanEvent_GetSourceFragmentationMassRanges(CScanEvent* a0, double* a1, double* a2)
     {
-        throw new NotImplementedException();
+        EventFields.WriteRanges(ScanEventOf(a0).SfMassRanges, a1, a2);
     }
 
     internal static unsafe void CScanEvent_SetActivationOptions(CScanEvent* a0, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        int[] settings = { a1, a3, a5, a7, a9 };
+        double[] values = { a2, a4, a6, a8, a10 };
+        for (int i = 0; i < 5; i++)
+        {
+            e.Settings[EventFields.ECD + i] = settings[i];
+            e.Values[EventFields.ECDValue + i] = values[i];
+        }
     }
 
+    // valid, custom, accurate mass, scan type index, name, calibrator count, calibrators
     internal static unsafe void CScanEvent_SetEventInfo(CScanEvent* a0, int a1, int a2, int a3, int a4, char* a5, int a6, double* a7)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        e.Settings[EventFields.Valid] = a1 != 0 ? 1 : 0;
+        e.Settings[EventFields.Custom] = a2 != 0 ? 1 : 0;
+        e.Settings[EventFields.AccurateMass] = a3;
+        e.Settings[EventFields.ScanTypeIndex] = a4;
+        e.Name = NativeObjects.Text(a5);
+        e.Calibrators = EventFields.Doubles(a6, a7);
     }
 
     internal static unsafe void CScanEvent_SetMassRanges(CScanEvent* a0, int a1, double* a2, double* a3)
     {
-        throw new NotImplementedException();
+        ScanEventOf(a0).MassRanges = EventFields.Ranges(a1, a2, a3);
     }
 
     internal static unsafe void CScanEvent_SetOptions(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
+        Array.Copy(settings, 0, e.Settings, EventFields.Dependent, settings.Length);
+        e.Values[EventFields.DetectorValue] = a10;
     }
 
     internal static unsafe void CScanEvent_SetPrecursors(CScanEvent* a0, int a1, double* a2, double* a3, uint* a4, double* a5, int* a6, double* a7, double* a8)
     {
-        throw new NotImplementedException();
+        List<PrecursorRecord> list = new List<PrecursorRecord>();
+        for (int i = 0; i < a1; i++)
+        {
+            PrecursorRecord p = new PrecursorRecord();
+            p.Mass = a2[i];
+            p.Energy = a3[i];
+            p.EnergyValidEx = a4[i];
+            p.IsolationWidth = a5[i];
+            p.RangeValidity = a6[i] < 0 ? -1 : (a6[i] != 0 ? 1 : 0);
+            p.FirstMass = a7[i];
+            p.LastMass = a8[i];
+            list.Add(p);
+        }
+        ScanEventOf(a0).Precursors = list;
     }
 
     internal static unsafe void CScanEvent_SetScanType(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
     {
-        throw new NotImplementedException();
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        Array.Copy(settings, 0, ScanEventOf(a0).Settings, EventFields.MassAnalyzer, settings.Length);
     }
 
     internal static unsafe void CScanEvent_SetSourceFragmentation(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10)
     {
-        throw new NotImplementedException();
+        EventRecord e = ScanEventOf(a0);
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        Array.Copy(settings, 0, e.Settings, EventFields.SfOption, settings.Length);
+        e.SfValues = EventFields.Doubles(a9, a10);
     }
 
     internal static unsafe void CScanEvent_SetSourceFragmentationMassRanges(CScanEvent* a0, int a1, double* a2, double* a3)
     {
-        throw new NotImplementedException();
+        ScanEventOf(a0).SfMassRanges = EventFields.Ranges(a1, a2, a3);
     }
 
 }

@@ -8,9 +8,11 @@ internal partial class Module1
         return Module1.getVirtualDeviceDescriptor((CVirtualData*)a0);
     }
 
+    // the device's scan-event table (RawEvents.cs), owned by the device, or null
     internal static unsafe CMSScanEvents* cdu(CVirtualMS* a0)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        return device == null ? null : device.Events.Block;
     }
 
     internal static unsafe CGenericDataHeader* cdv(CVirtualMS* a0)

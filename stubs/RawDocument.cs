@@ -224,6 +224,7 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
         d.Descriptor = (CRunHeader*)NativeObjects.New(descriptor, 4u);
         d.InstID = Module1.CInstID_FromXml(e.Element("InstID"));
         d.ReadScans();
+        d.ReadEvents();
         info.AddController(d.Type, d.TypeIndex, *(long*)((byte*)d.Record + 7472));
         RawLogs.Load(d);
         return d;
