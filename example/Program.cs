@@ -46,6 +46,24 @@ internal static class Program
                     }
                     Console.WriteLine();
                 }
+                using (SpecList first3 = SpecList.FromSpecList(raw, raw.FirstSpectrum, raw.FirstSpectrum + 2, new ScanFilter(), true, false, false, false))
+                using (SpecListAverager average = new SpecListAverager(first3))
+                {
+                    Tuple<double[], double[]> points = average.GetAverageRawScan().GetSimpleScanData();
+                    Console.Write("average of the first {0} scans:", first3.ScansRead);
+                    for (int i = 0; i < points.Item1.Length; i++)
+                    {
+                        Console.Write(string.Format(System.Globalization.CultureInfo.InvariantCulture, " {0:F4} {1:F1};", points.Item1[i], points.Item2[i]));
+                    }
+                    Console.WriteLine();
+                }
+                ChromatogramData tic = raw.GetChromatogramData(new[] { new ChromatogramSettings(ChromatogramSettings.TraceType.TIC) });
+                Console.Write("TIC:");
+                for (int i = 0; i < tic.GetReadingCount(0); i++)
+                {
+                    Console.Write(string.Format(System.Globalization.CultureInfo.InvariantCulture, " {0:F3} min {1}", tic.PositionsArray[0][i], tic.IntensitiesArray[0][i]));
+                }
+                Console.WriteLine();
                 StatusLogData status = raw.GetStatusLogForRT(raw.StartTime);
                 if (status != null)
                 {

@@ -1159,7 +1159,7 @@ internal partial class Module1
         {
             Module1.operator_delete_array(index);
         }
-        void* masterFilter = *(void**)((byte*)pThis + 48);
+        void* masterFilter = (void*)(*(int*)((byte*)pThis + 48));
         if ((IntPtr)masterFilter != default(IntPtr))
         {
             Module1.CFilter_Destroy((CFilter*)masterFilter);

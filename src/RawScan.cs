@@ -370,7 +370,7 @@ namespace ThermoFisher.Foundation.IO
 				if (pRawScan != null)
 				{
 					Module1.ciq(ptr, pRawScan);
-					Module1.cix(result.m_pRawScan, m_pRawScan);
+					result = this;
 				}
 			}
 			return result;

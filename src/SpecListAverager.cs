@@ -45,6 +45,15 @@ namespace ThermoFisher.Foundation.IO
 		}
 
 		/// <summary>
+		/// Builds an averager holding the average of the scans of the spec list.
+		/// </summary>
+		public unsafe SpecListAverager(SpecList specList) : this()
+		{
+			CspecList* pSpecList = specList.ToCspecList();
+			Module1.bde(pSpecListAverager, Module1.GetIndex(pSpecList), Module1.GetSize(pSpecList), Module1.GetTraceCBType((CDataObj*)pSpecList), Module1.GetVirtualMS(pSpecList));
+		}
+
+		/// <summary>
 		/// Copies the native state of this averager into a newly built one via dit.
 		/// </summary>
 		public virtual unsafe object Clone()

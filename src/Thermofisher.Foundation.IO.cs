@@ -805,9 +805,59 @@ namespace ThermoFisher.Foundation.IO
 		/// One trace per settings entry over the scans startScan to endScan; -1 for both means the
 		/// whole run.
 		/// </summary>
-		public ChromatogramData GetChromatogramData(ChromatogramSettings[] settings, int startScan, int endScan)
+		public unsafe ChromatogramData GetChromatogramData(ChromatogramSettings[] settings, int startScan, int endScan)
 		{
-			throw new NotImplementedException();
+			if (null == m_pRawfile)
+			{
+				return null;
+			}
+			if (m_pVirData == null)
+			{
+				return null;
+			}
+			ChromatogramData data = new ChromatogramData(settings.Length);
+			for (int i = 0; i < settings.Length; i++)
+			{
+				ChromatogramSettings setting = settings[i];
+				int rangeCount = setting.MassRangeCount;
+				double[] lows = new double[rangeCount];
+				double[] highs = new double[rangeCount];
+				for (int r = 0; r < rangeCount; r++)
+				{
+					lows[r] = setting.GetMassRange(r).Low;
+					highs[r] = setting.GetMassRange(r).High;
+				}
+				// Without a filter every scan counts.
+				using (FilterPointer filter = new FilterPointer())
+				{
+					if (setting.Filter != null)
+					{
+						filter.Reset(Module1.chf((CFilter*)Module1.@new(456u)));
+						setting.Filter.ToCFilter(filter.Get());
+					}
+					CRawChro* pChro;
+					fixed (double* pLows = lows, pHighs = highs)
+					{
+						pChro = Module1.CRawChro_Create(m_pRawfile, (int)setting.Trace, filter.Get(), rangeCount, pLows, pHighs, setting.FragmentMass, setting.IncludeReference ? 1 : 0, startScan, endScan);
+					}
+					int count = Module1.CRawChro_GetNumReadings(pChro);
+					data.SetReadingCount(i, count);
+					fixed (double* pPositions = data.PositionsArray[i], pIntensities = data.IntensitiesArray[i], pBasePeaks = data.BasePeaksArray[i])
+					{
+						fixed (int* pScans = data.ScanNumbersArray[i])
+						{
+							Module1.CRawChro_GetReadings(pChro, pPositions, pIntensities, pScans, pBasePeaks);
+						}
+					}
+					Module1.scalar_deleting_destructor(pChro, 1u);
+					// The positions are the retention times shifted by the trace's delay.
+					for (int j = 0; j < count; j++)
+					{
+						data.PositionsArray[i][j] += setting.DelayInMin;
+					}
+				}
+			}
+			return data;
 		}
 		public unsafe GenericDataItemCollection GetStatusLogDataBlockForRT(double forRT)
 		{

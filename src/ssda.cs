@@ -1344,10 +1344,9 @@ namespace ThermoFisher.Foundation.IO
 			if (rawFile != null)
 			{
 				CRawfile* pRawfile = rawFile.m_pRawfile;
-				// The scan lookup runs when the time is at or after the first bound (within 1e-05)
-				// or at or before the second; with "or", almost any time passes, and -1 is kept
-				// only when no raw file is set.
-				if (time - *(double*)((byte*)Module1.chj(pRawfile) + 72) > -1e-05 ||
+				// The scan lookup runs only when the time lies within the run's time range (within
+				// 1e-05); otherwise -1 is kept.
+				if (time - *(double*)((byte*)Module1.chj(pRawfile) + 72) > -1e-05 &&
 					time - *(double*)((byte*)Module1.chj(m_Rawfile.m_pRawfile) + 80) < 1e-05)
 				{
 					scanNumber = Module1.chi(m_Rawfile.m_pRawfile, time);

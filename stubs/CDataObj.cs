@@ -1,11 +1,12 @@
-// Stand-in for the missing native engine: the CDataObj natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the missing native engine: the CDataObj natives that the managed code calls. A CDataObj
+// (24 bytes, CspecList.cs) names a device of a raw file: +8 its number, +12 the CRawfile*, +16 its type.
 using System;
 internal partial class Module1
 {
     internal static unsafe CVirtualData* GetVirtualDevice(CDataObj* a0)
     {
-        throw new NotImplementedException();
+        int file = *(int*)((byte*)a0 + 12);
+        RawDevice device = file == 0 ? null : Module1.Raw((CRawfile*)file).Find((VirtualDeviceType)(*(int*)((byte*)a0 + 16)), *(int*)((byte*)a0 + 8));
+        return device == null ? null : device.Block;
     }
-
 }

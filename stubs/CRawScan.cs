@@ -79,9 +79,10 @@ internal partial class Module1
         return Module1.Scan(a0).MassResolution;
     }
 
+    // a0 -= a1 in place (CspecListAverager.cs ScanMath.Subtract)
     internal static unsafe void ciq(CRawScan* a0, CRawScan* a1)
     {
-        throw new NotImplementedException();
+        ScanMath.Subtract(Module1.Scan(a0), Module1.Scan(a1));
     }
 
     internal static unsafe void cit(CRawScan* a0, double a1, double a2, int a3)

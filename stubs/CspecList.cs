@@ -1,26 +1,139 @@
-// Stand-in for the missing native engine: the CspecList natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the missing native engine: CspecList, a list of the scans of a range of a raw file's
+// current device that pass a filter. It has the layout that Module1.cs and src/ read (32-bit): the
+// CDataObj base (+8 device number, +12 CRawfile*, +16 device type), +44 scan count, +48 master CFilter*
+// (the list's own), +52 _fi_scan_index* array (copies of the scans' index records, freed with delete[]),
+// +100/+101/+102 the average, force-to-same-type and include-reference flags, +104 CRawfile*,
+// +108 device type, +112 device number. It reads no file of its own.
 using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 120)]
+public partial struct CspecList
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+public partial struct CDataObj
+{
+}
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 68)]
+public partial struct CRawDataFile
+{
+}
+
 internal partial class Module1
 {
+    // copy: the index array is copied; the copy's master filter is a new block of the same (never
+    // changed) filter record
     internal static unsafe void CspecList_Assign(CspecList* a0, CspecList* a1)
     {
-        throw new NotImplementedException();
+        if (a0 == a1)
+        {
+            return;
+        }
+        Module1.FreeSpecList(a0);
+        byte* d = (byte*)a0;
+        byte* s = (byte*)a1;
+        for (int i = 4; i < 120; i++)
+        {
+            d[i] = s[i];
+        }
+        int n = Module1.GetSize(a1);
+        _fi_scan_index* index = (_fi_scan_index*)Module1.@new((uint)Math.Max(1, n * sizeof(_fi_scan_index)));
+        for (int i = 0; i < n; i++)
+        {
+            index[i] = Module1.GetIndex(a1)[i];
+        }
+        *(int*)(d + 52) = (int)index;
+        if (*(int*)(s + 48) != 0)
+        {
+            CFilter* filter = (CFilter*)Module1.@new(456u);
+            NativeObjects.Attach(filter, Module1.FilterOf((CFilter*)*(int*)(s + 48)));
+            *(int*)(d + 48) = (int)filter;
+        }
     }
 
+    /// <summary>
+    /// Fills the list with the scans a2..a3 of the file's current device that pass the filter a4
+    /// (which the list takes over). With a6 (force all to the same type) only scans of the first
+    /// kept scan's packet type (profile or centroid) are kept, with a8 (validate segment mass
+    /// ranges) only scans whose segment mass ranges are exactly those of the first kept scan.
+    /// 0 when there is no file or current device, or the range is not a scan range (a bound below
+    /// 0, or the end before the start); the list is then empty.
+    /// </summary>
     internal static unsafe int CspecList_Build(CspecList* a0, CRawfile* a1, int a2, int a3, CFilter* a4, int a5, int a6, int a7, int a8)
     {
-        throw new NotImplementedException();
+        Module1.FreeSpecList(a0);
+        byte* p = (byte*)a0;
+        *(int*)(p + 48) = (int)a4;
+        *(p + 100) = (byte)(a5 != 0 ? 1 : 0);
+        *(p + 101) = (byte)(a6 != 0 ? 1 : 0);
+        *(p + 102) = (byte)(a7 != 0 ? 1 : 0);
+        RawDocument doc = Module1.Raw(a1);
+        RawDevice device = doc == null ? null : doc.Current;
+        if (device == null || a2 < 0 || a3 < a2)
+        {
+            return 0;
+        }
+        Module1.SetRawFile(a0, a1);
+        *(int*)(p + 12) = (int)a1;
+        *(int*)(p + 16) = *(int*)(p + 108) = (int)device.Type;
+        *(int*)(p + 8) = *(int*)(p + 112) = device.Number;
+        List<RawScanState> kept = new List<RawScanState>();
+        foreach (ScanRecord r in device.Scans)
+        {
+            if (r.Number < a2 || r.Number > a3 || Module1.CFilter_Matches(a4, a1, r.Number) == 0)
+            {
+                continue;
+            }
+            RawScanState s = Module1.Scan(device.GetScan(r.Number));
+            if (kept.Count > 0 && ((a6 != 0 && s.Index->PacketType != kept[0].Index->PacketType) || (a8 != 0 && !SameSegments(s, kept[0]))))
+            {
+                continue;
+            }
+            kept.Add(s);
+        }
+        _fi_scan_index* index = (_fi_scan_index*)Module1.@new((uint)Math.Max(1, kept.Count * sizeof(_fi_scan_index)));
+        for (int i = 0; i < kept.Count; i++)
+        {
+            index[i] = *kept[i].Index;
+        }
+        *(int*)(p + 52) = (int)index;
+        *(int*)(p + 44) = kept.Count;
+        return 1;
+    }
+
+    private static bool SameSegments(RawScanState a, RawScanState b)
+    {
+        if (a.Segments != b.Segments)
+        {
+            return false;
+        }
+        for (int i = 0; i < a.Segments; i++)
+        {
+            if (a.SegmentLow[i] != b.SegmentLow[i] || a.SegmentHigh[i] != b.SegmentHigh[i])
+            {
+                return false;
+            }
+        }
+        return true;
     }
 
     internal static unsafe CspecList* CspecList_Construct(CspecList* a0)
     {
-        throw new NotImplementedException();
+        Module1.CDataObj((CDataObj*)a0);
+        Module1.Initialize(a0);
+        return a0;
     }
 
     internal static unsafe void CspecList_Destroy(CspecList* a0)
     {
-        throw new NotImplementedException();
+        Module1.FreeSpecList(a0);
     }
-
 }

@@ -61,7 +61,7 @@ internal partial class Module1
 
     internal static unsafe CVirtualMS* cgq(int a0, VirtualDeviceType a1)
     {
-        throw new NotImplementedException();
+        return Module1.CRawfile_GetVirtualMS((CRawfile*)a0, a1);
     }
 
     internal static unsafe CRunHeader* CRunHeader_Create()

@@ -43,10 +43,6 @@ public partial struct CComponentIO
 {
 }
 [NativeCppClass]
-public partial struct CDataObj
-{
-}
-[NativeCppClass]
 public partial struct CDumpContext
 {
 }
@@ -127,10 +123,6 @@ public partial struct CRawChro
 {
 }
 [NativeCppClass]
-public partial struct CRawDataFile
-{
-}
-[NativeCppClass]
 public partial struct CRawfile
 {
 }
@@ -164,14 +156,6 @@ public partial struct CScanEvent
 }
 [NativeCppClass]
 public partial struct CSeqRow
-{
-}
-[NativeCppClass]
-public partial struct CspecList
-{
-}
-[NativeCppClass]
-public partial struct CspecListAverager
 {
 }
 [NativeCppClass]
