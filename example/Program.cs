@@ -83,6 +83,24 @@ internal static class Program
                         Console.WriteLine("  {0} {1}", trailer.LabelsArray[i], Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
+                string copyPath = Path.Combine(Path.GetTempPath(), "example-copy.raw");
+                using (RawFile copy = new RawFile())
+                {
+                    copy.Open(copyPath, OpenFlag.Create);
+                    using (ExportToRawFile export = new ExportToRawFile(copy))
+                    {
+                        export.CopyScanEventData(raw);
+                        export.WriteSpecDataFromPcSet(raw, new[] { raw.FirstSpectrum });
+                    }
+                    copy.Save(false);
+                }
+                using (RawFile copy = new RawFile(copyPath))
+                {
+                    copy.SelectInstrument(InstrumentType.MassSpec, 1);
+                    RawScan scan = copy.GetScan(1);
+                    Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "scan {0} copied to {1}: scan 1, {2:F3} min, {3} peak(s), TIC {4}",
+                        raw.FirstSpectrum, copyPath, scan.GetScanIndex().StartTime, scan.GetNumReadings(), scan.GetScanIndex().TIC));
+                }
             }
             else
             {

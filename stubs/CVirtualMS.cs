@@ -39,7 +39,7 @@ internal partial class Module1
     internal static unsafe int cir(CVirtualMS* a0, CRawScan* a1, CScanEvent* a2)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
-        return device == null ? 0 : device.AppendScan(Module1.Scan(a1));
+        return device == null ? 0 : device.AppendScan(Module1.Scan(a1), a2 == null ? null : Module1.ScanEventOf(a2));
     }
 
     internal static unsafe void cjk(CVirtualMS* a0, CInstID* a1)
@@ -87,9 +87,14 @@ internal partial class Module1
         }
     }
 
+    // the device's scan-event table becomes a copy of a1 (a file open for writing)
     internal static unsafe void cjv(CVirtualMS* a0, CMSScanEvents* a1)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        if (device != null)
+        {
+            device.WriteEvents(RawEventTable.Of(a1));
+        }
     }
 
     // the trailer-extra record of scan a1 (RawLogs.cs), or null

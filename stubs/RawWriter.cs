@@ -10,7 +10,8 @@
 //                      header's InAcquisition), and write the document to its path.
 //   remapFileView      reload the document, in place, from the file on disk (a reader following a
 //                      file that another RawFile is still writing sees the new scans and logs).
-// A read-only file refuses all of them but remapFileView (result 0).
+// In a read-only file saveRawFile gives 0 and commit and roll back do nothing; every write native
+// refuses (0 or false).
 //
 // What the writer puts out (every element is also what the reader reads):
 //   <RawFile Version="66">
@@ -19,6 +20,7 @@
 //     <Device Type="MS">                                     devices in controller order
 //       <InstID Valid="1" AbsorbanceUnits="AU"> <ChannelLabel>..</ChannelLabel>* </InstID>
 //       <RunHeader ... />                                    every field
+//       <ScanEvents> ... </ScanEvents>                       the scan-event table (RawEvents.cs form)
 //       <Scan Number PacketType Event Segment Packets StartTime TIC BasePeakIntensity BasePeakMass
 //             LowMass HighMass MassResolution [Channels UniformTime Frequency ShortWavelength
 //             LongWavelength for UV-type devices]>
@@ -31,7 +33,16 @@
 //     </Device>
 //     <InstrumentMethod/> and any other child of the root as it was read
 //   </RawFile>
-// Flags are written as numbers, log records as Data (base64 of the packed record).
+// PacketType and Flags are written as numbers, log records as Data (base64 of the packed record).
+// Writes: a log's layout (StatusLog, TrailerExtra, TuneData header) can be written while the log has
+// no records; records are appended after it (a trailer record belongs to the device's next scan in
+// order). A scan is appended with the number after the device's last one; its event goes into the
+// device's table (an equal event of the scan's segment is used again); the run header's
+// FirstSpectrum (first scan), LastSpectrum, time and mass range widen to take it in, and the log
+// counts (NumStatusLog, NumTrailerExtra, NumTuneData) follow the records written.
+// A file-info record on its own (FileInfoWrites) is stored (OnSave to an OS file handle, OnConvert
+// to or from memory) as the UTF-8 text of its <FileInfo> element, with its <Controller Type Index
+// Offset/> records, and a terminating zero byte.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -267,7 +278,7 @@ internal sealed unsafe partial class RawDocument
 internal sealed unsafe partial class RawDevice
 {
     private static readonly string[] TypeNames = { "MS", "MSAnalog", "Analog", "PDA", "UV", "Status" };
-    private static readonly string[] OwnElements = { "InstID", "RunHeader", "Scan", "StatusLog", "TrailerExtra", "TuneData" };
+    private static readonly string[] OwnElements = { "InstID", "RunHeader", "ScanEvents", "Scan", "StatusLog", "TrailerExtra", "TuneData" };
     /// <summary>
     /// UV indexes and log records replaced by a reload: valid for their holders until the file closes.
     /// </summary>
@@ -303,6 +314,10 @@ internal sealed unsafe partial class RawDevice
         }
         e.Add(instId);
         e.Add(RunHeaderFields.ToXml(Record));
+        if (Events.SegmentCount != 0)
+        {
+            e.Add(Events.ToXml());
+        }
         foreach (ScanRecord r in Scans)
         {
             e.Add(ScanXml(r));
@@ -451,6 +466,7 @@ internal sealed unsafe partial class RawDevice
         *(int*)(record + RunHeaderFields.DeviceTypeOffset) = (int)Type;
         *(int*)(record + RunHeaderFields.DeviceIndexOffset) = TypeIndex;
         NativeObjects.Get<InstIdState>(InstID).CopyFrom(InstIdState.FromXml(e.Element("InstID")));
+        ReadEvents();
         Scans.Clear();
         ScanByNumber.Clear();
         scanCache.Clear();
@@ -594,6 +610,43 @@ internal sealed unsafe partial class RawDevice
     }
 
     /// <summary>
+    /// The number of an event equal to the given one in the segment of the device's table, adding a
+    /// copy when there is none.
+    /// </summary>
+    private int FindOrAddEvent(int segment, EventRecord scanEvent)
+    {
+        XElement wanted = scanEvent.ToXml();
+        if (segment < Events.SegmentCount)
+        {
+            List<EventRecord> events = Events.Segments[segment].Events;
+            for (int i = 0; i < events.Count; i++)
+            {
+                if (XNode.DeepEquals(events[i].ToXml(), wanted))
+                {
+                    return i;
+                }
+            }
+        }
+        return Events.Add(segment, scanEvent);
+    }
+
+    /// <summary>
+    /// The device's scan-event table becomes a copy of the given one (a file open for writing).
+    /// </summary>
+    internal int WriteEvents(RawEventTable table)
+    {
+        if (!Writable || table == null)
+        {
+            return 0;
+        }
+        if (table != Events)
+        {
+            Events.CopyFrom(table);
+        }
+        return 1;
+    }
+
+    /// <summary>
     /// The device becomes a copy of the other one's data (its own type and place stay).
     /// </summary>
     internal void CopyFrom(RawDevice source)
@@ -610,9 +663,11 @@ internal sealed unsafe partial class RawDevice
 
     /// <summary>
     /// Appends a copy of the scan as the device's next scan (number: one after the last) and widens
-    /// the run header to it; the scan number, or 0 for a read-only file.
+    /// the run header to it; the scan number, or 0 for a read-only file. With an event, the scan's
+    /// event is that one: an equal event of the scan's segment in the device's table, or else a copy
+    /// added to that segment (without one, the scan keeps the event and segment of its index).
     /// </summary>
-    internal int AppendScan(RawScanState s)
+    internal int AppendScan(RawScanState s, EventRecord scanEvent)
     {
         if (!Writable || s == null)
         {
@@ -621,6 +676,10 @@ internal sealed unsafe partial class RawDevice
         bool first = Scans.Count == 0;
         int number = first ? 1 : Scans[Scans.Count - 1].Number + 1;
         ScanRecord r = RawScanWrites.ToRecord(s, number);
+        if (scanEvent != null)
+        {
+            r.Event = FindOrAddEvent(r.Segment, scanEvent);
+        }
         Scans.Add(r);
         ScanByNumber.Add(number, r);
         runheader* h = Record;

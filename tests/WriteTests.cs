@@ -209,6 +209,83 @@ public class WriteTests : IDisposable
         }
     }
 
+    // Job 4: scans are written with their events; the run header follows.
+    [Fact]
+    public void ScansAreWrittenWithTheirEvents()
+    {
+        string path = CopyOfSource();
+        using (RawFile file = OpenForWriting(path, OpenFlag.ReadWrite))
+        {
+            Assert.True(file.SelectInstrument(InstrumentType.MassSpec, 1));
+            RawScan scan = file.GetScan(2);
+            scan.SetNumberOfSegments(2);
+            scan.SetSegmentMassRange(400.0, 600.0, 1);
+            scan.MassResolution = 0.25;
+            ScanEvent ms2 = new ScanEvent();
+            ms2.ScanData = ScanDataType.Centroid;
+            ms2.MSOrder = MSOrderType.Ms2;
+            // a new event goes into the device's table as event 2
+            Assert.True(scan.WriteInstData(ms2));
+            // an event the table has is used again
+            Assert.True(file.GetScan(1).WriteInstData(file.ScanEvents.Event(0, 0)));
+            Assert.Equal(4, file.LastSpectrum);
+            Assert.Equal(3, file.ScanEvents.ScanEvents);
+            Assert.True(file.Save(false));
+        }
+        using (RawFile file = new RawFile(path))
+        {
+            Assert.True(file.SelectInstrument(InstrumentType.MassSpec, 1));
+            Assert.Equal(1, file.FirstSpectrum);
+            Assert.Equal(4, file.LastSpectrum);
+            Assert.Equal(600.0, file.HighMass);
+            Assert.Equal(1.0, file.EndTime);
+            RawScan scan = file.GetScan(3);
+            Assert.Equal(2, scan.GetNumSegments());
+            Assert.Equal(2, scan.GetNumReadings(0));
+            Assert.Equal(180.25, scan.GetReadings(0)[0].Position);
+            Assert.Equal(60000f, scan.GetLabelPeaks()[0].Resolution);
+            Assert.Equal(0.25, scan.MassResolution);
+            Assert.Equal(1.0, file.StartTimeOfScanPosition(3));
+            Assert.Equal(2, scan.GetScanIndex().ScanEventNumber);
+            Assert.Equal(MSOrderType.Ms2, file.ScanEvents.Event(0, 2).MSOrder);
+            Assert.Equal(0, file.GetScan(4).GetScanIndex().ScanEventNumber);
+            Assert.Equal(3, file.GetScan(4).GetNumReadings());
+        }
+    }
+
+    // Job 4: a scan of one file written into a new one, with its event.
+    [Fact]
+    public void AScanIsCopiedIntoANewFile()
+    {
+        string path = TempFile("one.raw");
+        using (RawFile source = new RawFile(DataFile("source.raw")))
+        using (RawFile file = OpenForWriting(path, OpenFlag.Create))
+        {
+            Assert.True(source.SelectInstrument(InstrumentType.MassSpec, 1));
+            using (ExportToRawFile exporter = new ExportToRawFile(file))
+            {
+                exporter.CopyScanEventData(source);
+                exporter.WriteSpecDataFromPcSet(source, new[] { 2 });
+            }
+            // the source is read-only: it takes no scan
+            Assert.False(source.GetScan(1).WriteInstData(new ScanEvent()));
+            Assert.True(file.Save(false));
+        }
+        using (RawFile file = new RawFile(path))
+        {
+            Assert.True(file.SelectInstrument(InstrumentType.MassSpec, 1));
+            Assert.Equal(1, file.FirstSpectrum);
+            Assert.Equal(1, file.LastSpectrum);
+            Assert.Equal(1.0, file.StartTime);
+            RawScan scan = file.GetScan(1);
+            Assert.Equal(2, scan.GetNumReadings());
+            Assert.Equal(500.0, scan.GetReadings()[0].Intensity);
+            Assert.Equal(1, scan.GetNrOfNoiseInfoPackets());
+            Assert.Equal(1, scan.GetScanIndex().ScanEventNumber);
+            Assert.Equal(ScanDataType.Centroid, file.ScanEvents.Event(0, 1).ScanData);
+        }
+    }
+
     // Job 5: the file-info record, a copy of the file's, edited, stored and read again.
     [Fact]
     public void TheFileInfoRecordIsEditedStoredAndReadAgain()
@@ -218,6 +295,7 @@ public class WriteTests : IDisposable
         {
             Assert.Equal(2, info.NumberOfVirtualControllers);
             Assert.Equal(4096L, info.MSDataOffset);
+            Assert.Equal(1, info.NumberOfVirtualControllersOfType(XcaliburDetectorType.EMS));
             Assert.True(info.HasExpMethod);
             using (VIRTUALCONTROLLERINFO controller = new VIRTUALCONTROLLERINFO())
             {
@@ -231,6 +309,12 @@ public class WriteTests : IDisposable
                     Assert.Equal(8192L, controller.Offset);
                 }
             }
+            using (VIRTUALCONTROLLERINFO analog = new VIRTUALCONTROLLERINFO())
+            {
+                analog.EnumVirtualDeviceType = XcaliburDetectorType.XmsAnalogDevice;
+                info.VirtualControllerData(0, analog);
+            }
+            Assert.Equal(0, info.NumberOfVirtualControllersOfType(XcaliburDetectorType.EMS));
             info.InAcquisition = true;
             info.MSDataOffset = 1L;
             Assert.Equal(3, info.NumberOfVirtualControllers);
@@ -255,6 +339,7 @@ public class WriteTests : IDisposable
                     Assert.Equal(1, back.OnConvert(pin.AddrOfPinnedObject(), 16u, true, 66));
                     Assert.Equal(3, back.NumberOfVirtualControllers);
                     Assert.Equal(2, back.NumberOfVirtualControllersOfType(XcaliburDetectorType.EUV));
+                    Assert.Equal(1, back.NumberOfVirtualControllersOfType(XcaliburDetectorType.EMsAnalog));
                     Assert.True(back.InAcquisition);
                     Assert.Equal(1L, back.MSDataOffset);
                     // a record of no file has nothing to remap
@@ -272,6 +357,7 @@ public class WriteTests : IDisposable
             Assert.Equal(1, info.ReMapViewOfFile());
             Assert.Equal(2, info.NumberOfVirtualControllers);
             Assert.Equal(4096L, info.MSDataOffset);
+            Assert.Equal(1, info.NumberOfVirtualControllersOfType(XcaliburDetectorType.EMS));
             Assert.False(info.InAcquisition);
         }
     }
@@ -288,6 +374,8 @@ public class WriteTests : IDisposable
             }
             writer.SetUserLabel(0, "first");
             Assert.True(writer.Save(true));
+            RawFile source = new RawFile(DataFile("source.raw"));
+            Assert.True(source.SelectInstrument(InstrumentType.MassSpec, 1));
             using (RawFile reader = new RawFile(path))
             {
                 Assert.True(reader.InAcquisition);
@@ -296,11 +384,19 @@ public class WriteTests : IDisposable
                 SequenceRow row = writer.SeqRow;
                 row.SampleName = "growing";
                 writer.UpdateSequenceRow(row);
+                using (ExportToRawFile exporter = new ExportToRawFile(writer))
+                {
+                    exporter.CopyScanEventData(source);
+                    exporter.WriteSpecDataFromPcSet(source, new[] { 1, 2 });
+                }
                 Assert.True(writer.Save(true));
                 Assert.Equal("first", reader.GetUserLabel(0));
+                Assert.Equal(0, reader.LastSpectrum);
                 Assert.True(reader.RefreshViewOfFile());
                 Assert.Equal("second", reader.GetUserLabel(0));
                 Assert.Equal("growing", reader.SeqRow.SampleName);
+                Assert.Equal(2, reader.LastSpectrum);
+                Assert.Equal(2, reader.GetScan(2).GetNumReadings());
                 Assert.Equal(InstrumentType.MassSpec, reader.SelectedInstrument.Type);
                 Assert.True(writer.Save(false));
                 Assert.True(reader.ReMapViewOfFile());
@@ -308,6 +404,7 @@ public class WriteTests : IDisposable
                 // a finished file is not refreshed
                 Assert.False(reader.RefreshViewOfFile());
             }
+            source.Dispose();
         }
     }
 
