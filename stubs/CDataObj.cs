@@ -5,8 +5,6 @@ internal partial class Module1
 {
     internal static unsafe CVirtualData* GetVirtualDevice(CDataObj* a0)
     {
-        int file = *(int*)((byte*)a0 + 12);
-        RawDevice device = file == 0 ? null : Module1.Raw((CRawfile*)file).Find((VirtualDeviceType)(*(int*)((byte*)a0 + 16)), *(int*)((byte*)a0 + 8));
-        return device == null ? null : device.Block;
+        return Module1.CRawfile_GetVirtualDevice((void*)(*(int*)((byte*)a0 + 12)), (VirtualDeviceType)(*(int*)((byte*)a0 + 16)), *(int*)((byte*)a0 + 8));
     }
 }

@@ -5,7 +5,7 @@ internal partial class Module1
 {
     internal static unsafe void CErrorLogItem_Destroy(CErrorLogItem* a0)
     {
-        throw new NotImplementedException();
+        NativeObjects.Detach(a0);
     }
 
 }

@@ -107,7 +107,13 @@ internal partial class Module1
 
     internal static unsafe int CRawScan_GetScanStart(CRawScan* a0, int a1)
     {
-        throw new NotImplementedException();
+        // the index of the segment's first peak in the scan's one peak array
+        int start = 0;
+        for (int segment = 0; segment < a1; segment++)
+        {
+            start += Module1.cej(a0, segment);
+        }
+        return start;
     }
 
     internal static unsafe void CRawScan_GetSegmentMassRange(CRawScan* a0, double* a1, double* a2, int a3)

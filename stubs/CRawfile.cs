@@ -231,11 +231,11 @@ internal partial class Module1
 
     internal static unsafe int CRawfile_FindVirtualDevice(void* a0, VirtualDeviceType a1, int a2)
     {
-        throw new NotImplementedException();
+        return Module1.deviceIndex((CRawfile*)a0, a1, a2);
     }
 
-    internal static unsafe int CRawfile_GetVirtualDevice(void* a0, VirtualDeviceType a1, int a2)
+    internal static unsafe CVirtualData* CRawfile_GetVirtualDevice(void* a0, VirtualDeviceType a1, int a2)
     {
-        throw new NotImplementedException();
+        return Module1.getVirtualDeviceInfo((CRawfile*)a0, a1, a2);
     }
 }
