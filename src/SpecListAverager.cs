@@ -73,7 +73,7 @@ namespace ThermoFisher.Foundation.IO
 			uint num = (uint)(*(int*)((nint)ptr + 28));
 			if (num != 0)
 			{
-				Module1.delete((void*)num);
+				Module1.delete(num);
 				*(int*)((nint)ptr + 28) = 0;
 				*(int*)((nint)ptr + 32) = 0;
 			}
@@ -88,7 +88,7 @@ namespace ThermoFisher.Foundation.IO
 			int result;
 			if (num != 0)
 			{
-				result = Module1.ceh((CRawScan*)num);
+				result = Module1.ceh(num);
 			}
 			else
 			{
@@ -106,13 +106,13 @@ namespace ThermoFisher.Foundation.IO
 			uint num, num3;
 			int result = 0;
 			num3 = (uint)(*(int*)((nint)pSpecListAverager + 24));
-			if (num3 != 0 && Module1.ceh((CRawScan*)num3) > 0)
+			if (num3 != 0 && Module1.ceh(num3) > 0)
 			{
 				num = (uint)(*(int*)((nint)pSpecListAverager + 24));
 				int result2;
 				if (num != 0)
 				{
-					result2 = Module1.cej((CRawScan*)num, nSegment);
+					result2 = Module1.cej(num, nSegment);
 				}
 				else
 				{

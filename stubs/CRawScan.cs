@@ -126,4 +126,15 @@ internal partial class Module1
         }
     }
 
+
+    // SpecListAverager hands the scan's 32-bit address over as a uint.
+    internal static unsafe int ceh(uint a0)
+    {
+        return Module1.ceh((CRawScan*)a0);
+    }
+
+    internal static unsafe int cej(uint a0, int a1)
+    {
+        return Module1.cej((CRawScan*)a0, a1);
+    }
 }
