@@ -83,23 +83,38 @@ internal static class Program
                         Console.WriteLine("  {0} {1}", trailer.LabelsArray[i], Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
-                string copyPath = Path.Combine(Path.GetTempPath(), "example-copy.raw");
+                string copyPath = Path.Combine(Path.GetTempPath(), "example-export.raw");
+                int[] chosen = { raw.FirstSpectrum, raw.GetNextScanIndex(raw.FirstSpectrum) };
                 using (RawFile copy = new RawFile())
                 {
                     copy.Open(copyPath, OpenFlag.Create);
                     using (ExportToRawFile export = new ExportToRawFile(copy))
                     {
+                        export.CopyInstID(raw);
                         export.CopyScanEventData(raw);
-                        export.WriteSpecDataFromPcSet(raw, new[] { raw.FirstSpectrum });
+                        export.CopyTuneData(raw);
+                        export.CopyTrailerExtraHeader(raw);
+                        export.WriteSpecDataFromPcSet(raw, chosen);
+                        export.CopyTrailerExtra(raw, chosen);
+                        export.CopyStatusLog(raw, chosen, new[] { "Exported by:" }, new[] { "example" });
+                        export.CopyRawFileInfoFields(raw);
+                        copy.Save(false);
                     }
-                    copy.Save(false);
                 }
                 using (RawFile copy = new RawFile(copyPath))
                 {
                     copy.SelectInstrument(InstrumentType.MassSpec, 1);
-                    RawScan scan = copy.GetScan(1);
-                    Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "scan {0} copied to {1}: scan 1, {2:F3} min, {3} peak(s), TIC {4}",
-                        raw.FirstSpectrum, copyPath, scan.GetScanIndex().StartTime, scan.GetNumReadings(), scan.GetScanIndex().TIC));
+                    Console.WriteLine("scans {0} and {1} exported to {2}: scans {3} to {4}, {5} trailer record(s), {6} status record(s), user label 1 {7}",
+                        chosen[0], chosen[1], copyPath, copy.FirstSpectrum, copy.LastSpectrum, copy.TrailerExtraCount, copy.StatusLogEntriesCount, copy.GetUserLabel(0));
+                    for (int scan = copy.FirstSpectrum; scan != -1; scan = copy.GetNextScanIndex(scan))
+                    {
+                        ScanIndex index = copy.GetScan(scan).GetScanIndex();
+                        Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  scan {0}: {1:F3} min, {2} peak(s), TIC {3}, {4}, {5}",
+                            scan, index.StartTime, copy.GetScan(scan).GetNumReadings(), index.TIC, copy.ScanEvents.Event(0, index.ScanEventNumber).MSOrder,
+                            copy.GetTrailerExtraValueForScanNumber(scan, "Scan Description:")));
+                    }
+                    StatusLogData copied = copy.GetStatusLogForRT(copy.StartTime);
+                    Console.WriteLine(string.Format(System.Globalization.CultureInfo.InvariantCulture, "  status at {0} min: {1} {2}", copied.RT, copied.LabelsArray[4], copied.ValuesArray[4]));
                 }
             }
             else

@@ -68,8 +68,8 @@ namespace ThermoFisher.Foundation.IO
 		/// Copies the input status-log record at the scan's retention time, with one string field
 		/// per custom key added after the input fields. The first record written also writes the
 		/// output status-log header (the input fields, then the custom keys, each sized for its
-		/// value); later values longer than their field are cut to fit. A scan with no status-log
-		/// record is skipped.
+		/// value); later values longer than their field are cut to fit. A scan the input does not
+		/// have (start time -1), or one with no status-log record, is skipped.
 		/// </summary>
 		private unsafe void CopySingleStatusLog(RawFile inputFile, int scanNumber, string[] customKeys, string[] customValues)
 		{
@@ -78,7 +78,7 @@ namespace ThermoFisher.Foundation.IO
 			double scanTime = Module1.getStartTimeOfScanPosition(inputFile.m_pRawfile, scanNumber);
 			double recordTime = 0.0;
 			byte* pInRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(pInData, scanTime, &recordTime);
-			if (pInRecord == null)
+			if (scanTime < 0.0 || pInRecord == null)
 			{
 				return;
 			}

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Xml.XPath;
@@ -256,6 +257,166 @@ namespace ThermoFisher.Foundation.IO
 				this.m_DeviceStatus.SetDeviceStatus(VirtualDeviceAcquireStatus.DeviceStatusReady);
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Data may be written once the device is ready; the first write starts the acquisition.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private bool StartAcquiring()
+		{
+			VirtualDeviceAcquireStatus status = this.m_DeviceStatus.DeviceStatus;
+			if (status != VirtualDeviceAcquireStatus.DeviceStatusReady && status != VirtualDeviceAcquireStatus.DeviceStatusAcquiring)
+			{
+				return false;
+			}
+			this.m_DeviceStatus.SetDeviceStatus(VirtualDeviceAcquireStatus.DeviceStatusAcquiring);
+			return true;
+		}
+
+		/// <summary>
+		/// Writes one status record at the log's RT. The first call also writes the status-log format:
+		/// one field per entry with its label and type, a string as long as this record's text with its
+		/// terminating zero, a float or double with 2 decimals. Later records are packed to that format
+		/// (longer texts are cut).
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool WriteStatusLog(StatusLog statusLog)
+		{
+			CVirtualData* pVirtualData = this.m_pVirtualData;
+			if (pVirtualData == null || !this.StartAcquiring())
+			{
+				return false;
+			}
+			if (!this.m_bWrittenStatusLogFormat)
+			{
+				using (GenericDataHeader header = new GenericDataHeader())
+				{
+					header.Fields = statusLog.Length;
+					for (int i = 0; i < statusLog.Length; i++)
+					{
+						GenericDataTypes type = statusLog.DataTypeArray[i];
+						int lengthOrPrecision = 2;
+						if (type == GenericDataTypes.STRING || type == GenericDataTypes.WSTRING)
+						{
+							lengthOrPrecision = Convert.ToString(statusLog.ValuesArray[i], CultureInfo.InvariantCulture).Length + 1;
+						}
+						header.ItemData(i, statusLog.LabelsArray[i], type, lengthOrPrecision);
+					}
+					if (Module1.cjn(pVirtualData, header) == 0)
+					{
+						return false;
+					}
+					this.m_nStatusLogSizeInBytes = header.CalcBufferSize();
+				}
+				this.m_bWrittenStatusLogFormat = true;
+			}
+			CGenericDataHeader* format = Module1.cbl(pVirtualData);
+			byte[] record = new byte[this.m_nStatusLogSizeInBytes + 1];
+			fixed (byte* pRecord = record)
+			{
+				for (int i = 0; i < statusLog.Length && i < Module1.cbf(format); i++)
+				{
+					CGenericDataItem* item = Module1.clr(format, i);
+					byte* p = pRecord + Module1.ckg(format, i);
+					object value = statusLog.ValuesArray[i];
+					CultureInfo c = CultureInfo.InvariantCulture;
+					switch (Module1.getDataType(item))
+					{
+					case eGenericDataTypes.GDTYPE_CHAR:
+					case eGenericDataTypes.GDTYPE_UCHAR:
+						*p = Convert.ToByte(value, c);
+						break;
+					case eGenericDataTypes.GDTYPE_TRUEFALSE:
+					case eGenericDataTypes.GDTYPE_YESNO:
+					case eGenericDataTypes.GDTYPE_ONOFF:
+						*p = (byte)(Convert.ToBoolean(value, c) ? 1 : 0);
+						break;
+					case eGenericDataTypes.GDTYPE_SHORT:
+						*(short*)p = Convert.ToInt16(value, c);
+						break;
+					case eGenericDataTypes.GDTYPE_USHORT:
+						*(ushort*)p = Convert.ToUInt16(value, c);
+						break;
+					case eGenericDataTypes.GDTYPE_LONG:
+						*(int*)p = Convert.ToInt32(value, c);
+						break;
+					case eGenericDataTypes.GDTYPE_ULONG:
+						*(uint*)p = Convert.ToUInt32(value, c);
+						break;
+					case eGenericDataTypes.GDTYPE_FLOAT:
+						*(float*)p = Convert.ToSingle(value, c);
+						break;
+					case eGenericDataTypes.GDTYPE_DOUBLE:
+						*(double*)p = Convert.ToDouble(value, c);
+						break;
+					case eGenericDataTypes.GDTYPE_STRING:
+					case eGenericDataTypes.GDTYPE_WSTRING:
+						string text = Convert.ToString(value, c);
+						bool wide = Module1.getDataType(item) == eGenericDataTypes.GDTYPE_WSTRING;
+						for (int j = 0; j < text.Length && j < Module1.getDataPrecision(item) - 1; j++)
+						{
+							if (wide)
+							{
+								((char*)p)[j] = text[j];
+							}
+							else
+							{
+								p[j] = (byte)text[j];
+							}
+						}
+						break;
+					}
+				}
+				Module1.CVirtualData_WriteStatusLogRecord(pVirtualData, statusLog.RT, pRecord);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Appends one scan of values at startTime to a UV-type device: channel UV data on a UV
+		/// device, analog data on the others.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool WriteUVScanData(UVScanData uvScanData, double startTime)
+		{
+			XcaliburSpectrumPacketType packetType = XcaliburSpectrumPacketType.XMsAnalogData;
+			if (this.m_DeviceType == InstrumentType.UV)
+			{
+				packetType = XcaliburSpectrumPacketType.XChannelUvData;
+			}
+			return this.WriteScanData(startTime, packetType, uvScanData.Data, uvScanData.DataSize, null, 0);
+		}
+
+		/// <summary>
+		/// Appends one PDA scan at startTime: its values placed at wavelengths by its profile index packets.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool WritePDAScanData(PDAScanData pdaScanData, double startTime)
+		{
+			tagASR_PROF_INDEX_DATA_PKT* index = pdaScanData.Get_ASR_PROF_INDEX_DATA_PKT();
+			bool written = this.WriteScanData(startTime, XcaliburSpectrumPacketType.XPdaAsrProfileIndex, pdaScanData.Data, pdaScanData.DataSize, index, pdaScanData.ProfileIndexBlockSize);
+			// The packet block is the caller's to free.
+			Module1.delete((void*)index);
+			return written;
+		}
+
+		/// <summary>
+		/// Initializes the index of the scan after the device's last one, then writes its data.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool WriteScanData(double startTime, XcaliburSpectrumPacketType packetType, double[] data, int dataSize, tagASR_PROF_INDEX_DATA_PKT* index, int indexCount)
+		{
+			CVirtualUV* pVirtualUV = this.m_pVirtualUV;
+			if (pVirtualUV == null || data == null || !this.StartAcquiring())
+			{
+				return false;
+			}
+			Module1.ciy(pVirtualUV, Module1.cbj(this.m_pVirtualData)->LastSpectrum, XcaliburCommon.GetSpectrumTypeValue(packetType));
+			fixed (double* pData = data)
+			{
+				return Module1.CVirtualUV_WriteScanData(pVirtualUV, startTime, pData, dataSize, index, indexCount) != 0;
+			}
 		}
 
 		/// <summary>

@@ -5,7 +5,8 @@ namespace ThermoFisher.Foundation.IO
 	/// <summary>
 	/// Acquisition state of the device that a VIRawfile writes. It starts as DeviceStatusNew,
 	/// becomes DeviceStatusSetup once a file is opened and the device added, and DeviceStatusReady
-	/// once both the instrument ID and the expected run time are written.
+	/// once both the instrument ID and the expected run time are written, DeviceStatusAcquiring once
+	/// data is written and DeviceStatusFinished when the file is closed.
 	/// </summary>
 	public class VIDeviceStatus
 	{
@@ -14,6 +15,14 @@ namespace ThermoFisher.Foundation.IO
 		public VIDeviceStatus()
 		{
 			m_DeviceStatus = VirtualDeviceAcquireStatus.DeviceStatusNew;
+		}
+
+		public VirtualDeviceAcquireStatus DeviceStatus
+		{
+			get
+			{
+				return m_DeviceStatus;
+			}
 		}
 
 		public void SetDeviceStatus(VirtualDeviceAcquireStatus status)

@@ -5,6 +5,13 @@
 // file's CBaseIO. The current device (CRawfile_SetCurrentDevice) is the one that getRunheader and the
 // scan lookups use.
 using System;
+using System.Xml.Linq;
+
+internal sealed partial class RawDocument
+{
+    internal bool InfoChanged;
+}
+
 internal partial class Module1
 {
     internal static unsafe RawDocument Raw(CRawfile* p)
@@ -17,9 +24,11 @@ internal partial class Module1
         Module1.saveChanges((CBaseIO*)a0);
     }
 
+    // marks the file info changed (a1 != 0) or not, for cgs; a read-only file keeps no mark
     internal static unsafe void cey(CRawfile* a0, int a1)
     {
-        throw new NotImplementedException();
+        RawDocument raw = Module1.Raw(a0);
+        raw.InfoChanged = raw.Writable && a1 != 0;
     }
 
     internal static unsafe CVirtualMS* cgr(CRawfile* a0)
@@ -27,9 +36,16 @@ internal partial class Module1
         return Module1.getVirtualMS(a0);
     }
 
+    // a file info marked changed goes, as it is now, into the commit point (RawWriter.cs); the mark is cleared
     internal static unsafe void cgs(CRawfile* a0)
     {
-        throw new NotImplementedException();
+        RawDocument raw = Module1.Raw(a0);
+        if (raw.InfoChanged)
+        {
+            raw.Committed.Elements("FileInfo").Remove();
+            raw.Committed.AddFirst(FileInfoWrites.ToXml(raw.Info, false));
+            raw.InfoChanged = false;
+        }
     }
 
     internal static unsafe int chi(CRawfile* a0, double a1)

@@ -1,21 +1,98 @@
-// Stand-in for the missing native engine: the CVirtualUV natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
+// Stand-in for the missing native engine: the CVirtualUV natives that the managed code calls, the scan
+// writes of the UV-type devices (MSAnalog, Analog, PDA, UV). A CVirtualUV is the block of a device of a
+// raw file (CVirtualData.cs); a scan written here becomes one <Scan> of the device (RawScans.cs form):
+//   ciy                       initializes the index of the device's scan at position a1 (0-based) with
+//                             packet type a2 (a PacketType code); only the next free position counts
+//   CVirtualUV_WriteScanData  appends that scan: one segment whose peaks are the values with their
+//                             channel number 1, 2, ... as position, or with profile index records
+//                             (tagASR_PROF_INDEX_DATA_PKT, 80 bytes) each valid record's NumberOfPackets
+//                             values from DataPos on at the wavelengths WavStart + k * WavStep; Packets,
+//                             TIC, base peak, channels and wavelength range follow from those peaks.
 using System;
+using System.Globalization;
+using System.Xml.Linq;
+
+internal sealed unsafe partial class RawDevice
+{
+    /// <summary>
+    /// The scan index initialized by ciy for the next scan: its position (-1: none) and packet type.
+    /// </summary>
+    internal int UVIndexPosition = -1;
+    internal int UVIndexPacketType;
+
+    /// <summary>
+    /// Appends the scan whose index was initialized; its number, or 0 for a read-only file or no index.
+    /// </summary>
+    internal int AppendUVScan(double time, double* data, int count, byte* index, int indexCount)
+    {
+        if (!Writable || UVIndexPosition != Scans.Count || data == null)
+        {
+            return 0;
+        }
+        XElement segment = new XElement("Segment");
+        int n = index == null ? count : indexCount;
+        for (int i = 0; i < n; i++)
+        {
+            if (index == null)
+            {
+                AddPeak(segment, i + 1, data[i]);
+                continue;
+            }
+            byte* p = index + i * 80;
+            if (*(int*)p == 0)
+            {
+                continue;
+            }
+            long first = *(long*)(p + 72);
+            for (int k = 0; k < *(int*)(p + 64) && first + k < count; k++)
+            {
+                AddPeak(segment, *(double*)(p + 16) + k * *(double*)(p + 32), data[first + k]);
+            }
+        }
+        XElement e = new XElement("Scan", new XAttribute("Number", 0), new XAttribute("PacketType", UVIndexPacketType),
+            new XAttribute("StartTime", time.ToString("R", CultureInfo.InvariantCulture)), segment);
+        UVIndexPosition = -1;
+        RawScanState s = RawScanState.Build(this, ScanRecord.FromXml(e, 0.0), true);
+        int number = AppendScan(s, null);
+        s.Free();
+        return number;
+    }
+
+    private static void AddPeak(XElement segment, double position, double value)
+    {
+        segment.Add(new XElement("Peak", new XAttribute("Position", position.ToString("R", CultureInfo.InvariantCulture)),
+            new XAttribute("Intensity", value.ToString("R", CultureInfo.InvariantCulture))));
+    }
+}
+
 internal partial class Module1
 {
     internal static unsafe void ciy(CVirtualUV* a0, int a1, int a2)
     {
-        throw new NotImplementedException();
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        if (device != null)
+        {
+            device.UVIndexPosition = a1;
+            device.UVIndexPacketType = a2;
+        }
     }
 
+    // the scan number written, 0 when nothing was written (a2: a1 values; a4: a5 index records or null)
+    internal static unsafe int CVirtualUV_WriteScanData(CVirtualUV* a0, double a1, double* a2, int a3, tagASR_PROF_INDEX_DATA_PKT* a4, int a5)
+    {
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        return device == null ? 0 : device.AppendUVScan(a1, a2, a3, (byte*)a4, a5);
+    }
+
+    // assignment: the device a0 gets a copy of a1's data
     internal static unsafe void cjc(CVirtualUV* a0, CVirtualUV* a1)
     {
-        throw new NotImplementedException();
+        Module1.cil((CVirtualData*)a0, (CVirtualData*)a1);
     }
 
+    // destructor: every CVirtualUV is a device of a raw file, freed with the file (RawDocument.Destroy)
     internal static unsafe void CVirtualUV_Destroy(CVirtualUV* a0)
     {
-        throw new NotImplementedException();
     }
 
     internal static unsafe _fi_uv_scan_index* CVirtualUV_GetScanIndex(CVirtualUV* a0, int a1)
