@@ -3,8 +3,9 @@ using System.IO;
 using ThermoFisher.Foundation.IO;
 
 /// <summary>
-/// Opens a raw file (the first argument, or example.raw next to the program), lists its devices and
-/// prints the first MS device's run header and the sample name.
+/// Opens a raw file (the first argument, or example.raw next to the program) and prints its devices,
+/// run header, scans, filtered scans, an average, the TIC, logs and sample name; then reads the example
+/// results, XQN and calibration files, and exports two scans into a new raw file.
 /// </summary>
 internal static class Program
 {

@@ -1,5 +1,4 @@
 // Stand-in for the missing native engine: the CBaseIO natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
 // A CBaseIO is the block of a document object (a CRawfile is one): its first int is an id into
 // NativeObjects whose state implements IBaseIOState. The block also serves as the document's
 // preference interface (IPreference*), which gives the format version.
@@ -46,7 +45,7 @@ internal partial class Module1
             }
             return;
         }
-        throw new NotImplementedException();
+        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
     }
 
     internal static unsafe IPreference* BaseIOToIPreference(CBaseIO* a0)
@@ -61,7 +60,7 @@ internal partial class Module1
         {
             return Module1.InstMethod_Header(method);
         }
-        throw new NotImplementedException();
+        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
     }
 
     internal static unsafe void bvg(CBaseIO* a0)
@@ -96,7 +95,7 @@ internal partial class Module1
         {
             return Module1.InstMethod_SaveToDisk(method);
         }
-        throw new NotImplementedException();
+        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
     }
 
     internal static unsafe uint getLastErrorCode(CBaseIO* a0)
@@ -137,7 +136,7 @@ internal partial class Module1
             }
             return;
         }
-        throw new NotImplementedException();
+        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
     }
 
     internal static unsafe void setLastErrorCode(CBaseIO* a0, uint a1, uint a2, uint a3)

@@ -1,6 +1,5 @@
 // Stand-in for the missing native engine: the CRawScan natives that the managed code calls.
 // A CRawScan's state is a RawScanState (RawScans.cs documents the scans and their records).
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
 using System;
 internal partial class Module1
 {

@@ -1,5 +1,4 @@
 // Stand-in for the missing native engine: the CRawfile natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
 // A CRawfile is a small native block whose first int is an id into NativeObjects; its state is the
 // RawDocument read from the file (RawDocument.cs documents the XML). The same block serves as the
 // file's CBaseIO. The current device (CRawfile_SetCurrentDevice) is the one that getRunheader and the

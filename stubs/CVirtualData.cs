@@ -1,5 +1,4 @@
 // Stand-in for the missing native engine: the CVirtualData natives that the managed code calls.
-// A body that still throws NotImplementedException belongs to a job issue that is not done yet.
 // A device block's first int is an id into NativeObjects whose state is the RawDevice (RawDocument.cs);
 // the same block serves as CVirtualMS, CVirtualUV and CVirtualStatus.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the missing native engine: native types that the managed code only passes by pointer.
-// Generated shapes; layouts that the code reads by offset live in the object families' own files.
+// Types whose layout the code reads by offset live in their object families' own files.
 using System.Runtime.CompilerServices;
 using Microsoft.VisualC;
 [NativeCppClass]
