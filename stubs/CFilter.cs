@@ -24,14 +24,7 @@ internal partial class Module1
 
     internal static unsafe void CFilter_SetActivationOptions(CFilter* a0, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
     {
-        FilterRecord f = FilterOf(a0);
-        int[] settings = { a1, a3, a5, a7, a9 };
-        double[] values = { a2, a4, a6, a8, a10 };
-        for (int i = 0; i < 5; i++)
-        {
-            f.Settings[EventFields.ECD + i] = settings[i];
-            f.Values[EventFields.ECDValue + i] = values[i];
-        }
+        Module1.SetActivationOptions(FilterOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
     }
 
     // accurate mass, mass precision, mass resolution, meta filters, scan type index, name, locale,
@@ -51,16 +44,13 @@ internal partial class Module1
 
     internal static unsafe void CFilter_SetMassRanges(CFilter* a0, int a1, double* a2, double* a3)
     {
-        FilterOf(a0).MassRanges = EventFields.Ranges(a1, a2, a3);
+        Module1.SetMassRanges(FilterOf(a0), a1, a2, a3);
     }
 
     // dependent, wideband, corona, turbo scan, lock, ultra, enhanced, photo ionization, detector, detector value
     internal static unsafe void CFilter_SetOptions(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
     {
-        FilterRecord f = FilterOf(a0);
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
-        Array.Copy(settings, 0, f.Settings, EventFields.Dependent, settings.Length);
-        f.Values[EventFields.DetectorValue] = a10;
+        Module1.SetOptions(FilterOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
     }
 
     // masses, energies, packed energy flags, range validity, first and last masses
@@ -84,8 +74,7 @@ internal partial class Module1
     // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
     internal static unsafe void CFilter_SetScanType(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
     {
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
-        Array.Copy(settings, 0, FilterOf(a0).Settings, EventFields.MassAnalyzer, settings.Length);
+        Module1.SetScanType(FilterOf(a0), a1, a2, a3, a4, a5, a6, a7, a8);
     }
 
     // option, value type, multiplex, parameters A, B, F, R, V, value count, values, valid flags

@@ -143,14 +143,7 @@ internal partial class Module1
 
     internal static unsafe void CScanEvent_SetActivationOptions(CScanEvent* a0, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
     {
-        EventRecord e = ScanEventOf(a0);
-        int[] settings = { a1, a3, a5, a7, a9 };
-        double[] values = { a2, a4, a6, a8, a10 };
-        for (int i = 0; i < 5; i++)
-        {
-            e.Settings[EventFields.ECD + i] = settings[i];
-            e.Values[EventFields.ECDValue + i] = values[i];
-        }
+        Module1.SetActivationOptions(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
     }
 
     // valid, custom, accurate mass, scan type index, name, calibrator count, calibrators
@@ -167,15 +160,12 @@ internal partial class Module1
 
     internal static unsafe void CScanEvent_SetMassRanges(CScanEvent* a0, int a1, double* a2, double* a3)
     {
-        ScanEventOf(a0).MassRanges = EventFields.Ranges(a1, a2, a3);
+        Module1.SetMassRanges(ScanEventOf(a0), a1, a2, a3);
     }
 
     internal static unsafe void CScanEvent_SetOptions(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
     {
-        EventRecord e = ScanEventOf(a0);
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
-        Array.Copy(settings, 0, e.Settings, EventFields.Dependent, settings.Length);
-        e.Values[EventFields.DetectorValue] = a10;
+        Module1.SetOptions(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
     }
 
     internal static unsafe void CScanEvent_SetPrecursors(CScanEvent* a0, int a1, double* a2, double* a3, uint* a4, double* a5, int* a6, double* a7, double* a8)
@@ -198,8 +188,7 @@ internal partial class Module1
 
     internal static unsafe void CScanEvent_SetScanType(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
     {
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
-        Array.Copy(settings, 0, ScanEventOf(a0).Settings, EventFields.MassAnalyzer, settings.Length);
+        Module1.SetScanType(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8);
     }
 
     internal static unsafe void CScanEvent_SetSourceFragmentation(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10)
@@ -215,4 +204,35 @@ internal partial class Module1
         ScanEventOf(a0).SfMassRanges = EventFields.Ranges(a1, a2, a3);
     }
 
+
+    internal static unsafe void SetActivationOptions(EventFields e, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
+    {
+        int[] settings = { a1, a3, a5, a7, a9 };
+        double[] values = { a2, a4, a6, a8, a10 };
+        for (int i = 0; i < 5; i++)
+        {
+            e.Settings[EventFields.ECD + i] = settings[i];
+            e.Values[EventFields.ECDValue + i] = values[i];
+        }
+    }
+
+    // dependent, wideband, corona, turbo scan, lock, ultra, enhanced, photo ionization, detector, detector value
+    internal static unsafe void SetOptions(EventFields e, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
+    {
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
+        Array.Copy(settings, 0, e.Settings, EventFields.Dependent, settings.Length);
+        e.Values[EventFields.DetectorValue] = a10;
+    }
+
+    // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
+    internal static unsafe void SetScanType(EventFields e, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
+    {
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        Array.Copy(settings, 0, e.Settings, EventFields.MassAnalyzer, settings.Length);
+    }
+
+    internal static unsafe void SetMassRanges(EventFields e, int a1, double* a2, double* a3)
+    {
+        e.MassRanges = EventFields.Ranges(a1, a2, a3);
+    }
 }
