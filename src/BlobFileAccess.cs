@@ -6,18 +6,11 @@ namespace ThermoFisher.Foundation.IO
     /// </summary>
     public class BlobFileAccess
     {
-        private string m_tempBlobPath;
-
-        public BlobFileAccess()
-        {
-            m_tempBlobPath = null;
-        }
-
         public string TempBlobPath
         {
             get
             {
-                return m_tempBlobPath;
+                return null;
             }
         }
     }

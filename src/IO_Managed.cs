@@ -2094,16 +2094,7 @@ namespace ThermoFisher.Foundation.IO
 				// The managed type is cast to the native enum by numeric value.
 				Module1.cbc(dataItem, (eGenericDataTypes)type);
 				Module1.cbd(dataItem, (uint)stringLengthOrPrecision);
-				int scientificFlag;
-				if (!isScientificNotation)
-				{
-					scientificFlag = 0;
-				}
-				else
-				{
-					scientificFlag = 1;
-				}
-				Module1.ckk(dataItem, scientificFlag);
+				Module1.ckk(dataItem, isScientificNotation ? 1 : 0);
 			}
 		}
 

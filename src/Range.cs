@@ -25,10 +25,6 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return low;
 			}
-			set
-			{
-				low = value;
-			}
 		}
 
 		public double High
@@ -36,10 +32,6 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				return high;
-			}
-			set
-			{
-				high = value;
 			}
 		}
 	}

@@ -1,5 +1,3 @@
-using System;
-
 namespace ThermoFisher.Foundation.IO
 {
 	/// <summary>

@@ -28,28 +28,7 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe SpecList(RawFile rawfile, int requestedStartScan, int requestedEndScan, ScanFilter filter, [MarshalAs(UnmanagedType.U1)] bool average, [MarshalAs(UnmanagedType.U1)] bool forceAllToSameType, [MarshalAs(UnmanagedType.U1)] bool includeReference, [MarshalAs(UnmanagedType.U1)] bool validateSegmentMassRanges)
 		{
 			pSpecList = NewCspecList();
-			CFilter* ptr = (CFilter*)Module1.@new(456u);
-			bool flag = false;
-			CFilter* masterFilter;
-			try
-			{
-				if (ptr != null)
-				{
-					masterFilter = Module1.chf(ptr);
-				}
-				else
-				{
-					masterFilter = null;
-				}
-				flag = true;
-			}
-			finally
-			{
-				if (!flag)
-				{
-					Module1.delete(ptr);
-				}
-			}
+			CFilter* masterFilter = Module1.chf((CFilter*)Module1.@new(456u));
 			filter.ToCFilter(masterFilter);
 			scansetstatus = Module1.CspecList_Build(pSpecList, rawfile.m_pRawfile, requestedStartScan, requestedEndScan, masterFilter, average ? 1 : 0, forceAllToSameType ? 1 : 0, includeReference ? 1 : 0, validateSegmentMassRanges ? 1 : 0) != 0;
 		}

@@ -19,6 +19,15 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe SpecListAverager()
 		{
+			pSpecListAverager = NewCspecListAverager();
+		}
+
+		/// <summary>
+		/// Allocates and constructs an empty native averager; the raw block is freed only if the
+		/// construction throws.
+		/// </summary>
+		internal static unsafe CspecListAverager* NewCspecListAverager()
+		{
 			CspecListAverager* ptr = (CspecListAverager*)Module1.@new((uint)sizeof(CspecListAverager));
 			bool flag = false;
 			CspecListAverager* result;
@@ -41,7 +50,7 @@ namespace ThermoFisher.Foundation.IO
 					Module1.delete(ptr);
 				}
 			}
-			pSpecListAverager = result;
+			return result;
 		}
 
 		/// <summary>

@@ -52,18 +52,9 @@ namespace ThermoFisher.Foundation.IO
 			}
 		}
 
-		private unsafe void FinalizeNative()
+		private void FinalizeNative()
 		{
-			CVirtualUV* pVirtualUv = this.m_pVirtualUv;
-			if (pVirtualUv != null)
-			{
-				if (this.virtualUvCreated)
-				{
-					Module1.CVirtualUV_Destroy(pVirtualUv);
-					Module1.delete((void*)pVirtualUv);
-				}
-				this.m_pVirtualUv = null;
-			}
+			DisposeNative();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

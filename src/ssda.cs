@@ -1356,37 +1356,6 @@ namespace ThermoFisher.Foundation.IO
 		}
 
 		/// <summary>
-		/// Builds a new, empty native spec list averager.
-		/// </summary>
-		/// <returns>The averager; free it with TakeAverageScan</returns>
-		private unsafe CspecListAverager* CreateAverager()
-		{
-			CspecListAverager* pNativeMemoryRequested = (CspecListAverager*)Module1.@new((uint)sizeof(CspecListAverager));
-			bool gcFlag = false;
-			CspecListAverager* result;
-			try
-			{
-				if (pNativeMemoryRequested != null)
-				{
-					result = Module1.CspecListAverager_Construct(pNativeMemoryRequested);
-				}
-				else
-				{
-					result = null;
-				}
-				gcFlag = true;
-			}
-			finally
-			{
-				if (!gcFlag)
-				{
-					Module1.delete((void*)pNativeMemoryRequested);
-				}
-			}
-			return result;
-		}
-
-		/// <summary>
 		/// Adds the scans of a retention time range that pass the scan filter to an averager.
 		/// </summary>
 		/// <param name="pSpecListAverager">The averager to add the scans to</param>
@@ -1435,7 +1404,7 @@ namespace ThermoFisher.Foundation.IO
 		/// <returns>The averaged foreground scan, or null if no scan matched</returns>
 		private unsafe CRawScan* GetForeGroundAvgScan(double startTime, double endTime)
 		{
-			CspecListAverager* pSpecListAverager = CreateAverager();
+			CspecListAverager* pSpecListAverager = SpecListAverager.NewCspecListAverager();
 			AddTimeRange(pSpecListAverager, startTime, endTime);
 			return TakeAverageScan(pSpecListAverager);
 		}
@@ -1449,7 +1418,7 @@ namespace ThermoFisher.Foundation.IO
 		/// <returns>The averaged background scan, or null if no range is selected or no scan matched</returns>
 		private unsafe CRawScan* GetBackGroundAverageScan(SubtractionSettings backSettings, CRawScan* pForeGroundScan)
 		{
-			CspecListAverager* pSpecListAverager = CreateAverager();
+			CspecListAverager* pSpecListAverager = SpecListAverager.NewCspecListAverager();
 			if (backSettings.SelectedRange1)
 			{
 				AddTimeRange(pSpecListAverager, backSettings.Range1StartTime, backSettings.Range1EndTime);

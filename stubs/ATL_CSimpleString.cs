@@ -1,9 +1,7 @@
 // Stand-in for the ATL CSimpleString, the base of CString (ATL_CString.cs): the same 4-byte block whose
 // one int points to the zero-terminated UTF-16 text.
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
 
 namespace ATL
 {

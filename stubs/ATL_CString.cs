@@ -4,7 +4,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
 
 namespace ATL
 {
@@ -27,15 +26,8 @@ internal partial class Module1
     /// <summary>Sets a CString to a copy of the text (its old buffer is freed).</summary>
     internal static unsafe void CString_SetText(ATL.CString* s, string text)
     {
-        text = text ?? string.Empty;
-        char* buffer = (char*)Module1.@new((uint)(text.Length + 1) * 2u);
-        for (int i = 0; i < text.Length; i++)
-        {
-            buffer[i] = text[i];
-        }
-        buffer[text.Length] = '\0';
         int old = s->pszData;
-        s->pszData = (int)(long)buffer;
+        s->pszData = (int)(long)NativeObjects.Copy(text);
         Module1.delete((uint)old);
     }
 

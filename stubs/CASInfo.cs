@@ -5,8 +5,6 @@
 //   <AutoSampler TrayIndex="1" VialIndex="7" VialsPerTray="96" VialsPerTrayX="12" VialsPerTrayY="8"
 //                TrayShape="0" TrayName="Tray A" />
 // The numbers are in the order CASInfo_GetNumbers hands them out.
-using System;
-using System.Globalization;
 using System.Xml.Linq;
 
 /// <summary>
@@ -35,7 +33,7 @@ internal sealed class ASInfoState
         XElement e = new XElement("AutoSampler");
         for (int i = 0; i < NumberNames.Length; i++)
         {
-            e.SetAttributeValue(NumberNames[i], Numbers[i].ToString(CultureInfo.InvariantCulture));
+            e.SetAttributeValue(NumberNames[i], XmlValues.Num(Numbers[i]));
         }
         e.SetAttributeValue("TrayName", TrayName);
         return e;
@@ -83,5 +81,4 @@ internal partial class Module1
     {
         NativeObjects.Get<ASInfoState>(a0).TrayName = NativeObjects.Text(a1);
     }
-
 }

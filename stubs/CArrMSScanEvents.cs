@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CArrMSScanEvents natives that the managed code calls.
 // A CArrMSScanEvents is a block whose first int is the id of an EventSegment (RawEvents.cs), one
 // segment of a scan-event table, handed out by ckq and owned by the table.
-using System;
 internal partial class Module1
 {
     // the number of events in the segment (0 for null)
@@ -21,5 +20,4 @@ internal partial class Module1
         }
         return segment.Table.EventBlock(segment.Events[a1]);
     }
-
 }

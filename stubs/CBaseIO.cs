@@ -23,29 +23,53 @@ internal partial class Module1
         return NativeObjects.Get<IBaseIOState>(p);
     }
 
-    // roll back to the last commit point; a null object or a read-only raw file has nothing to undo
+    // roll back to the last commit point; a null object has nothing to undo
     internal static unsafe void abortChanges(CBaseIO* a0)
     {
-        if (a0 == null)
+        if (a0 != null)
         {
-            return;
+            Module1.EndChanges(a0, false);
         }
+    }
+
+    // commit the changes (or roll them back to the last commit point); a read-only raw file has none
+    private static unsafe void EndChanges(CBaseIO* a0, bool commit)
+    {
         InstMethodState method = Module1.InstMethodOf(a0);
         if (method != null)
         {
-            Module1.InstMethod_AbortChanges(method);
-            return;
-        }
-        RawDocument raw = NativeObjects.Get<RawDocument>(a0);
-        if (raw != null)
-        {
-            if (raw.Writable)
+            if (commit)
             {
-                raw.Abort();
+                Module1.InstMethod_SaveChanges(method);
+            }
+            else
+            {
+                Module1.InstMethod_AbortChanges(method);
             }
             return;
         }
-        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
+        // a raw file (RawWriter.cs): the document as it is becomes the commit point, or goes back to it
+        RawDocument raw = NativeObjects.Get<RawDocument>(a0);
+        if (raw == null)
+        {
+            throw NotThisDocument();
+        }
+        if (raw.Writable)
+        {
+            if (commit)
+            {
+                raw.Commit();
+            }
+            else
+            {
+                raw.Abort();
+            }
+        }
+    }
+
+    private static ArgumentException NotThisDocument()
+    {
+        return new ArgumentException("not a document of the stand-in that has this operation", "a0");
     }
 
     internal static unsafe IPreference* BaseIOToIPreference(CBaseIO* a0)
@@ -60,7 +84,7 @@ internal partial class Module1
         {
             return Module1.InstMethod_Header(method);
         }
-        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
+        throw NotThisDocument();
     }
 
     internal static unsafe void bvg(CBaseIO* a0)
@@ -95,7 +119,7 @@ internal partial class Module1
         {
             return Module1.InstMethod_SaveToDisk(method);
         }
-        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
+        throw NotThisDocument();
     }
 
     internal static unsafe uint getLastErrorCode(CBaseIO* a0)
@@ -120,23 +144,7 @@ internal partial class Module1
 
     internal static unsafe void saveChanges(CBaseIO* a0)
     {
-        InstMethodState method = Module1.InstMethodOf(a0);
-        if (method != null)
-        {
-            Module1.InstMethod_SaveChanges(method);
-            return;
-        }
-        // a raw file (RawWriter.cs): the document as it is becomes the commit point
-        RawDocument raw = NativeObjects.Get<RawDocument>(a0);
-        if (raw != null)
-        {
-            if (raw.Writable)
-            {
-                raw.Commit();
-            }
-            return;
-        }
-        throw new ArgumentException("not a document of the stand-in that has this operation", "a0");
+        Module1.EndChanges(a0, true);
     }
 
     internal static unsafe void setLastErrorCode(CBaseIO* a0, uint a1, uint a2, uint a3)
@@ -144,5 +152,4 @@ internal partial class Module1
         // facility (12 bits), severity (2 bits) and code (16 bits) put together as ErrorCode splits them
         Module1.BaseIO(a0).LastErrorCode = (a2 << 30) | ((a1 & 0xfffu) << 16) | (a3 & 0xffffu);
     }
-
 }

@@ -1,17 +1,12 @@
 // Stand-in for the missing native engine: the CBracket natives that the managed code calls.
 // A bracket is a <Bracket> element of an XQN file (form in XqnDocuments.cs); its block is a QuanNode
 // block. The bracket's rows and components are its quan file, so its quan file is the same block.
-using System;
-using System.Xml.Linq;
 internal partial class Module1
 {
     // the bracket's method; a bracket without one has an empty method (no reports)
     internal static unsafe CProcMethod* CBracket_GetProcMethod(CBracket* a0)
     {
-        QuanNode node = QuanDocuments.Node(a0);
-        return (CProcMethod*)node.Owned("ProcessingMethod",
-            () => (IntPtr)QuanDocuments.FromXml(node.Element.Element("ProcessingMethod") ?? new XElement("ProcessingMethod")),
-            block => QuanDocuments.Release((void*)block));
+        return QuanDocuments.Method(a0);
     }
 
     internal static unsafe CQuanFile* CBracket_GetQuanFile(CBracket* a0)

@@ -2,7 +2,6 @@
 // Calibration data is a <CalibrationData Component> element of a calibration file (form in
 // XqnDocuments.cs); its replicates and target ion ratios are QuanNode blocks of its <Replicate> and
 // <TargetIonRatio> elements.
-using System;
 internal partial class Module1
 {
     internal static unsafe char* CCalibrationData_GetComponentName(CCalibrationData* a0)

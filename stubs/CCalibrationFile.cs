@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CCalibrationFile natives that the managed code calls.
 // A calibration file is the XML document <CalibrationFile> (form in XqnDocuments.cs); its block is a
 // QuanNode block that owns its header and the blocks of its <CalibrationData> elements.
-using System;
 internal partial class Module1
 {
     internal static unsafe CCalibrationData* CCalibrationFile_GetCalibrationData(CCalibrationFile* a0, int a1)

@@ -1,20 +1,10 @@
 // Stand-in for the missing native engine: the CComponentIO natives that the managed code calls.
 // A component is the XML element <ComponentSettings> (form in QuanDocuments.cs) of a processing method
 // or of another document; its identification settings are the attributes of its <Identification>.
-using System;
 using System.Xml.Linq;
 using ThermoFisher.Foundation.IO;
 internal partial class Module1
 {
-    /// <summary>
-    /// A component block for a ComponentSettings element of another document; release it with
-    /// QuanDocuments.Release.
-    /// </summary>
-    internal static unsafe CComponentIO* CComponentIO_FromXml(XElement e)
-    {
-        return (CComponentIO*)QuanDocuments.FromXml(e);
-    }
-
     private static unsafe XElement Identification(CComponentIO* a0)
     {
         return QuanDocuments.Part(QuanDocuments.Element(a0), "Identification");

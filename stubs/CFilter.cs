@@ -3,8 +3,6 @@
 // FilterRecord (RawEvents.cs, which also gives the rule a scan event is matched by). ScanFilter.ToCFilter
 // fills it through the Set natives; CFilter_Matches tests a scan of a file's current device against it.
 using System;
-using System.Collections.Generic;
-using ThermoFisher.Foundation.IO;
 internal partial class Module1
 {
     internal static unsafe FilterRecord FilterOf(CFilter* p)
@@ -28,18 +26,14 @@ internal partial class Module1
     }
 
     // accurate mass, mass precision, mass resolution, meta filters, scan type index, name, locale,
-    // compensation voltage count, compensation voltages
+    // compensation voltage count, compensation voltages (what the match rule does not compare is not kept)
     internal static unsafe void CFilter_SetFilterInfo(CFilter* a0, int a1, int a2, double a3, uint a4, int a5, char* a6, char* a7, int a8, double* a9)
     {
         FilterRecord f = FilterOf(a0);
         f.Settings[EventFields.AccurateMass] = a1;
         f.MassPrecision = a2;
-        f.MassResolution = a3;
-        f.MetaFilters = a4;
         f.Settings[EventFields.ScanTypeIndex] = a5;
         f.Name = NativeObjects.Text(a6);
-        f.LocaleName = NativeObjects.Text(a7);
-        f.CompensationVoltages = a9 == null ? new double[0] : EventFields.Doubles(a8, a9);
     }
 
     internal static unsafe void CFilter_SetMassRanges(CFilter* a0, int a1, double* a2, double* a3)
@@ -56,19 +50,7 @@ internal partial class Module1
     // masses, energies, packed energy flags, range validity, first and last masses
     internal static unsafe void CFilter_SetPrecursors(CFilter* a0, int a1, double* a2, double* a3, uint* a4, int* a5, double* a6, double* a7)
     {
-        List<PrecursorRecord> list = new List<PrecursorRecord>();
-        for (int i = 0; i < a1; i++)
-        {
-            PrecursorRecord p = new PrecursorRecord();
-            p.Mass = a2[i];
-            p.Energy = a3[i];
-            p.EnergyValidEx = a4[i];
-            p.RangeValidity = a5[i] < 0 ? -1 : (a5[i] != 0 ? 1 : 0);
-            p.FirstMass = a6[i];
-            p.LastMass = a7[i];
-            list.Add(p);
-        }
-        FilterOf(a0).Precursors = list;
+        Module1.SetPrecursors(FilterOf(a0), a1, a2, a3, a4, null, a5, a6, a7);
     }
 
     // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
@@ -81,9 +63,7 @@ internal partial class Module1
     internal static unsafe void CFilter_SetSourceFragmentation(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10, int* a11)
     {
         FilterRecord f = FilterOf(a0);
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
-        Array.Copy(settings, 0, f.Settings, EventFields.SfOption, settings.Length);
-        f.SfValues = EventFields.Doubles(a9, a10);
+        Module1.SetSourceFragmentation(f, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
         f.SfValid = new int[f.SfValues.Length];
         for (int i = 0; i < f.SfValid.Length; i++)
         {
@@ -145,5 +125,4 @@ internal partial class Module1
         RawDocument raw = Module1.Raw(a1);
         return raw != null && RawEvents.ScanMatches(raw.Current, a2, FilterOf(a0)) ? 1 : 0;
     }
-
 }

@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CFindCandidate natives that the managed code calls.
 // A find candidate is a <FindCandidate Area EndRT ForwardFit FoundRT Height Match ReverseFit StartRT/>
 // element of a <Peak> (QuanDocuments.cs).
-using System;
 internal partial class Module1
 {
     // forward fit

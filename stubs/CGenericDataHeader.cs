@@ -8,7 +8,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 76)]
@@ -98,21 +97,7 @@ internal partial class Module1
     // byte offset of field a1 in a record; -1 for an index out of range or after a field of unknown size
     internal static unsafe int ckg(CGenericDataHeader* a0, int a1)
     {
-        if (a1 < 0 || a1 >= a0->Count)
-        {
-            return -1;
-        }
-        int offset = 0;
-        for (int i = 0; i < a1; i++)
-        {
-            int size = Module1.ckj(Module1.clr(a0, i));
-            if (size < 0)
-            {
-                return -1;
-            }
-            offset += size;
-        }
-        return offset;
+        return a1 < 0 || a1 >= a0->Count ? -1 : Module1.FieldsSize(a0, a1);
     }
 
     // assignment: a0 becomes a copy of a1 (labels copied)
@@ -126,7 +111,6 @@ internal partial class Module1
         Module1.cbf(a0, a1->Count);
         for (int i = 0; i < a1->Count; i++)
         {
-            Module1.cba(Module1.clr(a0, i));
             Module1.ckl(Module1.clr(a0, i), Module1.clr(a1, i));
         }
     }
@@ -134,8 +118,14 @@ internal partial class Module1
     // record size: the sum of the field sizes, or -1 if one is unknown
     internal static unsafe int clq(CGenericDataHeader* a0)
     {
+        return Module1.FieldsSize(a0, a0->Count);
+    }
+
+    // the bytes the first n fields take in a record, or -1 if one of them is of unknown size
+    private static unsafe int FieldsSize(CGenericDataHeader* a0, int n)
+    {
         int total = 0;
-        for (int i = 0; i < a0->Count; i++)
+        for (int i = 0; i < n; i++)
         {
             int size = Module1.ckj(Module1.clr(a0, i));
             if (size < 0)
@@ -157,5 +147,4 @@ internal partial class Module1
     {
         return Module1.cbf(a0);
     }
-
 }

@@ -6,10 +6,8 @@
 // A field's size in a record (ckj): none 0; char, uchar and the three boolean kinds 1; short and ushort 2;
 // int, uint and float 4; double 8; an 8-bit string its length in bytes; a wide string twice its length
 // (the length counts characters, the terminating zero included); an unknown type -1.
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 40)]
@@ -64,8 +62,7 @@ internal partial class Module1
 
     private static unsafe void SetItemLabel(CGenericDataItem* item, string label)
     {
-        Module1.delete((void*)item->Label);
-        item->Label = 0;
+        Module1.cba(item);
         if (!string.IsNullOrEmpty(label))
         {
             char* buffer = (char*)Module1.@new((uint)(label.Length + 1) * 2u);
@@ -182,5 +179,4 @@ internal partial class Module1
     {
         return Module1.ckk(a0);
     }
-
 }

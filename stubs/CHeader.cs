@@ -14,7 +14,6 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using Microsoft.VisualC;
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Pack = 4)]

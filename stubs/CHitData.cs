@@ -2,7 +2,6 @@
 // A library search hit is a <Hit> element of a qual <Peak> (form in QuanDocuments.cs). Its spectrum
 // (Peak::CPeak::GetMassSpectrum) is the hit block itself, read as its <Point> elements; its synonyms are
 // blocks of its <Synonym> elements; its structure is a block HitDataPtr builds (HitDataPtr.cs).
-using System;
 internal partial class Module1
 {
     internal static unsafe int CHitData_GetCASNumber(CHitData* a0)

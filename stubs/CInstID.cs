@@ -40,6 +40,19 @@ internal sealed class InstIdState
         return s;
     }
 
+    internal XElement ToXml()
+    {
+        XElement e = new XElement("InstID", new XAttribute("Valid", XmlValues.Num(Valid)),
+            new XAttribute("AbsorbanceUnits", Enum.IsDefined(typeof(ThermoFisher.Foundation.IO.AbsorbanceUnit), AbsorbanceUnits)
+                ? ((ThermoFisher.Foundation.IO.AbsorbanceUnit)AbsorbanceUnits).ToString()
+                : XmlValues.Num(AbsorbanceUnits)));
+        foreach (string label in ChannelLabels)
+        {
+            e.Add(new XElement("ChannelLabel", label));
+        }
+        return e;
+    }
+
     internal void CopyFrom(InstIdState source)
     {
         ChannelLabels.Clear();
@@ -148,5 +161,4 @@ internal partial class Module1
     {
         return InstId(a0).ChannelLabels.Count;
     }
-
 }

@@ -10,7 +10,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using Microsoft.VisualC;
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]

@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CIonRatioTable natives that the managed code calls.
 // An ion ratio table is a <TargetIonRatio Amounts DateTime Id LogOn RawFile/> element of a calibration
 // file's <CalibrationData> (form in XqnDocuments.cs).
-using System;
 internal partial class Module1
 {
     internal static unsafe int CIonRatioTable_GetAmountCount(CIonRatioTable* a0)

@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CLevel natives that the managed code calls.
 // A calibration level is a <Level Name Amount> element of a <ComponentSettings> (QuanDocuments.cs); its
 // replicates are QuanNode blocks of its <Replicate> elements.
-using System;
 internal partial class Module1
 {
     internal static unsafe double CLevel_GetAmount(CLevel* a0)

@@ -2,7 +2,6 @@
 // A CMSScanEvents is a block (76 bytes when the managed code allocates it) whose first int is the id
 // of a RawEventTable (RawEvents.cs): segments of scan events. A device's table is owned by the device
 // (cdu); one built by cje is owned by its caller and freed by cds and delete.
-using System;
 internal partial class Module1
 {
     // destructor (the memory is freed by delete): frees the segment and event blocks handed out
@@ -78,5 +77,4 @@ internal partial class Module1
     {
         Module1.cds(a0);
     }
-
 }

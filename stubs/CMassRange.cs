@@ -1,6 +1,5 @@
 // Stand-in for the missing native engine: the CMassRange natives that the managed code calls.
 // A mass range is a <Range Min Max/> element of a component's identification (QuanDocuments.cs).
-using System;
 internal partial class Module1
 {
     // low end

@@ -1,13 +1,12 @@
 // Stand-in for the missing native engine: CMethodStg, the instrument-method storage embedded in a
 // document (a raw file's methods). It is a storage in the form of IStorage.cs: one sub-storage per
-// device method. A CMethodStg is a native block: +0 an id into NativeObjects (state: MethodStgState),
-// +4 the CMethodInformation that getMethodInformation hands out, filled by
+// device method. A CMethodStg is a native block: +0 an id into NativeObjects (state: its storage
+// element), +4 the CMethodInformation that getMethodInformation hands out, filled by
 // readInstrumentMethodInformation. Build one with CMethodStg_FromXml from the document's <Storage>.
-using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using Microsoft.VisualC;
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential)]
@@ -15,14 +14,6 @@ public partial struct CMethodStg
 {
     internal int id;
     internal CMethodInformation information;
-}
-
-/// <summary>
-/// The state of a native method storage: its storage element.
-/// </summary>
-internal sealed class MethodStgState
-{
-    internal XElement Storage;
 }
 
 internal partial class Module1
@@ -33,15 +24,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CMethodStg* CMethodStg_FromXml(XElement storage)
     {
-        MethodStgState s = new MethodStgState();
-        s.Storage = storage ?? new XElement(StorageFile.StorageElement);
-        return (CMethodStg*)NativeObjects.New(s, (uint)sizeof(CMethodStg));
+        return (CMethodStg*)NativeObjects.New(storage ?? new XElement(StorageFile.StorageElement), (uint)sizeof(CMethodStg));
     }
 
     internal static unsafe void CMethodStg_Delete(CMethodStg* a0)
     {
-        NativeObjects.Detach(a0);
-        Module1.delete(a0);
+        NativeObjects.Free(a0);
     }
 
     /// <summary>The directory of methods, as last read by readInstrumentMethodInformation.</summary>
@@ -53,12 +41,6 @@ internal partial class Module1
     /// <summary>Reads the directory of methods: one per device sub-storage.</summary>
     internal static unsafe void readInstrumentMethodInformation(CMethodStg* a0)
     {
-        MethodStgState s = NativeObjects.Get<MethodStgState>(a0);
-        int count = 0;
-        foreach (XElement device in s.Storage.Elements(StorageFile.StorageElement))
-        {
-            count++;
-        }
-        a0->information.InstrumentMethodCount = count;
+        a0->information.InstrumentMethodCount = NativeObjects.Get<XElement>(a0).Elements(StorageFile.StorageElement).Count();
     }
 }

@@ -7,14 +7,6 @@ using System.Xml.Linq;
 using ThermoFisher.Foundation.IO;
 internal partial class Module1
 {
-    /// <summary>
-    /// A peak block for a Peak element of another document; release it with QuanDocuments.Release.
-    /// </summary>
-    internal static unsafe CPeak* CPeak_FromXml(XElement e)
-    {
-        return (CPeak*)QuanDocuments.FromXml(e);
-    }
-
     internal static unsafe double CPeak_GetAmountHigh(CPeak* a0)
     {
         return QuanDocuments.Number(a0, "AmountHigh");

@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CQualifierIon natives that the managed code calls.
 // An ion-ratio qualifier ion is a <QualifierIon AbsoluteWindow TargetRatioPercent PassedCoelution
 // PassedRatio PeakFound/> element of a <Peak> (QuanDocuments.cs).
-using System;
 internal partial class Module1
 {
     // peak found

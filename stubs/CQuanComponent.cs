@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CQuanComponent natives that the managed code calls.
 // A quan component is a <Component> element of a bracket (form in XqnDocuments.cs); its block is a
 // QuanNode block that owns the blocks of its row results and component settings.
-using System;
 using System.Xml.Linq;
 internal partial class Module1
 {
@@ -14,11 +13,7 @@ internal partial class Module1
     internal static unsafe CQuanResultsRow* CQuanComponent_GetQuanResultsRow(CQuanComponent* a0, int a1)
     {
         QuanNode node = QuanDocuments.Node(a0);
-        return (CQuanResultsRow*)node.Owned("RowResult " + a1, () =>
-        {
-            XElement rowResult = XqnDocuments.RowResult(node.Element, a1);
-            return rowResult == null ? IntPtr.Zero : (IntPtr)QuanDocuments.FromXml(rowResult);
-        }, block => QuanDocuments.Release((void*)block));
+        return (CQuanResultsRow*)node.OwnedNode("RowResult " + a1, XqnDocuments.RowResult(node.Element, a1));
     }
 
     // the settings of the component in the row for the peak type (-1 selected, 0 method, 1 user,
@@ -30,7 +25,6 @@ internal partial class Module1
         XElement settings = integration == null ? null : integration.Element("ComponentSettings");
         string key = settings == null ? "ComponentSettings" : "ComponentSettings " + a2 + " " + a1;
         settings = settings ?? node.Element.Element("ComponentSettings") ?? new XElement("ComponentSettings");
-        return (CComponentIO*)node.Owned(key, () => (IntPtr)Module1.CComponentIO_FromXml(settings),
-            block => QuanDocuments.Release((void*)block));
+        return (CComponentIO*)node.OwnedNode(key, settings);
     }
 }

@@ -21,6 +21,6 @@ internal partial class Module1
         QuanNode node = QuanDocuments.Node(a0);
         return (CSeqRow*)node.Owned("SeqRow " + a1,
             () => (IntPtr)Module1.CSeqRow_FromXml(a1 < 0 ? null : node.Element.Elements("SeqRow").ElementAtOrDefault(a1)),
-            block => { NativeObjects.Detach((void*)block); Module1.delete((void*)block); });
+            block => NativeObjects.Free((void*)block));
     }
 }

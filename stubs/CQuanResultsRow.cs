@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CQuanResultsRow natives that the managed code calls.
 // A quan results row is a <RowResult> element of a component (form in XqnDocuments.cs); its block is
 // a QuanNode block that owns the blocks of its peaks.
-using System;
 using System.Xml.Linq;
 internal partial class Module1
 {
@@ -11,11 +10,7 @@ internal partial class Module1
     {
         QuanNode node = QuanDocuments.Node(a0);
         int type = XqnDocuments.ResolveType(node.Element, a1);
-        return (CPeak*)node.Owned("Peak " + type, () =>
-        {
-            XElement integration = XqnDocuments.Integration(node.Element, type);
-            XElement peak = integration == null ? null : integration.Element("Peak");
-            return peak == null ? IntPtr.Zero : (IntPtr)Module1.CPeak_FromXml(peak);
-        }, block => QuanDocuments.Release((void*)block));
+        XElement integration = XqnDocuments.Integration(node.Element, type);
+        return (CPeak*)node.OwnedNode("Peak " + type, integration == null ? null : integration.Element("Peak"));
     }
 }

@@ -22,8 +22,6 @@ using ThermoFisher.Foundation.IO;
 /// </summary>
 internal sealed class ChroTrace
 {
-    private const byte ReferenceOrException = (byte)(PeakOptions.Reference | PeakOptions.Exception);
-
     internal readonly List<double> Times = new List<double>();
     internal readonly List<double> Intensities = new List<double>();
     internal readonly List<int> Scans = new List<int>();
@@ -43,7 +41,7 @@ internal sealed class ChroTrace
         return null;
     }
 
-    internal static unsafe ChroTrace Compute(CRawfile* file, ChromatogramSettings.TraceType trace, CFilter* filter, Range[] ranges, double fragmentMass, bool includeReference, int first, int last)
+    internal static unsafe ChroTrace Compute(CRawfile* file, ChromatogramSettings.TraceType trace, CFilter* filter, List<Range> ranges, double fragmentMass, bool includeReference, int first, int last)
     {
         ChroTrace c = new ChroTrace();
         RawDevice device = Module1.CurrentDevice(file);
@@ -53,9 +51,8 @@ internal sealed class ChroTrace
         }
         if (trace == ChromatogramSettings.TraceType.Fragment)
         {
-            // the run header's FilterMassPrecision (offset 7404)
-            double tolerance = RawEvents.MassTolerance(*(int*)((byte*)device.Record + 7404));
-            ranges = new[] { new Range(fragmentMass - tolerance, fragmentMass + tolerance) };
+            double tolerance = RawEvents.MassTolerance(device.FilterMassPrecision);
+            ranges = new List<Range> { new Range(fragmentMass - tolerance, fragmentMass + tolerance) };
         }
         first = first == -1 ? device.Record->FirstSpectrum : first;
         last = last == -1 ? device.Record->LastSpectrum : last;
@@ -76,9 +73,9 @@ internal sealed class ChroTrace
             {
                 foreach (ScanPoint p in segment)
                 {
-                    bool counted = channel < 0 ? !inRanges || Array.Exists(ranges, x => p.Position >= x.Low && p.Position <= x.High) : index == channel;
+                    bool counted = channel < 0 ? !inRanges || ranges.Exists(x => p.Position >= x.Low && p.Position <= x.High) : index == channel;
                     index++;
-                    if (!counted || (!includeReference && (p.Flags & ReferenceOrException) != 0))
+                    if (!counted || (!includeReference && (p.Flags & RawScanState.ReferenceOrException) != 0))
                     {
                         continue;
                     }
@@ -100,12 +97,7 @@ internal partial class Module1
     // computes a trace of the file's current device over scans a7..a8 (see the top of this file)
     internal static unsafe CRawChro* CRawChro_Create(CRawfile* a0, int a1, CFilter* a2, int a3, double* a4, double* a5, double a6, int a7, int a8, int a9)
     {
-        Range[] ranges = new Range[a3];
-        for (int i = 0; i < a3; i++)
-        {
-            ranges[i] = new Range(a4[i], a5[i]);
-        }
-        ChroTrace c = ChroTrace.Compute(a0, (ChromatogramSettings.TraceType)a1, a2, ranges, a6, a7 != 0, a8, a9);
+        ChroTrace c = ChroTrace.Compute(a0, (ChromatogramSettings.TraceType)a1, a2, EventFields.Ranges(a3, a4, a5), a6, a7 != 0, a8, a9);
         return (CRawChro*)NativeObjects.New(c, 4u);
     }
 
@@ -132,5 +124,4 @@ internal partial class Module1
     {
         NativeObjects.Detach(a0);
     }
-
 }

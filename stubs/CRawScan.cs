@@ -1,6 +1,7 @@
 // Stand-in for the missing native engine: the CRawScan natives that the managed code calls.
 // A CRawScan's state is a RawScanState (RawScans.cs documents the scans and their records).
 using System;
+
 internal partial class Module1
 {
     // the device the scan was read from (where WriteInstData appends it), or null
@@ -107,12 +108,8 @@ internal partial class Module1
     internal static unsafe int CRawScan_GetScanStart(CRawScan* a0, int a1)
     {
         // the index of the segment's first peak in the scan's one peak array
-        int start = 0;
-        for (int segment = 0; segment < a1; segment++)
-        {
-            start += Module1.cej(a0, segment);
-        }
-        return start;
+        RawScanState s = Module1.Scan(a0);
+        return s.SegmentStart[Math.Max(0, Math.Min(a1, s.Segments))];
     }
 
     internal static unsafe void CRawScan_GetSegmentMassRange(CRawScan* a0, double* a1, double* a2, int a3)
@@ -124,7 +121,6 @@ internal partial class Module1
             *a2 = s.SegmentHigh[a3];
         }
     }
-
 
     // SpecListAverager hands the scan's 32-bit address over as a uint.
     internal static unsafe int ceh(uint a0)

@@ -3,7 +3,6 @@
 // RawDocument read from the file (RawDocument.cs documents the XML). The same block serves as the
 // file's CBaseIO. The current device (CRawfile_SetCurrentDevice) is the one that getRunheader and the
 // scan lookups use.
-using System;
 using System.Xml.Linq;
 
 internal sealed partial class RawDocument

@@ -94,6 +94,14 @@ internal sealed unsafe class RawfileInfoState
         return n;
     }
 
+    /// <summary>
+    /// Adds a copy of a controller record.
+    /// </summary>
+    internal void AddController(byte* record)
+    {
+        AddController((VirtualDeviceType)(*(int*)record), *(int*)(record + 4), *(long*)(record + 8));
+    }
+
     internal void AddController(VirtualDeviceType type, int index, long offset)
     {
         byte* record = (byte*)Module1.@new(16u);
@@ -108,7 +116,7 @@ internal sealed unsafe class RawfileInfoState
         FreeControllers();
         foreach (IntPtr c in source.Controllers)
         {
-            AddController((VirtualDeviceType)(*(int*)c), *(int*)((byte*)c + 4), *(long*)((byte*)c + 8));
+            AddController((byte*)c);
         }
         Array.Copy(source.UserLabels, UserLabels, UserLabelCount);
         InAcquisition = source.InAcquisition;
@@ -119,11 +127,19 @@ internal sealed unsafe class RawfileInfoState
 
     internal void FreeControllers()
     {
-        foreach (IntPtr c in Controllers)
+        TrimControllers(0);
+    }
+
+    /// <summary>
+    /// Frees the controller records past the first count.
+    /// </summary>
+    internal void TrimControllers(int count)
+    {
+        while (Controllers.Count > Math.Max(count, 0))
         {
-            Module1.delete((void*)c);
+            Module1.delete((void*)Controllers[Controllers.Count - 1]);
+            Controllers.RemoveAt(Controllers.Count - 1);
         }
-        Controllers.Clear();
     }
 }
 
@@ -217,8 +233,7 @@ internal partial class Module1
     // add a controller record (a copy of the given one)
     internal static unsafe void cie(CRawfileInfo* a0, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a1, int a2)
     {
-        byte* src = (byte*)(VirtualControllerInfo*)a1;
-        Info(a0).AddController((VirtualDeviceType)(*(int*)src), *(int*)(src + 4), *(long*)(src + 8));
+        Info(a0).AddController((byte*)(VirtualControllerInfo*)a1);
     }
 
     // overwrite controller record a1 with a copy of the given one
@@ -227,11 +242,7 @@ internal partial class Module1
         RawfileInfoState s = Info(a0);
         if (a1 >= 0 && a1 < s.Controllers.Count)
         {
-            byte* src = (byte*)(VirtualControllerInfo*)a2;
-            byte* dst = (byte*)s.Controllers[a1];
-            *(int*)dst = *(int*)src;
-            *(int*)(dst + 4) = *(int*)(src + 4);
-            *(long*)(dst + 8) = *(long*)(src + 8);
+            Buffer.MemoryCopy((VirtualControllerInfo*)a2, (void*)s.Controllers[a1], 16, 16);
         }
     }
 
@@ -248,18 +259,14 @@ internal partial class Module1
     // next free controller index
     internal static unsafe int cih(CRawfileInfo* a0)
     {
-        return Info(a0).Controllers.Count;
+        return Module1.cii(a0);
     }
 
     // getNumInstRecords: set (records past the count are dropped, new ones have no device) / get
     internal static unsafe void cii(CRawfileInfo* a0, int a1)
     {
         RawfileInfoState s = Info(a0);
-        while (s.Controllers.Count > Math.Max(a1, 0))
-        {
-            Module1.delete((void*)s.Controllers[s.Controllers.Count - 1]);
-            s.Controllers.RemoveAt(s.Controllers.Count - 1);
-        }
+        s.TrimControllers(a1);
         while (s.Controllers.Count < a1)
         {
             s.AddController(VirtualDeviceType.NoDevice, 0, 0L);
@@ -301,5 +308,4 @@ internal partial class Module1
         RawfileInfoState s = Info(a0);
         return a1 >= 0 && a1 < s.Controllers.Count ? (int*)s.Controllers[a1] : null;
     }
-
 }

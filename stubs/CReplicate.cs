@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CReplicate natives that the managed code calls.
 // A replicate is a <Replicate Amount AreaRatio HeightRatio Exclude ResultFile/> element of a calibration
 // level of component settings (form in QuanDocuments.cs).
-using System;
 internal partial class Module1
 {
     internal static unsafe double CReplicate_GetAmount(CReplicate* a0)

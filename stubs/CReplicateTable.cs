@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CReplicateTable natives that the managed code calls.
 // A replicate table is a <Replicate Amount DateTime Exclude Id Level LogOn RawFile/> element of a
 // calibration file's <CalibrationData> (form in XqnDocuments.cs).
-using System;
 internal partial class Module1
 {
     internal static unsafe double CReplicateTable_GetAmount(CReplicateTable* a0)

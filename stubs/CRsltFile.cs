@@ -2,7 +2,6 @@
 // A results file is the XML document <ResultsFile> (form in QuanDocuments.cs); its block is a QuanNode
 // block, and its header, sample row, raw-file info, processing method and peaks are blocks it owns.
 using System;
-using System.Xml.Linq;
 internal partial class Module1
 {
     internal static unsafe CRsltFile* CRsltFile_Open(char* a0, int a1)
@@ -20,7 +19,7 @@ internal partial class Module1
         QuanNode node = QuanDocuments.Node(a0);
         return (CSeqRow*)node.Owned("SeqRow",
             () => (IntPtr)Module1.CSeqRow_FromXml(node.Element.Element("SeqRow")),
-            block => { NativeObjects.Detach((void*)block); Module1.delete((void*)block); });
+            block => NativeObjects.Free((void*)block));
     }
 
     internal static unsafe CRawfileInfo* CRsltFile_GetRawfileInfo(CRsltFile* a0)
@@ -34,10 +33,7 @@ internal partial class Module1
     // the embedded method; a file without one reads as an empty method
     internal static unsafe CProcMethod* CRsltFile_GetProcMethod(CRsltFile* a0)
     {
-        QuanNode node = QuanDocuments.Node(a0);
-        return (CProcMethod*)node.Owned("ProcessingMethod",
-            () => (IntPtr)QuanDocuments.FromXml(node.Element.Element("ProcessingMethod") ?? new XElement("ProcessingMethod")),
-            block => QuanDocuments.Release((void*)block));
+        return QuanDocuments.Method(a0);
     }
 
     private static unsafe int Performed(CRsltFile* a0, string step)

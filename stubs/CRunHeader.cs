@@ -38,5 +38,4 @@ internal partial class Module1
         }
         NativeObjects.Detach(a0);
     }
-
 }

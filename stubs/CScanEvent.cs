@@ -4,7 +4,6 @@
 // arrays sized by CScanEvent_GetCounts; the Set natives replace what they name.
 using System;
 using System.Collections.Generic;
-using ThermoFisher.Foundation.IO;
 internal partial class Module1
 {
     internal static unsafe EventRecord ScanEventOf(CScanEvent* p)
@@ -170,20 +169,7 @@ internal partial class Module1
 
     internal static unsafe void CScanEvent_SetPrecursors(CScanEvent* a0, int a1, double* a2, double* a3, uint* a4, double* a5, int* a6, double* a7, double* a8)
     {
-        List<PrecursorRecord> list = new List<PrecursorRecord>();
-        for (int i = 0; i < a1; i++)
-        {
-            PrecursorRecord p = new PrecursorRecord();
-            p.Mass = a2[i];
-            p.Energy = a3[i];
-            p.EnergyValidEx = a4[i];
-            p.IsolationWidth = a5[i];
-            p.RangeValidity = a6[i] < 0 ? -1 : (a6[i] != 0 ? 1 : 0);
-            p.FirstMass = a7[i];
-            p.LastMass = a8[i];
-            list.Add(p);
-        }
-        ScanEventOf(a0).Precursors = list;
+        Module1.SetPrecursors(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8);
     }
 
     internal static unsafe void CScanEvent_SetScanType(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
@@ -193,17 +179,13 @@ internal partial class Module1
 
     internal static unsafe void CScanEvent_SetSourceFragmentation(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10)
     {
-        EventRecord e = ScanEventOf(a0);
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
-        Array.Copy(settings, 0, e.Settings, EventFields.SfOption, settings.Length);
-        e.SfValues = EventFields.Doubles(a9, a10);
+        Module1.SetSourceFragmentation(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
     }
 
     internal static unsafe void CScanEvent_SetSourceFragmentationMassRanges(CScanEvent* a0, int a1, double* a2, double* a3)
     {
         ScanEventOf(a0).SfMassRanges = EventFields.Ranges(a1, a2, a3);
     }
-
 
     internal static unsafe void SetActivationOptions(EventFields e, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
     {
@@ -234,5 +216,32 @@ internal partial class Module1
     internal static unsafe void SetMassRanges(EventFields e, int a1, double* a2, double* a3)
     {
         e.MassRanges = EventFields.Ranges(a1, a2, a3);
+    }
+
+    // masses, energies, packed energy flags, isolation widths (null: none), range validity, first and last masses
+    internal static unsafe void SetPrecursors(EventFields e, int n, double* masses, double* energies, uint* flags, double* widths, int* validity, double* first, double* last)
+    {
+        List<PrecursorRecord> list = new List<PrecursorRecord>();
+        for (int i = 0; i < n; i++)
+        {
+            PrecursorRecord p = new PrecursorRecord();
+            p.Mass = masses[i];
+            p.Energy = energies[i];
+            p.EnergyValidEx = flags[i];
+            p.IsolationWidth = widths == null ? 0.0 : widths[i];
+            p.RangeValidity = validity[i] < 0 ? -1 : (validity[i] != 0 ? 1 : 0);
+            p.FirstMass = first[i];
+            p.LastMass = last[i];
+            list.Add(p);
+        }
+        e.Precursors = list;
+    }
+
+    // option, value type, multiplex, parameters A, B, F, R, V, value count, values
+    internal static unsafe void SetSourceFragmentation(EventFields e, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10)
+    {
+        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        Array.Copy(settings, 0, e.Settings, EventFields.SfOption, settings.Length);
+        e.SfValues = EventFields.Doubles(a9, a10);
     }
 }

@@ -66,11 +66,11 @@ internal sealed class SeqRowState
         XElement e = new XElement(name);
         for (int i = 0; i < IntNames.Length; i++)
         {
-            e.SetAttributeValue(IntNames[i], Ints[i].ToString(CultureInfo.InvariantCulture));
+            e.SetAttributeValue(IntNames[i], XmlValues.Num(Ints[i]));
         }
         for (int i = 0; i < DoubleNames.Length; i++)
         {
-            e.SetAttributeValue(DoubleNames[i], Doubles[i].ToString("R", CultureInfo.InvariantCulture));
+            e.SetAttributeValue(DoubleNames[i], XmlValues.Num(Doubles[i]));
         }
         for (int i = 0; i < TextNames.Length; i++)
         {
@@ -81,10 +81,25 @@ internal sealed class SeqRowState
 }
 
 /// <summary>
-/// Attribute readers shared by the stand-in's XML documents: numbers in invariant culture.
+/// Attribute readers and number writers shared by the stand-in's XML documents: numbers in invariant culture.
 /// </summary>
 internal static class XmlValues
 {
+    internal static string Num(double v)
+    {
+        return v.ToString("R", CultureInfo.InvariantCulture);
+    }
+
+    internal static string Num(int v)
+    {
+        return v.ToString(CultureInfo.InvariantCulture);
+    }
+
+    internal static string Num(long v)
+    {
+        return v.ToString(CultureInfo.InvariantCulture);
+    }
+
     internal static int Int(XElement e, string name, int absent)
     {
         XAttribute a = e == null ? null : e.Attribute(name);
@@ -174,5 +189,4 @@ internal partial class Module1
             s.Texts[a1] = NativeObjects.Text(a2);
         }
     }
-
 }

@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CVirtualData natives that the managed code calls.
 // A device block's first int is an id into NativeObjects whose state is the RawDevice (RawDocument.cs);
 // the same block serves as CVirtualMS, CVirtualUV and CVirtualStatus.
-using System;
 internal partial class Module1
 {
     internal static unsafe runheader* cbj(CVirtualData* a0)
@@ -59,19 +58,19 @@ internal partial class Module1
     internal static unsafe int cjn(CVirtualData* a0, CGenericDataHeader* a1)
     {
         RawDevice device = RawDocument.DeviceOf(a0);
-        return device == null ? 0 : device.WriteLogHeader(RawLogs.Logs(device).StatusLog, a1, RawDevice.StatusCountOffset);
+        return device == null ? 0 : device.WriteLogHeader(device.StatusLog, a1);
     }
 
     // the status record nearest to time a1 (RawLogs.cs), its time in *a2; null when the log is empty
     internal static unsafe byte* CVirtualData_GetStatusLogRecord(CVirtualData* a0, double a1, double* a2)
     {
-        return RawLogs.Logs(a0).StatusLog.Nearest(a1, a2);
+        return RawDocument.DeviceOf(a0).StatusLog.Nearest(a1, a2);
     }
 
     // status record a1 (log index), its time in *a2; null when there is no such record
     internal static unsafe byte* CVirtualData_GetStatusLogRecordAt(CVirtualData* a0, int a1, double* a2)
     {
-        GenericLog log = RawLogs.Logs(a0).StatusLog;
+        GenericLog log = RawDocument.DeviceOf(a0).StatusLog;
         byte* record = log.At(a1);
         if (record != null && a2 != null)
         {
@@ -86,19 +85,19 @@ internal partial class Module1
         RawDevice device = RawDocument.DeviceOf(a0);
         if (device != null)
         {
-            device.AppendLogRecord(RawLogs.Logs(device).StatusLog, a2, a1, 0, RawDevice.StatusCountOffset);
+            device.AppendLogRecord(device.StatusLog, a2, a1, 0);
         }
     }
 
     internal static unsafe int getLogRecordCount(CVirtualData* a0)
     {
-        return RawLogs.Logs(a0).StatusLog.Count;
+        return RawDocument.DeviceOf(a0).StatusLog.Count;
     }
 
     // the status-log header, owned by the device (no fields when the device has no status log)
     internal static unsafe CGenericDataHeader* getStatusLogHeader(CVirtualData* a0)
     {
-        return RawLogs.Logs(a0).StatusLog.Header;
+        return RawDocument.DeviceOf(a0).StatusLog.Header;
     }
 
     internal static unsafe runheader* getVirtualDataRunheader(CVirtualData* a0)
@@ -115,5 +114,4 @@ internal partial class Module1
     {
         return RawDocument.DeviceOf(a0).InstID;
     }
-
 }

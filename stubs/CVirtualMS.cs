@@ -1,5 +1,4 @@
 // Stand-in for the missing native engine: the CVirtualMS natives that the managed code calls.
-using System;
 internal partial class Module1
 {
     internal static unsafe CRunHeader* cbk(CVirtualMS* a0)
@@ -52,7 +51,7 @@ internal partial class Module1
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
         {
-            device.WriteLogHeader(RawLogs.Logs(device).TrailerExtra, a1, RawDevice.TrailerCountOffset);
+            device.WriteLogHeader(device.TrailerExtra, a1);
         }
     }
 
@@ -62,7 +61,7 @@ internal partial class Module1
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
         {
-            device.AppendLogRecord(RawLogs.Logs(device).TrailerExtra, a1, 0.0, device.NextTrailerScan(), RawDevice.TrailerCountOffset);
+            device.AppendLogRecord(device.TrailerExtra, a1, 0.0, device.NextTrailerScan());
         }
     }
 
@@ -72,7 +71,7 @@ internal partial class Module1
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
         {
-            device.AppendLogRecord(RawLogs.Logs(device).TuneData, a1, 0.0, 0, RawDevice.TuneCountOffset);
+            device.AppendLogRecord(device.TuneData, a1, 0.0, 0);
         }
     }
 
@@ -82,7 +81,7 @@ internal partial class Module1
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
         {
-            device.WriteLogHeader(RawLogs.Logs(device).TuneData, a1, RawDevice.TuneCountOffset);
+            device.WriteLogHeader(device.TuneData, a1);
         }
     }
 
@@ -99,25 +98,25 @@ internal partial class Module1
     // the trailer-extra record of scan a1 (RawLogs.cs), or null
     internal static unsafe void* getTrailerData(CVirtualMS* a0, int a1)
     {
-        return RawLogs.Logs((CVirtualData*)a0).TrailerExtra.ForScan(a1);
+        return RawDocument.DeviceOf((CVirtualData*)a0).TrailerExtra.ForScan(a1);
     }
 
     // the trailer-extra header, owned by the device (no fields when there is no trailer extra)
     internal static unsafe CGenericDataHeader* getTrailerDataHeaderInformation(CVirtualMS* a0)
     {
-        return RawLogs.Logs((CVirtualData*)a0).TrailerExtra.Header;
+        return RawDocument.DeviceOf((CVirtualData*)a0).TrailerExtra.Header;
     }
 
     // tune block a1 (0-based), or null
     internal static unsafe void* getTuneData(CVirtualMS* a0, int a1)
     {
-        return RawLogs.Logs((CVirtualData*)a0).TuneData.At(a1);
+        return RawDocument.DeviceOf((CVirtualData*)a0).TuneData.At(a1);
     }
 
     // the tune-data header, owned by the device (no fields when there is no tune data)
     internal static unsafe CGenericDataHeader* getTuneDataHeaderInformation(CVirtualMS* a0)
     {
-        return RawLogs.Logs((CVirtualData*)a0).TuneData.Header;
+        return RawDocument.DeviceOf((CVirtualData*)a0).TuneData.Header;
     }
 
     internal static unsafe int isReferenceExceptionIncluded(CVirtualMS* a0)
@@ -128,18 +127,17 @@ internal partial class Module1
     // 1 when the device has a trailer-extra log
     internal static unsafe int isTrailerExtraValuesPresent(CVirtualMS* a0)
     {
-        return RawLogs.Logs((CVirtualData*)a0).TrailerExtra.Present ? 1 : 0;
+        return RawDocument.DeviceOf((CVirtualData*)a0).TrailerExtra.Present ? 1 : 0;
     }
 
     // 1 when the device has tune data
     internal static unsafe int isTuneDataExtraValuesPresent(CVirtualMS* a0)
     {
-        return RawLogs.Logs((CVirtualData*)a0).TuneData.Present ? 1 : 0;
+        return RawDocument.DeviceOf((CVirtualData*)a0).TuneData.Present ? 1 : 0;
     }
 
     internal static unsafe void setReferenceExceptionIncluded(CVirtualMS* a0, int a1)
     {
         RawDocument.DeviceOf((CVirtualData*)a0).SetIncludeReferenceAndException(a1 != 0);
     }
-
 }

@@ -8,8 +8,6 @@
 //                             (tagASR_PROF_INDEX_DATA_PKT, 80 bytes) each valid record's NumberOfPackets
 //                             values from DataPos on at the wavelengths WavStart + k * WavStep; Packets,
 //                             TIC, base peak, channels and wavelength range follow from those peaks.
-using System;
-using System.Globalization;
 using System.Xml.Linq;
 
 internal sealed unsafe partial class RawDevice
@@ -50,7 +48,7 @@ internal sealed unsafe partial class RawDevice
             }
         }
         XElement e = new XElement("Scan", new XAttribute("Number", 0), new XAttribute("PacketType", UVIndexPacketType),
-            new XAttribute("StartTime", time.ToString("R", CultureInfo.InvariantCulture)), segment);
+            new XAttribute("StartTime", XmlValues.Num(time)), segment);
         UVIndexPosition = -1;
         RawScanState s = RawScanState.Build(this, ScanRecord.FromXml(e, 0.0), true);
         int number = AppendScan(s, null);
@@ -60,8 +58,8 @@ internal sealed unsafe partial class RawDevice
 
     private static void AddPeak(XElement segment, double position, double value)
     {
-        segment.Add(new XElement("Peak", new XAttribute("Position", position.ToString("R", CultureInfo.InvariantCulture)),
-            new XAttribute("Intensity", value.ToString("R", CultureInfo.InvariantCulture))));
+        segment.Add(new XElement("Peak", new XAttribute("Position", XmlValues.Num(position)),
+            new XAttribute("Intensity", XmlValues.Num(value))));
     }
 }
 
@@ -101,5 +99,4 @@ internal partial class Module1
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         return device == null ? null : device.GetUVIndex(a1);
     }
-
 }

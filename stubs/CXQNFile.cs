@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the CXQNFile natives that the managed code calls.
 // An XQN file is the XML document <XqnFile> (form in XqnDocuments.cs); its block is a QuanNode block
 // that owns its header and the blocks of its <Bracket> elements.
-using System;
 internal partial class Module1
 {
     // closing a block that is not an open XQN file (already closed) is an error

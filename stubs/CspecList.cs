@@ -44,13 +44,7 @@ internal partial class Module1
         {
             d[i] = s[i];
         }
-        int n = Module1.GetSize(a1);
-        _fi_scan_index* index = (_fi_scan_index*)Module1.@new((uint)Math.Max(1, n * sizeof(_fi_scan_index)));
-        for (int i = 0; i < n; i++)
-        {
-            index[i] = Module1.GetIndex(a1)[i];
-        }
-        *(int*)(d + 52) = (int)index;
+        *(int*)(d + 52) = (int)Module1.CopyOf(Module1.GetIndex(a1), Module1.GetSize(a1) * sizeof(_fi_scan_index));
         if (*(int*)(s + 48) != 0)
         {
             CFilter* filter = (CFilter*)Module1.@new(456u);

@@ -101,12 +101,7 @@ internal partial class Module1
         int n = *(int*)(s + 32);
         if (n > 0)
         {
-            _fi_scan_index* index = (_fi_scan_index*)Module1.@new((uint)(n * sizeof(_fi_scan_index)));
-            for (int i = 0; i < n; i++)
-            {
-                index[i] = ((_fi_scan_index*)*(int*)(s + 28))[i];
-            }
-            *(int*)(d + 28) = (int)index;
+            *(int*)(d + 28) = (int)Module1.CopyOf((void*)*(int*)(s + 28), n * sizeof(_fi_scan_index));
             *(int*)(d + 32) = n;
         }
         RawScanState average = Module1.Scan(Module1.GetScans(a1));
@@ -126,7 +121,7 @@ internal static unsafe class ScanMath
 {
     internal static double Tolerance(RawDevice device)
     {
-        return device == null ? RawEvents.DefaultMassTolerance : RawEvents.MassTolerance(*(int*)((byte*)device.Record + 7404));
+        return device == null ? RawEvents.DefaultMassTolerance : RawEvents.MassTolerance(device.FilterMassPrecision);
     }
 
     /// <summary>
@@ -171,7 +166,7 @@ internal static unsafe class ScanMath
                     high = Math.Max(high, s.SegmentHigh[seg]);
                     for (int i = s.SegmentStart[seg]; i < s.SegmentStart[seg + 1]; i++)
                     {
-                        points.Add(new ScanPoint { Position = s.Peaks[i].Position, Intensity = s.Peaks[i].Intensity, BasePeak = s.Peaks[i].BasePeak, Flags = s.Peaks[i].Flags });
+                        points.Add(ScanPoint.Of(s.Peaks[i]));
                     }
                 }
             }
@@ -205,7 +200,10 @@ internal static unsafe class ScanMath
         return merged;
     }
 
-    private static ScanLabel Label(RawScanState s, int i)
+    /// <summary>
+    /// Label peak i of the scan (26-byte packed records, read field by field at their offsets).
+    /// </summary>
+    internal static ScanLabel Label(RawScanState s, int i)
     {
         byte* q = (byte*)s.Labels + i * 26;
         return new ScanLabel { Mass = *(double*)q, Intensity = *(float*)(q + 8), Resolution = *(float*)(q + 12), Baseline = *(float*)(q + 16), Noise = *(float*)(q + 20), Charge = *(sbyte*)(q + 24), Flags = q[25] };

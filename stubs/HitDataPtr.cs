@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using Microsoft.VisualC;
 
 /// <summary>
 /// One label text of a structure: ASCII, zero-terminated inside its 16 bytes.

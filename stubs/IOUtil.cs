@@ -1,6 +1,5 @@
 // Stand-in for the missing native engine: the IOUtil natives that the managed code calls.
 // IOUtil::delete frees a calibration file's block (after calibration::CCalibrationFile::Destroy).
-using System;
 public partial struct IOUtil
 {
     public static unsafe void delete(CCalibrationFile* a0)

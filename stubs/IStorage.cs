@@ -16,7 +16,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using Microsoft.VisualC;
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -129,12 +128,6 @@ internal partial class Module1
         return NativeObjects.Get<StorageNode>(storage);
     }
 
-    /// <summary>A new IStorage* for a storage element of an open file.</summary>
-    internal static unsafe IStorage* IStorage_New(StorageNode node)
-    {
-        return (IStorage*)NativeObjects.New(node, (uint)sizeof(IStorage));
-    }
-
     /// <summary>
     /// Opens (or, for FileCreate with a1 = write, creates) the storage file a0; null on failure.
     /// </summary>
@@ -145,7 +138,7 @@ internal partial class Module1
         {
             return null;
         }
-        return Module1.IStorage_New(new StorageNode(file, file.Document.Root));
+        return (IStorage*)NativeObjects.New(new StorageNode(file, file.Document.Root), (uint)sizeof(IStorage));
     }
 
     /// <summary>
@@ -188,11 +181,6 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void IStorage_Release(IStorage* a0)
     {
-        if (a0 == null)
-        {
-            return;
-        }
-        NativeObjects.Detach(a0);
-        Module1.delete(a0);
+        NativeObjects.Free(a0);
     }
 }

@@ -5,7 +5,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using Microsoft.VisualC;
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -57,11 +56,6 @@ internal partial class Module1
     /// <summary>IStream::Release.</summary>
     internal static unsafe void IStream_Release(IStream* a0)
     {
-        if (a0 == null)
-        {
-            return;
-        }
-        NativeObjects.Detach(a0);
-        Module1.delete(a0);
+        NativeObjects.Free(a0);
     }
 }

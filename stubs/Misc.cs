@@ -174,5 +174,4 @@ internal partial class Module1
     {
         return *(int*)((byte*)Module1.RecordOf(a0) + RunHeaderFields.DeviceIndexOffset);
     }
-
 }

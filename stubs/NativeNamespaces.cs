@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the engine's classes as the managed code names them by
 // their C++ namespaces (calibration::, Peak::, Peak::Finder::, Point::) and the member functions it
 // calls on a CPeak. Each forwards to the operation that Module1 names.
-using System;
 
 namespace calibration
 {

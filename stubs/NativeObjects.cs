@@ -68,10 +68,19 @@ internal static class NativeObjects
     }
 
     /// <summary>
-    /// A UTF-16, zero-terminated copy of the text in the native heap, for natives that return char*.
-    /// Callers copy it at once; the last few thousand buffers stay valid, older ones are freed.
+    /// Unties the block and frees it (a destructor and delete).
     /// </summary>
-    internal static unsafe char* Chars(string text)
+    internal static unsafe void Free(void* block)
+    {
+        Detach(block);
+        Module1.delete(block);
+    }
+
+    /// <summary>
+    /// A UTF-16, zero-terminated copy of the text (null gives "") in the native heap; the caller
+    /// frees it with delete.
+    /// </summary>
+    internal static unsafe char* Copy(string text)
     {
         text = text ?? string.Empty;
         char* buffer = (char*)Module1.@new((uint)(text.Length + 1) * 2u);
@@ -79,7 +88,16 @@ internal static class NativeObjects
         {
             buffer[i] = text[i];
         }
-        buffer[text.Length] = '\0';
+        return buffer;
+    }
+
+    /// <summary>
+    /// A copy of the text as Copy makes it, for natives that return char*. Callers copy it at once;
+    /// the last few thousand buffers stay valid, older ones are freed.
+    /// </summary>
+    internal static unsafe char* Chars(string text)
+    {
+        char* buffer = Copy(text);
         lock (tableLock)
         {
             recentStrings.Enqueue((IntPtr)buffer);

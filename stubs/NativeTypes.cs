@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: native types that the managed code only passes by pointer.
 // Types whose layout the code reads by offset live in their object families' own files.
 using System.Runtime.CompilerServices;
-using Microsoft.VisualC;
 [NativeCppClass]
 public partial struct _peak_info
 {

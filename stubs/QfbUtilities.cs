@@ -1,7 +1,6 @@
 // Stand-in for the missing native engine: the QfbUtilities natives that the managed code calls.
 // Each member forwards to the operation of its family file (CRsltFile, CRawfileInfo, CXQNFile, CQuanFile,
 // CQuanComponent, CQuanResultsRow).
-using System;
 public partial struct QfbUtilities
 {
     public static unsafe CComponentIO* CQuanComponent_GetComponentIO(CQuanComponent* a0, int a1, int a2)

@@ -102,7 +102,7 @@ internal sealed class QuanNode
             blocks = new IntPtr[elements.Count];
             for (int i = 0; i < blocks.Length; i++)
             {
-                blocks[i] = (IntPtr)NativeObjects.New(new QuanNode(elements[i]), 4u);
+                blocks[i] = (IntPtr)QuanDocuments.FromXml(elements[i]);
             }
             this.children[path] = blocks;
         }
@@ -122,6 +122,16 @@ internal sealed class QuanNode
             this.owned[key] = pair;
         }
         return pair.Key;
+    }
+
+    /// <summary>
+    /// A block for an element this node owns that is not one of its element blocks (a method, a row
+    /// result, a peak), made on first use under its key; a null element gives a null block.
+    /// </summary>
+    internal unsafe IntPtr OwnedNode(string key, XElement element)
+    {
+        return this.Owned(key, () => element == null ? IntPtr.Zero : (IntPtr)QuanDocuments.FromXml(element),
+            block => QuanDocuments.Release((void*)block));
     }
 
     /// <summary>
@@ -192,16 +202,15 @@ internal static class QuanDocuments
                 return null;
             }
         }
-        return NativeObjects.New(new QuanNode(root), 4u);
+        return FromXml(root);
     }
 
     /// <summary>
-    /// A block for a single element handed in by another family (for example a component of an XQN file).
-    /// The caller releases it with Release.
+    /// A new block for the element; release it with Release.
     /// </summary>
     internal static unsafe void* FromXml(XElement element)
     {
-        return NativeObjects.New(new QuanNode(element ?? new XElement("Empty")), 4u);
+        return NativeObjects.New(new QuanNode(element), 4u);
     }
 
     /// <summary>
@@ -209,13 +218,7 @@ internal static class QuanDocuments
     /// </summary>
     internal static unsafe void Release(void* block)
     {
-        QuanNode node = NativeObjects.Get<QuanNode>(block);
-        if (node == null)
-        {
-            return;
-        }
-        node.ReleaseChildren();
-        NativeObjects.Detach(block);
+        Close(block);
         Module1.delete(block);
     }
 
@@ -257,6 +260,16 @@ internal static class QuanDocuments
         QuanNode node = Node(block);
         return (CHeader*)node.Owned("Header", () => (IntPtr)Module1.CHeader_FromXml(node.Element.Element("Header")),
             header => { Module1.dfn((CHeader*)header); Module1.delete((void*)header); });
+    }
+
+    /// <summary>
+    /// The processing method of a document (its ProcessingMethod element; an empty method when it has
+    /// none), made on first use and owned by the document.
+    /// </summary>
+    internal static unsafe CProcMethod* Method(void* block)
+    {
+        QuanNode node = Node(block);
+        return (CProcMethod*)node.OwnedNode("ProcessingMethod", node.Element.Element("ProcessingMethod") ?? new XElement("ProcessingMethod"));
     }
 
     /// <summary>

@@ -20,8 +20,8 @@
 // Device Type is a VirtualDeviceType name (MS, MSAnalog, Analog, PDA, UV, Status) or number. The n-th
 // device of a type is instrument number n of that type (type index n - 1); the controller table of
 // the file info is built from the devices, in order (the controller offset is the run header's Offset).
-// Every element but the root is optional. Later parts of the stand-in (scans, logs, events, writing)
-// read further children of <RawFile> and <Device> through RawDocument.Root and RawDevice.Element.
+// Every element but the root is optional. RawScans.cs, RawEvents.cs, RawLogs.cs and RawWriter.cs read
+// and write further children of <RawFile> and <Device> through RawDocument.Root and RawDevice.Element.
 // A file that is missing gives error code 0x80070002; one that is not XML, has another root element
 // or holds a value that cannot be read gives 0x8007000B.
 using System;
@@ -45,10 +45,6 @@ internal sealed unsafe partial class RawDevice
     internal CRunHeader* Descriptor;
     internal runheader* Record;
     internal CInstID* InstID;
-    /// <summary>
-    /// What other parts of the stand-in built for this device (scans, logs, events) and free with it.
-    /// </summary>
-    internal readonly List<Action> Cleanup = new List<Action>();
 
     /// <summary>
     /// The 1-based instrument number of the device among the devices of its type.
@@ -58,13 +54,41 @@ internal sealed unsafe partial class RawDevice
         get { return TypeIndex + 1; }
     }
 
+    /// <summary>
+    /// The run header's FilterMassPrecision: the decimals filter masses are compared to (negative: not set).
+    /// </summary>
+    internal int FilterMassPrecision
+    {
+        get { return *(int*)((byte*)Record + 7404); }
+    }
+
+    /// <summary>
+    /// Reads (again, in place) the run-header record from the device's &lt;RunHeader&gt; element; the
+    /// device type and index come from the device.
+    /// </summary>
+    internal void ReadRecord()
+    {
+        byte* record = (byte*)Record;
+        for (int i = 0; i < RunHeaderFields.Size; i++)
+        {
+            record[i] = 0;
+        }
+        RunHeaderFields.Read(Element.Element("RunHeader"), Record);
+        *(int*)(record + RunHeaderFields.DeviceTypeOffset) = (int)Type;
+        *(int*)(record + RunHeaderFields.DeviceIndexOffset) = TypeIndex;
+    }
+
     internal void Free()
     {
-        foreach (Action free in Cleanup)
+        FreeScans();
+        FreeRetired();
+        foreach (GenericLog log in Logs)
         {
-            free();
+            log.Free();
         }
-        Cleanup.Clear();
+        Events.Free();
+        NativeObjects.Free(Events.Block);
+        Events.Block = null;
         if (InstID != null)
         {
             Module1.cam(InstID);
@@ -77,17 +101,10 @@ internal sealed unsafe partial class RawDevice
             Module1.delete(Descriptor);
             Descriptor = null;
         }
-        if (Record != null)
-        {
-            Module1.delete(Record);
-            Record = null;
-        }
-        if (Block != null)
-        {
-            NativeObjects.Detach(Block);
-            Module1.delete(Block);
-            Block = null;
-        }
+        Module1.delete(Record);
+        Record = null;
+        NativeObjects.Free(Block);
+        Block = null;
     }
 }
 
@@ -156,12 +173,7 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
         }
         try
         {
-            XElement root = XDocument.Load(path).Root;
-            if (root == null || root.Name != "RawFile")
-            {
-                throw new InvalidDataException("the root element is not RawFile");
-            }
-            doc.Build(root);
+            doc.Build(LoadRoot(path));
         }
         catch (Exception e) when (e is XmlException || e is InvalidDataException || e is FormatException || e is OverflowException || e is ArgumentException)
         {
@@ -169,6 +181,19 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
             doc.Fail(ErrorBadFormat);
         }
         return doc;
+    }
+
+    /// <summary>
+    /// The root element of the raw file at the path; InvalidDataException when it is not RawFile.
+    /// </summary>
+    internal static XElement LoadRoot(string path)
+    {
+        XElement root = XDocument.Load(path).Root;
+        if (root == null || root.Name != "RawFile")
+        {
+            throw new InvalidDataException("the root element is not RawFile");
+        }
+        return root;
     }
 
     private void Fail(uint code)
@@ -203,26 +228,27 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
     /// </summary>
     internal RawDevice AddDevice(XElement e, RawfileInfoState info)
     {
-        RawDevice d = new RawDevice();
-        d.Document = this;
-        d.Element = e;
-        d.Type = RawfileInfoState.ParseDeviceType((string)e.Attribute("Type"));
-        if (d.Type == VirtualDeviceType.NoDevice)
+        VirtualDeviceType type = RawfileInfoState.ParseDeviceType((string)e.Attribute("Type"));
+        if (type == VirtualDeviceType.NoDevice)
         {
             throw new InvalidDataException("a device needs a device type");
         }
+        // the device's native parts are freed with the document from here on
+        RawDevice d = new RawDevice();
+        d.Document = this;
+        d.Element = e;
+        d.Type = type;
         d.TypeIndex = CountOfType(d.Type);
         d.ControllerIndex = Devices.Count;
         Devices.Add(d);
         d.Block = (CVirtualData*)NativeObjects.New(d, 4u);
         d.Record = RunHeaderFields.New();
-        RunHeaderFields.Read(e.Element("RunHeader"), d.Record);
-        *(int*)((byte*)d.Record + RunHeaderFields.DeviceTypeOffset) = (int)d.Type;
-        *(int*)((byte*)d.Record + RunHeaderFields.DeviceIndexOffset) = d.TypeIndex;
+        d.ReadRecord();
         RunHeaderState descriptor = new RunHeaderState();
         descriptor.Record = d.Record;
         d.Descriptor = (CRunHeader*)NativeObjects.New(descriptor, 4u);
         d.InstID = Module1.CInstID_FromXml(e.Element("InstID"));
+        d.Events.Block = (CMSScanEvents*)NativeObjects.New(d.Events, 4u);
         d.ReadScans();
         d.ReadEvents();
         info.AddController(d.Type, d.TypeIndex, *(long*)((byte*)d.Record + 7472));
@@ -284,18 +310,10 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
             Module1.delete(FileInfo);
             FileInfo = null;
         }
-        if (SeqRow != null)
-        {
-            NativeObjects.Detach(SeqRow);
-            Module1.delete(SeqRow);
-            SeqRow = null;
-        }
-        if (AutoSampler != null)
-        {
-            NativeObjects.Detach(AutoSampler);
-            Module1.delete(AutoSampler);
-            AutoSampler = null;
-        }
+        NativeObjects.Free(SeqRow);
+        SeqRow = null;
+        NativeObjects.Free(AutoSampler);
+        AutoSampler = null;
     }
 
     /// <summary>
@@ -304,11 +322,8 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
     internal void Destroy()
     {
         FreeContent();
-        if (NoDeviceRecord != null)
-        {
-            Module1.delete(NoDeviceRecord);
-            NoDeviceRecord = null;
-        }
+        Module1.delete(NoDeviceRecord);
+        NoDeviceRecord = null;
         NativeObjects.Detach(Block);
     }
 }

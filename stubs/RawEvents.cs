@@ -53,7 +53,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
+using static XmlValues;
 using ThermoFisher.Foundation.IO;
 
 /// <summary>
@@ -228,16 +230,6 @@ internal sealed class EventRecord : EventFields
 
     private static readonly EventRecord Defaults = new EventRecord();
 
-    private static string Num(double v)
-    {
-        return v.ToString("R", CultureInfo.InvariantCulture);
-    }
-
-    private static string Num(int v)
-    {
-        return v.ToString(CultureInfo.InvariantCulture);
-    }
-
     private static string SettingText(int index, int value)
     {
         Type t = SettingTypes[index];
@@ -257,6 +249,26 @@ internal sealed class EventRecord : EventFields
             throw new FormatException("not a number: " + text);
         }
         return (int)Enum.Parse(t, text, true);
+    }
+
+    private static List<Range> ReadRanges(XElement e, string name)
+    {
+        return e.Elements(name).Select(m => new Range(XmlValues.Double(m, "Low", 0.0), XmlValues.Double(m, "High", 0.0))).ToList();
+    }
+
+    private static double[] ReadValues(XElement e, string name)
+    {
+        return e.Elements(name).Select(v => XmlValues.Double(v, "Value", 0.0)).ToArray();
+    }
+
+    private static void AddRanges(XElement e, string name, List<Range> ranges)
+    {
+        e.Add(ranges.Select(m => new XElement(name, new XAttribute("Low", Num(m.Low)), new XAttribute("High", Num(m.High)))));
+    }
+
+    private static void AddValues(XElement e, string name, double[] values)
+    {
+        e.Add(values.Select(v => new XElement(name, new XAttribute("Value", Num(v)))));
     }
 
     /// <summary>
@@ -297,26 +309,10 @@ internal sealed class EventRecord : EventFields
             q.LastMass = XmlValues.Double(p, "LastMass", 0.0);
             r.Precursors.Add(q);
         }
-        foreach (XElement m in e.Elements("MassRange"))
-        {
-            r.MassRanges.Add(new Range(XmlValues.Double(m, "Low", 0.0), XmlValues.Double(m, "High", 0.0)));
-        }
-        List<double> values = new List<double>();
-        foreach (XElement v in e.Elements("SourceFragmentationValue"))
-        {
-            values.Add(XmlValues.Double(v, "Value", 0.0));
-        }
-        r.SfValues = values.ToArray();
-        foreach (XElement m in e.Elements("SourceFragmentationMassRange"))
-        {
-            r.SfMassRanges.Add(new Range(XmlValues.Double(m, "Low", 0.0), XmlValues.Double(m, "High", 0.0)));
-        }
-        List<double> calibrators = new List<double>();
-        foreach (XElement c in e.Elements("MassCalibrator"))
-        {
-            calibrators.Add(XmlValues.Double(c, "Value", 0.0));
-        }
-        r.Calibrators = calibrators.ToArray();
+        r.MassRanges = ReadRanges(e, "MassRange");
+        r.SfValues = ReadValues(e, "SourceFragmentationValue");
+        r.SfMassRanges = ReadRanges(e, "SourceFragmentationMassRange");
+        r.Calibrators = ReadValues(e, "MassCalibrator");
         return r;
     }
 
@@ -364,36 +360,20 @@ internal sealed class EventRecord : EventFields
             p.Add(new XAttribute("FirstMass", Num(q.FirstMass)), new XAttribute("LastMass", Num(q.LastMass)));
             e.Add(p);
         }
-        foreach (Range m in MassRanges)
-        {
-            e.Add(new XElement("MassRange", new XAttribute("Low", Num(m.Low)), new XAttribute("High", Num(m.High))));
-        }
-        foreach (double v in SfValues)
-        {
-            e.Add(new XElement("SourceFragmentationValue", new XAttribute("Value", Num(v))));
-        }
-        foreach (Range m in SfMassRanges)
-        {
-            e.Add(new XElement("SourceFragmentationMassRange", new XAttribute("Low", Num(m.Low)), new XAttribute("High", Num(m.High))));
-        }
-        foreach (double c in Calibrators)
-        {
-            e.Add(new XElement("MassCalibrator", new XAttribute("Value", Num(c))));
-        }
+        AddRanges(e, "MassRange", MassRanges);
+        AddValues(e, "SourceFragmentationValue", SfValues);
+        AddRanges(e, "SourceFragmentationMassRange", SfMassRanges);
+        AddValues(e, "MassCalibrator", Calibrators);
         return e;
     }
 }
 
 /// <summary>
-/// The state of a native CFilter (what ScanFilter.ToCFilter writes into it).
+/// The state of a native CFilter: what ScanFilter.ToCFilter writes into it that the match rule uses.
 /// </summary>
 internal sealed class FilterRecord : EventFields
 {
     internal int MassPrecision = -1;
-    internal double MassResolution = 0.1;
-    internal uint MetaFilters;
-    internal string LocaleName = string.Empty;
-    internal double[] CompensationVoltages = new double[0];
     /// <summary>
     /// Per source fragmentation value: 0 compared (Energy), 1 not compared (Any).
     /// </summary>
@@ -438,15 +418,6 @@ internal sealed unsafe class RawEventTable
     internal static RawEventTable Of(CMSScanEvents* block)
     {
         return NativeObjects.Get<RawEventTable>(block);
-    }
-
-    /// <summary>
-    /// The scan-event table of a device (an empty one when the file has none), read when the file
-    /// was opened; its native block is freed with the device.
-    /// </summary>
-    internal static RawEventTable Of(RawDevice device)
-    {
-        return device.Events;
     }
 
     internal int SegmentCount
@@ -671,8 +642,7 @@ internal sealed unsafe class RawEventTable
     {
         foreach (IntPtr b in blocks)
         {
-            NativeObjects.Detach((void*)b);
-            Module1.delete((void*)b);
+            NativeObjects.Free((void*)b);
         }
         blocks.Clear();
         eventBlocks.Clear();
@@ -688,35 +658,10 @@ internal sealed unsafe class RawEventTable
 /// </summary>
 internal sealed unsafe partial class RawDevice
 {
-    private RawEventTable events;
-
     /// <summary>
-    /// The device's scan-event table; its native block is freed with the device.
+    /// The device's scan-event table; its native block is made and freed with the device.
     /// </summary>
-    internal RawEventTable Events
-    {
-        get
-        {
-            if (events == null)
-            {
-                events = new RawEventTable();
-                events.Block = (CMSScanEvents*)NativeObjects.New(events, 4u);
-                RawEventTable table = events;
-                Cleanup.Add(() =>
-                {
-                    table.Free();
-                    NativeObjects.Detach(table.Block);
-                    Module1.delete(table.Block);
-                    table.Block = null;
-                    if (events == table)
-                    {
-                        events = null;
-                    }
-                });
-            }
-            return events;
-        }
-    }
+    internal readonly RawEventTable Events = new RawEventTable();
 
     /// <summary>
     /// Reads (again, in place) the device's &lt;ScanEvents&gt; element (called when the file is opened;
@@ -757,12 +702,7 @@ internal static unsafe class RawEvents
     /// </summary>
     internal static double MassTolerance(FilterRecord f, RawDevice device)
     {
-        int decimals = f.MassPrecision;
-        if (decimals < 0 && device != null)
-        {
-            decimals = *(int*)((byte*)device.Record + 7404);
-        }
-        return MassTolerance(decimals);
+        return MassTolerance(f.MassPrecision < 0 && device != null ? device.FilterMassPrecision : f.MassPrecision);
     }
 
     private static bool Near(double a, double b, double tolerance)

@@ -36,19 +36,37 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 
 /// <summary>
-/// One generic log of a device: its header, whether the device has one, and its packed records with
-/// the retention time (status log) or scan number (trailer extra) of each.
+/// What a log's records are keyed by: nothing (tune data), retention time (status log) or scan
+/// number (trailer extra).
+/// </summary>
+internal enum RecordKey { None, Time, Scan }
+
+/// <summary>
+/// One generic log of a device: its element name, the run-header offset of its record count, its
+/// header, whether the device has one, and its packed records with the retention time (status log)
+/// or scan number (trailer extra) of each.
 /// </summary>
 internal sealed unsafe class GenericLog
 {
+    internal readonly string Name;
+    internal readonly RecordKey Key;
+    internal readonly int CountOffset;
     internal CGenericDataHeader* Header = Module1.CGenericDataHeader_New();
     internal bool Present;
     internal readonly List<IntPtr> Records = new List<IntPtr>();
     internal readonly List<double> Times = new List<double>();
     internal readonly Dictionary<int, int> ScanRecords = new Dictionary<int, int>();
+
+    internal GenericLog(string name, RecordKey key, int countOffset)
+    {
+        Name = name;
+        Key = key;
+        CountOffset = countOffset;
+    }
 
     internal int Count
     {
@@ -113,13 +131,18 @@ internal sealed unsafe class GenericLog
 }
 
 /// <summary>
-/// A device's logs.
+/// A device's logs (freed with the device).
 /// </summary>
 internal sealed unsafe partial class RawDevice
 {
-    internal GenericLog StatusLog;
-    internal GenericLog TrailerExtra;
-    internal GenericLog TuneData;
+    internal readonly GenericLog StatusLog = new GenericLog("StatusLog", RecordKey.Time, 16);
+    internal readonly GenericLog TrailerExtra = new GenericLog("TrailerExtra", RecordKey.Scan, 7380);
+    internal readonly GenericLog TuneData = new GenericLog("TuneData", RecordKey.None, 7384);
+
+    internal GenericLog[] Logs
+    {
+        get { return new[] { StatusLog, TrailerExtra, TuneData }; }
+    }
 }
 
 /// <summary>
@@ -145,80 +168,30 @@ internal sealed unsafe partial class RawDocument
 /// </summary>
 internal static unsafe class RawLogs
 {
-    private const int StatusCountOffset = 16;
     private const int ErrorCountOffset = 20;
-    private const int TrailerCountOffset = 7380;
-    private const int TuneCountOffset = 7384;
-
-    private enum RecordKey { None, Time, Scan }
-
-    /// <summary>
-    /// The device's logs, made empty on first use when they were not read.
-    /// </summary>
-    internal static RawDevice Logs(RawDevice d)
-    {
-        if (d.StatusLog == null)
-        {
-            d.StatusLog = new GenericLog();
-            d.TrailerExtra = new GenericLog();
-            d.TuneData = new GenericLog();
-            d.Cleanup.Add(delegate
-            {
-                d.StatusLog.Free();
-                d.TrailerExtra.Free();
-                d.TuneData.Free();
-            });
-        }
-        return d;
-    }
-
-    internal static RawDevice Logs(CVirtualData* block)
-    {
-        return Logs(RawDocument.DeviceOf(block));
-    }
 
     /// <summary>
     /// Reads the logs of the device from its element and sets the run header's counts.
     /// </summary>
     internal static void Load(RawDevice d)
     {
-        Logs(d);
-        XElement e = d.Element;
-        if (e == null)
+        foreach (GenericLog log in d.Logs)
         {
-            return;
+            XElement e = d.Element.Element(log.Name);
+            if (e != null)
+            {
+                Read(log, e);
+                SetCount(d, log.CountOffset, log.Count);
+            }
         }
-        XElement status = e.Element("StatusLog");
-        if (status != null)
-        {
-            Read(d.StatusLog, status, RecordKey.Time);
-            SetCount(d, StatusCountOffset, d.StatusLog.Count);
-        }
-        XElement trailer = e.Element("TrailerExtra");
-        if (trailer != null)
-        {
-            Read(d.TrailerExtra, trailer, RecordKey.Scan);
-            SetCount(d, TrailerCountOffset, d.TrailerExtra.Count);
-        }
-        XElement tune = e.Element("TuneData");
-        if (tune != null)
-        {
-            Read(d.TuneData, tune, RecordKey.None);
-            SetCount(d, TuneCountOffset, d.TuneData.Count);
-        }
-        XElement errors = e.Element("ErrorLog");
+        XElement errors = d.Element.Element("ErrorLog");
         if (errors != null)
         {
-            int n = 0;
-            foreach (XElement error in errors.Elements("Error"))
-            {
-                n++;
-            }
-            SetCount(d, ErrorCountOffset, n);
+            SetCount(d, ErrorCountOffset, errors.Elements("Error").Count());
         }
     }
 
-    private static void SetCount(RawDevice d, int offset, int count)
+    internal static void SetCount(RawDevice d, int offset, int count)
     {
         *(int*)((byte*)d.Record + offset) = count;
     }
@@ -228,7 +201,7 @@ internal static unsafe class RawLogs
         return new InvalidDataException(e.Name.LocalName + ": " + what);
     }
 
-    private static void Read(GenericLog log, XElement e, RecordKey key)
+    private static void Read(GenericLog log, XElement e)
     {
         log.Present = true;
         List<XElement> fields = new List<XElement>(e.Elements("Field"));
@@ -275,7 +248,7 @@ internal static unsafe class RawLogs
                     WriteValue(Module1.clr(log.Header, i), record + Module1.ckg(log.Header, i), values[i].Value);
                 }
             }
-            if (key == RecordKey.Time)
+            if (log.Key == RecordKey.Time)
             {
                 if (r.Attribute("RT") == null)
                 {
@@ -283,7 +256,7 @@ internal static unsafe class RawLogs
                 }
                 log.Times.Add(XmlValues.Double(r, "RT", 0.0));
             }
-            else if (key == RecordKey.Scan)
+            else if (log.Key == RecordKey.Scan)
             {
                 if (r.Attribute("Scan") == null)
                 {

@@ -223,6 +223,11 @@ internal struct ScanPoint
     internal double Intensity;
     internal float BasePeak;
     internal byte Flags;
+
+    internal static ScanPoint Of(_fi_data_peak p)
+    {
+        return new ScanPoint { Position = p.Position, Intensity = p.Intensity, BasePeak = p.BasePeak, Flags = p.Flags };
+    }
 }
 
 /// <summary>
@@ -371,7 +376,7 @@ internal sealed class ScanRecord
 /// </summary>
 internal sealed unsafe class RawScanState
 {
-    private const byte ReferenceOrException = (byte)(PeakOptions.Reference | PeakOptions.Exception);
+    internal const byte ReferenceOrException = (byte)(PeakOptions.Reference | PeakOptions.Exception);
     private const byte LabelReferenceOrException = (byte)(LabelData.LabelOptions.Reference | LabelData.LabelOptions.Exception);
 
     internal RawDevice Device;
@@ -564,8 +569,7 @@ internal sealed unsafe class RawScanState
 
     internal void Free()
     {
-        NativeObjects.Detach(Block);
-        Module1.delete(Block);
+        NativeObjects.Free(Block);
         Module1.delete(Index);
         Module1.delete(Peaks);
         Module1.delete(Labels);
@@ -594,11 +598,13 @@ internal sealed unsafe partial class RawDevice
     private readonly Dictionary<int, IntPtr> uvIndexes = new Dictionary<int, IntPtr>();
 
     /// <summary>
-    /// Reads the device's &lt;Scan&gt; elements (called when the file is opened).
+    /// Reads the device's &lt;Scan&gt; elements (called when the file is opened, and again when the
+    /// writer reloads a device).
     /// </summary>
     internal void ReadScans()
     {
-        Cleanup.Add(FreeScans);
+        Scans.Clear();
+        ScanByNumber.Clear();
         double resolution = *(double*)((byte*)Record + 3712);
         foreach (XElement e in Element.Elements("Scan"))
         {
@@ -732,6 +738,16 @@ internal sealed unsafe partial class RawDevice
 
 internal partial class Module1
 {
+    /// <summary>
+    /// A copy of the bytes in the native heap (at least one byte is allocated).
+    /// </summary>
+    internal static unsafe void* CopyOf(void* from, int bytes)
+    {
+        void* copy = Module1.@new((uint)Math.Max(1, bytes));
+        Buffer.MemoryCopy(from, copy, bytes, bytes);
+        return copy;
+    }
+
     internal static unsafe RawScanState Scan(CRawScan* p)
     {
         return NativeObjects.Get<RawScanState>(p);

@@ -45,10 +45,10 @@
 // Offset/> records, and a terminating zero byte.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using static XmlValues;
 
 internal sealed unsafe partial class RawDocument
 {
@@ -78,7 +78,7 @@ internal sealed unsafe partial class RawDocument
     /// </summary>
     internal XElement ToXml()
     {
-        XElement root = new XElement("RawFile", new XAttribute("Version", Version.ToString(CultureInfo.InvariantCulture)));
+        XElement root = new XElement("RawFile", new XAttribute("Version", Num(Version)));
         XElement fileInfo = FileInfoWrites.ToXml(Info, false);
         root.Add(fileInfo);
         root.Add(NativeObjects.Get<SeqRowState>(SeqRow).ToXml("SeqRow"));
@@ -157,13 +157,9 @@ internal sealed unsafe partial class RawDocument
         XElement root;
         try
         {
-            root = XDocument.Load(Path).Root;
+            root = LoadRoot(Path);
         }
-        catch (Exception e) when (e is System.Xml.XmlException || e is IOException)
-        {
-            return 0;
-        }
-        if (root == null || root.Name != "RawFile")
+        catch (Exception e) when (e is System.Xml.XmlException || e is IOException || e is InvalidDataException)
         {
             return 0;
         }
@@ -238,17 +234,15 @@ internal sealed unsafe partial class RawDocument
         }
         while (Devices.Count > devices.Count)
         {
-            int last = Devices.Count - 1;
-            RawDevice d = Devices[last];
-            Devices.RemoveAt(last);
+            RawDevice d = Devices[Devices.Count - 1];
+            Devices.RemoveAt(Devices.Count - 1);
             Retired.Add(d);
-            Module1.delete((void*)info.Controllers[last]);
-            info.Controllers.RemoveAt(last);
             if (Current == d)
             {
                 Current = null;
             }
         }
+        info.TrimControllers(Devices.Count);
     }
 
     /// <summary>
@@ -287,7 +281,7 @@ internal sealed unsafe partial class RawDevice
     internal static string TypeName(VirtualDeviceType type)
     {
         int t = (int)type;
-        return t >= 0 && t < TypeNames.Length ? TypeNames[t] : t.ToString(CultureInfo.InvariantCulture);
+        return t >= 0 && t < TypeNames.Length ? TypeNames[t] : Num(t);
     }
 
     private bool UVType
@@ -297,22 +291,13 @@ internal sealed unsafe partial class RawDevice
 
     internal bool Writable
     {
-        get { return Document != null && Document.Writable && Document.Devices.Contains(this); }
+        get { return Document.Writable && Document.Devices.Contains(this); }
     }
 
     internal XElement ToXml()
     {
         XElement e = new XElement("Device", new XAttribute("Type", TypeName(Type)));
-        InstIdState id = NativeObjects.Get<InstIdState>(InstID);
-        XElement instId = new XElement("InstID", new XAttribute("Valid", id.Valid.ToString(CultureInfo.InvariantCulture)),
-            new XAttribute("AbsorbanceUnits", Enum.IsDefined(typeof(ThermoFisher.Foundation.IO.AbsorbanceUnit), id.AbsorbanceUnits)
-                ? ((ThermoFisher.Foundation.IO.AbsorbanceUnit)id.AbsorbanceUnits).ToString()
-                : id.AbsorbanceUnits.ToString(CultureInfo.InvariantCulture)));
-        foreach (string label in id.ChannelLabels)
-        {
-            instId.Add(new XElement("ChannelLabel", label));
-        }
-        e.Add(instId);
+        e.Add(NativeObjects.Get<InstIdState>(InstID).ToXml());
         e.Add(RunHeaderFields.ToXml(Record));
         if (Events.SegmentCount != 0)
         {
@@ -322,10 +307,10 @@ internal sealed unsafe partial class RawDevice
         {
             e.Add(ScanXml(r));
         }
-        RawLogs.Logs(this);
-        AddLog(e, "StatusLog", StatusLog, true, false);
-        AddLog(e, "TrailerExtra", TrailerExtra, false, true);
-        AddLog(e, "TuneData", TuneData, false, false);
+        foreach (GenericLog log in Logs)
+        {
+            AddLog(e, log);
+        }
         foreach (XElement other in Element.Elements())
         {
             if (Array.IndexOf(OwnElements, other.Name.LocalName) < 0)
@@ -334,16 +319,6 @@ internal sealed unsafe partial class RawDevice
             }
         }
         return e;
-    }
-
-    private static string Num(double v)
-    {
-        return v.ToString("R", CultureInfo.InvariantCulture);
-    }
-
-    private static string Num(int v)
-    {
-        return v.ToString(CultureInfo.InvariantCulture);
     }
 
     private XElement ScanXml(ScanRecord r)
@@ -392,13 +367,13 @@ internal sealed unsafe partial class RawDevice
         return e;
     }
 
-    private static void AddLog(XElement device, string name, GenericLog log, bool byTime, bool byScan)
+    private static void AddLog(XElement device, GenericLog log)
     {
         if (!log.Present)
         {
             return;
         }
-        XElement e = new XElement(name);
+        XElement e = new XElement(log.Name);
         int fields = Module1.cbf(log.Header);
         for (int i = 0; i < fields; i++)
         {
@@ -409,7 +384,7 @@ internal sealed unsafe partial class RawDevice
             if (slot != 0)
             {
                 bool text = type == eGenericDataTypes.ASCIIZTYPE || type == eGenericDataTypes.STRINGTYPE;
-                f.Add(new XAttribute(text ? "Length" : "Precision", slot.ToString(CultureInfo.InvariantCulture)));
+                f.Add(new XAttribute(text ? "Length" : "Precision", Num(slot)));
             }
             if (Module1.ckk(item) != 0)
             {
@@ -432,11 +407,11 @@ internal sealed unsafe partial class RawDevice
                 bytes[k] = record[k];
             }
             XElement r = new XElement("Record");
-            if (byTime)
+            if (log.Key == RecordKey.Time)
             {
                 r.Add(new XAttribute("RT", Num(log.Times[i])));
             }
-            if (byScan)
+            if (log.Key == RecordKey.Scan)
             {
                 int scan;
                 if (!scanOf.TryGetValue(i, out scan))
@@ -457,41 +432,17 @@ internal sealed unsafe partial class RawDevice
     internal void Reload(XElement e)
     {
         Element = e;
-        byte* record = (byte*)Record;
-        for (int i = 0; i < RunHeaderFields.Size; i++)
-        {
-            record[i] = 0;
-        }
-        RunHeaderFields.Read(e.Element("RunHeader"), Record);
-        *(int*)(record + RunHeaderFields.DeviceTypeOffset) = (int)Type;
-        *(int*)(record + RunHeaderFields.DeviceIndexOffset) = TypeIndex;
+        ReadRecord();
         NativeObjects.Get<InstIdState>(InstID).CopyFrom(InstIdState.FromXml(e.Element("InstID")));
         ReadEvents();
-        Scans.Clear();
-        ScanByNumber.Clear();
         scanCache.Clear();
         // UV indexes handed out stay valid until the file closes
         retired.AddRange(uvIndexes.Values);
         uvIndexes.Clear();
-        double resolution = *(double*)(record + 3712);
-        foreach (XElement s in e.Elements("Scan"))
+        ReadScans();
+        foreach (GenericLog log in Logs)
         {
-            ScanRecord r = ScanRecord.FromXml(s, resolution);
-            if (ScanByNumber.ContainsKey(r.Number))
-            {
-                throw new InvalidDataException("two scans have the number " + r.Number.ToString(CultureInfo.InvariantCulture));
-            }
-            ScanByNumber.Add(r.Number, r);
-            Scans.Add(r);
-        }
-        Scans.Sort((a, b) => a.Number.CompareTo(b.Number));
-        RawLogs.Logs(this);
-        ClearLog(StatusLog);
-        ClearLog(TrailerExtra);
-        ClearLog(TuneData);
-        if (retired.Count != 0 && !Cleanup.Contains(FreeRetired))
-        {
-            Cleanup.Add(FreeRetired);
+            ClearLog(log);
         }
         RawLogs.Load(this);
     }
@@ -521,25 +472,21 @@ internal sealed unsafe partial class RawDevice
 /// </summary>
 internal sealed unsafe partial class RawDevice
 {
-    internal const int StatusCountOffset = 16;
-    internal const int TrailerCountOffset = 7380;
-    internal const int TuneCountOffset = 7384;
     private const int ExpectedRunTimeOffset = 3720;
 
     /// <summary>
     /// Sets the layout of a log that has no records yet (a copy of the header); 1 on success, 0 for a
     /// read-only file, a header with a field of unknown size, or a log that already has records.
     /// </summary>
-    internal int WriteLogHeader(GenericLog log, CGenericDataHeader* header, int countOffset)
+    internal int WriteLogHeader(GenericLog log, CGenericDataHeader* header)
     {
-        RawLogs.Logs(this);
         if (!Writable || header == null || log.Count != 0 || Module1.clq(header) < 0)
         {
             return 0;
         }
         Module1.ckh(log.Header, header);
         log.Present = true;
-        *(int*)((byte*)Record + countOffset) = 0;
+        RawLogs.SetCount(this, log.CountOffset, 0);
         return 1;
     }
 
@@ -548,21 +495,15 @@ internal sealed unsafe partial class RawDevice
     /// or scan number (trailer extra, scan &gt; 0); 1 on success, 0 for a read-only file, a log without
     /// a header, no data, or a scan that has a record already.
     /// </summary>
-    internal int AppendLogRecord(GenericLog log, byte* data, double time, int scan, int countOffset)
+    internal int AppendLogRecord(GenericLog log, byte* data, double time, int scan)
     {
-        RawLogs.Logs(this);
         int size = Module1.clq(log.Header);
         if (!Writable || !log.Present || data == null || size < 0 || (scan > 0 && log.ScanRecords.ContainsKey(scan)))
         {
             return 0;
         }
-        byte* record = (byte*)Module1.@new((uint)Math.Max(size, 1));
-        for (int k = 0; k < size; k++)
-        {
-            record[k] = data[k];
-        }
-        log.Records.Add((IntPtr)record);
-        if (log == StatusLog)
+        log.Records.Add((IntPtr)Module1.CopyOf(data, size));
+        if (log.Key == RecordKey.Time)
         {
             log.Times.Add(time);
         }
@@ -570,7 +511,7 @@ internal sealed unsafe partial class RawDevice
         {
             log.ScanRecords.Add(scan, log.Records.Count - 1);
         }
-        *(int*)((byte*)Record + countOffset) = log.Count;
+        RawLogs.SetCount(this, log.CountOffset, log.Count);
         return 1;
     }
 
@@ -580,7 +521,6 @@ internal sealed unsafe partial class RawDevice
     /// </summary>
     internal int NextTrailerScan()
     {
-        RawLogs.Logs(this);
         int n = TrailerExtra.Count;
         if (n < Scans.Count)
         {
@@ -735,10 +675,7 @@ internal static unsafe class RawScanWrites
             _fi_data_peak* p = s.Peaks + s.SegmentStart[seg];
             for (int i = 0; i < points.Length; i++)
             {
-                points[i].Position = p[i].Position;
-                points[i].Intensity = p[i].Intensity;
-                points[i].BasePeak = p[i].BasePeak;
-                points[i].Flags = p[i].Flags;
+                points[i] = ScanPoint.Of(p[i]);
             }
             r.SegmentPoints.Add(points);
         }
@@ -747,16 +684,7 @@ internal static unsafe class RawScanWrites
         r.LongWavelength = r.HighMass;
         for (int i = 0; i < s.LabelCount; i++)
         {
-            byte* q = (byte*)s.Labels + i * 26;
-            ScanLabel l;
-            l.Mass = *(double*)q;
-            l.Intensity = *(float*)(q + 8);
-            l.Resolution = *(float*)(q + 12);
-            l.Baseline = *(float*)(q + 16);
-            l.Noise = *(float*)(q + 20);
-            l.Charge = *(sbyte*)(q + 24);
-            l.Flags = *(q + 25);
-            r.Labels.Add(l);
+            r.Labels.Add(ScanMath.Label(s, i));
         }
         for (int i = 0; i < s.NoiseCount; i++)
         {
@@ -843,13 +771,9 @@ internal static unsafe class RawScanWrites
         {
             return false;
         }
-        byte* copy = (byte*)Module1.@new((uint)Math.Max(1, n * 26));
-        for (int k = 0; k < n * 26; k++)
-        {
-            copy[k] = ((byte*)labels)[k];
-        }
+        LabelPeak* copy = (LabelPeak*)Module1.CopyOf(labels, n * 26);
         Module1.delete(s.Labels);
-        s.Labels = (LabelPeak*)copy;
+        s.Labels = copy;
         s.LabelCount = n;
         s.Modified = true;
         return true;
@@ -861,11 +785,7 @@ internal static unsafe class RawScanWrites
         {
             return false;
         }
-        NoiseInfoPacket* copy = (NoiseInfoPacket*)Module1.@new((uint)Math.Max(1, n * sizeof(NoiseInfoPacket)));
-        for (int i = 0; i < n; i++)
-        {
-            copy[i] = packets[i];
-        }
+        NoiseInfoPacket* copy = (NoiseInfoPacket*)Module1.CopyOf(packets, n * sizeof(NoiseInfoPacket));
         Module1.delete(s.Noise);
         s.Noise = copy;
         s.NoiseCount = n;
@@ -885,37 +805,17 @@ internal static unsafe class RawScanWrites
         *target.Index = *source.Index;
         target.Device = source.Device;
         target.MassResolution = source.MassResolution;
-        int total = source.SegmentStart[source.Segments];
-        _fi_data_peak* peaks = (_fi_data_peak*)Module1.@new((uint)Math.Max(1, total * sizeof(_fi_data_peak)));
-        for (int i = 0; i < total; i++)
-        {
-            peaks[i] = source.Peaks[i];
-        }
         Module1.delete(target.Peaks);
-        target.Peaks = peaks;
+        target.Peaks = (_fi_data_peak*)Module1.CopyOf(source.Peaks, source.SegmentStart[source.Segments] * sizeof(_fi_data_peak));
         target.SegmentStart = (int[])source.SegmentStart.Clone();
         target.SegmentLow = (double[])source.SegmentLow.Clone();
         target.SegmentHigh = (double[])source.SegmentHigh.Clone();
-        if (source.Labels == null)
-        {
-            Module1.delete(target.Labels);
-            target.Labels = null;
-            target.LabelCount = 0;
-        }
-        else
-        {
-            SetLabels(target, source.Labels, source.LabelCount);
-        }
-        if (source.Noise == null)
-        {
-            Module1.delete(target.Noise);
-            target.Noise = null;
-            target.NoiseCount = 0;
-        }
-        else
-        {
-            SetNoise(target, source.Noise, source.NoiseCount);
-        }
+        Module1.delete(target.Labels);
+        target.Labels = source.Labels == null ? null : (LabelPeak*)Module1.CopyOf(source.Labels, source.LabelCount * 26);
+        target.LabelCount = source.LabelCount;
+        Module1.delete(target.Noise);
+        target.Noise = source.Noise == null ? null : (NoiseInfoPacket*)Module1.CopyOf(source.Noise, source.NoiseCount * sizeof(NoiseInfoPacket));
+        target.NoiseCount = source.NoiseCount;
         target.Modified = true;
     }
 }
@@ -930,9 +830,9 @@ internal static unsafe class FileInfoWrites
     internal static XElement ToXml(RawfileInfoState s, bool controllers)
     {
         XElement e = new XElement("FileInfo",
-            new XAttribute("InAcquisition", s.InAcquisition.ToString(CultureInfo.InvariantCulture)),
-            new XAttribute("MethodEmbedded", s.MethodEmbedded.ToString(CultureInfo.InvariantCulture)),
-            new XAttribute("MSDataOffset", s.MSDataOffset.ToString(CultureInfo.InvariantCulture)));
+            new XAttribute("InAcquisition", Num(s.InAcquisition)),
+            new XAttribute("MethodEmbedded", Num(s.MethodEmbedded)),
+            new XAttribute("MSDataOffset", Num(s.MSDataOffset)));
         foreach (string label in s.UserLabels)
         {
             e.Add(new XElement("UserLabel", label));
@@ -943,8 +843,8 @@ internal static unsafe class FileInfoWrites
             {
                 e.Add(new XElement("Controller",
                     new XAttribute("Type", RawDevice.TypeName((VirtualDeviceType)(*(int*)c))),
-                    new XAttribute("Index", (*(int*)((byte*)c + 4)).ToString(CultureInfo.InvariantCulture)),
-                    new XAttribute("Offset", (*(long*)((byte*)c + 8)).ToString(CultureInfo.InvariantCulture))));
+                    new XAttribute("Index", Num(*(int*)((byte*)c + 4))),
+                    new XAttribute("Offset", Num(*(long*)((byte*)c + 8)))));
             }
         }
         return e;
@@ -1046,11 +946,7 @@ internal static unsafe class FileInfoWrites
         }
         try
         {
-            XElement root = XDocument.Load(s.Path).Root;
-            if (root == null || root.Name != "RawFile")
-            {
-                return 0;
-            }
+            XElement root = RawDocument.LoadRoot(s.Path);
             RawfileInfoState read = RawfileInfoState.FromXml(root.Element("FileInfo"));
             if (read.Controllers.Count != 0)
             {
@@ -1068,7 +964,7 @@ internal static unsafe class FileInfoWrites
             read.FreeControllers();
             return 1;
         }
-        catch (Exception e) when (e is System.Xml.XmlException || e is IOException || e is FormatException || e is OverflowException || e is ArgumentException)
+        catch (Exception e) when (e is System.Xml.XmlException || e is IOException || e is InvalidDataException || e is FormatException || e is OverflowException || e is ArgumentException)
         {
             return 0;
         }

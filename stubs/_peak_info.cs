@@ -1,6 +1,5 @@
 // Stand-in for the missing native engine: the _peak_info natives that the managed code calls.
 // A sub-peak is a <SubPeak> element of a <Peak> (form in QuanDocuments.cs).
-using System;
 internal partial class Module1
 {
     internal static unsafe double _peak_info_GetApexBase(_peak_info* a0)

@@ -224,22 +224,22 @@ internal static class RunHeaderFields
             switch (f.Kind)
             {
                 case Kind.Int16:
-                    v = (*(short*)(b + f.Offset)).ToString(CultureInfo.InvariantCulture);
+                    v = XmlValues.Num(*(short*)(b + f.Offset));
                     break;
                 case Kind.Int32:
-                    v = (*(int*)(b + f.Offset)).ToString(CultureInfo.InvariantCulture);
+                    v = XmlValues.Num(*(int*)(b + f.Offset));
                     break;
                 case Kind.Int64:
-                    v = (*(long*)(b + f.Offset)).ToString(CultureInfo.InvariantCulture);
+                    v = XmlValues.Num(*(long*)(b + f.Offset));
                     break;
                 case Kind.Double:
-                    v = (*(double*)(b + f.Offset)).ToString("R", CultureInfo.InvariantCulture);
+                    v = XmlValues.Num(*(double*)(b + f.Offset));
                     break;
                 case Kind.Bytes8:
                     string[] parts = new string[8];
                     for (int i = 0; i < 8; i++)
                     {
-                        parts[i] = b[f.Offset + i].ToString(CultureInfo.InvariantCulture);
+                        parts[i] = XmlValues.Num(b[f.Offset + i]);
                     }
                     v = string.Join(" ", parts);
                     break;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
@@ -7,9 +6,7 @@ public class AveragingTests
 {
     private static RawFile Open()
     {
-        RawFile raw = new RawFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "avg", "avg.raw"));
-        Assert.True(raw.SelectInstrument(InstrumentType.MassSpec, 1));
-        return raw;
+        return TestFiles.Open("avg", "avg.raw", InstrumentType.MassSpec);
     }
 
     private static void AssertPoints(double[] expected, Tuple<double[], double[]> actual)

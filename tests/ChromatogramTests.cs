@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
@@ -7,9 +5,7 @@ public class ChromatogramTests
 {
     private static RawFile Open(InstrumentType device)
     {
-        RawFile raw = new RawFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "chro", "chro.raw"));
-        Assert.True(raw.SelectInstrument(device, 1));
-        return raw;
+        return TestFiles.Open("chro", "chro.raw", device);
     }
 
     private static ChromatogramSettings Settings(ChromatogramSettings.TraceType trace, params double[] ranges)

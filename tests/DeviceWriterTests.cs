@@ -1,22 +1,9 @@
-using System;
 using System.IO;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
-public class DeviceWriterTests : IDisposable
+public class DeviceWriterTests : TempFolderTests
 {
-    private readonly string folder = Path.Combine(Path.GetTempPath(), "vitests_" + Guid.NewGuid().ToString("N"));
-
-    public DeviceWriterTests()
-    {
-        Directory.CreateDirectory(folder);
-    }
-
-    public void Dispose()
-    {
-        Directory.Delete(folder, true);
-    }
-
     /// <summary>
     /// A writer of a new file's device of that type, set up with an ID in mAU and the expected run time.
     /// </summary>

@@ -10,7 +10,7 @@ public class ExportTests : IDisposable
 
     private static RawFile Input(string folder, string name)
     {
-        return new RawFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", folder, name));
+        return new RawFile(TestFiles.Data(folder, name));
     }
 
     public void Dispose()
@@ -87,7 +87,9 @@ public class ExportTests : IDisposable
         {
             Assert.Equal(1, file.LastSpectrum);
             Assert.Equal(1.0, file.StartTimeOfScanPosition(1));
+            Assert.Equal(2, file.GetScan(1).GetNumReadings());
             Assert.Equal(500.0, file.GetScan(1).GetReadings()[0].Intensity);
+            Assert.Equal(1, file.GetScan(1).GetNrOfNoiseInfoPackets());
             Assert.Equal(1, file.TrailerExtraCount);
             Assert.Equal((short)2, file.GetTrailerExtraValueForScanNumber(1, "Charge State:"));
             Assert.Equal(1, file.StatusLogEntriesCount);

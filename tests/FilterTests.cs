@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
@@ -8,16 +6,9 @@ public class FilterTests
 {
     private const uint BadFormat = 0x8007000Bu;
 
-    private static string DataFile(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "filters", name);
-    }
-
     private static RawFile Open()
     {
-        RawFile raw = new RawFile(DataFile("events.raw"));
-        Assert.True(raw.SelectInstrument(InstrumentType.MassSpec, 1));
-        return raw;
+        return TestFiles.Open("filters", "events.raw", InstrumentType.MassSpec);
     }
 
     /// <summary>
@@ -84,7 +75,7 @@ public class FilterTests
             Assert.False(events.Event(-1, -1).IsValid);
             Assert.False(events[4].IsValid);
         }
-        RawFile bad = new RawFile(DataFile("badevent.raw"));
+        RawFile bad = new RawFile(TestFiles.Data("filters", "badevent.raw"));
         Assert.Equal(BadFormat, (uint)bad.ErrorCode);
         bad.Dispose();
     }

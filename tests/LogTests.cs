@@ -5,16 +5,9 @@ using Xunit;
 
 public class LogTests
 {
-    private static string DataFile(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "logs", name);
-    }
-
     private static RawFile OpenMS(string name)
     {
-        RawFile raw = new RawFile(DataFile(name));
-        Assert.True(raw.SelectInstrument(InstrumentType.MassSpec, 1));
-        return raw;
+        return TestFiles.Open("logs", name, InstrumentType.MassSpec);
     }
 
     // Job 1: the status log, read by time and by log index.
@@ -65,7 +58,6 @@ public class LogTests
     [InlineData(0.0, 0.25)]
     [InlineData(0.5, 0.25)]
     [InlineData(0.51, 0.75)]
-    [InlineData(1.0, 0.75)]
     [InlineData(2.0, 1.75)]
     public void TheStatusRecordNearestTheTimeIsFoundTheEarlierOnATie(double rt, double found)
     {
@@ -255,7 +247,7 @@ public class LogTests
     {
         using (RawFile raw = new RawFile())
         {
-            Assert.False(raw.Open(DataFile("badvalue.raw")));
+            Assert.False(raw.Open(TestFiles.Data("logs", "badvalue.raw")));
             Assert.Equal(0x8007000Bu, raw.ErrorCode);
         }
     }

@@ -5,17 +5,12 @@ using Xunit;
 
 public class QuanTests
 {
-    private static string DataFile(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "quan", name);
-    }
-
     [Fact]
     public void ResultsFileReadsHeaderSampleRawInfoFlagsAndPeaks()
     {
-        using (XcaliburResults results = XcaliburResults.FromFile(DataFile("results.rst.xml")))
+        using (XcaliburResults results = XcaliburResults.FromFile(TestFiles.Data("quan", "results.rst.xml")))
         {
-            Assert.Equal(DataFile("results.rst.xml"), results.FileName);
+            Assert.Equal(TestFiles.Data("quan", "results.rst.xml"), results.FileName);
             Assert.False(results.NewFile);
             Assert.Equal(11, results.Header.ID);
             Assert.Equal((ushort)32, results.Header.FileType);
@@ -85,7 +80,7 @@ public class QuanTests
     [Fact]
     public void ProcessingMethodReadsSettingsReportsQuanAndQual()
     {
-        using (XcaliburProcessingMethod method = XcaliburProcessingMethod.FromFile(DataFile("method.pmd.xml")))
+        using (XcaliburProcessingMethod method = XcaliburProcessingMethod.FromFile(TestFiles.Data("quan", "method.pmd.xml")))
         {
             Assert.Equal(45.0, method.BaselineNoiseWindow);
             Assert.Equal(2.5, method.BaseNoiseRejectionFactor);
@@ -135,9 +130,9 @@ public class QuanTests
     [Fact]
     public void ClonesAndOriginalsCanAllBeDisposed()
     {
-        XcaliburResults results = XcaliburResults.FromFile(DataFile("results.rst.xml"));
+        XcaliburResults results = XcaliburResults.FromFile(TestFiles.Data("quan", "results.rst.xml"));
         XcaliburResults resultsCopy = (XcaliburResults)results.Clone();
-        XcaliburProcessingMethod method = XcaliburProcessingMethod.FromFile(DataFile("method.pmd.xml"));
+        XcaliburProcessingMethod method = XcaliburProcessingMethod.FromFile(TestFiles.Data("quan", "method.pmd.xml"));
         XcaliburProcessingMethod methodCopy = (XcaliburProcessingMethod)method.Clone();
         results.Dispose();
         resultsCopy.Dispose();
@@ -147,8 +142,8 @@ public class QuanTests
         Assert.Equal(2, methodCopy.Programs.Count);
 
         // A native block freed twice would be handed out twice from now on.
-        using (XcaliburResults again = XcaliburResults.FromFile(DataFile("results.rst.xml")))
-        using (XcaliburProcessingMethod other = XcaliburProcessingMethod.FromFile(DataFile("method.pmd.xml")))
+        using (XcaliburResults again = XcaliburResults.FromFile(TestFiles.Data("quan", "results.rst.xml")))
+        using (XcaliburProcessingMethod other = XcaliburProcessingMethod.FromFile(TestFiles.Data("quan", "method.pmd.xml")))
         {
             Assert.Equal("QC mid", again.Sample.SampleName);
             Assert.Equal(XcaliburDetectorType.XuvDevice, again.RawInfo.get_DetectorType(3));
@@ -159,7 +154,7 @@ public class QuanTests
     [Fact]
     public void QualPeakCloneThroughItsBaseCopiesTheHits()
     {
-        using (XcaliburResults results = XcaliburResults.FromFile(DataFile("results.rst.xml")))
+        using (XcaliburResults results = XcaliburResults.FromFile(TestFiles.Data("quan", "results.rst.xml")))
         {
             XcaliburDetectedQualPeak qual = results.DetectedQualPeaks[0];
             XcaliburDetectedQuanPeak asQuanPeak = qual;
@@ -172,7 +167,7 @@ public class QuanTests
     [Fact]
     public void DetectorTypesAreOneBasedUpToTheLastAndCountedPerType()
     {
-        using (XcaliburResults results = XcaliburResults.FromFile(DataFile("results.rst.xml")))
+        using (XcaliburResults results = XcaliburResults.FromFile(TestFiles.Data("quan", "results.rst.xml")))
         {
             XcaliburRawInfo info = results.RawInfo;
             Assert.Equal(XcaliburDetectorType.XmsDevice, info.get_DetectorType(1));
@@ -187,16 +182,16 @@ public class QuanTests
     [Fact]
     public void MissingFilesAndOtherDocumentsAreRefused()
     {
-        Assert.Throws<FileNotFoundException>(() => XcaliburResults.FromFile(DataFile("absent.rst.xml")));
-        Assert.Throws<FileNotFoundException>(() => XcaliburProcessingMethod.FromFile(DataFile("absent.pmd.xml")));
-        Assert.Throws<IOException>(() => XcaliburResults.FromFile(DataFile("method.pmd.xml")));
-        Assert.Throws<IOException>(() => XcaliburProcessingMethod.FromFile(DataFile("results.rst.xml")));
+        Assert.Throws<FileNotFoundException>(() => XcaliburResults.FromFile(TestFiles.Data("quan", "absent.rst.xml")));
+        Assert.Throws<FileNotFoundException>(() => XcaliburProcessingMethod.FromFile(TestFiles.Data("quan", "absent.pmd.xml")));
+        Assert.Throws<IOException>(() => XcaliburResults.FromFile(TestFiles.Data("quan", "method.pmd.xml")));
+        Assert.Throws<IOException>(() => XcaliburProcessingMethod.FromFile(TestFiles.Data("quan", "results.rst.xml")));
     }
 
     [Fact]
     public void SparseDocumentsReadAsEmptyParts()
     {
-        using (XcaliburResults results = XcaliburResults.FromFile(DataFile("noqual.rst.xml")))
+        using (XcaliburResults results = XcaliburResults.FromFile(TestFiles.Data("quan", "noqual.rst.xml")))
         {
             Assert.Equal("Blank", results.Sample.SampleName);
             Assert.Equal(0, results.DetectedQualPeaks.Count);
@@ -208,13 +203,13 @@ public class QuanTests
             Assert.Equal(0, peak.NumberIonRatioQualifierIons);
             Assert.Throws<ArgumentOutOfRangeException>(() => peak.get_FindCandidate(1));
         }
-        using (XcaliburResults results = XcaliburResults.FromFile(DataFile("results.rst.xml")))
+        using (XcaliburResults results = XcaliburResults.FromFile(TestFiles.Data("quan", "results.rst.xml")))
         {
             XcaliburDetectedQuanPeak peak = results.DetectedQuanPeaks[1];
             Assert.Equal(0, peak.NumberFindCandidates);
             Assert.Equal(XcaliburPeakDetectionMethod.XFit, peak.PeakDetectionMethod);
         }
-        using (XcaliburProcessingMethod method = XcaliburProcessingMethod.FromFile(DataFile("method.pmd.xml")))
+        using (XcaliburProcessingMethod method = XcaliburProcessingMethod.FromFile(TestFiles.Data("quan", "method.pmd.xml")))
         {
             XcaliburQuanIdentification uv = method.Quan.Components[1].Identification;
             Assert.Null(uv.Filter);

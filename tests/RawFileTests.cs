@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
@@ -8,17 +6,12 @@ public class RawFileTests
     private const uint FileNotFound = 0x80070002u;
     private const uint BadFormat = 0x8007000Bu;
 
-    private static string DataFile(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "raw", name);
-    }
-
     // Job 1: open, read the state, close.
     [Fact]
     public void OpenReadsStateAndCloseCloses()
     {
         RawFile raw = new RawFile();
-        Assert.True(raw.Open(DataFile("sample.raw")));
+        Assert.True(raw.Open(TestFiles.Data("raw", "sample.raw")));
         Assert.True(raw.IsOpen);
         Assert.Equal(63, raw.Version);
         Assert.False(raw.IsError);
@@ -30,7 +23,7 @@ public class RawFileTests
         Assert.False(raw.IsOpen);
         Assert.Equal(-1, raw.Version);
 
-        using (RawFile pda = new RawFile(DataFile("pda.raw")))
+        using (RawFile pda = new RawFile(TestFiles.Data("raw", "pda.raw")))
         {
             Assert.True(pda.IsOpen);
             Assert.Equal(66, pda.Version);
@@ -47,7 +40,7 @@ public class RawFileTests
     {
         using (RawFile raw = new RawFile())
         {
-            Assert.False(raw.Open(DataFile(name), OpenFlag.ReadOnly));
+            Assert.False(raw.Open(TestFiles.Data("raw", name), OpenFlag.ReadOnly));
             Assert.False(raw.IsOpen);
             Assert.True(raw.IsError);
             Assert.Equal(code, raw.ErrorCode);
@@ -57,12 +50,12 @@ public class RawFileTests
     [Fact]
     public void AFailedOpenClosesTheFileOpenBefore()
     {
-        using (RawFile raw = new RawFile(DataFile("sample.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "sample.raw")))
         {
-            Assert.False(raw.Open(DataFile("text.raw")));
+            Assert.False(raw.Open(TestFiles.Data("raw", "text.raw")));
             Assert.False(raw.IsOpen);
             Assert.Equal(-1, raw.InstrumentCount);
-            Assert.True(raw.Open(DataFile("pda.raw")));
+            Assert.True(raw.Open(TestFiles.Data("raw", "pda.raw")));
             Assert.Equal(1, raw.InstrumentCount);
         }
     }
@@ -71,7 +64,7 @@ public class RawFileTests
     [Fact]
     public void DevicesAreListedAndSelectedInControllerOrder()
     {
-        using (RawFile raw = new RawFile(DataFile("sample.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "sample.raw")))
         {
             Assert.Equal(3, raw.InstrumentCount);
             Assert.Equal(InstrumentType.MassSpec, raw.GetInstrumentType(0));
@@ -97,7 +90,7 @@ public class RawFileTests
             Assert.Equal(200.0, raw.GetVirtualDataObject(XcaliburDetectorType.UV).GetRunHeader().LowMass);
             Assert.Equal(100.0, raw.GetVirtualDataObject().GetRunHeader().LowMass);
         }
-        using (RawFile pda = new RawFile(DataFile("pda.raw")))
+        using (RawFile pda = new RawFile(TestFiles.Data("raw", "pda.raw")))
         {
             Assert.False(pda.IsThereMSData);
             Assert.Null(pda.GetVirtualDataObject(XcaliburDetectorType.MS).GetRunHeader());
@@ -107,7 +100,7 @@ public class RawFileTests
     [Fact]
     public void SelectingADeviceTheFileLacksKeepsTheSelection()
     {
-        using (RawFile raw = new RawFile(DataFile("sample.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "sample.raw")))
         {
             Assert.True(raw.SelectInstrument(InstrumentType.UV, 1));
             Assert.False(raw.SelectInstrument(InstrumentType.MassSpec, 3));
@@ -122,7 +115,7 @@ public class RawFileTests
     [Fact]
     public void InstIDOfTheSelectedDevice()
     {
-        using (RawFile raw = new RawFile(DataFile("sample.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "sample.raw")))
         {
             Assert.Null(raw.GetInstID());
             Assert.True(raw.SelectInstrument(InstrumentType.UV, 1));
@@ -152,7 +145,7 @@ public class RawFileTests
     [Fact]
     public void RunHeaderOfTheSelectedDevice()
     {
-        using (RawFile raw = new RawFile(DataFile("sample.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "sample.raw")))
         {
             Assert.True(raw.SelectInstrument(InstrumentType.MassSpec, 1));
             Assert.Equal(50.5, raw.LowMass);
@@ -210,7 +203,7 @@ public class RawFileTests
     [Fact]
     public void RunHeaderWithNoDeviceSelectedAndInvertedRanges()
     {
-        using (RawFile raw = new RawFile(DataFile("pda.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "pda.raw")))
         {
             Assert.Equal(-1, raw.FirstSpectrum);
             using (RUNHEADERINFO rh = raw.GetRunHeader())
@@ -231,7 +224,7 @@ public class RawFileTests
     public void FileInfoUserLabelsSampleAndAutosampler()
     {
         RawFileInfo info;
-        using (RawFile raw = new RawFile(DataFile("sample.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "sample.raw")))
         {
             info = raw.RawFileInfoObject();
             Assert.Equal("Study", raw.GetUserLabel(0));
@@ -265,7 +258,7 @@ public class RawFileTests
             Assert.False(info.InAcquisition);
             Assert.Equal(4096L, info.MSDataOffset);
         }
-        using (RawFile pda = new RawFile(DataFile("pda.raw")))
+        using (RawFile pda = new RawFile(TestFiles.Data("raw", "pda.raw")))
         {
             Assert.Equal("", pda.GetUserLabel(0));
             Assert.Equal("Blank", pda.SeqRow.SampleName);
@@ -276,7 +269,7 @@ public class RawFileTests
     [Fact]
     public void SampleEditsStayOutOfReadOnlyFiles()
     {
-        using (RawFile raw = new RawFile(DataFile("sample.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("raw", "sample.raw")))
         {
             SequenceRow row = raw.SeqRow;
             row.SampleName = "changed";
@@ -285,7 +278,7 @@ public class RawFileTests
         }
         using (RawFile raw = new RawFile())
         {
-            Assert.True(raw.Open(DataFile("sample.raw"), OpenFlag.ReadWrite));
+            Assert.True(raw.Open(TestFiles.Data("raw", "sample.raw"), OpenFlag.ReadWrite));
             SequenceRow row = raw.SeqRow;
             row.SampleName = "changed";
             Assert.True(raw.UpdateSequenceRow(row));

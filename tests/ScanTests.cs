@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
@@ -7,16 +6,9 @@ public class ScanTests
 {
     private const uint BadFormat = 0x8007000Bu;
 
-    private static string DataFile(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "scans", name);
-    }
-
     private static RawFile Open(InstrumentType type)
     {
-        RawFile raw = new RawFile(DataFile("scans.raw"));
-        Assert.True(raw.SelectInstrument(type, 1));
-        return raw;
+        return TestFiles.Open("scans", "scans.raw", type);
     }
 
     // Job 1: retention time and scan number, for MS and for a UV device.
@@ -67,7 +59,7 @@ public class ScanTests
     [Fact]
     public void WithNoInstrumentSelectedThereAreNoScans()
     {
-        using (RawFile raw = new RawFile(DataFile("scans.raw")))
+        using (RawFile raw = new RawFile(TestFiles.Data("scans", "scans.raw")))
         {
             Assert.Null(raw.GetScan(-1));
             Assert.Null(raw.GetRawScan(-1));
@@ -283,7 +275,7 @@ public class ScanTests
     {
         using (RawFile raw = new RawFile())
         {
-            Assert.False(raw.Open(DataFile(name)));
+            Assert.False(raw.Open(TestFiles.Data("scans", name)));
             Assert.Equal(BadFormat, raw.ErrorCode);
         }
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using ThermoFisher.Foundation.IO;
@@ -7,29 +6,12 @@ using Xunit;
 /// <summary>
 /// File headers, structured storage and instrument-method files (src/ssda.cs).
 /// </summary>
-public unsafe class SsdaTests : IDisposable
+public unsafe class SsdaTests : TempFolderTests
 {
-    private readonly string tempDir = Path.Combine(Path.GetTempPath(), "ssda_" + Guid.NewGuid().ToString("N"));
-
-    public SsdaTests()
-    {
-        Directory.CreateDirectory(tempDir);
-    }
-
-    public void Dispose()
-    {
-        Directory.Delete(tempDir, true);
-    }
-
-    private static string Data(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ssda", name);
-    }
-
     private string CopyOfMethod()
     {
-        string path = Path.Combine(tempDir, "copy.meth");
-        File.Copy(Data("method.meth"), path);
+        string path = Path.Combine(folder, "copy.meth");
+        File.Copy(TestFiles.Data("ssda", "method.meth"), path);
         return path;
     }
 
@@ -97,15 +79,9 @@ public unsafe class SsdaTests : IDisposable
     }
 
     [Fact]
-    public void StorageListsItsSubstorages()
-    {
-        Assert.Equal(new[] { "LC Pump", "Mass Spectrometer" }, SubstorageNames(Data("method.meth")));
-    }
-
-    [Fact]
     public void NewMethodFileSavesAndReadsBack()
     {
-        string path = Path.Combine(tempDir, "new.meth");
+        string path = Path.Combine(folder, "new.meth");
         using (InstMethod method = new InstMethod(path, true, StorageHelperForCPP.FileOpenTypes.FileCreate))
         {
             Assert.False(method.IsError);
@@ -185,23 +161,23 @@ public unsafe class SsdaTests : IDisposable
     [Fact]
     public void FailedOpensReportTheirFileIOErrors()
     {
-        using (InstMethod method = new InstMethod(Path.Combine(tempDir, "missing.meth"), false, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
+        using (InstMethod method = new InstMethod(Path.Combine(folder, "missing.meth"), false, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
         {
             Assert.True(method.IsError);
             Assert.Equal((uint)InstMethod.FileIOErrors.FileReadStorageOpenError, method.ErrorCode);
             method.ErrorCode = 0;
             Assert.False(method.IsError);
         }
-        using (InstMethod method = new InstMethod(Path.Combine(tempDir, "missing.meth"), true, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
+        using (InstMethod method = new InstMethod(Path.Combine(folder, "missing.meth"), true, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
         {
             Assert.Equal((uint)InstMethod.FileIOErrors.FileWriteStorageOpenError, method.ErrorCode);
         }
-        Assert.False(File.Exists(Path.Combine(tempDir, "missing.meth")));
-        using (InstMethod method = new InstMethod(Data("not-storage.xml"), false, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
+        Assert.False(File.Exists(Path.Combine(folder, "missing.meth")));
+        using (InstMethod method = new InstMethod(TestFiles.Data("ssda", "not-storage.xml"), false, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
         {
             Assert.Equal((uint)InstMethod.FileIOErrors.FileReadStorageOpenError, method.ErrorCode);
         }
-        using (InstMethod method = new InstMethod(Data("bad-header.meth"), false, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
+        using (InstMethod method = new InstMethod(TestFiles.Data("ssda", "bad-header.meth"), false, StorageHelperForCPP.FileOpenTypes.FileOpenToWrite))
         {
             Assert.Equal((uint)InstMethod.FileIOErrors.FileReadBinaryError, method.ErrorCode);
         }

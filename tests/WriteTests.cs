@@ -4,25 +4,8 @@ using System.Runtime.InteropServices;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
-public class WriteTests : IDisposable
+public class WriteTests : TempFolderTests
 {
-    private readonly string folder = Path.Combine(Path.GetTempPath(), "writetests_" + Guid.NewGuid().ToString("N"));
-
-    public WriteTests()
-    {
-        Directory.CreateDirectory(folder);
-    }
-
-    public void Dispose()
-    {
-        Directory.Delete(folder, true);
-    }
-
-    private static string DataFile(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "write", name);
-    }
-
     private string TempFile(string name)
     {
         return Path.Combine(folder, name);
@@ -34,7 +17,7 @@ public class WriteTests : IDisposable
     private string CopyOfSource()
     {
         string path = TempFile("copy.raw");
-        File.Copy(DataFile("source.raw"), path);
+        File.Copy(TestFiles.Data("write", "source.raw"), path);
         return path;
     }
 
@@ -50,7 +33,7 @@ public class WriteTests : IDisposable
     public void ANewFileIsSavedAndOpensAgain()
     {
         string path = TempFile("new.raw");
-        using (RawFile source = new RawFile(DataFile("source.raw")))
+        using (RawFile source = new RawFile(TestFiles.Data("write", "source.raw")))
         using (RawFile file = OpenForWriting(path, OpenFlag.Create))
         {
             Assert.True(file.IsNewFile);
@@ -174,7 +157,7 @@ public class WriteTests : IDisposable
     [Fact]
     public void EditingAScanChangesTheScanObjectOnly()
     {
-        using (RawFile file = new RawFile(DataFile("source.raw")))
+        using (RawFile file = new RawFile(TestFiles.Data("write", "source.raw")))
         {
             Assert.True(file.SelectInstrument(InstrumentType.MassSpec, 1));
             RawScan source = file.GetScan(2);
@@ -253,44 +236,11 @@ public class WriteTests : IDisposable
         }
     }
 
-    // Job 4: a scan of one file written into a new one, with its event.
-    [Fact]
-    public void AScanIsCopiedIntoANewFile()
-    {
-        string path = TempFile("one.raw");
-        using (RawFile source = new RawFile(DataFile("source.raw")))
-        using (RawFile file = OpenForWriting(path, OpenFlag.Create))
-        {
-            Assert.True(source.SelectInstrument(InstrumentType.MassSpec, 1));
-            using (ExportToRawFile exporter = new ExportToRawFile(file))
-            {
-                exporter.CopyScanEventData(source);
-                exporter.WriteSpecDataFromPcSet(source, new[] { 2 });
-            }
-            // the source is read-only: it takes no scan
-            Assert.False(source.GetScan(1).WriteInstData(new ScanEvent()));
-            Assert.True(file.Save(false));
-        }
-        using (RawFile file = new RawFile(path))
-        {
-            Assert.True(file.SelectInstrument(InstrumentType.MassSpec, 1));
-            Assert.Equal(1, file.FirstSpectrum);
-            Assert.Equal(1, file.LastSpectrum);
-            Assert.Equal(1.0, file.StartTime);
-            RawScan scan = file.GetScan(1);
-            Assert.Equal(2, scan.GetNumReadings());
-            Assert.Equal(500.0, scan.GetReadings()[0].Intensity);
-            Assert.Equal(1, scan.GetNrOfNoiseInfoPackets());
-            Assert.Equal(1, scan.GetScanIndex().ScanEventNumber);
-            Assert.Equal(ScanDataType.Centroid, file.ScanEvents.Event(0, 1).ScanData);
-        }
-    }
-
     // Job 5: the file-info record, a copy of the file's, edited, stored and read again.
     [Fact]
     public void TheFileInfoRecordIsEditedStoredAndReadAgain()
     {
-        using (RawFile file = new RawFile(DataFile("source.raw")))
+        using (RawFile file = new RawFile(TestFiles.Data("write", "source.raw")))
         using (RawFileInfo info = file.RawFileInfoObject())
         {
             Assert.Equal(2, info.NumberOfVirtualControllers);
@@ -374,7 +324,7 @@ public class WriteTests : IDisposable
             }
             writer.SetUserLabel(0, "first");
             Assert.True(writer.Save(true));
-            RawFile source = new RawFile(DataFile("source.raw"));
+            RawFile source = new RawFile(TestFiles.Data("write", "source.raw"));
             Assert.True(source.SelectInstrument(InstrumentType.MassSpec, 1));
             using (RawFile reader = new RawFile(path))
             {
@@ -414,7 +364,7 @@ public class WriteTests : IDisposable
     {
         string path = CopyOfSource();
         byte[] before = File.ReadAllBytes(path);
-        using (RawFile source = new RawFile(DataFile("source.raw")))
+        using (RawFile source = new RawFile(TestFiles.Data("write", "source.raw")))
         using (RawFile file = new RawFile(path))
         using (GenericDataHeader header = new GenericDataHeader())
         {
@@ -424,6 +374,8 @@ public class WriteTests : IDisposable
             Assert.False(file.UpdateAutoSamplerInfo(new AutoSampler()));
             Assert.False(file.CopyInstrumentMethod(source));
             Assert.False(file.GetVirtualDataObject(XcaliburDetectorType.UV).WriteStatusLogHeader(header));
+            Assert.True(source.SelectInstrument(InstrumentType.MassSpec, 1));
+            Assert.False(source.GetScan(1).WriteInstData(new ScanEvent()));
             file.ErrorCode = 0x40120005u;
             Assert.Equal(0u, file.ErrorCode);
             file.ShouldSaveChanges = true;

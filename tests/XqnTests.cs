@@ -5,17 +5,12 @@ using Xunit;
 
 public class XqnTests
 {
-    private static string DataFile(string name)
-    {
-        return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "xqn", name);
-    }
-
     [Fact]
     public void XqnFileReadsBracketsRowsAndComponents()
     {
-        using (XcaliburXQN xqn = XcaliburXQN.FromFile(DataFile("quan.xqn.xml"), true))
+        using (XcaliburXQN xqn = XcaliburXQN.FromFile(TestFiles.Data("xqn", "quan.xqn.xml"), true))
         {
-            Assert.Equal(DataFile("quan.xqn.xml"), xqn.FileName);
+            Assert.Equal(TestFiles.Data("xqn", "quan.xqn.xml"), xqn.FileName);
             Assert.False(xqn.NewFile);
             Assert.Equal(21, xqn.Header.ID);
             Assert.Equal((ushort)512, xqn.Header.FileType);
@@ -66,7 +61,7 @@ public class XqnTests
     [Fact]
     public void CalibrationFileReadsReplicatesAndTargetIonRatios()
     {
-        using (XcaliburCalibrationCollection calibration = XcaliburCalibrationCollection.FromFile(DataFile("calibration.cal.xml")))
+        using (XcaliburCalibrationCollection calibration = XcaliburCalibrationCollection.FromFile(TestFiles.Data("xqn", "calibration.cal.xml")))
         {
             Assert.False(calibration.NewFile);
             Assert.Equal(128, calibration.Header.FileType);
@@ -102,14 +97,14 @@ public class XqnTests
     [Fact]
     public void ClonesKeepTheirDataAndDisposeApartFromTheOriginal()
     {
-        XcaliburXQN xqn = XcaliburXQN.FromFile(DataFile("quan.xqn.xml"), true);
+        XcaliburXQN xqn = XcaliburXQN.FromFile(TestFiles.Data("xqn", "quan.xqn.xml"), true);
         XcaliburXQN xqnCopy = (XcaliburXQN)xqn.Clone();
         xqn.Dispose();
         Assert.Equal(1100.0, xqnCopy.BracketGroups[0].QuanResults[0].User[0].DetectedQuanPeak.Area);
         Assert.NotSame(xqn.BracketGroups[0], xqnCopy.BracketGroups[0]);
         xqnCopy.Dispose();
 
-        XcaliburCalibrationCollection calibration = XcaliburCalibrationCollection.FromFile(DataFile("calibration.cal.xml"));
+        XcaliburCalibrationCollection calibration = XcaliburCalibrationCollection.FromFile(TestFiles.Data("xqn", "calibration.cal.xml"));
         XcaliburCalibrationCollection calibrationCopy = (XcaliburCalibrationCollection)calibration.Clone();
         calibration.Dispose();
         Assert.Equal(1.25, calibrationCopy[0].TargetIonRatios[0][3]);
@@ -120,7 +115,7 @@ public class XqnTests
     [Fact]
     public void SelectedSetShowsEveryComponentAtTheRowsSelectedIntegration()
     {
-        using (XcaliburXQN xqn = XcaliburXQN.FromFile(DataFile("quan.xqn.xml"), true))
+        using (XcaliburXQN xqn = XcaliburXQN.FromFile(TestFiles.Data("xqn", "quan.xqn.xml"), true))
         {
             XcaliburQuanResult first = xqn.BracketGroups[0].QuanResults[0];
             XcaliburQuanComponent selected = first.Selected[0];
@@ -138,7 +133,7 @@ public class XqnTests
     [Fact]
     public void ComponentWithoutResultsOrPeakHasNoDetectedPeak()
     {
-        using (XcaliburXQN xqn = XcaliburXQN.FromFile(DataFile("quan.xqn.xml"), true))
+        using (XcaliburXQN xqn = XcaliburXQN.FromFile(TestFiles.Data("xqn", "quan.xqn.xml"), true))
         {
             XcaliburQuanResult second = xqn.BracketGroups[0].QuanResults[1];
             // no results for the internal standard in this row: only the selected set has it
@@ -162,11 +157,11 @@ public class XqnTests
     [Fact]
     public void MissingOrForeignFilesAreRejected()
     {
-        string missing = DataFile("missing.xqn.xml");
+        string missing = TestFiles.Data("xqn", "missing.xqn.xml");
         Assert.Throws<FileNotFoundException>(() => XcaliburXQN.FromFile(missing, true));
-        Assert.Throws<FileNotFoundException>(() => XcaliburCalibrationCollection.FromFile(DataFile("missing.cal.xml")));
-        Assert.Throws<IOException>(() => XcaliburXQN.FromFile(DataFile("calibration.cal.xml"), true));
-        Assert.Throws<IOException>(() => XcaliburCalibrationCollection.FromFile(DataFile("quan.xqn.xml")));
+        Assert.Throws<FileNotFoundException>(() => XcaliburCalibrationCollection.FromFile(TestFiles.Data("xqn", "missing.cal.xml")));
+        Assert.Throws<IOException>(() => XcaliburXQN.FromFile(TestFiles.Data("xqn", "calibration.cal.xml"), true));
+        Assert.Throws<IOException>(() => XcaliburCalibrationCollection.FromFile(TestFiles.Data("xqn", "quan.xqn.xml")));
 
         using (XcaliburXQN created = XcaliburXQN.FromFile(missing, false))
         {
