@@ -1,5 +1,4 @@
 // Stand-in for the missing native engine: the CErrorLogItem natives that the managed code calls.
-using System;
 internal partial class Module1
 {
     internal static unsafe void CErrorLogItem_Destroy(CErrorLogItem* a0)

@@ -3,7 +3,7 @@ using System.IO;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
-public class LogTests
+public class LogTests : TempFolderTests
 {
     private static RawFile OpenMS(string name)
     {
@@ -215,7 +215,7 @@ public class LogTests
             Assert.True(raw.HasExperimentMethod);
             Assert.Equal(2, raw.InstMethodsCount);
 
-            Assert.True(target.Open(Path.Combine(Path.GetTempPath(), "logs-copy.raw"), OpenFlag.Create));
+            Assert.True(target.Open(Path.Combine(folder, "logs-copy.raw"), OpenFlag.Create));
             Assert.False(target.HasExperimentMethod);
             Assert.Equal(0, target.InstMethodsCount);
             Assert.True(target.CopyInstrumentMethod(raw));
@@ -236,7 +236,7 @@ public class LogTests
             Assert.False(readOnly.CopyInstrumentMethod(source));
             Assert.Equal(-1, readOnly.InstMethodsCount);
 
-            Assert.True(target.Open(Path.Combine(Path.GetTempPath(), "logs-copy.raw"), OpenFlag.Create));
+            Assert.True(target.Open(Path.Combine(folder, "logs-copy.raw"), OpenFlag.Create));
             Assert.False(target.CopyInstrumentMethod(readOnly));
             Assert.False(target.HasExperimentMethod);
         }
