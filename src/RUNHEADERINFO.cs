@@ -534,7 +534,7 @@ namespace ThermoFisher.Foundation.IO
                 // The count is in wide characters, not bytes, and includes the terminator.
                 // wcscpy_s does not truncate: a value that does not fit is treated as an error and
                 // not copied in part.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 144), 68u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 144), 34u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 // Freed after the copy in every normal path. If wcscpy_s raises an error, this
                 // line is not reached.
@@ -553,9 +553,9 @@ namespace ThermoFisher.Foundation.IO
                 // Same pattern as AcqFile. The managed string is copied to unmanaged memory, then
                 // to the record, then freed.
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                // InstDesc takes at most 20 wide characters including the terminator, so 19
+                // InstDesc takes at most 10 wide characters including the terminator, so 9
                 // visible characters at most.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 212), 20u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 212), 10u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -571,7 +571,7 @@ namespace ThermoFisher.Foundation.IO
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // AcqDate is stored as free text, and nothing here checks its format.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 232), 40u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 232), 20u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -588,7 +588,7 @@ namespace ThermoFisher.Foundation.IO
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // Operator, Comment1 and Comment2 are copied the same way. Only the character
                 // count passed to wcscpy_s differs.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 272), 80u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 272), 40u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -603,7 +603,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 352), 80u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 352), 40u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -618,8 +618,8 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                // Comment2 allows 128 wide characters, more than Comment1.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 432), 128u, ptr);
+                // Comment2 allows 64 wide characters, more than Comment1.
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 432), 64u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -634,9 +634,9 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                // The units fields allow 8 wide characters including the terminator, so a units
-                // string can have at most 7 characters.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 560), 8u, ptr);
+                // The units fields allow 4 wide characters including the terminator, so a units
+                // string can have at most 3 characters.
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 560), 4u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -651,7 +651,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 568), 8u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 568), 4u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -666,7 +666,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 576), 8u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 576), 4u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -717,11 +717,11 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 // The file-path fields below all follow the same copy-then-free pattern, each with
-                // a 520 wide-character limit.
+                // a 260 wide-character limit.
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                // A path of 520 or more characters does not fit once the terminator is counted,
+                // A path of 260 or more characters does not fit once the terminator is counted,
                 // and wcscpy_s treats it as an error.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 592), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 592), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -736,7 +736,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1112), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1112), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -751,7 +751,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1632), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1632), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -766,7 +766,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2152), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2152), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -781,7 +781,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2672), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2672), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -796,7 +796,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3192), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3192), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -842,7 +842,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3728), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3728), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -857,7 +857,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4248), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4248), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -872,7 +872,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4768), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4768), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -887,7 +887,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5288), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5288), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -902,7 +902,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5808), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5808), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -917,7 +917,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6328), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6328), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }
@@ -932,7 +932,7 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6848), 520u, ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6848), 260u, ptr);
                 IntPtr ptr2 = new IntPtr((void*)ptr);
                 Marshal.FreeHGlobal(ptr2);
             }

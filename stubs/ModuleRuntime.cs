@@ -94,16 +94,25 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Copies at most count - 1 characters and the terminator.
+    /// Copies the text and its terminator into count characters. A text that does not fit is not
+    /// copied in part: the destination becomes empty and an error is raised.
     /// </summary>
     internal static unsafe int wcscpy_s(char* destination, uint count, char* source)
     {
-        uint i = 0;
-        for (; i + 1 < count && source[i] != '\0'; i++)
+        uint length = 0;
+        while (source[length] != '\0')
+        {
+            length++;
+        }
+        if (length >= count)
+        {
+            destination[0] = '\0';
+            throw new ArgumentException("the text of " + length + " characters does not fit in " + count + " with its terminator");
+        }
+        for (uint i = 0; i <= length; i++)
         {
             destination[i] = source[i];
         }
-        destination[i] = '\0';
         return 0;
     }
 

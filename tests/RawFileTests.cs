@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using ThermoFisher.Foundation.IO;
 using Xunit;
 
@@ -197,6 +199,40 @@ public class RawFileTests
                 Assert.Equal(XcaliburDetectorType.XuvDevice, rh.EnumVirtualDeviceType);
                 Assert.Equal(600, rh.LastSpectrum);
             }
+        }
+    }
+
+    // Each text field holds its count of characters less the terminator; a longer text is an error,
+    // is not copied in part, and leaves the neighbouring fields as they were.
+    [Fact]
+    public void RunHeaderTextFieldsTakeTheirLongestTextAndRefuseOneMore()
+    {
+        string[] names = { "AcqFile", "InstDesc", "AcqDate", "Operator", "Comment1", "Comment2", "SampleVolUnits",
+            "SampleAmountUnits", "InjAmountUnits", "ScanEventsFile", "TuneDataFile", "DataPktFile", "SpectrumFile",
+            "StatusLogFile", "ErrorLogFile", "InstIDFile", "InstScanEventsFile", "TrailerScanEventsFile",
+            "TrailerHeaderFile", "TrailerExtraFile", "StatusLogHeaderFile", "TuneDataHeaderFile" };
+        int[] longest = { 33, 9, 19, 39, 39, 63, 3, 3, 3, 259, 259, 259, 259, 259, 259, 259, 259, 259, 259, 259, 259, 259 };
+        using (RUNHEADERINFO rh = new RUNHEADERINFO())
+        {
+            PropertyInfo[] fields = Array.ConvertAll(names, n => typeof(RUNHEADERINFO).GetProperty(n));
+            for (int i = 0; i < fields.Length; i++)
+            {
+                foreach (PropertyInfo field in fields)
+                {
+                    field.SetValue(rh, "x");
+                }
+                string text = new string('a', longest[i]);
+                fields[i].SetValue(rh, text);
+                Assert.Equal(text, fields[i].GetValue(rh));
+                Exception error = Assert.Throws<TargetInvocationException>(() => fields[i].SetValue(rh, text + "b"));
+                Assert.IsType<ArgumentException>(error.InnerException);
+                Assert.Equal("", fields[i].GetValue(rh));
+                for (int j = 0; j < fields.Length; j++)
+                {
+                    Assert.Equal(j == i ? "" : "x", fields[j].GetValue(rh));
+                }
+            }
+            Assert.Equal(0, rh.NumTrailerScanEvents);
         }
     }
 
