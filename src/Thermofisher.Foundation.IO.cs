@@ -358,6 +358,23 @@ namespace ThermoFisher.Foundation.IO
 				return new VirtualMS(pVirtualMS);
 			}
 		}
+		public unsafe VirtualUV SelectedVirtualUV
+		{
+			get
+			{
+				if (null == m_pRawfile)
+				{
+					return null;
+				}
+				CVirtualUV* pVirtualUV =  m_pVirUV;
+
+				if (null == pVirtualUV)
+				{
+					return null;
+				}
+				return new VirtualUV(pVirtualUV);
+			}
+		}
 		public unsafe int FilterMassPrecision
 		{
 			get

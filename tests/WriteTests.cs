@@ -153,6 +153,34 @@ public class WriteTests : TempFolderTests
         }
     }
 
+    // Job 3: a UV-type device's identity and expected run time, written through its VirtualUV.
+    [Fact]
+    public void AUVDeviceIdentityIsWrittenThroughTheSelectedVirtualUV()
+    {
+        string path = CopyOfSource();
+        using (RawFile file = OpenForWriting(path, OpenFlag.ReadWrite))
+        {
+            Assert.True(file.SelectInstrument(InstrumentType.MassSpec, 1));
+            Assert.Null(file.SelectedVirtualUV);
+            Assert.True(file.SelectInstrument(InstrumentType.UV, 1));
+            VirtualUV uv = file.SelectedVirtualUV;
+            using (InstID id = new InstID())
+            {
+                id.IsValid = true;
+                id.AbsorbanceUnits = AbsorbanceUnit.uAU;
+                Assert.True(uv.WriteInstIDData(id));
+            }
+            Assert.True(uv.WriteInstExpectedRunTime(7.5));
+            Assert.True(file.Save(false));
+        }
+        using (RawFile file = new RawFile(path))
+        {
+            Assert.True(file.SelectInstrument(InstrumentType.UV, 1));
+            Assert.Equal(7.5, file.ExpectedRuntime);
+            Assert.Equal(AbsorbanceUnit.uAU, file.GetInstID().AbsorbanceUnits);
+        }
+    }
+
     // Job 4 (the scan before it is written): edits change the scan object, not the file's scan.
     [Fact]
     public void EditingAScanChangesTheScanObjectOnly()
