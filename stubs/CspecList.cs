@@ -1,8 +1,8 @@
 // Stand-in for the missing native engine: CspecList, a list of the scans of a range of a raw file's
 // current device that pass a filter. It has the layout that Module1.cs and src/ read (32-bit): the
 // CDataObj base (+8 device number, +12 CRawfile*, +16 device type), +44 scan count, +48 master CFilter*
-// (the list's own), +52 _fi_scan_index* array (copies of the scans' index records, freed with delete[]),
-// +100/+101/+102 the average, force-to-same-type and include-reference flags, +104 CRawfile*,
+// (the list's own), +52 _fi_scan_index* array (copies of the scans' index records, each marked with
+// the include-reference flag; freed with delete[]), +100/+101/+102 the average, force-to-same-type and include-reference flags, +104 CRawfile*,
 // +108 device type, +112 device number. It reads no file of its own.
 using System;
 using System.Collections.Generic;
@@ -97,6 +97,7 @@ internal partial class Module1
         for (int i = 0; i < kept.Count; i++)
         {
             index[i] = *kept[i].Index;
+            index[i].ReferenceAndException = a7 != 0 ? 1 : 0;
         }
         *(int*)(p + 52) = (int)index;
         *(int*)(p + 44) = kept.Count;

@@ -18,7 +18,8 @@ internal partial class Module1
 {
     /// <summary>
     /// Adds the a2 scans of the index array a1 to the scans averaged so far and replaces the
-    /// averaged scan (in place) by the average of them all, read from the device a4.
+    /// averaged scan (in place) by the average of them all, read from the device a4 with their
+    /// reference and exception points where the index says so.
     /// </summary>
     internal static unsafe void bde(CspecListAverager* a0, _fi_scan_index* a1, int a2, VirtualDeviceType a3, CVirtualMS* a4)
     {
@@ -43,7 +44,7 @@ internal partial class Module1
         List<RawScanState> scans = new List<RawScanState>();
         for (int i = 0; i < old + a2; i++)
         {
-            CRawScan* scan = device.GetScan(index[i].ScanNumber);
+            CRawScan* scan = device.GetScan(index[i].ScanNumber, index[i].ReferenceAndException != 0);
             if (scan != null)
             {
                 scans.Add(Module1.Scan(scan));

@@ -73,6 +73,13 @@ public partial struct _fi_data_peak
 [StructLayout(LayoutKind.Explicit, Size = 72)]
 public partial struct _fi_scan_index
 {
+    /// <summary>
+    /// The stand-in's own: 1 in the index copies of a spec list built with includeReference, whose
+    /// scans carry their reference and exception points.
+    /// </summary>
+    [FieldOffset(0)]
+    public int ReferenceAndException;
+
     [FieldOffset(8)]
     public ushort ScanEvent;
 
@@ -631,17 +638,30 @@ internal sealed unsafe partial class RawDevice
     /// </summary>
     internal CRawScan* GetScan(int number)
     {
+        return GetScan(number, IncludeReferenceAndException);
+    }
+
+    /// <summary>
+    /// The native scan of that number with or without its reference and exception points; one that
+    /// differs from the device's switch is built afresh.
+    /// </summary>
+    internal CRawScan* GetScan(int number, bool includeReferenceAndException)
+    {
         ScanRecord r = FindScan(number);
         if (r == null)
         {
             return null;
         }
         RawScanState s;
-        if (!scanCache.TryGetValue(number, out s) || s.Modified)
+        bool cached = includeReferenceAndException == IncludeReferenceAndException;
+        if (!cached || !scanCache.TryGetValue(number, out s) || s.Modified)
         {
-            s = RawScanState.Build(this, r, IncludeReferenceAndException);
+            s = RawScanState.Build(this, r, includeReferenceAndException);
             builtScans.Add(s);
-            scanCache[number] = s;
+            if (cached)
+            {
+                scanCache[number] = s;
+            }
         }
         return s.Block;
     }

@@ -111,6 +111,19 @@ public class AveragingTests
             {
                 AssertPoints(new[] { 100, 3, 100.002, 3, 100.1, 4 }, averager.GetAverageRawScan().GetSimpleScanData());
             }
+            // reference and exception points exactly when the list includes them, whatever the file's switch
+            raw.IncludeReferenceAndExceptionData = true;
+            using (SpecList plain = SpecList.FromSpecList(raw, 5, 6, new ScanFilter(), true, true, false))
+            using (SpecListAverager averager = new SpecListAverager(plain))
+            {
+                AssertPoints(new[] { 100, 1.5, 200, 3 }, averager.GetAverageRawScan().GetSimpleScanData());
+            }
+            raw.IncludeReferenceAndExceptionData = false;
+            using (SpecList reference = SpecList.FromSpecList(raw, 5, 6, new ScanFilter(), true, true, true))
+            using (SpecListAverager averager = new SpecListAverager(reference))
+            {
+                AssertPoints(new[] { 100, 1.5, 122, 800, 200, 3 }, averager.GetAverageRawScan().GetSimpleScanData());
+            }
             // no scan: no average
             using (SpecList none = SpecList.FromSpecList(raw, 1, 8, ScanFilter.FromString("ms3"), true, true, false))
             using (SpecListAverager averager = new SpecListAverager(none))
