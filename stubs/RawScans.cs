@@ -517,8 +517,9 @@ internal sealed unsafe class RawScanState
     /// <summary>
     /// Turns the profile points of each segment into centroid peaks: one peak per local maximum
     /// (a point above zero, not lower than the point before it and higher than the point after it).
-    /// The peak takes in the maximum and the neighbours on each side whose intensity keeps falling
-    /// away from it while above zero (a point goes to one peak only); its position is the
+    /// The peak takes in the maximum, the points before it that equal it, and the neighbours on each
+    /// side whose intensity keeps falling away from them while above zero (a point goes to one peak
+    /// only); its position is the
     /// intensity-weighted mean position of those points, its intensity, base peak and flags those of
     /// the maximum. The index then says centroid, with the new peak count as its packet count.
     /// </summary>
@@ -543,6 +544,10 @@ internal sealed unsafe class RawScanState
                     continue;
                 }
                 int left = i;
+                while (left - 1 > used && p[left - 1].Intensity == y)
+                {
+                    left--;
+                }
                 while (left - 1 > used && p[left - 1].Intensity > 0.0 && p[left - 1].Intensity < p[left].Intensity)
                 {
                     left--;

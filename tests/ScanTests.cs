@@ -248,8 +248,9 @@ public class ScanTests
             Assert.Equal(2, first.Length);
             Assert.Equal((150.1 * 10 + 150.2 * 30 + 150.3 * 20) / 60, first[0].Position, 9);
             Assert.Equal(30.0, first[0].Intensity);
-            Assert.Equal(170.1, first[1].Position, 9);
-            Assert.Equal(8.0, first[1].Intensity);
+            // a flat top: the points equal to the maximum belong to its peak
+            Assert.Equal((170.0 * 4 + 170.1 * 6 + 170.2 * 6) / 16, first[1].Position, 9);
+            Assert.Equal(6.0, first[1].Intensity);
             // two maxima share no point: 250.2 goes to the first one
             DATAPEAK[] second = scan.GetReadings(1);
             Assert.Equal(2, second.Length);
