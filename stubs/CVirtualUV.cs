@@ -6,7 +6,8 @@
 //   CVirtualUV_WriteScanData  appends that scan: one segment whose peaks are the values with their
 //                             channel number 1, 2, ... as position, or with profile index records
 //                             (tagASR_PROF_INDEX_DATA_PKT, 80 bytes) each valid record's NumberOfPackets
-//                             values from DataPos on at the wavelengths WavStart + k * WavStep; Packets,
+//                             values from DataPos on at the wavelengths WavStart + k * WavStep (a record
+//                             whose values do not all lie inside the data is skipped); Packets,
 //                             TIC, base peak, channels and wavelength range follow from those peaks.
 using System.Xml.Linq;
 
@@ -37,12 +38,13 @@ internal sealed unsafe partial class RawDevice
                 continue;
             }
             byte* p = index + i * 80;
-            if (*(int*)p == 0)
+            long first = *(long*)(p + 72);
+            int packets = *(int*)(p + 64);
+            if (*(int*)p == 0 || first < 0 || first + packets > count)
             {
                 continue;
             }
-            long first = *(long*)(p + 72);
-            for (int k = 0; k < *(int*)(p + 64) && first + k < count; k++)
+            for (int k = 0; k < packets; k++)
             {
                 AddPeak(segment, *(double*)(p + 16) + k * *(double*)(p + 32), data[first + k]);
             }
