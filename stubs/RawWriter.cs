@@ -493,7 +493,8 @@ internal sealed unsafe partial class RawDevice
     /// <summary>
     /// Appends a copy of a packed record (the size the log's header gives) with its time (status log)
     /// or scan number (trailer extra, scan &gt; 0); 1 on success, 0 for a read-only file, a log without
-    /// a header, no data, or a scan that has a record already.
+    /// a header, no data, or a scan that has a record already. On a device without scans a status
+    /// record widens the run header's time range to its time.
     /// </summary>
     internal int AppendLogRecord(GenericLog log, byte* data, double time, int scan)
     {
@@ -506,6 +507,13 @@ internal sealed unsafe partial class RawDevice
         if (log.Key == RecordKey.Time)
         {
             log.Times.Add(time);
+            if (Scans.Count == 0)
+            {
+                // a device without scans: its status records give the run's time range
+                bool first = log.Times.Count == 1;
+                Record->TimeRangeMin = first ? time : Math.Min(Record->TimeRangeMin, time);
+                Record->TimeRangeMax = first ? time : Math.Max(Record->TimeRangeMax, time);
+            }
         }
         if (scan > 0)
         {

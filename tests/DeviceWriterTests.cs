@@ -122,6 +122,31 @@ public class DeviceWriterTests : TempFolderTests
         }
     }
 
+    // A device without scans: its status records give its time range, so they are found by time.
+    [Fact]
+    public void AStatusDeviceRecordsAreReadByTime()
+    {
+        string path = Path.Combine(folder, "status.raw");
+        using (VIRawfile vi = ReadyDevice(path, InstrumentType.Status, true))
+        {
+            StatusLog log = new StatusLog(1);
+            log.AddRecord(0, "Pressure:", GenericDataTypes.DOUBLE, 1.0);
+            log.RT = 0.25;
+            Assert.True(vi.WriteStatusLog(log));
+            log.AddRecord(0, "Pressure:", GenericDataTypes.DOUBLE, 2.0);
+            log.RT = 2.0;
+            Assert.True(vi.WriteStatusLog(log));
+        }
+        using (RawFile raw = new RawFile(path))
+        {
+            Assert.True(raw.SelectInstrument(InstrumentType.Status, 1));
+            Assert.Equal(0.25, raw.StartTime);
+            Assert.Equal(2.0, raw.EndTime);
+            Assert.Equal("2.00", raw.GetStatusLogForRT(2.0).ValuesArray[0]);
+            Assert.Equal(0.25, raw.GetStatusLogForRT(0.5).RT);
+        }
+    }
+
     [Fact]
     public void TheDeviceMustBeSetUpOnceBeforeDataIsWritten()
     {
