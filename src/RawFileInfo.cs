@@ -246,6 +246,12 @@ namespace ThermoFisher.Foundation.IO
 				case XcaliburDetectorType.EUV:
 					detectorType2 = VirtualDeviceType.EUV;
 					break;
+				case XcaliburDetectorType.PDA:
+					detectorType2 = VirtualDeviceType.PDA;
+					break;
+				case XcaliburDetectorType.XStatusDevice:
+					detectorType2 = VirtualDeviceType.Status;
+					break;
 				case XcaliburDetectorType.EMS:
 					detectorType2 = VirtualDeviceType.EMS;
 					break;

@@ -1642,6 +1642,10 @@ namespace ThermoFisher.Foundation.IO
 					case XcaliburDetectorType.MSAnalog:
 						deviceType = VirtualDeviceType.MSAnalog;
 						break;
+
+					case XcaliburDetectorType.XStatusDevice:
+						deviceType = VirtualDeviceType.Status;
+						break;
 				}
 				vd = new VirtualData( Module1.getVirtualData (m_pRawfile, deviceType));
 			}
@@ -1801,6 +1805,10 @@ namespace ThermoFisher.Foundation.IO
 
 					case XcaliburDetectorType.MSAnalog:
 						deviceType = VirtualDeviceType.MSAnalog;
+						break;
+
+					case XcaliburDetectorType.XStatusDevice:
+						deviceType = VirtualDeviceType.Status;
 						break;
 				}
 				index = Module1.deviceIndex(m_pRawfile, deviceType, deviceNumber);

@@ -58,7 +58,7 @@ public class RawFileTests
             Assert.False(raw.IsOpen);
             Assert.Equal(-1, raw.InstrumentCount);
             Assert.True(raw.Open(TestFiles.Data("raw", "pda.raw")));
-            Assert.Equal(1, raw.InstrumentCount);
+            Assert.Equal(2, raw.InstrumentCount);
         }
     }
 
@@ -87,6 +87,7 @@ public class RawFileTests
             Assert.Equal(2, raw.ControllerNumberToIndex(XcaliburDetectorType.MS, 2));
             Assert.Equal(1, raw.ControllerNumberToIndex(XcaliburDetectorType.UV, 1));
             Assert.Equal(-1, raw.ControllerNumberToIndex(XcaliburDetectorType.PDA, 1));
+            Assert.Equal(-1, raw.ControllerNumberToIndex(XcaliburDetectorType.XStatusDevice, 1));
 
             // The UV device, whichever device is selected; no type gives the selected one.
             Assert.Equal(200.0, raw.GetVirtualDataObject(XcaliburDetectorType.UV).GetRunHeader().LowMass);
@@ -96,6 +97,14 @@ public class RawFileTests
         {
             Assert.False(pda.IsThereMSData);
             Assert.Null(pda.GetVirtualDataObject(XcaliburDetectorType.MS).GetRunHeader());
+            // PDA and Status devices by their detector types
+            Assert.Equal(1, pda.ControllerNumberToIndex(XcaliburDetectorType.XStatusDevice, 1));
+            Assert.Equal(XcaliburDetectorType.XStatusDevice, pda.GetVirtualDataObject(XcaliburDetectorType.XStatusDevice).GetRunHeader().EnumVirtualDeviceType);
+            using (RawFileInfo info = pda.RawFileInfoObject())
+            {
+                Assert.Equal(1, info.NumberOfVirtualControllersOfType(XcaliburDetectorType.PDA));
+                Assert.Equal(1, info.NumberOfVirtualControllersOfType(XcaliburDetectorType.XStatusDevice));
+            }
         }
     }
 
