@@ -28,6 +28,15 @@ namespace ThermoFisher.Foundation.IO
 
 		private double[] massCalibrators;
 
+		public override object Clone()
+		{
+			ScanEvent copy = (ScanEvent)base.Clone();
+			copy.isolationWidths = (double[])isolationWidths.Clone();
+			copy.sourceFragmentationMassRanges = (Range[])sourceFragmentationMassRanges.Clone();
+			copy.massCalibrators = (double[])massCalibrators.Clone();
+			return copy;
+		}
+
 		public EventAccurateMass AccurateMass
 		{
 			get

@@ -78,7 +78,7 @@ namespace ThermoFisher.Foundation.IO
 		/// <summary>
 		/// Initializes a new instance of the Header class
 		/// </summary>
-		/// <param name="pOther">New header will be attached to this C-style header</param>
+		/// <param name="pOther">Header whose native header is copied into this header's own</param>
 		protected unsafe Header(Header pOther)
 		{
 			init(pOther.m_pCHeader);

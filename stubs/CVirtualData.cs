@@ -49,11 +49,6 @@ internal partial class Module1
         return device == null ? 0 : device.WriteInstID(a1);
     }
 
-    internal static unsafe int cjk(CVirtualData* a0, ThermoFisher.Foundation.IO.InstID a1)
-    {
-        return Module1.cjk(a0, (CInstID*)a1);
-    }
-
     // write the status-log header (a copy), while the log has no records; 0 otherwise
     internal static unsafe int cjn(CVirtualData* a0, CGenericDataHeader* a1)
     {

@@ -31,31 +31,3 @@ internal sealed class StreamNode
         get { return Convert.FromBase64String(Element.Value.Trim()); }
     }
 }
-
-internal partial class Module1
-{
-    /// <summary>IStorage::OpenStream: the stream a1 of storage a0, or null when there is none.</summary>
-    internal static unsafe IStream* IStorage_OpenStream(IStorage* a0, char* a1)
-    {
-        StorageNode node = Module1.StorageOf(a0);
-        if (node == null)
-        {
-            return null;
-        }
-        string name = NativeObjects.Text(a1);
-        foreach (XElement stream in node.Element.Elements(StorageFile.StreamElement))
-        {
-            if ((string)stream.Attribute(StorageFile.NameAttribute) == name)
-            {
-                return (IStream*)NativeObjects.New(new StreamNode(stream), (uint)sizeof(IStream));
-            }
-        }
-        return null;
-    }
-
-    /// <summary>IStream::Release.</summary>
-    internal static unsafe void IStream_Release(IStream* a0)
-    {
-        NativeObjects.Free(a0);
-    }
-}
