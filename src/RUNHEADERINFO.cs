@@ -1285,11 +1285,13 @@ namespace ThermoFisher.Foundation.IO
         [HandleProcessCorruptedStateExceptions]
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            // An explicit Dispose deletes the native record directly. The finalizer path goes
-            // through __finalize, which deletes the same record.
+            // An explicit Dispose deletes the native record directly and clears the pointer, so a
+            // second Dispose deletes nothing. The finalizer path goes through __finalize, which
+            // deletes the same record.
             if (disposing)
             {
                 Module1.delete(this.m_pRunHeaderInfo);
+                this.m_pRunHeaderInfo = null;
             }
             else
             {

@@ -318,7 +318,8 @@ namespace ThermoFisher.Foundation.IO
 		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// When disposing is true, this releases the native object just as DisposeNative does:
-			// it is torn down first and then its memory is freed.
+			// it is torn down first and then its memory is freed. The pointer is cleared, so a
+			// second Dispose does nothing.
 			if (disposing)
 			{
 				CRawfileInfo* ptr = m_pRawfileInfo;
@@ -326,6 +327,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					Module1.chy(ptr);
 					Module1.delete((void*)ptr);
+					m_pRawfileInfo = null;
 				}
 			}
 			else

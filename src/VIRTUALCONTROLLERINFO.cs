@@ -57,11 +57,12 @@ namespace ThermoFisher.Foundation.IO
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			// Both branches delete the same pointer and the pointer is not cleared afterwards, so
-			// it must not be disposed twice.
+			// Both branches delete the same pointer. Dispose clears it afterwards, so a second
+			// Dispose deletes nothing.
 			if (disposing)
 			{
 				Module1.delete(m_pVirtualControllerInfo);
+				m_pVirtualControllerInfo = null;
 			}
 			else
 			{

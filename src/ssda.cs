@@ -1274,9 +1274,10 @@ namespace ThermoFisher.Foundation.IO
 		{
 			if (disposing)
 			{
-				// Disposing with true deletes the settings directly; either branch ends in the
-				// same delete.
+				// Disposing with true deletes the settings directly and clears the pointer, so a
+				// second Dispose deletes nothing; either branch ends in the same delete.
 				Module1.delete(m_pSubtractSettings);
+				m_pSubtractSettings = null;
 				return;
 			}
 			ReleaseUnmanagedResources();

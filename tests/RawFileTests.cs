@@ -332,4 +332,29 @@ public class RawFileTests
             Assert.Equal("Customer", raw.GetUserLabel(1));
         }
     }
+
+    // Rules: a second Dispose frees nothing more. A record freed twice would be handed out twice,
+    // so the two records made after it would share their memory.
+    [Fact]
+    public void ASecondDisposeFreesNothingMore()
+    {
+        TwoMadeAfterDisposingTwiceAreApart(() => new RUNHEADERINFO(), r => r.VialNumber = 5, r => r.VialNumber);
+        TwoMadeAfterDisposingTwiceAreApart(() => new RawFileInfo(), i => i.MSDataOffset = 5L, i => i.MSDataOffset);
+        TwoMadeAfterDisposingTwiceAreApart(() => new VIRTUALCONTROLLERINFO(), c => c.Offset = 5L, c => c.Offset);
+        TwoMadeAfterDisposingTwiceAreApart(() => new SubtractionSettings(), s => s.Range1StartTime = 5.0, s => s.Range1StartTime);
+    }
+
+    private static void TwoMadeAfterDisposingTwiceAreApart<T, V>(Func<T> make, Action<T> set, Func<T, V> get) where T : IDisposable
+    {
+        T disposed = make();
+        disposed.Dispose();
+        disposed.Dispose();
+        using (T first = make())
+        using (T second = make())
+        {
+            V before = get(second);
+            set(first);
+            Assert.Equal(before, get(second));
+        }
+    }
 }
