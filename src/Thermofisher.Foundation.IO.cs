@@ -1011,8 +1011,9 @@ namespace ThermoFisher.Foundation.IO
 						}
 						// The array is sized before the range check below. Example: start 3 and
 						// end 5 give 3 entries. If the log is empty and end is -1, totCount is -1,
-						// so start 0 gives a zero-length array and the loop does not run.
-						StatusLogData[] slda = new StatusLogData[totCount - logIndexStart + 1];
+						// so start 0 gives a zero-length array and the loop does not run; so does
+						// any start past the last record.
+						StatusLogData[] slda = new StatusLogData[Math.Max(totCount - logIndexStart + 1, 0)];
 						if (logIndexStart <= totCount)
 						{
 							int i = 0;
@@ -1420,9 +1421,9 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe bool RefreshViewOfFile()
 		{
 			bool ret = false;
-			// This locks on the instance, not on the static LockObject that Close uses, so a remap
-			// here does not exclude a concurrent Close.
-			Monitor.Enter(this);
+			// This takes the static LockObject that Close uses, so a concurrent Close cannot
+			// delete the native file while it is remapped and the instrument selected again.
+			Monitor.Enter(LockObject);
 			try
 			{
 				if (null != m_pRawfile)
@@ -1469,7 +1470,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			finally
 			{
-				Monitor.Exit(this);
+				Monitor.Exit(LockObject);
 			}
 			return ret;
 		}
@@ -1721,7 +1722,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe bool ReMapViewOfFile()
 		{
 			bool b = false;
-			Monitor.Enter(this);
+			Monitor.Enter(LockObject);
 			try
 			{
 				if (null != m_pRawfile)
@@ -1731,7 +1732,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			finally
 			{
-				Monitor.Exit(this);
+				Monitor.Exit(LockObject);
 			}
 			return b;
 		}

@@ -47,6 +47,8 @@ public class LogTests : TempFolderTests
             StatusLogData[] range = raw.GetStatusLogRangeForFieldIndex(1, -1, 2, true);
             Assert.Equal(new[] { "35.7", "36.0", "36.2" }, Array.ConvertAll(range, r => r.ValuesArray[0]));
             Assert.Equal(new[] { 0.75, 1.25, 1.75 }, Array.ConvertAll(range, r => r.RT));
+            // a start past the last record gives an empty range
+            Assert.Empty(raw.GetStatusLogRangeForFieldIndex(5, -1, 2, true));
 
             StatusLogLabels labels = raw.GetStatusLogLabelsForRT(1.9);
             Assert.Equal(1.75, labels.RT);
