@@ -210,15 +210,14 @@ namespace ThermoFisher.Foundation.IO
 			set
 			{
 
-				// A null value throws here. The copied array is replaced by the caller's array, so
-				// the caller's array is what gets stored.
+				// A null value throws here. A copy is stored, so later changes to the caller's
+				// array do not reach it.
 				int count = value.Length;
 				compoundNames = new string[count];
 				for (int current = 0; current < count; current++)
 				{
 					compoundNames[current] = value[current];
 				}
-				compoundNames = value;
 			}
 		}
 		#endregion Properties

@@ -310,7 +310,10 @@ namespace ThermoFisher.Foundation.IO
 						}
 					}
 				}
-				return Module1.cer(m_pRawScan, ptr, packets.Length);
+				// As in SetLabelPeaks, the temporary buffer is freed once the native call has read it.
+				bool result = Module1.cer(m_pRawScan, ptr, packets.Length);
+				Module1.delete((void*)ptr);
+				return result;
 			}
 		}
 
