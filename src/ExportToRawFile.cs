@@ -24,7 +24,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe ExportToRawFile(RawFile outputFile)
 		{
 			m_rawFile = outputFile;
-			CVirtualMS* pVirtualMS = Module1.cgr(outputFile.m_pRawfile);
+			CVirtualMS* pVirtualMS = Module1.getVirtualMS(outputFile.m_pRawfile);
 			if (pVirtualMS == null)
 			{
 				pVirtualMS = (CVirtualMS*)Module1.CRawfile_AddVirtualDevice(outputFile.m_pRawfile, VirtualDeviceType.MS);
@@ -56,12 +56,12 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe void WriteSingleSpecDataFromPcSet(RawFile inputFile, RawScan scan)
 		{
 			CRawScan* pRawScan = scan;
-			int* pScanIndex = (int*)Module1.ceg(pRawScan);
+			int* pScanIndex = (int*)Module1.CRawScan_GetScanIndex(pRawScan);
 			int scanEvent = (ushort)pScanIndex[2];
 			int segment = *((ushort*)(pScanIndex + 2) + 1);
-			CMSScanEvents* pScanEvents = Module1.cdu(Module1.cgr(inputFile.m_pRawfile));
-			CScanEvent* pScanEvent = Module1.djl(Module1.ckq(pScanEvents, segment), scanEvent);
-			Module1.cir(pOutVMS, pRawScan, pScanEvent);
+			CMSScanEvents* pScanEvents = Module1.CVirtualMS_GetScanEvents(Module1.getVirtualMS(inputFile.m_pRawfile));
+			CScanEvent* pScanEvent = Module1.CArrMSScanEvents_GetEvent(Module1.CMSScanEvents_GetSegment(pScanEvents, segment), scanEvent);
+			Module1.CVirtualMS_WriteScan(pOutVMS, pRawScan, pScanEvent);
 		}
 
 		/// <summary>
@@ -73,8 +73,8 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		private unsafe void CopySingleStatusLog(RawFile inputFile, int scanNumber, string[] customKeys, string[] customValues)
 		{
-			CVirtualData* pInData = (CVirtualData*)Module1.cgr(inputFile.m_pRawfile);
-			CGenericDataHeader* pInHeader = Module1.cbl(pInData);
+			CVirtualData* pInData = (CVirtualData*)Module1.getVirtualMS(inputFile.m_pRawfile);
+			CGenericDataHeader* pInHeader = Module1.getStatusLogHeader(pInData);
 			double scanTime = Module1.getStartTimeOfScanPosition(inputFile.m_pRawfile, scanNumber);
 			double recordTime = 0.0;
 			byte* pInRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(pInData, scanTime, &recordTime);
@@ -82,10 +82,10 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return;
 			}
-			int inFields = Module1.cbf(pInHeader);
-			int inSize = Module1.clq(pInHeader);
+			int inFields = Module1.getNumberFields(pInHeader);
+			int inSize = Module1.CGenericDataHeader_GetRecordSize(pInHeader);
 			CVirtualData* pOutData = (CVirtualData*)pOutVMS;
-			if (Module1.cbf(Module1.cbl(pOutData)) <= 0)
+			if (Module1.getNumberFields(Module1.getStatusLogHeader(pOutData)) <= 0)
 			{
 				using (GenericDataHeader header = new GenericDataHeader())
 				{
@@ -96,20 +96,20 @@ namespace ThermoFisher.Foundation.IO
 						// 8-bit string; the length counts the terminating zero.
 						header.ItemData(inFields + key, customKeys[key], GenericDataTypes.STRING, customValues[key].Length + 1);
 					}
-					Module1.cjn(pOutData, header);
+					Module1.CVirtualData_WriteStatusLogHeader(pOutData, header);
 				}
 			}
-			CGenericDataHeader* pOutHeader = Module1.cbl(pOutData);
-			int outFields = Module1.cbf(pOutHeader);
-			int outSize = Module1.clq(pOutHeader);
+			CGenericDataHeader* pOutHeader = Module1.getStatusLogHeader(pOutData);
+			int outFields = Module1.getNumberFields(pOutHeader);
+			int outSize = Module1.CGenericDataHeader_GetRecordSize(pOutHeader);
 			byte[] record = new byte[outSize];
 			fixed (byte* pRecord = record)
 			{
 				Buffer.MemoryCopy(pInRecord, pRecord, outSize, Math.Min(inSize, outSize));
 				for (int key = 0; key < customKeys.Length && inFields + key < outFields; key++)
 				{
-					byte* pField = pRecord + Module1.ckg(pOutHeader, inFields + key);
-					int fieldLength = (int)Module1.cbd(Module1.clr(pOutHeader, inFields + key));
+					byte* pField = pRecord + Module1.CGenericDataHeader_GetFieldOffset(pOutHeader, inFields + key);
+					int fieldLength = (int)Module1.CGenericDataItem_GetPrecision(Module1.CGenericDataHeader_GetItem(pOutHeader, inFields + key));
 					string value = customValues[key];
 					int count = Math.Min(value.Length, fieldLength - 1);
 					for (int c = 0; c < count; c++)
@@ -131,11 +131,11 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		private unsafe void CopySingleTrailerExtra(RawFile inputFile, int scanNum)
 		{
-			CVirtualMS* ptr = Module1.cgr(inputFile.m_pRawfile);
-			if (scanNum <= Module1.bzi(Module1.cbk(ptr)))
+			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
+			if (scanNum <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
 			{
-				byte* value = (byte*)Module1.cdz(ptr, scanNum);
-				Module1.cjs(pOutVMS, value);
+				byte* value = (byte*)Module1.getTrailerData(ptr, scanNum);
+				Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, value);
 			}
 		}
 
@@ -156,23 +156,23 @@ namespace ThermoFisher.Foundation.IO
 		}
 
 		/// <summary>
-		/// Copies all five user labels, indexes 0 to 4, between the two cgs calls.
+		/// Copies all five user labels, indexes 0 to 4, between the two CRawfile_CommitFileInfo calls.
 		/// </summary>
 		public unsafe void CopyRawFileInfoFields(RawFile inputFile)
 		{
-			Module1.cgs(m_rawFile.m_pRawfile);
+			Module1.CRawfile_CommitFileInfo(m_rawFile.m_pRawfile);
 			int num = 0;
 			do
 			{
 				m_rawFile.SetUserLabel(num, inputFile.GetUserLabel(num));
 			}
 			while (++num < 5);
-			Module1.cey(m_rawFile.m_pRawfile, 1);
-			Module1.cgs(m_rawFile.m_pRawfile);
+			Module1.CRawfile_SetFileInfoChanged(m_rawFile.m_pRawfile, 1);
+			Module1.CRawfile_CommitFileInfo(m_rawFile.m_pRawfile);
 		}
 
 		/// <summary>
-		/// Instrument ID is written only when the first mass spec instrument can be selected; bvg
+		/// Instrument ID is written only when the first mass spec instrument can be selected; saveChanges
 		/// runs either way.
 		/// </summary>
 		public unsafe void CopyInstID(RawFile inputFile)
@@ -180,16 +180,16 @@ namespace ThermoFisher.Foundation.IO
 			if (inputFile.SelectInstrument(InstrumentType.MassSpec, 1))
 			{
 				InstID instID = inputFile.GetInstID();
-				Module1.cjk(pOutVMS, (CInstID*)instID);
+				Module1.CVirtualData_WriteInstID(pOutVMS, (CInstID*)instID);
 			}
-			Module1.bvg(m_rawFile.m_pRawfile);
+			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		public unsafe void CopyScanEventData(RawFile inputFile)
 		{
-			CVirtualMS* ptr = Module1.cgr(inputFile.m_pRawfile);
-			Module1.cjv(pOutVMS, Module1.cdu(ptr));
-			Module1.bvg(m_rawFile.m_pRawfile);
+			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
+			Module1.CVirtualMS_WriteScanEvents(pOutVMS, Module1.CVirtualMS_GetScanEvents(ptr));
+			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		public void CopyRunHeaderFields(RawFile inputFile)
@@ -197,33 +197,33 @@ namespace ThermoFisher.Foundation.IO
 		}
 
 		/// <summary>
-		/// With no tune entries the header and bvg are both skipped; otherwise header then each
+		/// With no tune entries the header and saveChanges are both skipped; otherwise header then each
 		/// entry 0..count-1 in order.
 		/// </summary>
 		public unsafe void CopyTuneData(RawFile inputFile)
 		{
 			int num, num3;
-			CVirtualMS* ptr = Module1.cgr(inputFile.m_pRawfile);
-			num3 = Module1.bzf(Module1.cbk(ptr));
+			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
+			num3 = Module1.numTuneRecords(Module1.getVirtualDeviceDescriptor(ptr));
 			if (num3 != 0)
 			{
-				Module1.cju(pOutVMS, Module1.cdv(ptr));
+				Module1.CVirtualMS_WriteTuneDataHeader(pOutVMS, Module1.getTuneDataHeaderInformation(ptr));
 				num = 0;
 				if (num < num3)
 				{
 					do
 					{
-						byte* value = (byte*)Module1.cdw(ptr, num);
-						Module1.cjt(pOutVMS, value);
+						byte* value = (byte*)Module1.getTuneData(ptr, num);
+						Module1.CVirtualMS_WriteTuneData(pOutVMS, value);
 					}
 					while (++num < num3);
 				}
-				Module1.bvg(m_rawFile.m_pRawfile);
+				Module1.saveChanges(m_rawFile.m_pRawfile);
 			}
 		}
 
 		/// <summary>
-		/// The same custom keys and values go to every scan; an empty scan list still reaches bvg.
+		/// The same custom keys and values go to every scan; an empty scan list still reaches saveChanges.
 		/// </summary>
 		public unsafe void CopyStatusLog(RawFile inputFile, int[] scanNumbers, string[] customKeys, string[] customValues)
 		{
@@ -236,7 +236,7 @@ namespace ThermoFisher.Foundation.IO
 				}
 				while (++num < scanNumbers.Length);
 			}
-			Module1.bvg(m_rawFile.m_pRawfile);
+			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		public unsafe void CopyStatusLog(RawFile inputFile, int[] scanNumbers)
@@ -252,26 +252,26 @@ namespace ThermoFisher.Foundation.IO
 				}
 				while (++num < scanNumbers.Length);
 			}
-			Module1.bvg(m_rawFile.m_pRawfile);
+			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		/// <summary>
-		/// Header is written, and bvg called, only if the input has at least one trailer entry.
+		/// Header is written, and saveChanges called, only if the input has at least one trailer entry.
 		/// </summary>
 		public unsafe void CopyTrailerExtraHeader(RawFile inputFile)
 		{
-			CVirtualMS* ptr = Module1.cgr(inputFile.m_pRawfile);
-			if (Module1.bzi(Module1.cbk(ptr)) != 0)
+			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
+			if (Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)) != 0)
 			{
-				Module1.cjr(pOutVMS, Module1.cdy(ptr));
-				Module1.bvg(m_rawFile.m_pRawfile);
+				Module1.CVirtualMS_WriteTrailerExtraHeader(pOutVMS, Module1.getTrailerDataHeaderInformation(ptr));
+				Module1.saveChanges(m_rawFile.m_pRawfile);
 			}
 		}
 
 		public unsafe void WriteSpecDataFromPcSet(RawFile inputFile, RawScan scan)
 		{
 			WriteSingleSpecDataFromPcSet(inputFile, scan);
-			Module1.bvg(m_rawFile.m_pRawfile);
+			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		public unsafe void WriteSpecDataFromPcSet(RawFile inputFile, int[] scanNumbers)
@@ -286,7 +286,7 @@ namespace ThermoFisher.Foundation.IO
 				}
 				while (++num < scanNumbers.Length);
 			}
-			Module1.bvg(m_rawFile.m_pRawfile);
+			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		/// <summary>
@@ -302,16 +302,16 @@ namespace ThermoFisher.Foundation.IO
 				{
 					CVirtualMS* ptr;
 					int num2 = scanNumbers[num];
-					ptr = Module1.cgr(inputFile.m_pRawfile);
-					if (num2 <= Module1.bzi(Module1.cbk(ptr)))
+					ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
+					if (num2 <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
 					{
-						byte* value = (byte*)Module1.cdz(ptr, num2);
-						Module1.cjs(pOutVMS, value);
+						byte* value = (byte*)Module1.getTrailerData(ptr, num2);
+						Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, value);
 					}
 				}
 				while (++num < scanNumbers.Length);
 			}
-			Module1.bvg(m_rawFile.m_pRawfile);
+			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		/// <summary>
@@ -320,20 +320,20 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void CopyTrailerExtra(RawFile inputFile)
 		{
 			int num;
-			CVirtualMS* ptr = Module1.cgr(inputFile.m_pRawfile);
-			if (1 <= Module1.bzi(Module1.cbk(ptr)))
+			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
+			if (1 <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
 			{
 				num = 1;
-				if (num <= Module1.bzi(Module1.cbk(ptr)))
+				if (num <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
 				{
 					do
 					{
-						byte* value = (byte*)Module1.cdz(ptr, num);
-						Module1.cjs(pOutVMS, value);
+						byte* value = (byte*)Module1.getTrailerData(ptr, num);
+						Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, value);
 					}
-					while (++num <= Module1.bzi(Module1.cbk(ptr)));
+					while (++num <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)));
 				}
-				Module1.bvg(m_rawFile.m_pRawfile);
+				Module1.saveChanges(m_rawFile.m_pRawfile);
 			}
 		}
 

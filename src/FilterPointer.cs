@@ -11,7 +11,7 @@ using Microsoft.Win32.SafeHandles;
 namespace ThermoFisher.Foundation.IO
 {
 	/// <summary>
-	/// Owns one native CFilter; every path that replaces or drops the pointer runs cls and then
+	/// Owns one native CFilter; every path that replaces or drops the pointer runs CFilter_Destroy and then
 	/// delete on the old one first, so a filter is freed at most once.
 	/// </summary>
 	internal class FilterPointer : IDisposable
@@ -28,7 +28,7 @@ namespace ThermoFisher.Foundation.IO
 			CFilter* ptr = m_ptr;
 			if (ptr != null)
 			{
-				Module1.cls(ptr);
+				Module1.CFilter_Destroy(ptr);
 				Module1.delete(ptr);
 			}
 			m_ptr = null;
@@ -54,7 +54,7 @@ namespace ThermoFisher.Foundation.IO
 			CFilter* ptr2 = m_ptr;
 			if (ptr2 != null)
 			{
-				Module1.cls(ptr2);
+				Module1.CFilter_Destroy(ptr2);
 				Module1.delete(ptr2);
 			}
 			m_ptr = ptr;
@@ -65,7 +65,7 @@ namespace ThermoFisher.Foundation.IO
 			CFilter* ptr = m_ptr;
 			if (ptr != null)
 			{
-				Module1.cls(ptr);
+				Module1.CFilter_Destroy(ptr);
 				Module1.delete(ptr);
 			}
 			m_ptr = null;
@@ -83,7 +83,7 @@ namespace ThermoFisher.Foundation.IO
 				CFilter* ptr = m_ptr;
 				if (ptr != null)
 				{
-					Module1.cls(ptr);
+					Module1.CFilter_Destroy(ptr);
 					Module1.delete(ptr);
 				}
 				m_ptr = null;

@@ -118,7 +118,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (ptr != null)
 				{
-					cf = Module1.chf(ptr);
+					cf = Module1.CFilter_Construct(ptr);
 					flag = true;
 				}
 				else

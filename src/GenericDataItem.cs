@@ -74,7 +74,7 @@ namespace ThermoFisher.Foundation.IO
 
 		public override string ToString()
 		{
-			return Module1.azw(m_ItemValue, 0, StringLengthOrPrecision, StringUtilities.StringFormat.FormatFlags.AlignNone, IsScientificNotation);
+			return Module1.StringFormat_Format(m_ItemValue, 0, StringLengthOrPrecision, StringUtilities.StringFormat.FormatFlags.AlignNone, IsScientificNotation);
 		}
 	}
 	public class IntDataItem : BaseGenericDataItem
@@ -160,7 +160,7 @@ namespace ThermoFisher.Foundation.IO
 		public override string ToString()
 		{
 			// The float is widened to double, so it is formatted the same way as DoubleDataItem.
-			return Module1.azw((double)m_ItemValue, 0, StringLengthOrPrecision, StringUtilities.StringFormat.FormatFlags.AlignNone, IsScientificNotation);
+			return Module1.StringFormat_Format((double)m_ItemValue, 0, StringLengthOrPrecision, StringUtilities.StringFormat.FormatFlags.AlignNone, IsScientificNotation);
 		}
 	}
 }

@@ -1116,7 +1116,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.cje(pNativeMemoryRequested);
+					result = Module1.CMSScanEvents_Construct(pNativeMemoryRequested);
 				}
 				else
 				{
@@ -1147,7 +1147,7 @@ namespace ThermoFisher.Foundation.IO
 		{
 			// The pointer is borrowed from the CVirtualMS object; createdScanEvents stays false so
 			// this wrapper never destroys or frees it.
-			m_pMsScanEvents = Module1.cdu(virtualMs);
+			m_pMsScanEvents = Module1.CVirtualMS_GetScanEvents(virtualMs);
 			createdScanEvents = false;
 		}
 
@@ -1171,7 +1171,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					// Runs the native destructor before releasing the raw memory; both steps
 					// happen only for objects this wrapper created.
-					Module1.cds(scanEvents);
+					Module1.CMSScanEvents_Destroy(scanEvents);
 					Module1.delete((void*)scanEvents);
 				}
 				// Cleared even for borrowed pointers, so later calls see null and return their
@@ -1204,14 +1204,14 @@ namespace ThermoFisher.Foundation.IO
 					// segment count.
 					return -1;
 				}
-				return Module1.cdt(scanEvents);
+				return Module1.CMSScanEvents_GetSegmentCount(scanEvents);
 			}
 			set
 			{
 				CMSScanEvents* scanEvents = m_pMsScanEvents;
 				if (scanEvents != null)
 				{
-					Module1.cdt(scanEvents, value);
+					Module1.CMSScanEvents_SetSegmentCount(scanEvents, value);
 				}
 			}
 		}
@@ -1230,9 +1230,9 @@ namespace ThermoFisher.Foundation.IO
 			}
 			// Only the upper bound is checked here; the segment number is passed to the native
 			// call as given.
-			if (segment < Module1.cdt(scanEvents))
+			if (segment < Module1.CMSScanEvents_GetSegmentCount(scanEvents))
 			{
-				return Module1.cdr(Module1.ckq(m_pMsScanEvents, segment));
+				return Module1.CArrMSScanEvents_GetCount(Module1.CMSScanEvents_GetSegment(m_pMsScanEvents, segment));
 			}
 			return -1;
 		}
@@ -1250,13 +1250,13 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return null;
 			}
-			if (segment < Module1.cdt(scanEvents))
+			if (segment < Module1.CMSScanEvents_GetSegmentCount(scanEvents))
 			{
-				CArrMSScanEvents* segmentEvents = Module1.ckq(m_pMsScanEvents, segment);
+				CArrMSScanEvents* segmentEvents = Module1.CMSScanEvents_GetSegment(m_pMsScanEvents, segment);
 				// Only the upper bound of the event number is checked before the event is wrapped.
-				if (eventNumber < Module1.cdr(segmentEvents))
+				if (eventNumber < Module1.CArrMSScanEvents_GetCount(segmentEvents))
 				{
-					return new ScanEvent(Module1.djl(segmentEvents, eventNumber));
+					return new ScanEvent(Module1.CArrMSScanEvents_GetEvent(segmentEvents, eventNumber));
 				}
 			}
 			return null;
@@ -1274,7 +1274,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					return -1;
 				}
-				return Module1.ckp(scanEvents);
+				return Module1.CMSScanEvents_GetEventCount(scanEvents);
 			}
 		}
 
@@ -1298,7 +1298,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					if (sourceScanEvent != null)
 					{
-						nativeScanEvent = Module1.cgj(sourceScanEvent);
+						nativeScanEvent = Module1.CScanEvent_Construct(sourceScanEvent);
 					}
 					else
 					{
@@ -1328,12 +1328,12 @@ namespace ThermoFisher.Foundation.IO
 				{
 					recordEventNum = 0;
 				}
-				Module1.cko(m_pMsScanEvents, nativeScanEvent, eventNum, recordEventNum);
+				Module1.CMSScanEvents_SetEvent(m_pMsScanEvents, nativeScanEvent, eventNum, recordEventNum);
 				if (nativeScanEvent != null)
 				{
 					// The temporary is released after the insert, so the native insert must not
 					// keep this pointer.
-					Module1.cbs(nativeScanEvent);
+					Module1.CScanEvent_Destroy(nativeScanEvent);
 					Module1.delete((void*)nativeScanEvent);
 				}
 			}
@@ -1352,7 +1352,7 @@ namespace ThermoFisher.Foundation.IO
 					return null;
 				}
 				// The index is passed to the native call without a bounds check.
-				return new ScanEvent(Module1.ckn(scanEvents, index));
+				return new ScanEvent(Module1.CMSScanEvents_GetEvent(scanEvents, index));
 			}
 			set
 			{
@@ -1372,7 +1372,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (createdScanEvents)
 				{
-					Module1.cds(scanEvents);
+					Module1.CMSScanEvents_Destroy(scanEvents);
 					Module1.delete((void*)scanEvents);
 				}
 				m_pMsScanEvents = null;
@@ -1395,7 +1395,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					if (createdScanEvents)
 					{
-						Module1.cds(scanEvents);
+						Module1.CMSScanEvents_Destroy(scanEvents);
 						Module1.delete((void*)scanEvents);
 					}
 					m_pMsScanEvents = null;
@@ -1440,7 +1440,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.ckm(pNativeMemoryRequested);
+					result = Module1.CInstID_Construct(pNativeMemoryRequested);
 				}
 				else
 				{
@@ -1474,7 +1474,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.ckm(pNativeMemoryRequested, pInstId);
+					result = Module1.CInstID_CopyConstruct(pNativeMemoryRequested, pInstId);
 				}
 				else
 				{
@@ -1511,7 +1511,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// Every InstID owns its native object, so release always destroys it and frees the
 				// memory.
-				Module1.cam(instId);
+				Module1.CInstID_Destroy(instId);
 				Module1.delete((void*)instId);
 				m_pInstId = null;
 			}
@@ -1535,7 +1535,7 @@ namespace ThermoFisher.Foundation.IO
 				CInstID* instId = m_pInstId;
 				if (instId != null)
 				{
-					return Module1.cay(instId);
+					return Module1.getInstIDInstrumentChannelLabelLength(instId);
 				}
 				return -1;
 			}
@@ -1546,7 +1546,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					// The count is narrowed to short for the native call; values outside the short
 					// range wrap.
-					Module1.cay(instId, (short)value);
+					Module1.setInstIDInstrumentChannelLabelLength(instId, (short)value);
 				}
 			}
 		}
@@ -1563,7 +1563,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// The index is narrowed to short, and the native string is copied into a managed
 				// string.
-				return new string(Module1.cfl((ATL.ew*)Module1.can(instId, (short)index)));
+				return new string(Module1.GetString16((ATL.ew*)Module1.getInstIDInstrumentChannelLabel(instId, (short)index)));
 			}
 			// A released wrapper gives null, not an empty label.
 			return null;
@@ -1591,7 +1591,7 @@ namespace ThermoFisher.Foundation.IO
 					{
 						validFlag = 1;
 					}
-					Module1.cao(instId, validFlag);
+					Module1.CInstID_SetValid(instId, validFlag);
 				}
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
@@ -1600,7 +1600,7 @@ namespace ThermoFisher.Foundation.IO
 				CInstID* instId = m_pInstId;
 				if (instId != null)
 				{
-					return Module1.cao(instId) != 0;
+					return Module1.CInstID_GetValid(instId) != 0;
 				}
 				return false;
 			}
@@ -1618,7 +1618,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					// The native value is cast straight to the managed enum, so both enums must
 					// keep matching numeric values.
-					return (AbsorbanceUnit)Module1.cap(instId);
+					return (AbsorbanceUnit)Module1.CInstID_GetAbsorbanceUnit(instId);
 				}
 				// A released wrapper reports Unknown instead of failing.
 				return AbsorbanceUnit.Unknown;
@@ -1629,7 +1629,7 @@ namespace ThermoFisher.Foundation.IO
 				if (instId != null)
 				{
 					// The managed enum is cast to the native enum by numeric value.
-					Module1.caz(instId, (enumAbsorbanceUnits)value);
+					Module1.CInstID_SetAbsorbanceUnit(instId, (enumAbsorbanceUnits)value);
 				}
 			}
 		}
@@ -1648,7 +1648,7 @@ namespace ThermoFisher.Foundation.IO
 				CInstID* instId = m_pInstId;
 				if (instId != null)
 				{
-					Module1.cam(instId);
+					Module1.CInstID_Destroy(instId);
 					Module1.delete((void*)instId);
 					m_pInstId = null;
 				}
@@ -1695,7 +1695,7 @@ namespace ThermoFisher.Foundation.IO
 			if (dataItem != null)
 			{
 				// Always owns its pointer: both constructors allocate a fresh native item.
-				Module1.cba(dataItem);
+				Module1.CGenericDataItem_Destroy(dataItem);
 				Module1.delete((void*)dataItem);
 			}
 			// Cleared after release so a repeated Dispose does not free the memory twice.
@@ -1717,7 +1717,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.ckl(pNativeMemoryRequested, initArg);
+					result = Module1.CGenericDataItem_CopyConstruct(pNativeMemoryRequested, initArg);
 				}
 				else
 				{
@@ -1748,7 +1748,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.ckl(pNativeMemoryRequested);
+					result = Module1.CGenericDataItem_Construct(pNativeMemoryRequested);
 				}
 				else
 				{
@@ -1797,11 +1797,11 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// There is no null check; using these properties after Dispose passes a null
 				// pointer to the native call.
-				return (GenericDataTypes)Module1.cbc(m_pGenericDataItem);
+				return (GenericDataTypes)Module1.CGenericDataItem_GetDataType(m_pGenericDataItem);
 			}
 			set
 			{
-				Module1.cbc(m_pGenericDataItem, (eGenericDataTypes)value);
+				Module1.CGenericDataItem_SetDataType(m_pGenericDataItem, (eGenericDataTypes)value);
 			}
 		}
 
@@ -1813,7 +1813,7 @@ namespace ThermoFisher.Foundation.IO
 		{
 			// Compared as integers because the managed and native type enums are kept in step by
 			// value.
-			return (int)Module1.cbc(m_pGenericDataItem) == (int)isType;
+			return (int)Module1.CGenericDataItem_GetDataType(m_pGenericDataItem) == (int)isType;
 		}
 
 		/// <summary>
@@ -1837,11 +1837,11 @@ namespace ThermoFisher.Foundation.IO
 		{
 			get
 			{
-				return Module1.cbd(m_pGenericDataItem);
+				return Module1.CGenericDataItem_GetPrecision(m_pGenericDataItem);
 			}
 			set
 			{
-				Module1.cbd(m_pGenericDataItem, value);
+				Module1.CGenericDataItem_SetPrecision(m_pGenericDataItem, value);
 			}
 		}
 
@@ -1864,12 +1864,12 @@ namespace ThermoFisher.Foundation.IO
 				{
 					scientificFlag = 1;
 				}
-				Module1.ckk(m_pGenericDataItem, scientificFlag);
+				Module1.setFloatDataIsSci(m_pGenericDataItem, scientificFlag);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.ckk(m_pGenericDataItem) != 0;
+				return Module1.getFloatDataIsSci(m_pGenericDataItem) != 0;
 			}
 		}
 
@@ -1880,7 +1880,7 @@ namespace ThermoFisher.Foundation.IO
 		{
 			get
 			{
-				return Module1.ckj(m_pGenericDataItem);
+				return Module1.CGenericDataItem_GetSize(m_pGenericDataItem);
 			}
 		}
 
@@ -1898,7 +1898,7 @@ namespace ThermoFisher.Foundation.IO
 				CGenericDataItem* dataItem = m_pGenericDataItem;
 				if (dataItem != null)
 				{
-					Module1.cba(dataItem);
+					Module1.CGenericDataItem_Destroy(dataItem);
 					Module1.delete((void*)dataItem);
 				}
 				m_pGenericDataItem = null;
@@ -1949,7 +1949,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// Runs the native destructor before freeing the memory, and clears the pointer so
 				// the release cannot run twice.
-				Module1.cbe(dataHeader);
+				Module1.CGenericDataHeader_Destroy(dataHeader);
 				Module1.delete((void*)dataHeader);
 				m_pGenericDataHeader = null;
 			}
@@ -1963,7 +1963,7 @@ namespace ThermoFisher.Foundation.IO
 		{
 			// Copies into the native header this wrapper already owns; source is only read and
 			// stays owned by the caller.
-			Module1.ckh(m_pGenericDataHeader, source);
+			Module1.CGenericDataHeader_Assign(m_pGenericDataHeader, source);
 		}
 
 		/// <summary>
@@ -1989,7 +1989,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.cjo(pNativeMemoryRequested);
+					result = Module1.CGenericDataHeader_Construct(pNativeMemoryRequested);
 				}
 				else
 				{
@@ -2022,7 +2022,7 @@ namespace ThermoFisher.Foundation.IO
 				}
 				// Each read wraps a new native copy of the item, so changing the returned object
 				// does not change the header; assign through the setter to store a change.
-				return new GenericDataItem(Module1.clr(dataHeader, index));
+				return new GenericDataItem(Module1.CGenericDataHeader_GetItem(dataHeader, index));
 			}
 			set
 			{
@@ -2045,14 +2045,14 @@ namespace ThermoFisher.Foundation.IO
 					// -1 marks a released header, as opposed to a header with zero fields.
 					return -1;
 				}
-				return Module1.cbf(dataHeader);
+				return Module1.getNumberFields(dataHeader);
 			}
 			set
 			{
 				CGenericDataHeader* dataHeader = m_pGenericDataHeader;
 				if (dataHeader != null)
 				{
-					Module1.cbf(dataHeader, value);
+					Module1.setNumberFields(dataHeader, value);
 				}
 			}
 		}
@@ -2087,14 +2087,14 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// The header's own item is changed in place; the index is passed on without a
 				// bounds check, so Fields must be set first.
-				CGenericDataItem* dataItem = Module1.clr(dataHeader, itemIndex);
+				CGenericDataItem* dataItem = Module1.CGenericDataHeader_GetItem(dataHeader, itemIndex);
 				IntPtr labelText = Marshal.StringToHGlobalUni(label);
 				Module1.CGenericDataItem_SetLabel(dataItem, (char*)labelText.ToPointer());
 				Marshal.FreeHGlobal(labelText);
 				// The managed type is cast to the native enum by numeric value.
-				Module1.cbc(dataItem, (eGenericDataTypes)type);
-				Module1.cbd(dataItem, (uint)stringLengthOrPrecision);
-				Module1.ckk(dataItem, isScientificNotation ? 1 : 0);
+				Module1.CGenericDataItem_SetDataType(dataItem, (eGenericDataTypes)type);
+				Module1.CGenericDataItem_SetPrecision(dataItem, (uint)stringLengthOrPrecision);
+				Module1.setFloatDataIsSci(dataItem, isScientificNotation ? 1 : 0);
 			}
 		}
 
@@ -2112,7 +2112,7 @@ namespace ThermoFisher.Foundation.IO
 				// size.
 				return -1;
 			}
-			return Module1.clq(dataHeader);
+			return Module1.CGenericDataHeader_GetRecordSize(dataHeader);
 		}
 
 		/// <summary>
@@ -2127,7 +2127,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return -1;
 			}
-			return Module1.ckg(dataHeader, index);
+			return Module1.CGenericDataHeader_GetFieldOffset(dataHeader, index);
 		}
 
 		/// <summary>
@@ -2140,7 +2140,7 @@ namespace ThermoFisher.Foundation.IO
 			CGenericDataHeader* dataHeader = m_pGenericDataHeader;
 			if (dataHeader != null)
 			{
-				Module1.cbe(dataHeader);
+				Module1.CGenericDataHeader_Destroy(dataHeader);
 				Module1.delete((void*)dataHeader);
 				m_pGenericDataHeader = null;
 			}
@@ -2160,7 +2160,7 @@ namespace ThermoFisher.Foundation.IO
 				CGenericDataHeader* dataHeader = m_pGenericDataHeader;
 				if (dataHeader != null)
 				{
-					Module1.cbe(dataHeader);
+					Module1.CGenericDataHeader_Destroy(dataHeader);
 					Module1.delete((void*)dataHeader);
 					m_pGenericDataHeader = null;
 				}

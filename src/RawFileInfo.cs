@@ -13,7 +13,7 @@ namespace ThermoFisher.Foundation.IO
 			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 			if (pRawfileInfo != null)
 			{
-				Module1.chy(pRawfileInfo);
+				Module1.CRawfileInfo_Destroy(pRawfileInfo);
 				Module1.delete((void*)pRawfileInfo);
 			}
 		}
@@ -23,7 +23,7 @@ namespace ThermoFisher.Foundation.IO
 			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 			if (pRawfileInfo != null)
 			{
-				Module1.chy(pRawfileInfo);
+				Module1.CRawfileInfo_Destroy(pRawfileInfo);
 				Module1.delete((void*)pRawfileInfo);
 			}
 		}
@@ -47,7 +47,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (ptr != null)
 				{
-					value = Module1.cij(ptr);
+					value = Module1.CRawfileInfo_Construct(ptr);
 					flag = true;
 				}
 				else
@@ -69,8 +69,8 @@ namespace ThermoFisher.Foundation.IO
 
 		internal unsafe RawFileInfo(CRawfileInfo* source)
 		{
-			m_pRawfileInfo = Module1.cij((CRawfileInfo*)Module1.@new(112u));
-			Module1.cik(m_pRawfileInfo, source);
+			m_pRawfileInfo = Module1.CRawfileInfo_Construct((CRawfileInfo*)Module1.@new(112u));
+			Module1.CRawfileInfo_Assign(m_pRawfileInfo, source);
 		}
 
 		public virtual unsafe object Clone()
@@ -91,7 +91,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					int num = Module1.byz(pRawfileInfo);
+					int num = Module1.isInstrumentMethodEmbedded(pRawfileInfo);
 					result = ((num == 1) ? true : false);
 				}
 				return result;
@@ -102,7 +102,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					Module1.byz(pRawfileInfo, value ? 1 : 0);
+					Module1.setInstrumentMethodEmbedded(pRawfileInfo, value ? 1 : 0);
 				}
 			}
 		}
@@ -115,7 +115,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					result = Module1.cii(pRawfileInfo);
+					result = Module1.getNumInstRecords(pRawfileInfo);
 				}
 				return result;
 			}
@@ -124,7 +124,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					Module1.cii(pRawfileInfo, value);
+					Module1.setNumInstRecords(pRawfileInfo, value);
 				}
 			}
 		}
@@ -141,7 +141,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					int num = Module1.bzb(pRawfileInfo);
+					int num = Module1.isInAcquisition(pRawfileInfo);
 					result = ((num == 1) ? true : false);
 				}
 				return result;
@@ -152,7 +152,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					Module1.bzb(pRawfileInfo, value ? 1 : 0);
+					Module1.setInAcquisition(pRawfileInfo, value ? 1 : 0);
 				}
 			}
 		}
@@ -165,7 +165,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					result = Module1.bza(pRawfileInfo);
+					result = Module1.CRawfileInfo_GetMSDataOffset(pRawfileInfo);
 				}
 				return result;
 			}
@@ -174,7 +174,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					Module1.bza(pRawfileInfo, value);
+					Module1.CRawfileInfo_SetMSDataOffset(pRawfileInfo, value);
 				}
 			}
 		}
@@ -187,7 +187,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					result = Module1.cih(pRawfileInfo);
+					result = Module1.getNumInstRecords(pRawfileInfo);
 				}
 				return result;
 			}
@@ -201,7 +201,7 @@ namespace ThermoFisher.Foundation.IO
 				// the text if it needs to keep it.
 				IntPtr intPtr = Marshal.StringToHGlobalUni(label);
 				char* ptrToLabel = (char*)intPtr.ToPointer();
-				Module1.cig(m_pRawfileInfo, ptrToLabel, index);
+				Module1.CRawfileInfo_SetUserLabel(m_pRawfileInfo, ptrToLabel, index);
 				Marshal.FreeHGlobal(intPtr);
 			}
 		}
@@ -211,7 +211,7 @@ namespace ThermoFisher.Foundation.IO
 			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 			if (pRawfileInfo != null && virtualController != null && (void*)virtualController != null)
 			{
-				Module1.cif(pRawfileInfo, index, virtualController);
+				Module1.CRawfileInfo_SetController(pRawfileInfo, index, virtualController);
 			}
 		}
 
@@ -220,7 +220,7 @@ namespace ThermoFisher.Foundation.IO
 			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 			if (pRawfileInfo != null && virtualController != null && (void*)virtualController != null)
 			{
-				Module1.cie(pRawfileInfo, virtualController, registeredControllerIndex);
+				Module1.CRawfileInfo_AddController(pRawfileInfo, virtualController, registeredControllerIndex);
 			}
 		}
 
@@ -265,7 +265,7 @@ namespace ThermoFisher.Foundation.IO
 					detectorType2 = VirtualDeviceType.EMax;
 					break;
 				}
-				result = Module1.cid(pRawfileInfo, detectorType2);
+				result = Module1.getNumInstRecordsOfType(pRawfileInfo, detectorType2);
 			}
 			return result;
 		}
@@ -276,7 +276,7 @@ namespace ThermoFisher.Foundation.IO
 			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 			if (pRawfileInfo != null)
 			{
-				result = Module1.cic(pRawfileInfo);
+				result = Module1.CRawfileInfo_ReMapViewOfFile(pRawfileInfo);
 			}
 			return result;
 		}
@@ -286,7 +286,7 @@ namespace ThermoFisher.Foundation.IO
 			int result = 0;
 			if (m_pRawfileInfo != null)
 			{
-				result = Module1.cib(m_pRawfileInfo, handle.ToPointer());
+				result = Module1.CRawfileInfo_OnSave(m_pRawfileInfo, handle.ToPointer());
 			}
 			return result;
 		}
@@ -298,7 +298,7 @@ namespace ThermoFisher.Foundation.IO
 			if (pRawfileInfo != null)
 			{
 				// fileRevision is cut to 16 bits, so 65537 is passed as 1.
-				result = Module1.cia(pRawfileInfo, voidPtr.ToPointer(), offset, bReadFlag ? 1 : 0, unchecked((ushort)fileRevision));
+				result = Module1.CRawfileInfo_OnConvert(pRawfileInfo, voidPtr.ToPointer(), offset, bReadFlag ? 1 : 0, unchecked((ushort)fileRevision));
 			}
 			return result;
 		}
@@ -309,7 +309,7 @@ namespace ThermoFisher.Foundation.IO
 			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 			if (pRawfileInfo != null)
 			{
-				result = Module1.chz(pRawfileInfo);
+				result = Module1.CRawfileInfo_OnCreate(pRawfileInfo);
 			}
 			return result;
 		}
@@ -325,7 +325,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* ptr = m_pRawfileInfo;
 				if (ptr != null)
 				{
-					Module1.chy(ptr);
+					Module1.CRawfileInfo_Destroy(ptr);
 					Module1.delete((void*)ptr);
 					m_pRawfileInfo = null;
 				}

@@ -14,7 +14,7 @@ namespace ThermoFisher.Foundation.IO
 
 		internal unsafe void CopyFrom(CRawScan* source)
 		{
-			Module1.cix(m_pRawScan, source);
+			Module1.CRawScan_Assign(m_pRawScan, source);
 		}
 
 		internal unsafe RawScan(CRawScan* source)
@@ -30,18 +30,18 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe ScanIndex GetScanIndex()
 		{
 			ScanIndex scanIndex = new ScanIndex();
-			scanIndex.CopyFrom(Module1.ceg(m_pRawScan));
+			scanIndex.CopyFrom(Module1.CRawScan_GetScanIndex(m_pRawScan));
 			return scanIndex;
 		}
 
 		public unsafe int GetNumSegments()
 		{
-			return Module1.ceh(m_pRawScan);
+			return Module1.CRawScan_GetNSegments(m_pRawScan);
 		}
 
 		public unsafe void ToCentroid()
 		{
-			Module1.civ(m_pRawScan);
+			Module1.CRawScan_ToCentroid(m_pRawScan);
 		}
 
 		/// <summary>
@@ -50,9 +50,9 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe DATAPEAK[] GetReadings()
 		{
-			int num = Module1.cej(m_pRawScan, 0);
+			int num = Module1.CRawScan_GetNPeaks(m_pRawScan, 0);
 			DATAPEAK[] array = new DATAPEAK[num];
-			_fi_data_peak* peaks = Module1.cei(m_pRawScan, 0);
+			_fi_data_peak* peaks = Module1.CRawScan_GetPeaks(m_pRawScan, 0);
 			int num2 = 0;
 			if (0 < num)
 			{
@@ -74,9 +74,9 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe DATAPEAK[] GetReadings(int segment)
 		{
-			int num = Module1.cej(m_pRawScan, segment);
+			int num = Module1.CRawScan_GetNPeaks(m_pRawScan, segment);
 			DATAPEAK[] array = new DATAPEAK[num];
-			_fi_data_peak* peaks = Module1.cei(m_pRawScan, segment);
+			_fi_data_peak* peaks = Module1.CRawScan_GetPeaks(m_pRawScan, segment);
 			int num2 = 0;
 			if (0 < num)
 			{
@@ -103,12 +103,12 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe int GetNumReadings()
 		{
-			return Module1.cej(m_pRawScan, 0);
+			return Module1.CRawScan_GetNPeaks(m_pRawScan, 0);
 		}
 
 		public unsafe int GetNumReadings(int segment)
 		{
-			return Module1.cej(m_pRawScan, segment);
+			return Module1.CRawScan_GetNPeaks(m_pRawScan, segment);
 		}
 
 		/// <summary>
@@ -119,7 +119,7 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe Tuple<double[], double[]> GetSimpleScanData()
 		{
-			int num = Module1.ceh(m_pRawScan);
+			int num = Module1.CRawScan_GetNSegments(m_pRawScan);
 			int num2 = 0;
 			int[] array = new int[num - 1 + 1];
 			int num3 = 0;
@@ -127,7 +127,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				do
 				{
-					int num4 = Module1.cej(m_pRawScan, num3);
+					int num4 = Module1.CRawScan_GetNPeaks(m_pRawScan, num3);
 					array[num3] = num4;
 					num2 = num4 + num2;
 					num3++;
@@ -142,7 +142,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				do
 				{
-					_fi_data_peak* ptr = Module1.cei(m_pRawScan, num3);
+					_fi_data_peak* ptr = Module1.CRawScan_GetPeaks(m_pRawScan, num3);
 					// A segment with no peak buffer is skipped. Its slots are never written, so
 					// they stay 0 at the tail of both arrays.
 					if (ptr != null)
@@ -171,9 +171,9 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe LABELPEAK[] GetLabelPeaks()
 		{
-			int num = Module1.cem(m_pRawScan);
+			int num = Module1.CRawScan_GetNLabelPeaks(m_pRawScan);
 			LABELPEAK[] array = new LABELPEAK[num];
-			LabelPeak* labelPeaks = Module1.cek(m_pRawScan);
+			LabelPeak* labelPeaks = Module1.CRawScan_GetLabelPeaks(m_pRawScan);
 			int num2 = 0;
 			if (0 < num)
 			{
@@ -198,8 +198,8 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe LabelData GetLabelData()
 		{
-			int num = Module1.cem(m_pRawScan);
-			LabelPeak* labelPeaks = Module1.cek(m_pRawScan);
+			int num = Module1.CRawScan_GetNLabelPeaks(m_pRawScan);
+			LabelPeak* labelPeaks = Module1.CRawScan_GetLabelPeaks(m_pRawScan);
 			if (labelPeaks == null)
 			{
 				return null;
@@ -209,19 +209,19 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe int GetNrOfLabelPeaks()
 		{
-			return Module1.cem(m_pRawScan);
+			return Module1.CRawScan_GetNLabelPeaks(m_pRawScan);
 		}
 
 		public unsafe int GetNrOfNoiseInfoPackets()
 		{
-			return Module1.cen(m_pRawScan);
+			return Module1.CRawScan_GetNNoisePackets(m_pRawScan);
 		}
 
 		public unsafe NOISEINFOPACKET[] GetNoiseInfoPackets()
 		{
-			int num = Module1.cen(m_pRawScan);
+			int num = Module1.CRawScan_GetNNoisePackets(m_pRawScan);
 			NOISEINFOPACKET[] array = new NOISEINFOPACKET[num];
-			NoiseInfoPacket* noiseInfoPacket = Module1.cel(m_pRawScan);
+			NoiseInfoPacket* noiseInfoPacket = Module1.CRawScan_GetNoisePackets(m_pRawScan);
 			int num2 = 0;
 			if (0 < num)
 			{
@@ -243,12 +243,12 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe void SetNumberOfSegments(int segment)
 		{
-			Module1.cep(m_pRawScan, segment);
+			Module1.CRawScan_SetNSegments(m_pRawScan, segment);
 		}
 
 		public unsafe void SetSegmentMassRange(double lomass, double himass, int segment)
 		{
-			Module1.cit(m_pRawScan, lomass, himass, segment);
+			Module1.CRawScan_SetSegmentMassRange(m_pRawScan, lomass, himass, segment);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -261,7 +261,7 @@ namespace ThermoFisher.Foundation.IO
 				// a uint; one more label would overflow, so larger counts request uint.MaxValue
 				// instead.
 				uint num2 = ((num <= 165191049) ? (num * 26) : uint.MaxValue);
-				LabelPeak* ptr = (LabelPeak*)Module1.clu(num2);
+				LabelPeak* ptr = (LabelPeak*)Module1.@new(num2);
 				int num3 = 0;
 				if (0 < labels.Length)
 				{
@@ -279,7 +279,7 @@ namespace ThermoFisher.Foundation.IO
 				}
 				// The result is captured before the temporary buffer is freed, so the native call
 				// finishes reading the buffer before it is deleted.
-				bool result = Module1.ceq(m_pRawScan, ptr, labels.Length);
+				bool result = Module1.CRawScan_SetLabelPeaks(m_pRawScan, ptr, labels.Length);
 				Module1.delete((void*)ptr);
 				return result;
 			}
@@ -294,7 +294,7 @@ namespace ThermoFisher.Foundation.IO
 				// The same overflow cap for 12-byte packets: 357913941 × 12 = 4294967292 is the
 				// largest size that fits.
 				uint num2 = ((num <= 357913941) ? (num * 12) : uint.MaxValue);
-				NoiseInfoPacket* ptr = (NoiseInfoPacket*)Module1.clu(num2);
+				NoiseInfoPacket* ptr = (NoiseInfoPacket*)Module1.@new(num2);
 				int num3 = 0;
 				if (0 < packets.Length)
 				{
@@ -311,7 +311,7 @@ namespace ThermoFisher.Foundation.IO
 					}
 				}
 				// As in SetLabelPeaks, the temporary buffer is freed once the native call has read it.
-				bool result = Module1.cer(m_pRawScan, ptr, packets.Length);
+				bool result = Module1.CRawScan_SetNoisePackets(m_pRawScan, ptr, packets.Length);
 				Module1.delete((void*)ptr);
 				return result;
 			}
@@ -333,7 +333,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					if (ptr != null)
 					{
-						value = Module1.cgj(ptr);
+						value = Module1.CScanEvent_Construct(ptr);
 						flag = true;
 					}
 					else
@@ -351,12 +351,12 @@ namespace ThermoFisher.Foundation.IO
 					throw;
 				}
 				scanEvent.ToCScanEvent(value);
-				result = Module1.cir(Module1.cef(m_pRawScan), m_pRawScan, value) > 0;
+				result = Module1.CVirtualMS_WriteScan(Module1.CRawScan_GetVirtualMS(m_pRawScan), m_pRawScan, value) > 0;
 				// A constructed event is torn down first and then its memory is freed; the order
 				// matches how it was built.
 				if (value != null)
 				{
-					Module1.cbs(value);
+					Module1.CScanEvent_Destroy(value);
 					Module1.delete((void*)value);
 				}
 			}
@@ -372,7 +372,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawScan* pRawScan = inScan.m_pRawScan;
 				if (pRawScan != null)
 				{
-					Module1.ciq(ptr, pRawScan);
+					Module1.CRawScan_Subtract(ptr, pRawScan);
 					result = this;
 				}
 			}
@@ -390,7 +390,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawScan* pRawScan = inScan.m_pRawScan;
 				if (pRawScan != null)
 				{
-					Module1.ciq(ptr, pRawScan);
+					Module1.CRawScan_Subtract(ptr, pRawScan);
 				}
 			}
 		}
@@ -399,11 +399,11 @@ namespace ThermoFisher.Foundation.IO
 		{
 			get
 			{
-				return Module1.cio(m_pRawScan);
+				return Module1.CRawScan_GetMassResolution(m_pRawScan);
 			}
 			set
 			{
-				Module1.cin(m_pRawScan, value);
+				Module1.CRawScan_SetMassResolution(m_pRawScan, value);
 			}
 		}
 

@@ -44,12 +44,12 @@ namespace ThermoFisher.Foundation.IO
 		unsafe internal SegmentedScanData(CRawScan* pRawScan, int scanNumber)
 		{
 			this.m_scan = scanNumber;
-			int segments = Module1.ceh(pRawScan);
+			int segments = Module1.CRawScan_GetNSegments(pRawScan);
 			this.SegmentCount = segments;
 			int positions = 0;
 			for (int segment = 0; segment < segments; segment++)
 			{
-				int segmentSize = Module1.cej(pRawScan, segment);
+				int segmentSize = Module1.CRawScan_GetNPeaks(pRawScan, segment);
 				m_segmentSizeArray[segment] = segmentSize;
 				double lowMass = 0.0;
 				double highMass = 0.0;
@@ -60,7 +60,7 @@ namespace ThermoFisher.Foundation.IO
 			this.PositionCount = positions;
 			if (positions > 0)
 			{
-				ImportPeaks(positions, Module1.cei(pRawScan, 0));
+				ImportPeaks(positions, Module1.CRawScan_GetPeaks(pRawScan, 0));
 			}
 		}
 		#endregion Constructors

@@ -28,7 +28,7 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe SpecList(RawFile rawfile, int requestedStartScan, int requestedEndScan, ScanFilter filter, [MarshalAs(UnmanagedType.U1)] bool average, [MarshalAs(UnmanagedType.U1)] bool forceAllToSameType, [MarshalAs(UnmanagedType.U1)] bool includeReference, [MarshalAs(UnmanagedType.U1)] bool validateSegmentMassRanges)
 		{
 			pSpecList = NewCspecList();
-			CFilter* masterFilter = Module1.chf((CFilter*)Module1.@new(456u));
+			CFilter* masterFilter = Module1.CFilter_Construct((CFilter*)Module1.@new(456u));
 			filter.ToCFilter(masterFilter);
 			scansetstatus = Module1.CspecList_Build(pSpecList, rawfile.m_pRawfile, requestedStartScan, requestedEndScan, masterFilter, average ? 1 : 0, forceAllToSameType ? 1 : 0, includeReference ? 1 : 0, validateSegmentMassRanges ? 1 : 0) != 0;
 		}

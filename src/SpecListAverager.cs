@@ -59,16 +59,16 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe SpecListAverager(SpecList specList) : this()
 		{
 			CspecList* pSpecList = specList.ToCspecList();
-			Module1.bde(pSpecListAverager, Module1.GetIndex(pSpecList), Module1.GetSize(pSpecList), Module1.GetTraceCBType((CDataObj*)pSpecList), Module1.GetVirtualMS(pSpecList));
+			Module1.CspecListAverager_AddScans(pSpecListAverager, Module1.GetIndex(pSpecList), Module1.GetSize(pSpecList), Module1.GetTraceCBType((CDataObj*)pSpecList), Module1.GetVirtualMS(pSpecList));
 		}
 
 		/// <summary>
-		/// Copies the native state of this averager into a newly built one via dit.
+		/// Copies the native state of this averager into a newly built one via CspecListAverager_Assign.
 		/// </summary>
 		public virtual unsafe object Clone()
 		{
 			SpecListAverager specListAverager = new SpecListAverager();
-			Module1.dit(specListAverager.pSpecListAverager, pSpecListAverager);
+			Module1.CspecListAverager_Assign(specListAverager.pSpecListAverager, pSpecListAverager);
 			return specListAverager;
 		}
 
@@ -97,7 +97,7 @@ namespace ThermoFisher.Foundation.IO
 			int result;
 			if (num != 0)
 			{
-				result = Module1.ceh(num);
+				result = Module1.CRawScan_GetNSegments(num);
 			}
 			else
 			{
@@ -115,13 +115,13 @@ namespace ThermoFisher.Foundation.IO
 			uint num, num3;
 			int result = 0;
 			num3 = (uint)(*(int*)((nint)pSpecListAverager + 24));
-			if (num3 != 0 && Module1.ceh(num3) > 0)
+			if (num3 != 0 && Module1.CRawScan_GetNSegments(num3) > 0)
 			{
 				num = (uint)(*(int*)((nint)pSpecListAverager + 24));
 				int result2;
 				if (num != 0)
 				{
-					result2 = Module1.cej(num, nSegment);
+					result2 = Module1.CRawScan_GetNPeaks(num, nSegment);
 				}
 				else
 				{
@@ -160,8 +160,8 @@ namespace ThermoFisher.Foundation.IO
 			var val = new LabelData();
 			if (ptr2 != null)
 			{
-				num3 = Module1.cem(ptr2);
-				LabelPeak* pRawPeaks = Module1.cek(ptr2);
+				num3 = Module1.CRawScan_GetNLabelPeaks(ptr2);
+				LabelPeak* pRawPeaks = Module1.CRawScan_GetLabelPeaks(ptr2);
 				val.Length = num3;
 				num = 0;
 				if (num < num3)

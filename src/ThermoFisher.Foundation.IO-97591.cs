@@ -120,7 +120,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				byteCount = -1;
 			}
-			tagASR_PROF_INDEX_DATA_PKT* buffer = (tagASR_PROF_INDEX_DATA_PKT*)(Module1.clu((uint)byteCount));
+			tagASR_PROF_INDEX_DATA_PKT* buffer = (tagASR_PROF_INDEX_DATA_PKT*)(Module1.@new((uint)byteCount));
 			// Zero or negative sizes skip the copy.
 			if (0 < this.m_nProfileIndexBlockSize)
 			{

@@ -227,7 +227,7 @@ namespace ThermoFisher.Foundation.IO
 				return false;
 			}
 			// A zero result leaves the flag unset, so the write can be tried again.
-			if (Module1.cjj(pVirtualData, expectedRunTime) == 0)
+			if (Module1.CVirtualData_WriteExpectedRunTime(pVirtualData, expectedRunTime) == 0)
 			{
 				return false;
 			}
@@ -247,7 +247,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return false;
 			}
-			if (Module1.cjk(pVirtualData, (CInstID*)instid) == 0)
+			if (Module1.CVirtualData_WriteInstID(pVirtualData, (CInstID*)instid) == 0)
 			{
 				return false;
 			}
@@ -303,7 +303,7 @@ namespace ThermoFisher.Foundation.IO
 						}
 						header.ItemData(i, statusLog.LabelsArray[i], type, lengthOrPrecision);
 					}
-					if (Module1.cjn(pVirtualData, header) == 0)
+					if (Module1.CVirtualData_WriteStatusLogHeader(pVirtualData, header) == 0)
 					{
 						return false;
 					}
@@ -311,14 +311,14 @@ namespace ThermoFisher.Foundation.IO
 				}
 				this.m_bWrittenStatusLogFormat = true;
 			}
-			CGenericDataHeader* format = Module1.cbl(pVirtualData);
+			CGenericDataHeader* format = Module1.getStatusLogHeader(pVirtualData);
 			byte[] record = new byte[this.m_nStatusLogSizeInBytes + 1];
 			fixed (byte* pRecord = record)
 			{
-				for (int i = 0; i < statusLog.Length && i < Module1.cbf(format); i++)
+				for (int i = 0; i < statusLog.Length && i < Module1.getNumberFields(format); i++)
 				{
-					CGenericDataItem* item = Module1.clr(format, i);
-					byte* p = pRecord + Module1.ckg(format, i);
+					CGenericDataItem* item = Module1.CGenericDataHeader_GetItem(format, i);
+					byte* p = pRecord + Module1.CGenericDataHeader_GetFieldOffset(format, i);
 					object value = statusLog.ValuesArray[i];
 					CultureInfo c = CultureInfo.InvariantCulture;
 					switch (Module1.getDataType(item))
@@ -412,7 +412,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return false;
 			}
-			Module1.ciy(pVirtualUV, Module1.cbj(this.m_pVirtualData)->LastSpectrum, XcaliburCommon.GetSpectrumTypeValue(packetType));
+			Module1.CVirtualUV_SetScanIndexPosition(pVirtualUV, Module1.getVirtualDataRunheader(this.m_pVirtualData)->LastSpectrum, XcaliburCommon.GetSpectrumTypeValue(packetType));
 			fixed (double* pData = data)
 			{
 				return Module1.CVirtualUV_WriteScanData(pVirtualUV, startTime, pData, dataSize, index, indexCount) != 0;

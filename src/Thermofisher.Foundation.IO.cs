@@ -733,19 +733,19 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return null;
 			}
-			int segments = Module1.ceh(pRawScan);
+			int segments = Module1.CRawScan_GetNSegments(pRawScan);
 			int totalPeaks = 0;
 			for (int segment = 0; segment < segments; segment++)
 			{
-				totalPeaks += Module1.cej(pRawScan, segment);
+				totalPeaks += Module1.CRawScan_GetNPeaks(pRawScan, segment);
 			}
 			ScanData scanData = new ScanData(totalPeaks);
 			scanData.ScanNumber = scanNumber;
 			int index = 0;
 			for (int segment = 0; segment < segments; segment++)
 			{
-				int count = Module1.cej(pRawScan, segment);
-				_fi_data_peak* pPeak = Module1.cei(pRawScan, segment);
+				int count = Module1.CRawScan_GetNPeaks(pRawScan, segment);
+				_fi_data_peak* pPeak = Module1.CRawScan_GetPeaks(pRawScan, segment);
 				if (null == pPeak)
 				{
 					continue;
@@ -771,7 +771,7 @@ namespace ThermoFisher.Foundation.IO
 				}
 				else
 				{
-					stats.FromIndex(Module1.ceg(pRawScan));
+					stats.FromIndex(Module1.CRawScan_GetScanIndex(pRawScan));
 				}
 			}
 			return scanData;
@@ -849,7 +849,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					if (setting.Filter != null)
 					{
-						filter.Reset(Module1.chf((CFilter*)Module1.@new(456u)));
+						filter.Reset(Module1.CFilter_Construct((CFilter*)Module1.@new(456u)));
 						setting.Filter.ToCFilter(filter.Get());
 					}
 					CRawChro* pChro;
@@ -1865,7 +1865,7 @@ namespace ThermoFisher.Foundation.IO
 			// The unmanaged copy is freed right after the call, so the native side must copy the
 			// text.
 			IntPtr labelText = Marshal.StringToHGlobalUni(label);
-			Module1.cig(Module1.getFileInfo(m_pRawfile), (char*)labelText.ToPointer(), index);
+			Module1.CRawfileInfo_SetUserLabel(Module1.getFileInfo(m_pRawfile), (char*)labelText.ToPointer(), index);
 			Marshal.FreeHGlobal(labelText);
 		}
 		internal void CopyUserLabels(RawFile inputFile)
@@ -2061,14 +2061,14 @@ namespace ThermoFisher.Foundation.IO
 				return false;
 			}
 			CGenericDataHeader* pHeader = Module1.getStatusLogHeader(m_pVirData);
-			CGenericDataItem* pItem = Module1.clr(pHeader, fieldIndex);
+			CGenericDataItem* pItem = Module1.CGenericDataHeader_GetItem(pHeader, fieldIndex);
 			if (DataBlockItemType.Values != itemType)
 			{
 				label = new string(Module1.CGenericDataItem_GetLabel(pItem));
 			}
 			if (DataBlockItemType.Labels != itemType)
 			{
-				value = DataItemToString(pItem, pRecord + Module1.ckg(pHeader, fieldIndex));
+				value = DataItemToString(pItem, pRecord + Module1.CGenericDataHeader_GetFieldOffset(pHeader, fieldIndex));
 			}
 			foundRT = recordRT;
 			return true;
@@ -2091,14 +2091,14 @@ namespace ThermoFisher.Foundation.IO
 			int numFields = Module1.getNumberFields(pHeader);
 			for (int i = 0; i < numFields; i++)
 			{
-				CGenericDataItem* pItem = Module1.clr(pHeader, i);
+				CGenericDataItem* pItem = Module1.CGenericDataHeader_GetItem(pHeader, i);
 				if (DataBlockItemType.Values != itemType && null != labels && i < labels.Length)
 				{
 					labels[i] = new string(Module1.CGenericDataItem_GetLabel(pItem));
 				}
 				if (DataBlockItemType.Labels != itemType && null != values && i < values.Length)
 				{
-					values[i] = DataItemToString(pItem, pRecord + Module1.ckg(pHeader, i));
+					values[i] = DataItemToString(pItem, pRecord + Module1.CGenericDataHeader_GetFieldOffset(pHeader, i));
 				}
 			}
 			foundRT = recordRT;
@@ -2134,14 +2134,14 @@ namespace ThermoFisher.Foundation.IO
 			int numFields = Module1.getNumberFields(header);
 			for (int i = 0; i < numFields && i < collection.Length; i++)
 			{
-				CGenericDataItem* pItem = Module1.clr(header, i);
+				CGenericDataItem* pItem = Module1.CGenericDataHeader_GetItem(header, i);
 				if (DataBlockItemType.Values != itemType)
 				{
 					collection.LabelsArray[i] = new string(Module1.CGenericDataItem_GetLabel(pItem));
 				}
 				if (DataBlockItemType.Labels != itemType)
 				{
-					int offset = Module1.ckg(header, i);
+					int offset = Module1.CGenericDataHeader_GetFieldOffset(header, i);
 					if (offset < 0)
 					{
 						collection.ValuesArray[i] = null;
@@ -2166,11 +2166,11 @@ namespace ThermoFisher.Foundation.IO
 			int numFields = Module1.getNumberFields(header);
 			for (int i = 0; i < numFields; i++)
 			{
-				CGenericDataItem* pItem = Module1.clr(header, i);
+				CGenericDataItem* pItem = Module1.CGenericDataHeader_GetItem(header, i);
 				string itemLabel = new string(Module1.CGenericDataItem_GetLabel(pItem));
 				if (string.Equals(itemLabel.Trim().TrimEnd(':').TrimEnd(), wanted, StringComparison.Ordinal))
 				{
-					int offset = Module1.ckg(header, i);
+					int offset = Module1.CGenericDataHeader_GetFieldOffset(header, i);
 					if (offset < 0)
 					{
 						return false;
@@ -2226,7 +2226,7 @@ namespace ThermoFisher.Foundation.IO
 				case GenericDataTypes.STRING:
 					{
 						// 8-bit text: each byte is one character.
-						int size = Module1.ckj(item);
+						int size = Module1.CGenericDataItem_GetSize(item);
 						int length = 0;
 						while (length < size && 0 != pData[length])
 						{
@@ -2243,7 +2243,7 @@ namespace ThermoFisher.Foundation.IO
 				case GenericDataTypes.WSTRING:
 					{
 						char* pText = (char*)pData;
-						int size = Module1.ckj(item) / 2;
+						int size = Module1.CGenericDataItem_GetSize(item) / 2;
 						int length = 0;
 						while (length < size && 0 != pText[length])
 						{
@@ -2278,7 +2278,7 @@ namespace ThermoFisher.Foundation.IO
 					return (bool)val ? "On" : "Off";
 				case GenericDataTypes.FLOAT:
 				case GenericDataTypes.DOUBLE:
-					return Module1.azw(Convert.ToDouble(val), 0, (int)Module1.getDataPrecision(item), StringUtilities.StringFormat.FormatFlags.AlignNone, 0 != Module1.getFloatDataIsSci(item));
+					return Module1.StringFormat_Format(Convert.ToDouble(val), 0, (int)Module1.getDataPrecision(item), StringUtilities.StringFormat.FormatFlags.AlignNone, 0 != Module1.getFloatDataIsSci(item));
 			}
 			return Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture);
 		}

@@ -27,7 +27,7 @@ namespace ThermoFisher.Foundation.IO
 
 		internal unsafe void CopyFrom(CVirtualData* source)
 		{
-			Module1.cil(m_pVirtualData, source);
+			Module1.CVirtualData_Assign(m_pVirtualData, source);
 		}
 
 		/// <summary>
@@ -39,7 +39,7 @@ namespace ThermoFisher.Foundation.IO
 			if (m_pVirtualData != null)
 			{
 				result = new RUNHEADERINFO();
-				result.FromRunHeaderInfo(Module1.cbj(m_pVirtualData));
+				result.FromRunHeaderInfo(Module1.getVirtualDataRunheader(m_pVirtualData));
 			}
 			return result;
 		}
@@ -50,7 +50,7 @@ namespace ThermoFisher.Foundation.IO
 			if (m_pVirtualData != null)
 			{
 				result = new RunHeader();
-				result.CopyFrom(Module1.cbk(m_pVirtualData));
+				result.CopyFrom(Module1.getVirtualDeviceDescriptor(m_pVirtualData));
 			}
 			return result;
 		}
@@ -61,7 +61,7 @@ namespace ThermoFisher.Foundation.IO
 			if (m_pVirtualData != null)
 			{
 				result = new GenericDataHeader();
-				result.CopyFrom(Module1.cbl(m_pVirtualData));
+				result.CopyFrom(Module1.getStatusLogHeader(m_pVirtualData));
 			}
 			return result;
 		}
@@ -72,7 +72,7 @@ namespace ThermoFisher.Foundation.IO
 			CVirtualData* pVirtualData = m_pVirtualData;
 			if (pVirtualData != null)
 			{
-				result = Module1.cbo(pVirtualData);
+				result = Module1.numErrorLogRecords(pVirtualData);
 			}
 			return result;
 		}
@@ -85,7 +85,7 @@ namespace ThermoFisher.Foundation.IO
 			// before anything is written.
 			if (pVirtualData != null && genericDataHeader != null && (void*)genericDataHeader != null)
 			{
-				return Module1.cjn(pVirtualData, genericDataHeader) != 0;
+				return Module1.CVirtualData_WriteStatusLogHeader(pVirtualData, genericDataHeader) != 0;
 			}
 			return false;
 		}

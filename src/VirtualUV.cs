@@ -21,7 +21,7 @@ namespace ThermoFisher.Foundation.IO
 
 		internal unsafe void CopyFrom(CVirtualUV* source)
 		{
-			Module1.cjc(m_pVirtualUv, source);
+			Module1.CVirtualUV_Assign(m_pVirtualUv, source);
 		}
 
 		/// <summary>
@@ -66,7 +66,7 @@ namespace ThermoFisher.Foundation.IO
 			// the method returns false.
 			if (pVirtualUv != null && instId != null && (void*)instId != null)
 			{
-				return Module1.cjk((CVirtualData*)pVirtualUv, instId) != 0;
+				return Module1.CVirtualData_WriteInstID((CVirtualData*)pVirtualUv, instId) != 0;
 			}
 			return false;
 		}
@@ -80,14 +80,14 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return false;
 			}
-			return Module1.cjj((CVirtualData*)pVirtualUv, runtime) != 0;
+			return Module1.CVirtualData_WriteExpectedRunTime((CVirtualData*)pVirtualUv, runtime) != 0;
 		}
 
 		public unsafe void InitializeScanIndex(int scanIndexPosition, XcaliburSpectrumPacketType packetType)
 		{
 			if (m_pVirtualUv != null)
 			{
-				Module1.ciy(m_pVirtualUv, scanIndexPosition, XcaliburCommon.GetSpectrumTypeValue(packetType));
+				Module1.CVirtualUV_SetScanIndexPosition(m_pVirtualUv, scanIndexPosition, XcaliburCommon.GetSpectrumTypeValue(packetType));
 			}
 		}
 

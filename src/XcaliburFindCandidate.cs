@@ -28,14 +28,14 @@ namespace ThermoFisher.Foundation.IO
     /// <param name="pCandidate">pointer to a CFindCandidate structure.</param>
     private unsafe XcaliburFindCandidate(CFindCandidate* pCandidate)
     {
-      m_Area = Module1.czu(pCandidate);
-      m_EndRT = Module1.czt(pCandidate);
-      m_ForwardFit = Module1.czo(pCandidate);
-      m_FoundRT = Module1.czr(pCandidate);
-      m_Height = Module1.czv(pCandidate);
-      m_Match = Module1.czq(pCandidate);
-      m_ReverseFit = Module1.czp(pCandidate);
-      m_StartRT = Module1.czs(pCandidate);
+      m_Area = Module1.CFindCandidate_GetArea(pCandidate);
+      m_EndRT = Module1.CFindCandidate_GetEndRT(pCandidate);
+      m_ForwardFit = Module1.CFindCandidate_GetForwardFit(pCandidate);
+      m_FoundRT = Module1.CFindCandidate_GetFoundRT(pCandidate);
+      m_Height = Module1.CFindCandidate_GetHeight(pCandidate);
+      m_Match = Module1.CFindCandidate_GetMatch(pCandidate);
+      m_ReverseFit = Module1.CFindCandidate_GetReverseFit(pCandidate);
+      m_StartRT = Module1.CFindCandidate_GetStartRT(pCandidate);
     }
 
     /// <summary>

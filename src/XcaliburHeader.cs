@@ -17,11 +17,11 @@ namespace ThermoFisher.Foundation.IO
 
         private unsafe XcaliburHeader(CHeader* pHeader)
         {
-            this.m_ID = Module1.cmv(pHeader);
-            this.m_Revision = Module1.bva(pHeader);
-            this.m_FileType = Module1.cmx(pHeader);
-            this.m_TimesEdited = Module1.cnb(pHeader);
-            this.m_TimesCalibrated = Module1.cnc(pHeader);
+            this.m_ID = Module1.CHeader_GetFileId(pHeader);
+            this.m_Revision = Module1.CHeader_GetRevision(pHeader);
+            this.m_FileType = Module1.CHeader_GetFileType(pHeader);
+            this.m_TimesEdited = Module1.CHeader_GetTimesEdited(pHeader);
+            this.m_TimesCalibrated = Module1.CHeader_GetTimesCalibrated(pHeader);
         }
 
         /// <summary>

@@ -26,11 +26,11 @@ namespace ThermoFisher.Foundation.IO
     /// <param name="pIon">pointer to a CQualifierIon structure.</param>
     private unsafe XcaliburIonRatioQualifierIon(CQualifierIon* pIon)
     {
-      m_AbsoluteWindow = Module1.czn(pIon);
-      m_PassedIonCoelutionTest = Module1.czl(pIon);
-      m_PassedIonRatioTest = Module1.czk(pIon);
-      m_PeakFound = Module1.czj(pIon);
-      m_TargetRatioPercent = Module1.czm(pIon);
+      m_AbsoluteWindow = Module1.CQualifierIon_GetAbsoluteWindow(pIon);
+      m_PassedIonCoelutionTest = Module1.CQualifierIon_GetPassedCoelution(pIon);
+      m_PassedIonRatioTest = Module1.CQualifierIon_GetPassedRatio(pIon);
+      m_PeakFound = Module1.CQualifierIon_GetPeakFound(pIon);
+      m_TargetRatioPercent = Module1.CQualifierIon_GetTargetRatioPercent(pIon);
     }
 
     /// <summary>

@@ -26,9 +26,9 @@ namespace ThermoFisher.Foundation.IO
       // m_ProcFile null and does nothing. This sequence also appears in ReleaseProcessingMethod,
       // CloseProcessingMethod and Dispose; keep all four the same.
       if (m_ProcFile != null) {
-        // Module1.det runs before Module1.delete. Keep that order: the pointer must not be used
+        // Module1.CProcMethod_Destroy runs before Module1.delete. Keep that order: the pointer must not be used
         // after delete.
-        Module1.det(m_ProcFile);
+        Module1.CProcMethod_Destroy(m_ProcFile);
         Module1.delete(m_ProcFile);
         m_ProcFile = null;
         // component is only cleared here, never deleted. Its lifetime is tied to m_ProcFile, so it
@@ -45,7 +45,7 @@ namespace ThermoFisher.Foundation.IO
       // Called from the finalizer path of Dispose(false). The null check makes a release after an
       // explicit Dispose do nothing.
       if (m_ProcFile != null) {
-        Module1.det(m_ProcFile);
+        Module1.CProcMethod_Destroy(m_ProcFile);
         Module1.delete(m_ProcFile);
         m_ProcFile = null;
         component = null;
@@ -60,7 +60,7 @@ namespace ThermoFisher.Foundation.IO
       // Subclasses can call this to close the method early. A later Dispose then finds m_ProcFile
       // null and skips the native calls.
       if (m_ProcFile != null) {
-        Module1.det(m_ProcFile);
+        Module1.CProcMethod_Destroy(m_ProcFile);
         Module1.delete(m_ProcFile);
         m_ProcFile = null;
         component = null;
@@ -79,7 +79,7 @@ namespace ThermoFisher.Foundation.IO
     internal string m_FileName;
 
     /// <summary>
-    /// Native object owned by this instance and released only through the det/delete sequence. A
+    /// Native object owned by this instance and released only through the CProcMethod_Destroy/delete sequence. A
     /// clone does not take this pointer.
     /// </summary>
     unsafe private CProcMethod*	m_ProcFile;   // CProcFile
@@ -455,7 +455,7 @@ namespace ThermoFisher.Foundation.IO
       {
 	if (m_ProcFile != null)
 	{
-	  Module1.det(m_ProcFile);
+	  Module1.CProcMethod_Destroy(m_ProcFile);
 	  Module1.delete(m_ProcFile);
 	  m_ProcFile = null;
 	  component = null;

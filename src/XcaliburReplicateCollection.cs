@@ -27,11 +27,11 @@ namespace ThermoFisher.Foundation.IO
     {
       m_Replicate = new List<XcaliburReplicate>();
 
-      // Module1.dcy is called again on every pass, so the count is re-read each time. A count of
-      // zero or less gives an empty collection.
-      for (int i = 0; i < Module1.dcy(objectCalibrationData); i++)
+      // Module1.CCalibrationData_GetReplicateCount is called again on every pass, so the count is
+      // re-read each time. A count of zero or less gives an empty collection.
+      for (int i = 0; i < Module1.CCalibrationData_GetReplicateCount(objectCalibrationData); i++)
       {
-        XcaliburReplicate currentReplicate = XcaliburReplicate.FromXcaliburReplicate(Module1.dek(objectCalibrationData, i));
+        XcaliburReplicate currentReplicate = XcaliburReplicate.FromXcaliburReplicate(Module1.CCalibrationData_GetReplicate(objectCalibrationData, i));
         // Insert at i appends, because items arrive in order 0..n-1. The collection is 0-based,
         // unlike the 1-based getters on XcaliburDetectedQuanPeak.
         this.m_Replicate.Insert(i, currentReplicate);

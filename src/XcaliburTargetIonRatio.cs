@@ -39,7 +39,7 @@ namespace ThermoFisher.Foundation.IO
       m_Amounts = new double[MAX_ION_RATIO_AMOUNTS];
       for (int i = 1; i <= MAX_ION_RATIO_AMOUNTS; i++)
       {
-        m_Amounts[i - 1] = Module1.dei(oldObject, i);
+        m_Amounts[i - 1] = Module1.CIonRatioTable_GetAmount(oldObject, i);
       }
     }
 

@@ -69,7 +69,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					// The native header is finalized before its memory is freed, and this order
 					// must be kept.
-					Module1.dfn(pToDelete);
+					Module1.CHeader_Destroy(pToDelete);
 					Module1.delete(pToDelete);
 				}
 			}
@@ -193,7 +193,7 @@ namespace ThermoFisher.Foundation.IO
 				// A detached header reports -1 for the id, and for the edit and calibration counts
 				// as well.
 				if (isItNotNull != 0)
-					return Module1.cmv(pCHeader);
+					return Module1.CHeader_GetFileId(pCHeader);
 				return -1;
 			}
 		}
@@ -217,7 +217,7 @@ namespace ThermoFisher.Foundation.IO
 					isItNotNull = 1;
 				}
 				if (isItNotNull != 0)
-					return Module1.bva(pCHeader);
+					return Module1.CHeader_GetRevision(pCHeader);
 				// Revision and FileType read as 0 without a native header, and writing them is
 				// ignored.
 				return 0;
@@ -236,7 +236,7 @@ namespace ThermoFisher.Foundation.IO
 				}
 				if (isItNotNull != 0)
 				{
-					Module1.bva(pCHeader, value);
+					Module1.CHeader_SetRevision(pCHeader, value);
 				}
 			}
 		}
@@ -260,7 +260,7 @@ namespace ThermoFisher.Foundation.IO
 					isItNotNull = 1;
 				}
 				if (isItNotNull != 0)
-					return Module1.cmx(pCHeader);
+					return Module1.CHeader_GetFileType(pCHeader);
 				return 0;
 			}
 			set
@@ -277,7 +277,7 @@ namespace ThermoFisher.Foundation.IO
 				}
 				if (isItNotNull != 0)
 				{
-					Module1.cmx(pCHeader, value);
+					Module1.CHeader_SetFileType(pCHeader, value);
 				}
 			}
 		}
@@ -301,7 +301,7 @@ namespace ThermoFisher.Foundation.IO
 					isItNotNull = 1;
 				}
 				if (isItNotNull != 0)
-					return Module1.cnb(pCHeader);
+					return Module1.CHeader_GetTimesEdited(pCHeader);
 				return -1;
 			}
 		}
@@ -323,7 +323,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			if (isItNotNull != 0)
 			{
-				Module1.cni(pCHeader);
+				Module1.CHeader_ResetTimesEdited(pCHeader);
 			}
 		}
 
@@ -344,7 +344,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			if (isItNotNull != 0)
 			{
-				Module1.cng(pCHeader);
+				Module1.CHeader_IncrementTimesEdited(pCHeader);
 			}
 		}
 
@@ -367,7 +367,7 @@ namespace ThermoFisher.Foundation.IO
 					isItNotNull = 1;
 				}
 				if (isItNotNull != 0)
-					return Module1.cnc(pCHeader);
+					return Module1.CHeader_GetTimesCalibrated(pCHeader);
 				return -1;
 			}
 		}
@@ -389,7 +389,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			if (isItNotNull != 0)
 			{
-				Module1.cnj(pCHeader);
+				Module1.CHeader_ResetTimesCalibrated(pCHeader);
 			}
 		}
 
@@ -410,7 +410,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			if (isItNotNull != 0)
 			{
-				Module1.cnh(pCHeader);
+				Module1.CHeader_IncrementTimesCalibrated(pCHeader);
 			}
 		}
 
@@ -431,7 +431,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			if (isItNotNull != 0)
 			{
-				Module1.dfp(pCHeader);
+				Module1.CHeader_OnCreate(pCHeader);
 			}
 		}
 
@@ -463,7 +463,7 @@ namespace ThermoFisher.Foundation.IO
 					num = 1;
 				}
 				int bUpdateAllInformation2 = num;
-				Module1.dfo(pCHeader, bUpdateAllInformation2);
+				Module1.CHeader_UpdateHeader(pCHeader, bUpdateAllInformation2);
 			}
 		}
 
@@ -837,7 +837,7 @@ namespace ThermoFisher.Foundation.IO
 				CInstMethod* pToDelete = pCInstMethod;
 				if (pToDelete != null)
 				{
-					Module1.dfl(pToDelete);
+					Module1.CInstMethod_Destroy(pToDelete);
 					Module1.delete(pToDelete);
 				}
 			}
@@ -888,11 +888,11 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (bShouldSave)
 				{
-					Module1.bvg((CBaseIO*)pCInstMethod);
+					Module1.saveChanges((CBaseIO*)pCInstMethod);
 				}
 				else
 				{
-					Module1.bvh((CBaseIO*)pCInstMethod);
+					Module1.abortChanges((CBaseIO*)pCInstMethod);
 				}
 			}
 		}
@@ -916,7 +916,7 @@ namespace ThermoFisher.Foundation.IO
 					isItNotNull = 1;
 				}
 				if (isItNotNull != 0)
-					return Module1.chu((CBaseIO*)pCInstMethod);
+					return Module1.getLastErrorCode((CBaseIO*)pCInstMethod);
 				// With no open method the error code reads as 0, even though IsError is true.
 				return 0u;
 			}
@@ -936,7 +936,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					// Setting the error code passes zeros for the first two arguments and the
 					// given value as the code, which also allows the error to be cleared.
-					Module1.cht((CBaseIO*)pCInstMethod, 0u, 0u, value);
+					Module1.setLastErrorCode((CBaseIO*)pCInstMethod, 0u, 0u, value);
 				}
 			}
 		}
@@ -960,7 +960,7 @@ namespace ThermoFisher.Foundation.IO
 					isItNotNull = 1;
 				}
 				if (isItNotNull != 0)
-					return Module1.chw((CBaseIO*)pCInstMethod) == 1;
+					return Module1.isError((CBaseIO*)pCInstMethod) == 1;
 				// With no open method this reports an error, so a closed InstMethod always counts
 				// as failed.
 				return true;
@@ -986,7 +986,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			// Returns true only when the native save returns exactly 1.
 			if (isItNotNull != 0)
-				return Module1.cnl((CBaseIO*)pCInstMethod) == 1;
+				return Module1.CBaseIO_SaveToDisk((CBaseIO*)pCInstMethod) == 1;
 			return false;
 		}
 
@@ -1011,7 +1011,7 @@ namespace ThermoFisher.Foundation.IO
 			// storage is writable.
 			if (isItNotNull != 0 && m_Storage.IsWriting())
 			{
-				Module1.bvg((CBaseIO*)pCInstMethod);
+				Module1.saveChanges((CBaseIO*)pCInstMethod);
 			}
 			CInstMethod* pCInstMethod2 = this.m_pCInstMethod;
 			byte isItNotNull2;
@@ -1026,7 +1026,7 @@ namespace ThermoFisher.Foundation.IO
 			bool saved;
 			if (isItNotNull2 != 0)
 			{
-				saved = Module1.cnl((CBaseIO*)pCInstMethod2) == 1;
+				saved = Module1.CBaseIO_SaveToDisk((CBaseIO*)pCInstMethod2) == 1;
 			}
 			else
 			{
@@ -1047,7 +1047,7 @@ namespace ThermoFisher.Foundation.IO
 			// unsaved state whether the save succeeded or not.
 			if (isItNotNull3 != 0 && m_Storage.IsWriting())
 			{
-				Module1.bvh((CBaseIO*)pCInstMethod3);
+				Module1.abortChanges((CBaseIO*)pCInstMethod3);
 			}
 			return result;
 		}
@@ -1071,7 +1071,7 @@ namespace ThermoFisher.Foundation.IO
 				{
 					// Every access builds a new Header that borrows the native header of the
 					// method; it becomes invalid once Close deletes the method.
-					result = new Header(Module1.bvf((CBaseIO*)pCInstMethod));
+					result = new Header(Module1.CBaseIO_GetHeader((CBaseIO*)pCInstMethod));
 				}
 				return result;
 			}
@@ -1328,9 +1328,9 @@ namespace ThermoFisher.Foundation.IO
 			}
 			else
 			{
-				pVirtMSData = (CVirtualMS*)Module1.cgq(pScanInfo, (VirtualDeviceType)(-1));
+				pVirtMSData = Module1.CRawfile_GetVirtualMS((CRawfile*)pScanInfo, VirtualDeviceType.NoDevice);
 			}
-			Module1.bde(pSpecListAverager, pScanIndex, scanIndex, deviceType, pVirtMSData);
+			Module1.CspecListAverager_AddScans(pSpecListAverager, pScanIndex, scanIndex, deviceType, pVirtMSData);
 		}
 
 		/// <summary>
@@ -1347,10 +1347,10 @@ namespace ThermoFisher.Foundation.IO
 				CRawfile* pRawfile = rawFile.m_pRawfile;
 				// The scan lookup runs only when the time lies within the run's time range (within
 				// 1e-05); otherwise -1 is kept.
-				if (time - *(double*)((byte*)Module1.chj(pRawfile) + 72) > -1e-05 &&
-					time - *(double*)((byte*)Module1.chj(m_Rawfile.m_pRawfile) + 80) < 1e-05)
+				if (time - *(double*)((byte*)Module1.getRunheader(pRawfile) + 72) > -1e-05 &&
+					time - *(double*)((byte*)Module1.getRunheader(m_Rawfile.m_pRawfile) + 80) < 1e-05)
 				{
-					scanNumber = Module1.chi(m_Rawfile.m_pRawfile, time);
+					scanNumber = Module1.scanNumberFromRT(m_Rawfile.m_pRawfile, time);
 				}
 			}
 			return scanNumber;
@@ -1470,7 +1470,7 @@ namespace ThermoFisher.Foundation.IO
 						{
 							// The background is applied to the foreground scan in place, so the
 							// returned RawScan wraps the modified foreground buffer.
-							Module1.ciq(avgForeGroundScan, backgroundAverageScan);
+							Module1.CRawScan_Subtract(avgForeGroundScan, backgroundAverageScan);
 						}
 						// If no background scan could be built, the foreground average is returned
 						// without subtraction.
@@ -1790,8 +1790,8 @@ namespace ThermoFisher.Foundation.IO
 		internal unsafe void Add(CMassRange* range)
 		{
 			XcaliburRange objRange = new XcaliburRange(
-				Module1.bww(range),
-				Module1.bwx(range));
+				Module1.CMassRange_GetMin(range),
+				Module1.CMassRange_GetMax(range));
 			m_Ranges.Add(objRange);
 		}
 

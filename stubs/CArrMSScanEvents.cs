@@ -1,17 +1,17 @@
 // Stand-in for the missing native engine: the CArrMSScanEvents natives that the managed code calls.
 // A CArrMSScanEvents is a block whose first int is the id of an EventSegment (RawEvents.cs), one
-// segment of a scan-event table, handed out by ckq and owned by the table.
+// segment of a scan-event table, handed out by CMSScanEvents_GetSegment and owned by the table.
 internal partial class Module1
 {
     // the number of events in the segment (0 for null)
-    internal static unsafe int cdr(CArrMSScanEvents* a0)
+    internal static unsafe int CArrMSScanEvents_GetCount(CArrMSScanEvents* a0)
     {
         EventSegment segment = NativeObjects.Get<EventSegment>(a0);
         return segment == null ? 0 : segment.Events.Count;
     }
 
     // event a1 of the segment (borrowed from the table), or null
-    internal static unsafe CScanEvent* djl(CArrMSScanEvents* a0, int a1)
+    internal static unsafe CScanEvent* CArrMSScanEvents_GetEvent(CArrMSScanEvents* a0, int a1)
     {
         EventSegment segment = NativeObjects.Get<EventSegment>(a0);
         if (segment == null || a1 < 0 || a1 >= segment.Events.Count)

@@ -77,7 +77,7 @@ internal partial class Module1
         return (IPreference*)a0;
     }
 
-    internal static unsafe CHeader* bvf(CBaseIO* a0)
+    internal static unsafe CHeader* CBaseIO_GetHeader(CBaseIO* a0)
     {
         InstMethodState method = Module1.InstMethodOf(a0);
         if (method != null)
@@ -87,32 +87,7 @@ internal partial class Module1
         throw NotThisDocument();
     }
 
-    internal static unsafe void bvg(CBaseIO* a0)
-    {
-        Module1.saveChanges(a0);
-    }
-
-    internal static unsafe void bvh(CBaseIO* a0)
-    {
-        Module1.abortChanges(a0);
-    }
-
-    internal static unsafe void cht(CBaseIO* a0, uint a1, uint a2, uint a3)
-    {
-        Module1.setLastErrorCode(a0, a1, a2, a3);
-    }
-
-    internal static unsafe uint chu(CBaseIO* a0)
-    {
-        return Module1.getLastErrorCode(a0);
-    }
-
-    internal static unsafe int chw(CBaseIO* a0)
-    {
-        return Module1.isError(a0);
-    }
-
-    internal static unsafe int cnl(CBaseIO* a0)
+    internal static unsafe int CBaseIO_SaveToDisk(CBaseIO* a0)
     {
         InstMethodState method = Module1.InstMethodOf(a0);
         if (method != null)

@@ -10,13 +10,13 @@ internal partial class Module1
     }
 
     // number of replicates
-    internal static unsafe int dcy(CCalibrationData* a0)
+    internal static unsafe int CCalibrationData_GetReplicateCount(CCalibrationData* a0)
     {
         return QuanDocuments.Count(a0, "Replicate");
     }
 
     // replicate a1 (0-based)
-    internal static unsafe CReplicateTable* dek(CCalibrationData* a0, int a1)
+    internal static unsafe CReplicateTable* CCalibrationData_GetReplicate(CCalibrationData* a0, int a1)
     {
         return (CReplicateTable*)QuanDocuments.Child(a0, "Replicate", a1);
     }

@@ -15,11 +15,6 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe void CFilter_Destroy(CFilter* a0)
-    {
-        Module1.cls(a0);
-    }
-
     internal static unsafe void CFilter_SetActivationOptions(CFilter* a0, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
     {
         Module1.SetActivationOptions(FilterOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
@@ -72,14 +67,14 @@ internal partial class Module1
     }
 
     // in-place constructor: a filter that every scan event passes (all settings Any)
-    internal static unsafe CFilter* chf(CFilter* a0)
+    internal static unsafe CFilter* CFilter_Construct(CFilter* a0)
     {
         NativeObjects.Attach(a0, new FilterRecord());
         return a0;
     }
 
     // destructor (the memory is freed by delete)
-    internal static unsafe void cls(CFilter* a0)
+    internal static unsafe void CFilter_Destroy(CFilter* a0)
     {
         NativeObjects.Detach(a0);
     }

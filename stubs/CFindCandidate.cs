@@ -4,49 +4,49 @@
 internal partial class Module1
 {
     // forward fit
-    internal static unsafe double czo(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetForwardFit(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "ForwardFit");
     }
 
     // reverse fit
-    internal static unsafe double czp(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetReverseFit(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "ReverseFit");
     }
 
     // match
-    internal static unsafe double czq(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetMatch(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "Match");
     }
 
     // found RT
-    internal static unsafe double czr(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetFoundRT(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "FoundRT");
     }
 
     // start RT
-    internal static unsafe double czs(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetStartRT(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "StartRT");
     }
 
     // end RT
-    internal static unsafe double czt(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetEndRT(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "EndRT");
     }
 
     // area
-    internal static unsafe double czu(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetArea(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "Area");
     }
 
     // height
-    internal static unsafe double czv(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetHeight(CFindCandidate* a0)
     {
         return QuanDocuments.Number(a0, "Height");
     }

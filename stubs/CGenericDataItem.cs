@@ -3,9 +3,10 @@
 // only reaches it through the natives below, so the block is laid out plainly:
 //   +0 data type (eGenericDataTypes)   +4 length or precision   +8 scientific flag (0/1)
 //   +12 label: a zero-terminated UTF-16 buffer in the native heap that the item owns (0 = "")
-// A field's size in a record (ckj): none 0; char, uchar and the three boolean kinds 1; short and ushort 2;
-// int, uint and float 4; double 8; an 8-bit string its length in bytes; a wide string twice its length
-// (the length counts characters, the terminating zero included); an unknown type -1.
+// A field's size in a record (CGenericDataItem_GetSize): none 0; char, uchar and the three boolean
+// kinds 1; short and ushort 2; int, uint and float 4; double 8; an 8-bit string its length in bytes; a
+// wide string twice its length (the length counts characters, the terminating zero included); an
+// unknown type -1.
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -62,7 +63,7 @@ internal partial class Module1
 
     private static unsafe void SetItemLabel(CGenericDataItem* item, string label)
     {
-        Module1.cba(item);
+        Module1.CGenericDataItem_Destroy(item);
         if (!string.IsNullOrEmpty(label))
         {
             char* buffer = (char*)Module1.@new((uint)(label.Length + 1) * 2u);
@@ -83,37 +84,32 @@ internal partial class Module1
     }
 
     // destructor: frees the label
-    internal static unsafe void cba(CGenericDataItem* a0)
+    internal static unsafe void CGenericDataItem_Destroy(CGenericDataItem* a0)
     {
         Module1.delete((void*)a0->Label);
         a0->Label = 0;
     }
 
     // data type: set / get
-    internal static unsafe void cbc(CGenericDataItem* a0, eGenericDataTypes a1)
+    internal static unsafe void CGenericDataItem_SetDataType(CGenericDataItem* a0, eGenericDataTypes a1)
     {
         a0->DataType = (int)a1;
     }
 
-    internal static unsafe ThermoFisher.Foundation.IO.GenericDataTypes cbc(CGenericDataItem* a0)
+    internal static unsafe ThermoFisher.Foundation.IO.GenericDataTypes CGenericDataItem_GetDataType(CGenericDataItem* a0)
     {
         return (ThermoFisher.Foundation.IO.GenericDataTypes)a0->DataType;
     }
 
     // length (strings) or precision (float, double): set / get
-    internal static unsafe void cbd(CGenericDataItem* a0, uint a1)
+    internal static unsafe void CGenericDataItem_SetPrecision(CGenericDataItem* a0, uint a1)
     {
         a0->Precision = a1;
     }
 
-    internal static unsafe uint cbd(CGenericDataItem* a0)
+    internal static unsafe uint CGenericDataItem_GetPrecision(CGenericDataItem* a0)
     {
         return a0->Precision;
-    }
-
-    internal static unsafe void CGenericDataItem_Destroy(CGenericDataItem* a0)
-    {
-        Module1.cba(a0);
     }
 
     internal static unsafe char* CGenericDataItem_GetLabel(CGenericDataItem* a0)
@@ -128,24 +124,24 @@ internal partial class Module1
     }
 
     // bytes the field takes in a record
-    internal static unsafe int ckj(CGenericDataItem* a0)
+    internal static unsafe int CGenericDataItem_GetSize(CGenericDataItem* a0)
     {
         return Module1.GenericItemSize(a0->DataType, a0->Precision);
     }
 
     // scientific-notation flag: set / get
-    internal static unsafe void ckk(CGenericDataItem* a0, int a1)
+    internal static unsafe void setFloatDataIsSci(CGenericDataItem* a0, int a1)
     {
         a0->Scientific = a1 != 0 ? 1 : 0;
     }
 
-    internal static unsafe int ckk(CGenericDataItem* a0)
+    internal static unsafe int getFloatDataIsSci(CGenericDataItem* a0)
     {
         return a0->Scientific;
     }
 
     // copy constructor (placement): the label is copied
-    internal static unsafe CGenericDataItem* ckl(CGenericDataItem* a0, CGenericDataItem* a1)
+    internal static unsafe CGenericDataItem* CGenericDataItem_CopyConstruct(CGenericDataItem* a0, CGenericDataItem* a1)
     {
         a0->DataType = a1->DataType;
         a0->Precision = a1->Precision;
@@ -156,7 +152,7 @@ internal partial class Module1
     }
 
     // constructor (placement): no type, no label
-    internal static unsafe CGenericDataItem* ckl(CGenericDataItem* a0)
+    internal static unsafe CGenericDataItem* CGenericDataItem_Construct(CGenericDataItem* a0)
     {
         a0->DataType = (int)eGenericDataTypes.NODATATYPE;
         a0->Precision = 0;
@@ -167,16 +163,11 @@ internal partial class Module1
 
     internal static unsafe int getDataPrecision(CGenericDataItem* a0)
     {
-        return (int)Module1.cbd(a0);
+        return (int)Module1.CGenericDataItem_GetPrecision(a0);
     }
 
     internal static unsafe eGenericDataTypes getDataType(CGenericDataItem* a0)
     {
         return (eGenericDataTypes)a0->DataType;
-    }
-
-    internal static unsafe int getFloatDataIsSci(CGenericDataItem* a0)
-    {
-        return Module1.ckk(a0);
     }
 }

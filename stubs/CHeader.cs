@@ -84,79 +84,79 @@ internal partial class Module1
     }
 
     /// <summary>~CHeader: nothing is held outside the block.</summary>
-    internal static unsafe void dfn(CHeader* a0)
+    internal static unsafe void CHeader_Destroy(CHeader* a0)
     {
     }
 
     /// <summary>File id.</summary>
-    internal static unsafe int cmv(CHeader* a0)
+    internal static unsafe int CHeader_GetFileId(CHeader* a0)
     {
         return a0->fileId;
     }
 
     /// <summary>Set the format revision.</summary>
-    internal static unsafe void bva(CHeader* a0, ushort a1)
+    internal static unsafe void CHeader_SetRevision(CHeader* a0, ushort a1)
     {
         a0->revision = a1;
     }
 
     /// <summary>Format revision.</summary>
-    internal static unsafe ushort bva(CHeader* a0)
+    internal static unsafe ushort CHeader_GetRevision(CHeader* a0)
     {
         return a0->revision;
     }
 
     /// <summary>Set the file type.</summary>
-    internal static unsafe void cmx(CHeader* a0, ushort a1)
+    internal static unsafe void CHeader_SetFileType(CHeader* a0, ushort a1)
     {
         a0->fileType = a1;
     }
 
     /// <summary>File type.</summary>
-    internal static unsafe ushort cmx(CHeader* a0)
+    internal static unsafe ushort CHeader_GetFileType(CHeader* a0)
     {
         return a0->fileType;
     }
 
     /// <summary>Times edited.</summary>
-    internal static unsafe int cnb(CHeader* a0)
+    internal static unsafe int CHeader_GetTimesEdited(CHeader* a0)
     {
         return a0->timesEdited;
     }
 
     /// <summary>Times calibrated.</summary>
-    internal static unsafe int cnc(CHeader* a0)
+    internal static unsafe int CHeader_GetTimesCalibrated(CHeader* a0)
     {
         return a0->timesCalibrated;
     }
 
     /// <summary>Times edited + 1.</summary>
-    internal static unsafe void cng(CHeader* a0)
+    internal static unsafe void CHeader_IncrementTimesEdited(CHeader* a0)
     {
         a0->timesEdited++;
     }
 
     /// <summary>Times calibrated + 1.</summary>
-    internal static unsafe void cnh(CHeader* a0)
+    internal static unsafe void CHeader_IncrementTimesCalibrated(CHeader* a0)
     {
         a0->timesCalibrated++;
     }
 
     /// <summary>Times edited = 0.</summary>
-    internal static unsafe void cni(CHeader* a0)
+    internal static unsafe void CHeader_ResetTimesEdited(CHeader* a0)
     {
         a0->timesEdited = 0;
     }
 
     /// <summary>Times calibrated = 0.</summary>
-    internal static unsafe void cnj(CHeader* a0)
+    internal static unsafe void CHeader_ResetTimesCalibrated(CHeader* a0)
     {
         a0->timesCalibrated = 0;
     }
 
     /// <summary>UpdateHeader: the current user changed the file now; bAll also restamps the file id,
     /// revision and signature of the current format.</summary>
-    internal static unsafe void dfo(CHeader* a0, int a1)
+    internal static unsafe void CHeader_UpdateHeader(CHeader* a0, int a1)
     {
         if (a1 != 0)
         {
@@ -169,7 +169,7 @@ internal partial class Module1
     }
 
     /// <summary>OnCreate: the current user created (and so last changed) the file now.</summary>
-    internal static unsafe void dfp(CHeader* a0)
+    internal static unsafe void CHeader_OnCreate(CHeader* a0)
     {
         long now = DateTime.UtcNow.Ticks;
         string user = HeaderUser();
@@ -180,7 +180,7 @@ internal partial class Module1
     }
 
     /// <summary>A new native header (operator new) from its XML element (form at the top of this file);
-    /// a null element gives a fresh header. Free it with dfn + delete. A value that does not parse
+    /// a null element gives a fresh header. Free it with CHeader_Destroy + delete. A value that does not parse
     /// throws FormatException or OverflowException.</summary>
     internal static unsafe CHeader* CHeader_FromXml(XElement e)
     {

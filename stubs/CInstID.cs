@@ -1,7 +1,7 @@
 // Stand-in for the missing native engine: the CInstID natives that the managed code calls.
 // An instrument ID is a native block (112 bytes when the managed code allocates it) whose first int
 // is an id into NativeObjects; its state is an InstIdState. A channel label goes out as a string
-// object (ATL.ew*) that is its own zero-terminated UTF-16 buffer, so GetString16 and cfl read it as is.
+// object (ATL.ew*) that is its own zero-terminated UTF-16 buffer, so GetString16 reads it as is.
 // It is read from the raw file's <InstID> element, inside a <Device>:
 //   <InstID Valid="1" AbsorbanceUnits="mAU">
 //     <ChannelLabel>Channel A</ChannelLabel>     one per channel, in order
@@ -78,34 +78,29 @@ internal partial class Module1
     }
 
     // destructor
-    internal static unsafe void cam(CInstID* a0)
+    internal static unsafe void CInstID_Destroy(CInstID* a0)
     {
         NativeObjects.Detach(a0);
     }
 
-    internal static unsafe ATL.ew* can(CInstID* a0, short a1)
-    {
-        return Module1.getInstIDInstrumentChannelLabel(a0, a1);
-    }
-
     // valid flag: set / get
-    internal static unsafe void cao(CInstID* a0, int a1)
+    internal static unsafe void CInstID_SetValid(CInstID* a0, int a1)
     {
         InstId(a0).Valid = a1;
     }
 
-    internal static unsafe int cao(CInstID* a0)
+    internal static unsafe int CInstID_GetValid(CInstID* a0)
     {
         return InstId(a0).Valid;
     }
 
-    internal static unsafe ThermoFisher.Foundation.IO.AbsorbanceUnit cap(CInstID* a0)
+    internal static unsafe ThermoFisher.Foundation.IO.AbsorbanceUnit CInstID_GetAbsorbanceUnit(CInstID* a0)
     {
         return (ThermoFisher.Foundation.IO.AbsorbanceUnit)InstId(a0).AbsorbanceUnits;
     }
 
     // channel label count: set (labels past it are dropped, new ones are empty)
-    internal static unsafe void cay(CInstID* a0, short a1)
+    internal static unsafe void setInstIDInstrumentChannelLabelLength(CInstID* a0, short a1)
     {
         List<string> labels = InstId(a0).ChannelLabels;
         int n = Math.Max((int)a1, 0);
@@ -119,23 +114,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int cay(CInstID* a0)
-    {
-        return Module1.getInstIDInstrumentChannelLabelLength(a0);
-    }
-
-    internal static unsafe void caz(CInstID* a0, enumAbsorbanceUnits a1)
+    internal static unsafe void CInstID_SetAbsorbanceUnit(CInstID* a0, enumAbsorbanceUnits a1)
     {
         InstId(a0).AbsorbanceUnits = (int)a1;
     }
 
-    internal static unsafe void CInstID_Destroy(CInstID* a0)
-    {
-        Module1.cam(a0);
-    }
-
     // copy constructor in place
-    internal static unsafe CInstID* ckm(CInstID* a0, CInstID* a1)
+    internal static unsafe CInstID* CInstID_CopyConstruct(CInstID* a0, CInstID* a1)
     {
         InstIdState s = new InstIdState();
         s.CopyFrom(InstId(a1));
@@ -144,7 +129,7 @@ internal partial class Module1
     }
 
     // constructor in place
-    internal static unsafe CInstID* ckm(CInstID* a0)
+    internal static unsafe CInstID* CInstID_Construct(CInstID* a0)
     {
         NativeObjects.Attach(a0, new InstIdState());
         return a0;

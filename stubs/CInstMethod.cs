@@ -3,9 +3,9 @@
 // method). A CInstMethod is a 4-byte native block whose first int is an id into NativeObjects; its
 // state is an InstMethodState. The same block is the method's CBaseIO (CBaseIO.cs forwards to the
 // InstMethod* functions below when the block is an instrument method).
-// The storage element is the committed state; the method's header (bvf) is the working copy:
-// saveChanges (bvg) writes it into the storage element, abortChanges (bvh) reloads it from there,
-// SaveToDisk (cnl) and IStorage::Commit write the storage file.
+// The storage element is the committed state; the method's header (CBaseIO_GetHeader) is the working copy:
+// saveChanges writes it into the storage element, abortChanges reloads it from there,
+// CBaseIO_SaveToDisk and IStorage::Commit write the storage file.
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -33,7 +33,7 @@ internal sealed unsafe class InstMethodState : IBaseIOState
     /// <summary>Format version: the revision in the method's header.</summary>
     public int Version
     {
-        get { return Header == null ? 0 : Module1.bva(Header); }
+        get { return Header == null ? 0 : Module1.CHeader_GetRevision(Header); }
     }
 
     /// <summary>An error is a nonzero code (InstMethod.FileIOErrors) in the low 16 bits.</summary>
@@ -65,7 +65,7 @@ internal sealed unsafe class InstMethodState : IBaseIOState
             return;
         }
         *Header = *loaded;
-        Module1.dfn(loaded);
+        Module1.CHeader_Destroy(loaded);
         Module1.delete(loaded);
     }
 
@@ -127,8 +127,8 @@ internal partial class Module1
         }
         if (isNew && a2 != 0)
         {
-            Module1.cmx(s.Header, InstMethodState.MethodFileType);
-            Module1.dfp(s.Header);
+            Module1.CHeader_SetFileType(s.Header, InstMethodState.MethodFileType);
+            Module1.CHeader_OnCreate(s.Header);
             s.StoreHeader();
             s.Created = true;
         }
@@ -136,12 +136,12 @@ internal partial class Module1
     }
 
     /// <summary>~CInstMethod: frees the header; the storage belongs to its caller.</summary>
-    internal static unsafe void dfl(CInstMethod* a0)
+    internal static unsafe void CInstMethod_Destroy(CInstMethod* a0)
     {
         InstMethodState s = NativeObjects.Get<InstMethodState>(a0);
         if (s != null && s.Header != null)
         {
-            Module1.dfn(s.Header);
+            Module1.CHeader_Destroy(s.Header);
             Module1.delete(s.Header);
             s.Header = null;
         }

@@ -29,7 +29,7 @@ internal partial class Module1
     }
 
     // amount a1 (1..5); an amount the table does not list is 0
-    internal static unsafe double dei(CIonRatioTable* a0, int a1)
+    internal static unsafe double CIonRatioTable_GetAmount(CIonRatioTable* a0, int a1)
     {
         double[] amounts = XqnDocuments.Amounts(QuanDocuments.Element(a0));
         return a1 >= 1 && a1 <= amounts.Length ? amounts[a1 - 1] : 0.0;

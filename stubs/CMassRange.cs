@@ -3,13 +3,13 @@
 internal partial class Module1
 {
     // low end
-    internal static unsafe double bww(CMassRange* a0)
+    internal static unsafe double CMassRange_GetMin(CMassRange* a0)
     {
         return QuanDocuments.Number(a0, "Min");
     }
 
     // high end
-    internal static unsafe double bwx(CMassRange* a0)
+    internal static unsafe double CMassRange_GetMax(CMassRange* a0)
     {
         return QuanDocuments.Number(a0, "Max");
     }

@@ -12,7 +12,7 @@ internal partial class Module1
     }
 
     // destructor: releases the blocks the method owns and unties it (delete frees the block)
-    internal static unsafe void det(CProcMethod* a0)
+    internal static unsafe void CProcMethod_Destroy(CProcMethod* a0)
     {
         QuanDocuments.Close(a0);
     }

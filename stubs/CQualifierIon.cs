@@ -4,31 +4,31 @@
 internal partial class Module1
 {
     // peak found
-    internal static unsafe bool czj(CQualifierIon* a0)
+    internal static unsafe bool CQualifierIon_GetPeakFound(CQualifierIon* a0)
     {
         return QuanDocuments.Flag(a0, "PeakFound") != 0;
     }
 
     // passed the ion ratio test
-    internal static unsafe bool czk(CQualifierIon* a0)
+    internal static unsafe bool CQualifierIon_GetPassedRatio(CQualifierIon* a0)
     {
         return QuanDocuments.Flag(a0, "PassedRatio") != 0;
     }
 
     // passed the ion coelution test
-    internal static unsafe bool czl(CQualifierIon* a0)
+    internal static unsafe bool CQualifierIon_GetPassedCoelution(CQualifierIon* a0)
     {
         return QuanDocuments.Flag(a0, "PassedCoelution") != 0;
     }
 
     // target ratio in percent
-    internal static unsafe double czm(CQualifierIon* a0)
+    internal static unsafe double CQualifierIon_GetTargetRatioPercent(CQualifierIon* a0)
     {
         return QuanDocuments.Number(a0, "TargetRatioPercent");
     }
 
     // absolute window
-    internal static unsafe double czn(CQualifierIon* a0)
+    internal static unsafe double CQualifierIon_GetAbsoluteWindow(CQualifierIon* a0)
     {
         return QuanDocuments.Number(a0, "AbsoluteWindow");
     }

@@ -17,25 +17,20 @@ internal partial class Module1
         return NativeObjects.Get<RawDocument>(p);
     }
 
-    internal static unsafe void bvg(CRawfile* a0)
+    internal static unsafe void saveChanges(CRawfile* a0)
     {
         Module1.saveChanges((CBaseIO*)a0);
     }
 
-    // marks the file info changed (a1 != 0) or not, for cgs; a read-only file keeps no mark
-    internal static unsafe void cey(CRawfile* a0, int a1)
+    // marks the file info changed (a1 != 0) or not, for CRawfile_CommitFileInfo; a read-only file keeps no mark
+    internal static unsafe void CRawfile_SetFileInfoChanged(CRawfile* a0, int a1)
     {
         RawDocument raw = Module1.Raw(a0);
         raw.InfoChanged = raw.Writable && a1 != 0;
     }
 
-    internal static unsafe CVirtualMS* cgr(CRawfile* a0)
-    {
-        return Module1.getVirtualMS(a0);
-    }
-
     // a file info marked changed goes, as it is now, into the commit point (RawWriter.cs); the mark is cleared
-    internal static unsafe void cgs(CRawfile* a0)
+    internal static unsafe void CRawfile_CommitFileInfo(CRawfile* a0)
     {
         RawDocument raw = Module1.Raw(a0);
         if (raw.InfoChanged)
@@ -44,16 +39,6 @@ internal partial class Module1
             raw.Committed.AddFirst(FileInfoWrites.ToXml(raw.Info, false));
             raw.InfoChanged = false;
         }
-    }
-
-    internal static unsafe int chi(CRawfile* a0, double a1)
-    {
-        return Module1.scanNumberFromRT(a0, a1);
-    }
-
-    internal static unsafe byte* chj(CRawfile* a0)
-    {
-        return (byte*)Module1.getRunheader(a0);
     }
 
     // copies a1's embedded instrument methods onto a0 (RawLogs.cs); 1 on success

@@ -160,40 +160,40 @@ internal partial class Module1
     }
 
     // isInstrumentMethodEmbedded: set / get
-    internal static unsafe void byz(CRawfileInfo* a0, int a1)
+    internal static unsafe void setInstrumentMethodEmbedded(CRawfileInfo* a0, int a1)
     {
         Info(a0).MethodEmbedded = a1;
     }
 
-    internal static unsafe int byz(CRawfileInfo* a0)
+    internal static unsafe int isInstrumentMethodEmbedded(CRawfileInfo* a0)
     {
         return Info(a0).MethodEmbedded;
     }
 
     // MS data offset: set / get
-    internal static unsafe void bza(CRawfileInfo* a0, long a1)
+    internal static unsafe void CRawfileInfo_SetMSDataOffset(CRawfileInfo* a0, long a1)
     {
         Info(a0).MSDataOffset = a1;
     }
 
-    internal static unsafe long bza(CRawfileInfo* a0)
+    internal static unsafe long CRawfileInfo_GetMSDataOffset(CRawfileInfo* a0)
     {
         return Info(a0).MSDataOffset;
     }
 
     // isInAcquisition: set / get
-    internal static unsafe void bzb(CRawfileInfo* a0, int a1)
+    internal static unsafe void setInAcquisition(CRawfileInfo* a0, int a1)
     {
         Info(a0).InAcquisition = a1;
     }
 
-    internal static unsafe int bzb(CRawfileInfo* a0)
+    internal static unsafe int isInAcquisition(CRawfileInfo* a0)
     {
         return Info(a0).InAcquisition;
     }
 
     // destructor: frees the controller records and unties the block (delete frees the block)
-    internal static unsafe void chy(CRawfileInfo* a0)
+    internal static unsafe void CRawfileInfo_Destroy(CRawfileInfo* a0)
     {
         RawfileInfoState s = Info(a0);
         if (s != null)
@@ -204,40 +204,40 @@ internal partial class Module1
     }
 
     // OnCreate, OnConvert, OnSave, ReMapViewOfFile: RawWriter.cs (FileInfoWrites)
-    internal static unsafe int chz(CRawfileInfo* a0)
+    internal static unsafe int CRawfileInfo_OnCreate(CRawfileInfo* a0)
     {
         return FileInfoWrites.OnCreate(Info(a0));
     }
 
-    internal static unsafe int cia(CRawfileInfo* a0, void* a1, uint a2, int a3, ushort a4)
+    internal static unsafe int CRawfileInfo_OnConvert(CRawfileInfo* a0, void* a1, uint a2, int a3, ushort a4)
     {
         return FileInfoWrites.Convert(Info(a0), (byte*)a1, a2, a3 != 0, a4);
     }
 
-    internal static unsafe int cib(CRawfileInfo* a0, void* a1)
+    internal static unsafe int CRawfileInfo_OnSave(CRawfileInfo* a0, void* a1)
     {
         return FileInfoWrites.WriteToHandle(Info(a0), (IntPtr)a1);
     }
 
-    internal static unsafe int cic(CRawfileInfo* a0)
+    internal static unsafe int CRawfileInfo_ReMapViewOfFile(CRawfileInfo* a0)
     {
         return FileInfoWrites.Remap(Info(a0));
     }
 
     // getNumInstRecordsOfType
-    internal static unsafe int cid(CRawfileInfo* a0, VirtualDeviceType a1)
+    internal static unsafe int getNumInstRecordsOfType(CRawfileInfo* a0, VirtualDeviceType a1)
     {
         return Info(a0).CountOfType(a1);
     }
 
     // add a controller record (a copy of the given one)
-    internal static unsafe void cie(CRawfileInfo* a0, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a1, int a2)
+    internal static unsafe void CRawfileInfo_AddController(CRawfileInfo* a0, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a1, int a2)
     {
         Info(a0).AddController((byte*)(VirtualControllerInfo*)a1);
     }
 
     // overwrite controller record a1 with a copy of the given one
-    internal static unsafe void cif(CRawfileInfo* a0, int a1, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a2)
+    internal static unsafe void CRawfileInfo_SetController(CRawfileInfo* a0, int a1, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a2)
     {
         RawfileInfoState s = Info(a0);
         if (a1 >= 0 && a1 < s.Controllers.Count)
@@ -247,7 +247,7 @@ internal partial class Module1
     }
 
     // set user label a2 (0..4) to a copy of the text
-    internal static unsafe void cig(CRawfileInfo* a0, char* a1, int a2)
+    internal static unsafe void CRawfileInfo_SetUserLabel(CRawfileInfo* a0, char* a1, int a2)
     {
         RawfileInfoState s = Info(a0);
         if (a2 >= 0 && a2 < RawfileInfoState.UserLabelCount)
@@ -256,14 +256,8 @@ internal partial class Module1
         }
     }
 
-    // next free controller index
-    internal static unsafe int cih(CRawfileInfo* a0)
-    {
-        return Module1.cii(a0);
-    }
-
     // getNumInstRecords: set (records past the count are dropped, new ones have no device) / get
-    internal static unsafe void cii(CRawfileInfo* a0, int a1)
+    internal static unsafe void setNumInstRecords(CRawfileInfo* a0, int a1)
     {
         RawfileInfoState s = Info(a0);
         s.TrimControllers(a1);
@@ -273,27 +267,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int cii(CRawfileInfo* a0)
+    internal static unsafe int getNumInstRecords(CRawfileInfo* a0)
     {
         return Info(a0).Controllers.Count;
     }
 
     // constructor in place
-    internal static unsafe CRawfileInfo* cij(CRawfileInfo* a0)
+    internal static unsafe CRawfileInfo* CRawfileInfo_Construct(CRawfileInfo* a0)
     {
         NativeObjects.Attach(a0, new RawfileInfoState());
         return a0;
     }
 
     // assignment: a0 becomes a copy of a1
-    internal static unsafe void cik(CRawfileInfo* a0, CRawfileInfo* a1)
+    internal static unsafe void CRawfileInfo_Assign(CRawfileInfo* a0, CRawfileInfo* a1)
     {
         Info(a0).CopyFrom(Info(a1));
-    }
-
-    internal static unsafe void CRawfileInfo_Destroy(CRawfileInfo* a0)
-    {
-        Module1.chy(a0);
     }
 
     internal static unsafe char* CRawfileInfo_GetUserLabel(CRawfileInfo* a0, int a1)

@@ -17,21 +17,16 @@ internal partial class Module1
     }
 
     // destructor (the memory is freed by delete)
-    internal static unsafe void cbs(CScanEvent* a0)
+    internal static unsafe void CScanEvent_Destroy(CScanEvent* a0)
     {
         NativeObjects.Detach(a0);
     }
 
     // in-place constructor: an empty event (the values of a new ScanEvent, valid, accurate mass off)
-    internal static unsafe CScanEvent* cgj(CScanEvent* a0)
+    internal static unsafe CScanEvent* CScanEvent_Construct(CScanEvent* a0)
     {
         NativeObjects.Attach(a0, new EventRecord());
         return a0;
-    }
-
-    internal static unsafe void CScanEvent_Destroy(CScanEvent* a0)
-    {
-        Module1.cbs(a0);
     }
 
     internal static unsafe void CScanEvent_GetActivationOptions(CScanEvent* a0, int* a1, double* a2, int* a3, double* a4, int* a5, double* a6, int* a7, double* a8, int* a9, double* a10)

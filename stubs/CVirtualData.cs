@@ -3,29 +3,14 @@
 // the same block serves as CVirtualMS, CVirtualUV and CVirtualStatus.
 internal partial class Module1
 {
-    internal static unsafe runheader* cbj(CVirtualData* a0)
-    {
-        return Module1.getVirtualDataRunheader(a0);
-    }
-
-    internal static unsafe CRunHeader* cbk(CVirtualData* a0)
-    {
-        return Module1.getVirtualDeviceDescriptor(a0);
-    }
-
-    internal static unsafe CGenericDataHeader* cbl(CVirtualData* a0)
-    {
-        return Module1.getStatusLogHeader(a0);
-    }
-
     // number of error-log records
-    internal static unsafe int cbo(CVirtualData* a0)
+    internal static unsafe int numErrorLogRecords(CVirtualData* a0)
     {
         return Module1.numErrorLogRecords(Module1.getVirtualDeviceDescriptor(a0));
     }
 
     // assignment: device a0 (of a file open for writing) gets a copy of a1's data (RawWriter.cs)
-    internal static unsafe void cil(CVirtualData* a0, CVirtualData* a1)
+    internal static unsafe void CVirtualData_Assign(CVirtualData* a0, CVirtualData* a1)
     {
         RawDevice target = RawDocument.DeviceOf(a0);
         RawDevice source = RawDocument.DeviceOf(a1);
@@ -36,21 +21,21 @@ internal partial class Module1
     }
 
     // write the expected run time (run header); 0 for a read-only file
-    internal static unsafe int cjj(CVirtualData* a0, double a1)
+    internal static unsafe int CVirtualData_WriteExpectedRunTime(CVirtualData* a0, double a1)
     {
         RawDevice device = RawDocument.DeviceOf(a0);
         return device == null ? 0 : device.WriteExpectedRunTime(a1);
     }
 
     // write the instrument ID (a copy); 0 for a read-only file or no ID
-    internal static unsafe int cjk(CVirtualData* a0, CInstID* a1)
+    internal static unsafe int CVirtualData_WriteInstID(CVirtualData* a0, CInstID* a1)
     {
         RawDevice device = RawDocument.DeviceOf(a0);
         return device == null ? 0 : device.WriteInstID(a1);
     }
 
     // write the status-log header (a copy), while the log has no records; 0 otherwise
-    internal static unsafe int cjn(CVirtualData* a0, CGenericDataHeader* a1)
+    internal static unsafe int CVirtualData_WriteStatusLogHeader(CVirtualData* a0, CGenericDataHeader* a1)
     {
         RawDevice device = RawDocument.DeviceOf(a0);
         return device == null ? 0 : device.WriteLogHeader(device.StatusLog, a1);

@@ -1,52 +1,32 @@
 // Stand-in for the missing native engine: the CVirtualMS natives that the managed code calls.
 internal partial class Module1
 {
-    internal static unsafe CRunHeader* cbk(CVirtualMS* a0)
+    internal static unsafe CRunHeader* getVirtualDeviceDescriptor(CVirtualMS* a0)
     {
         return Module1.getVirtualDeviceDescriptor((CVirtualData*)a0);
     }
 
     // the device's scan-event table (RawEvents.cs), owned by the device, or null
-    internal static unsafe CMSScanEvents* cdu(CVirtualMS* a0)
+    internal static unsafe CMSScanEvents* CVirtualMS_GetScanEvents(CVirtualMS* a0)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         return device == null ? null : device.Events.Block;
     }
 
-    internal static unsafe CGenericDataHeader* cdv(CVirtualMS* a0)
-    {
-        return Module1.getTuneDataHeaderInformation(a0);
-    }
-
-    internal static unsafe byte* cdw(CVirtualMS* a0, int a1)
-    {
-        return (byte*)Module1.getTuneData(a0, a1);
-    }
-
-    internal static unsafe CGenericDataHeader* cdy(CVirtualMS* a0)
-    {
-        return Module1.getTrailerDataHeaderInformation(a0);
-    }
-
-    internal static unsafe byte* cdz(CVirtualMS* a0, int a1)
-    {
-        return (byte*)Module1.getTrailerData(a0, a1);
-    }
-
     // append a copy of scan a1 as the device's next scan (RawWriter.cs): its number, 0 when refused
-    internal static unsafe int cir(CVirtualMS* a0, CRawScan* a1, CScanEvent* a2)
+    internal static unsafe int CVirtualMS_WriteScan(CVirtualMS* a0, CRawScan* a1, CScanEvent* a2)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         return device == null ? 0 : device.AppendScan(Module1.Scan(a1), a2 == null ? null : Module1.ScanEventOf(a2));
     }
 
-    internal static unsafe void cjk(CVirtualMS* a0, CInstID* a1)
+    internal static unsafe void CVirtualData_WriteInstID(CVirtualMS* a0, CInstID* a1)
     {
-        Module1.cjk((CVirtualData*)a0, a1);
+        Module1.CVirtualData_WriteInstID((CVirtualData*)a0, a1);
     }
 
     // write the trailer-extra header (a copy), while there are no trailer records
-    internal static unsafe void cjr(CVirtualMS* a0, CGenericDataHeader* a1)
+    internal static unsafe void CVirtualMS_WriteTrailerExtraHeader(CVirtualMS* a0, CGenericDataHeader* a1)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
@@ -56,7 +36,7 @@ internal partial class Module1
     }
 
     // append a trailer-extra record for the next scan in order (RawDevice.NextTrailerScan)
-    internal static unsafe void cjs(CVirtualMS* a0, byte* a1)
+    internal static unsafe void CVirtualMS_WriteTrailerExtra(CVirtualMS* a0, byte* a1)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
@@ -66,7 +46,7 @@ internal partial class Module1
     }
 
     // append a tune record
-    internal static unsafe void cjt(CVirtualMS* a0, byte* a1)
+    internal static unsafe void CVirtualMS_WriteTuneData(CVirtualMS* a0, byte* a1)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
@@ -76,7 +56,7 @@ internal partial class Module1
     }
 
     // write the tune header (a copy), while there are no tune records
-    internal static unsafe void cju(CVirtualMS* a0, CGenericDataHeader* a1)
+    internal static unsafe void CVirtualMS_WriteTuneDataHeader(CVirtualMS* a0, CGenericDataHeader* a1)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
@@ -86,7 +66,7 @@ internal partial class Module1
     }
 
     // the device's scan-event table becomes a copy of a1 (a file open for writing)
-    internal static unsafe void cjv(CVirtualMS* a0, CMSScanEvents* a1)
+    internal static unsafe void CVirtualMS_WriteScanEvents(CVirtualMS* a0, CMSScanEvents* a1)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)

@@ -1,8 +1,9 @@
 // Stand-in for the missing native engine: the CVirtualUV natives that the managed code calls, the scan
 // writes of the UV-type devices (MSAnalog, Analog, PDA, UV). A CVirtualUV is the block of a device of a
 // raw file (CVirtualData.cs); a scan written here becomes one <Scan> of the device (RawScans.cs form):
-//   ciy                       initializes the index of the device's scan at position a1 (0-based) with
-//                             packet type a2 (a PacketType code); only the next free position counts
+//   CVirtualUV_SetScanIndexPosition  initializes the index of the device's scan at position a1
+//                             (0-based) with packet type a2 (a PacketType code); only the next free
+//                             position counts
 //   CVirtualUV_WriteScanData  appends that scan: one segment whose peaks are the values with their
 //                             channel number 1, 2, ... as position, or with profile index records
 //                             (tagASR_PROF_INDEX_DATA_PKT, 80 bytes) each valid record's NumberOfPackets
@@ -14,7 +15,8 @@ using System.Xml.Linq;
 internal sealed unsafe partial class RawDevice
 {
     /// <summary>
-    /// The scan index initialized by ciy for the next scan: its position (-1: none) and packet type.
+    /// The scan index initialized by CVirtualUV_SetScanIndexPosition for the next scan: its position
+    /// (-1: none) and packet type.
     /// </summary>
     internal int UVIndexPosition = -1;
     internal int UVIndexPacketType;
@@ -67,7 +69,7 @@ internal sealed unsafe partial class RawDevice
 
 internal partial class Module1
 {
-    internal static unsafe void ciy(CVirtualUV* a0, int a1, int a2)
+    internal static unsafe void CVirtualUV_SetScanIndexPosition(CVirtualUV* a0, int a1, int a2)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
         if (device != null)
@@ -85,9 +87,9 @@ internal partial class Module1
     }
 
     // assignment: the device a0 gets a copy of a1's data
-    internal static unsafe void cjc(CVirtualUV* a0, CVirtualUV* a1)
+    internal static unsafe void CVirtualUV_Assign(CVirtualUV* a0, CVirtualUV* a1)
     {
-        Module1.cil((CVirtualData*)a0, (CVirtualData*)a1);
+        Module1.CVirtualData_Assign((CVirtualData*)a0, (CVirtualData*)a1);
     }
 
     // destructor: every CVirtualUV is a device of a raw file, freed with the file (RawDocument.Destroy)

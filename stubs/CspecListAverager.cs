@@ -1,5 +1,5 @@
 // Stand-in for the missing native engine: CspecListAverager, which averages the scans of spec lists,
-// and the spectrum arithmetic (average, subtraction) behind it and behind CRawScan's ciq. Layout
+// and the spectrum arithmetic (average, subtraction) behind it and behind CRawScan_Subtract. Layout
 // (32-bit): +0 the CVirtualMS* the scans are read from (the stand-in's own), +16 device type (CDataObj
 // base), +24 the averaged CRawScan* (0: none yet), +28 _fi_scan_index* array of the scans averaged so
 // far, +32 their count. It reads no file of its own.
@@ -21,7 +21,7 @@ internal partial class Module1
     /// averaged scan (in place) by the average of them all, read from the device a4 with their
     /// reference and exception points where the index says so.
     /// </summary>
-    internal static unsafe void bde(CspecListAverager* a0, _fi_scan_index* a1, int a2, VirtualDeviceType a3, CVirtualMS* a4)
+    internal static unsafe void CspecListAverager_AddScans(CspecListAverager* a0, _fi_scan_index* a1, int a2, VirtualDeviceType a3, CVirtualMS* a4)
     {
         RawDevice device = RawDocument.DeviceOf((CVirtualData*)a4);
         if (device == null || a1 == null || a2 <= 0)
@@ -88,7 +88,7 @@ internal partial class Module1
     }
 
     // copy: a0 gets a1's device, scan array and a copy of its averaged scan
-    internal static unsafe void dit(CspecListAverager* a0, CspecListAverager* a1)
+    internal static unsafe void CspecListAverager_Assign(CspecListAverager* a0, CspecListAverager* a1)
     {
         if (a0 == a1)
         {

@@ -6,7 +6,7 @@ internal partial class Module1
     // writes it (mantissa, 'e', sign, at least two exponent digits); then padded with blanks to width
     // a1 (AlignRight on the left, AlignLeft on the right), then trimmed (TrimLeft, TrimRight). So
     // AlignNone (AlignLeft + TrimRight) gives the bare number.
-    internal static unsafe string azw(double a0, int a1, int a2, StringUtilities.StringFormat.FormatFlags a3, bool a4)
+    internal static unsafe string StringFormat_Format(double a0, int a1, int a2, StringUtilities.StringFormat.FormatFlags a3, bool a4)
     {
         System.Globalization.CultureInfo c = System.Globalization.CultureInfo.InvariantCulture;
         int decimals = Math.Max(a2, 0);
@@ -48,21 +48,6 @@ internal partial class Module1
         return text;
     }
 
-    internal static unsafe int bzf(CRunHeader* a0)
-    {
-        return Module1.numTuneRecords(a0);
-    }
-
-    internal static unsafe int bzi(CRunHeader* a0)
-    {
-        return Module1.numTrailerRecords(a0);
-    }
-
-    internal static unsafe CVirtualMS* cgq(int a0, VirtualDeviceType a1)
-    {
-        return Module1.CRawfile_GetVirtualMS((CRawfile*)a0, a1);
-    }
-
     internal static unsafe CRunHeader* CRunHeader_Create()
     {
         RunHeaderState state = new RunHeaderState();
@@ -79,16 +64,6 @@ internal partial class Module1
     internal static unsafe CMethodStg* getInstrumentMethod(CMethodContainer* a0)
     {
         return RawMethods.Storage(a0);
-    }
-
-    internal static unsafe int getNumInstRecords(CRawfileInfo* a0)
-    {
-        return Module1.cii(a0);
-    }
-
-    internal static unsafe int getNumInstRecordsOfType(CRawfileInfo* a0, VirtualDeviceType a1)
-    {
-        return Module1.cid(a0, a1);
     }
 
     internal static unsafe int getNumScanEvents(CRunHeader* a0)
@@ -117,16 +92,6 @@ internal partial class Module1
     internal static unsafe int IsCentroidScan(int a0)
     {
         return a0 == ScanPacketTypes.Centroid ? 1 : 0;
-    }
-
-    internal static unsafe int isInAcquisition(CRawfileInfo* a0)
-    {
-        return Module1.bzb(a0);
-    }
-
-    internal static unsafe int isInstrumentMethodEmbedded(CRawfileInfo* a0)
-    {
-        return Module1.byz(a0);
     }
 
     internal static unsafe int massPrecision(CRunHeader* a0)

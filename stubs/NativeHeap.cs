@@ -76,11 +76,6 @@ internal partial class Module1
         return (void*)(block + 8);
     }
 
-    internal static unsafe void* clu(uint size)
-    {
-        return Module1.@new(size);
-    }
-
     internal static unsafe void delete(void* p)
     {
         if (p == null)

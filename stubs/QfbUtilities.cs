@@ -26,7 +26,7 @@ public partial struct QfbUtilities
     // number of controllers of the file info
     public static unsafe int CRawfileInfo_DetectorCount(CRawfileInfo* a0)
     {
-        return Module1.cii(a0);
+        return Module1.getNumInstRecords(a0);
     }
 
     // releases what the results file owns and unties its block (delete frees it)

@@ -259,7 +259,7 @@ internal static class QuanDocuments
     {
         QuanNode node = Node(block);
         return (CHeader*)node.Owned("Header", () => (IntPtr)Module1.CHeader_FromXml(node.Element.Element("Header")),
-            header => { Module1.dfn((CHeader*)header); Module1.delete((void*)header); });
+            header => { Module1.CHeader_Destroy((CHeader*)header); Module1.delete((void*)header); });
     }
 
     /// <summary>

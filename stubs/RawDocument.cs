@@ -91,7 +91,7 @@ internal sealed unsafe partial class RawDevice
         Events.Block = null;
         if (InstID != null)
         {
-            Module1.cam(InstID);
+            Module1.CInstID_Destroy(InstID);
             Module1.delete(InstID);
             InstID = null;
         }
@@ -306,7 +306,7 @@ internal sealed unsafe partial class RawDocument : IBaseIOState
         Current = null;
         if (FileInfo != null)
         {
-            Module1.chy(FileInfo);
+            Module1.CRawfileInfo_Destroy(FileInfo);
             Module1.delete(FileInfo);
             FileInfo = null;
         }

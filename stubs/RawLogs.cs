@@ -205,12 +205,12 @@ internal static unsafe class RawLogs
     {
         log.Present = true;
         List<XElement> fields = new List<XElement>(e.Elements("Field"));
-        Module1.cbf(log.Header, fields.Count);
+        Module1.setNumberFields(log.Header, fields.Count);
         for (int i = 0; i < fields.Count; i++)
         {
-            ReadField(Module1.clr(log.Header, i), fields[i]);
+            ReadField(Module1.CGenericDataHeader_GetItem(log.Header, i), fields[i]);
         }
-        int size = Module1.clq(log.Header);
+        int size = Module1.CGenericDataHeader_GetRecordSize(log.Header);
         if (size < 0)
         {
             throw Invalid(e, "a field is too long");
@@ -245,7 +245,7 @@ internal static unsafe class RawLogs
                 }
                 for (int i = 0; i < values.Count; i++)
                 {
-                    WriteValue(Module1.clr(log.Header, i), record + Module1.ckg(log.Header, i), values[i].Value);
+                    WriteValue(Module1.CGenericDataHeader_GetItem(log.Header, i), record + Module1.CGenericDataHeader_GetFieldOffset(log.Header, i), values[i].Value);
                 }
             }
             if (log.Key == RecordKey.Time)
@@ -288,9 +288,9 @@ internal static unsafe class RawLogs
             throw Invalid(f, "Length and Precision are one value: give one");
         }
         XAttribute slot = length ?? precision;
-        Module1.cbc(item, type);
-        Module1.cbd(item, slot == null ? 0u : uint.Parse(slot.Value.Trim(), NumberStyles.None, CultureInfo.InvariantCulture));
-        Module1.ckk(item, XmlValues.Bool(f, "Scientific") ? 1 : 0);
+        Module1.CGenericDataItem_SetDataType(item, type);
+        Module1.CGenericDataItem_SetPrecision(item, slot == null ? 0u : uint.Parse(slot.Value.Trim(), NumberStyles.None, CultureInfo.InvariantCulture));
+        Module1.setFloatDataIsSci(item, XmlValues.Bool(f, "Scientific") ? 1 : 0);
     }
 
     private static bool ParseBool(string text)
@@ -431,7 +431,7 @@ internal static unsafe class RawMethods
             return 0;
         }
         XElement methods = from.Root.Element(ElementName);
-        if (methods == null || Module1.byz(from.FileInfo) == 0)
+        if (methods == null || Module1.isInstrumentMethodEmbedded(from.FileInfo) == 0)
         {
             return 0;
         }
@@ -446,7 +446,7 @@ internal static unsafe class RawMethods
             // in place, so that a method storage already handed out sees the copy
             copy.ReplaceAll(methods.Attributes(), methods.Nodes());
         }
-        Module1.byz(to.FileInfo, 1);
+        Module1.setInstrumentMethodEmbedded(to.FileInfo, 1);
         return 1;
     }
 }

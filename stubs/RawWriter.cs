@@ -2,8 +2,8 @@
 // document (RawDocument.cs and the parts the other stub files add) back into the same XML that the
 // reader reads, and keeps the commit point of a file open for writing.
 //
-//   saveChanges (bvg)  commit: the document as it is now becomes the commit point (kept in memory).
-//   abortChanges (bvh) roll back: the document is put back, in place, to the last commit point (the
+//   saveChanges        commit: the document as it is now becomes the commit point (kept in memory).
+//   abortChanges       roll back: the document is put back, in place, to the last commit point (the
 //                      file as opened when nothing was committed); native objects handed out stay
 //                      valid, devices added since are dropped from the file.
 //   saveRawFile        commit, set the in-acquisition flag (FileInfo InAcquisition and each run
@@ -374,25 +374,25 @@ internal sealed unsafe partial class RawDevice
             return;
         }
         XElement e = new XElement(log.Name);
-        int fields = Module1.cbf(log.Header);
+        int fields = Module1.getNumberFields(log.Header);
         for (int i = 0; i < fields; i++)
         {
-            CGenericDataItem* item = Module1.clr(log.Header, i);
+            CGenericDataItem* item = Module1.CGenericDataHeader_GetItem(log.Header, i);
             eGenericDataTypes type = Module1.getDataType(item);
             XElement f = new XElement("Field", new XAttribute("Label", Module1.ItemLabel(item)), new XAttribute("Type", type.ToString()));
-            uint slot = Module1.cbd(item);
+            uint slot = Module1.CGenericDataItem_GetPrecision(item);
             if (slot != 0)
             {
                 bool text = type == eGenericDataTypes.ASCIIZTYPE || type == eGenericDataTypes.STRINGTYPE;
                 f.Add(new XAttribute(text ? "Length" : "Precision", Num(slot)));
             }
-            if (Module1.ckk(item) != 0)
+            if (Module1.getFloatDataIsSci(item) != 0)
             {
                 f.Add(new XAttribute("Scientific", "1"));
             }
             e.Add(f);
         }
-        int size = Math.Max(Module1.clq(log.Header), 0);
+        int size = Math.Max(Module1.CGenericDataHeader_GetRecordSize(log.Header), 0);
         Dictionary<int, int> scanOf = new Dictionary<int, int>();
         foreach (KeyValuePair<int, int> k in log.ScanRecords)
         {
@@ -463,7 +463,7 @@ internal sealed unsafe partial class RawDevice
         log.Times.Clear();
         log.ScanRecords.Clear();
         log.Present = false;
-        Module1.cbf(log.Header, 0);
+        Module1.setNumberFields(log.Header, 0);
     }
 }
 
@@ -480,11 +480,11 @@ internal sealed unsafe partial class RawDevice
     /// </summary>
     internal int WriteLogHeader(GenericLog log, CGenericDataHeader* header)
     {
-        if (!Writable || header == null || log.Count != 0 || Module1.clq(header) < 0)
+        if (!Writable || header == null || log.Count != 0 || Module1.CGenericDataHeader_GetRecordSize(header) < 0)
         {
             return 0;
         }
-        Module1.ckh(log.Header, header);
+        Module1.CGenericDataHeader_Assign(log.Header, header);
         log.Present = true;
         RawLogs.SetCount(this, log.CountOffset, 0);
         return 1;
@@ -498,7 +498,7 @@ internal sealed unsafe partial class RawDevice
     /// </summary>
     internal int AppendLogRecord(GenericLog log, byte* data, double time, int scan)
     {
-        int size = Module1.clq(log.Header);
+        int size = Module1.CGenericDataHeader_GetRecordSize(log.Header);
         if (!Writable || !log.Present || data == null || size < 0 || (scan > 0 && log.ScanRecords.ContainsKey(scan)))
         {
             return 0;
