@@ -40,31 +40,31 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe RawFileInfo()
 		{
-			CRawfileInfo* ptr = (CRawfileInfo*)Module1.@new(112u);
-			bool flag = default(bool);
-			CRawfileInfo* value;
+			CRawfileInfo* pMemory = (CRawfileInfo*)Module1.@new(112u);
+			bool constructed = default(bool);
+			CRawfileInfo* pRawfileInfo;
 			try
 			{
-				if (ptr != null)
+				if (pMemory != null)
 				{
-					value = Module1.CRawfileInfo_Construct(ptr);
-					flag = true;
+					pRawfileInfo = Module1.CRawfileInfo_Construct(pMemory);
+					constructed = true;
 				}
 				else
 				{
-					value = null;
-					flag = true;
+					pRawfileInfo = null;
+					constructed = true;
 				}
 			}
 			catch
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete((void*)ptr);
+					Module1.delete((void*)pMemory);
 				}
 				throw;
 			}
-			m_pRawfileInfo = value;
+			m_pRawfileInfo = pRawfileInfo;
 		}
 
 		internal unsafe RawFileInfo(CRawfileInfo* source)
@@ -91,8 +91,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					int num = Module1.isInstrumentMethodEmbedded(pRawfileInfo);
-					result = ((num == 1) ? true : false);
+					result = Module1.isInstrumentMethodEmbedded(pRawfileInfo) == 1;
 				}
 				return result;
 			}
@@ -141,8 +140,7 @@ namespace ThermoFisher.Foundation.IO
 				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 				if (pRawfileInfo != null)
 				{
-					int num = Module1.isInAcquisition(pRawfileInfo);
-					result = ((num == 1) ? true : false);
+					result = Module1.isInAcquisition(pRawfileInfo) == 1;
 				}
 				return result;
 			}
@@ -199,10 +197,10 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// The unmanaged copy is freed right after the call, so the native side must copy
 				// the text if it needs to keep it.
-				IntPtr intPtr = Marshal.StringToHGlobalUni(label);
-				char* ptrToLabel = (char*)intPtr.ToPointer();
+				IntPtr unmanagedLabel = Marshal.StringToHGlobalUni(label);
+				char* ptrToLabel = (char*)unmanagedLabel.ToPointer();
 				Module1.CRawfileInfo_SetUserLabel(m_pRawfileInfo, ptrToLabel, index);
-				Marshal.FreeHGlobal(intPtr);
+				Marshal.FreeHGlobal(unmanagedLabel);
 			}
 		}
 
@@ -230,42 +228,42 @@ namespace ThermoFisher.Foundation.IO
 			CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
 			if (pRawfileInfo != null)
 			{
-				// -1 is the value passed on when the detector type has no case below.
-				VirtualDeviceType detectorType2 = (VirtualDeviceType)(-1);
+				// NoDevice (-1) is the value passed on when the detector type has no case below.
+				VirtualDeviceType deviceType = VirtualDeviceType.NoDevice;
 				switch (detectorType)
 				{
 				case XcaliburDetectorType.EMaldiTof:
-					detectorType2 = VirtualDeviceType.EMaldiTOF;
+					deviceType = VirtualDeviceType.EMaldiTOF;
 					break;
 				case XcaliburDetectorType.EMaldiFt:
-					detectorType2 = VirtualDeviceType.EMaldiFT;
+					deviceType = VirtualDeviceType.EMaldiFT;
 					break;
 				case XcaliburDetectorType.EAnalog:
-					detectorType2 = VirtualDeviceType.EAnalog;
+					deviceType = VirtualDeviceType.EAnalog;
 					break;
 				case XcaliburDetectorType.EUV:
-					detectorType2 = VirtualDeviceType.EUV;
+					deviceType = VirtualDeviceType.EUV;
 					break;
 				case XcaliburDetectorType.PDA:
-					detectorType2 = VirtualDeviceType.PDA;
+					deviceType = VirtualDeviceType.PDA;
 					break;
 				case XcaliburDetectorType.XStatusDevice:
-					detectorType2 = VirtualDeviceType.Status;
+					deviceType = VirtualDeviceType.Status;
 					break;
 				case XcaliburDetectorType.EMS:
-					detectorType2 = VirtualDeviceType.EMS;
+					deviceType = VirtualDeviceType.EMS;
 					break;
 				case XcaliburDetectorType.EMsAnalog:
-					detectorType2 = VirtualDeviceType.EMsAnalog;
+					deviceType = VirtualDeviceType.EMsAnalog;
 					break;
 				case XcaliburDetectorType.EGasChromDevice:
-					detectorType2 = VirtualDeviceType.EGasChromDevice;
+					deviceType = VirtualDeviceType.EGasChromDevice;
 					break;
 				case XcaliburDetectorType.EMax:
-					detectorType2 = VirtualDeviceType.EMax;
+					deviceType = VirtualDeviceType.EMax;
 					break;
 				}
-				result = Module1.getNumInstRecordsOfType(pRawfileInfo, detectorType2);
+				result = Module1.getNumInstRecordsOfType(pRawfileInfo, deviceType);
 			}
 			return result;
 		}
@@ -322,11 +320,11 @@ namespace ThermoFisher.Foundation.IO
 			// second Dispose does nothing.
 			if (disposing)
 			{
-				CRawfileInfo* ptr = m_pRawfileInfo;
-				if (ptr != null)
+				CRawfileInfo* pRawfileInfo = m_pRawfileInfo;
+				if (pRawfileInfo != null)
 				{
-					Module1.CRawfileInfo_Destroy(ptr);
-					Module1.delete((void*)ptr);
+					Module1.CRawfileInfo_Destroy(pRawfileInfo);
+					Module1.delete((void*)pRawfileInfo);
 					m_pRawfileInfo = null;
 				}
 			}
