@@ -56,11 +56,11 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe CVirtualStatus* m_pVirtualStatus;
 
 		/// <summary>
-		/// Maps by member; None and any other unlisted value give -1.
+		/// Maps by member; None and any other unlisted value give NoDevice (-1).
 		/// </summary>
 		private VirtualDeviceType getDeviceType(InstrumentType type)
 		{
-			VirtualDeviceType result = (VirtualDeviceType)(-1);
+			VirtualDeviceType result = VirtualDeviceType.NoDevice;
 			switch (type)
 			{
 			case InstrumentType.MassSpec:
@@ -318,51 +318,51 @@ namespace ThermoFisher.Foundation.IO
 				for (int i = 0; i < statusLog.Length && i < Module1.getNumberFields(format); i++)
 				{
 					CGenericDataItem* item = Module1.CGenericDataHeader_GetItem(format, i);
-					byte* p = pRecord + Module1.CGenericDataHeader_GetFieldOffset(format, i);
+					byte* pField = pRecord + Module1.CGenericDataHeader_GetFieldOffset(format, i);
 					object value = statusLog.ValuesArray[i];
-					CultureInfo c = CultureInfo.InvariantCulture;
+					CultureInfo culture = CultureInfo.InvariantCulture;
 					switch (Module1.getDataType(item))
 					{
 					case eGenericDataTypes.GDTYPE_CHAR:
 					case eGenericDataTypes.GDTYPE_UCHAR:
-						*p = Convert.ToByte(value, c);
+						*pField = Convert.ToByte(value, culture);
 						break;
 					case eGenericDataTypes.GDTYPE_TRUEFALSE:
 					case eGenericDataTypes.GDTYPE_YESNO:
 					case eGenericDataTypes.GDTYPE_ONOFF:
-						*p = (byte)(Convert.ToBoolean(value, c) ? 1 : 0);
+						*pField = (byte)(Convert.ToBoolean(value, culture) ? 1 : 0);
 						break;
 					case eGenericDataTypes.GDTYPE_SHORT:
-						*(short*)p = Convert.ToInt16(value, c);
+						*(short*)pField = Convert.ToInt16(value, culture);
 						break;
 					case eGenericDataTypes.GDTYPE_USHORT:
-						*(ushort*)p = Convert.ToUInt16(value, c);
+						*(ushort*)pField = Convert.ToUInt16(value, culture);
 						break;
 					case eGenericDataTypes.GDTYPE_LONG:
-						*(int*)p = Convert.ToInt32(value, c);
+						*(int*)pField = Convert.ToInt32(value, culture);
 						break;
 					case eGenericDataTypes.GDTYPE_ULONG:
-						*(uint*)p = Convert.ToUInt32(value, c);
+						*(uint*)pField = Convert.ToUInt32(value, culture);
 						break;
 					case eGenericDataTypes.GDTYPE_FLOAT:
-						*(float*)p = Convert.ToSingle(value, c);
+						*(float*)pField = Convert.ToSingle(value, culture);
 						break;
 					case eGenericDataTypes.GDTYPE_DOUBLE:
-						*(double*)p = Convert.ToDouble(value, c);
+						*(double*)pField = Convert.ToDouble(value, culture);
 						break;
 					case eGenericDataTypes.GDTYPE_STRING:
 					case eGenericDataTypes.GDTYPE_WSTRING:
-						string text = Convert.ToString(value, c);
+						string text = Convert.ToString(value, culture);
 						bool wide = Module1.getDataType(item) == eGenericDataTypes.GDTYPE_WSTRING;
 						for (int j = 0; j < text.Length && j < Module1.getDataPrecision(item) - 1; j++)
 						{
 							if (wide)
 							{
-								((char*)p)[j] = text[j];
+								((char*)pField)[j] = text[j];
 							}
 							else
 							{
-								p[j] = (byte)text[j];
+								pField[j] = (byte)text[j];
 							}
 						}
 						break;
