@@ -221,10 +221,10 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if(m_pRawfile == null )
 					return null;
-				CSeqRow * rNative = Module1.getSequenceRow(m_pRawfile);
-				SequenceRow r = new SequenceRow();
-				r.FromCSeqRow(rNative);
-				return r;
+				CSeqRow * rowNative = Module1.getSequenceRow(m_pRawfile);
+				SequenceRow row = new SequenceRow();
+				row.FromCSeqRow(rowNative);
+				return row;
 			}
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -242,8 +242,8 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return false;
 			}
-			CSeqRow * rNative = Module1.getSequenceRow(m_pRawfile);
-			row.ToCSeqRow(rNative);
+			CSeqRow * rowNative = Module1.getSequenceRow(m_pRawfile);
+			row.ToCSeqRow(rowNative);
 			return true;
 		}
 		public unsafe bool InAcquisition
@@ -463,7 +463,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (null == m_pRawfile)
 				{
-					return (double)0.0;
+					return 0.0;
 				}
 				if (null == m_pVirData)
 				{
@@ -525,7 +525,7 @@ namespace ThermoFisher.Foundation.IO
 				// properties.
 				if (pRunHeader->MassRangeMax < pRunHeader->MassRangeMin)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				return pRunHeader->MassRangeMin;
 			}
@@ -536,16 +536,16 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (null == m_pRawfile)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				if (null == m_pVirData)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				runheader* pRunHeader = Module1.getRunheaderFromDescriptor( (Module1.getVirtualDeviceDescriptor (m_pVirData)));
 				if (pRunHeader->MassRangeMax < pRunHeader->MassRangeMin)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				return pRunHeader->MassRangeMax;
 			}
@@ -556,16 +556,16 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (null == m_pRawfile)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				if (null == m_pVirData)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				runheader* pRunHeader = Module1.getRunheaderFromDescriptor( Module1.getVirtualDeviceDescriptor (m_pVirData));
 				if (pRunHeader->TimeRangeMax < pRunHeader->TimeRangeMin)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				return pRunHeader->TimeRangeMin;
 			}
@@ -576,16 +576,16 @@ namespace ThermoFisher.Foundation.IO
 			{
 				if (null == m_pRawfile)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				if (null == m_pVirData)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				runheader* pRunHeader = Module1.getRunheaderFromDescriptor(Module1.getVirtualDeviceDescriptor(m_pVirData));
 				if (pRunHeader->TimeRangeMax < pRunHeader->TimeRangeMin)
 				{
-					return (double)0.00;
+					return 0.00;
 				}
 				return pRunHeader->TimeRangeMax;
 			}
@@ -654,7 +654,7 @@ namespace ThermoFisher.Foundation.IO
 		}
 		public unsafe string[] GetInstrumentChannelLabels(InstrumentType virtualDeviceType, int instrumentNumber)
 		{
-			string[] stringArray = new string[]{ };
+			string[] labels = new string[]{ };
 			// A missing device leaves the result as an empty array, never null. Here m_pRawfile is
 			// passed without a null check.
 			CVirtualData * pVVDI = Module1.getVirtualDeviceInfo (m_pRawfile, (VirtualDeviceType)virtualDeviceType, instrumentNumber);
@@ -664,17 +664,17 @@ namespace ThermoFisher.Foundation.IO
 				int instrumentChannelLabelLength = Module1.getInstIDInstrumentChannelLabelLength (idNative);  // Number of strings
 				if (0 < instrumentChannelLabelLength)
 				{
-					stringArray = new string[instrumentChannelLabelLength];
+					labels = new string[instrumentChannelLabelLength];
 
 					for (int i = 0; i < instrumentChannelLabelLength; i++)
 					{
 						// The label count comes from native code as an int but each index is
 						// passed as a short, so labels beyond 32767 cannot be addressed.
-						stringArray[i] = new string(Module1.GetString16 (Module1.getInstIDInstrumentChannelLabel(idNative, (short)i)));
+						labels[i] = new string(Module1.GetString16 (Module1.getInstIDInstrumentChannelLabel(idNative, (short)i)));
 					}
 				}
 			}
-			return stringArray;
+			return labels;
 		}
 		public unsafe int ScanNumberFromRT(double forRT)
 		{
@@ -712,7 +712,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return this.GetScanData(scanNumber, stats);
 			}
-			return (ScanData)null;
+			return null;
 		}
 		public ScanData GetScanFromRT(double forRT, ScanStats stats)
 		{
@@ -1090,7 +1090,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				StatusLogLabels slf = new StatusLogLabels(Module1.getNumberFields( Module1.getStatusLogHeader (m_pVirData)));
 				double outRT = 0.0;
-				if (!this.GetStatusLogDataForRT(forRT, DataBlockItemType.Labels, slf.LabelsArray, (string[])null, ref outRT))
+				if (!this.GetStatusLogDataForRT(forRT, DataBlockItemType.Labels, slf.LabelsArray, null, ref outRT))
 				{
 					return null;
 				}
@@ -1291,13 +1291,7 @@ namespace ThermoFisher.Foundation.IO
 				CVirtualMS* pVirtualMS = m_pVirMS;
 				if (null != pVirtualMS)
 				{
-					int i;
-					if (value) {
-						i = 1;
-					} else {
-						i = 0;
-					}
-					Module1.setReferenceExceptionIncluded ((pVirtualMS), i);
+					Module1.setReferenceExceptionIncluded ((pVirtualMS), value ? 1 : 0);
 				}
 			}
 		}
@@ -1442,8 +1436,8 @@ namespace ThermoFisher.Foundation.IO
 						// The device type and the instrument index are read before the pointers
 						// are cleared, because both come from m_pVirData, which is null
 						// afterwards.
-						InstrumentType i = (InstrumentType)Module1.virtualDeviceType( (Module1.getVirtualDeviceDescriptor (pVD)));
-						int j = Module1.selectedInstrument ( m_pRawfile, (int)i,( Module1.virtualDeviceTypeIndex ( Module1.getVirtualDeviceDescriptor (m_pVirData))));
+						InstrumentType deviceType = (InstrumentType)Module1.virtualDeviceType( (Module1.getVirtualDeviceDescriptor (pVD)));
+						int instrumentIndex = Module1.selectedInstrument ( m_pRawfile, (int)deviceType,( Module1.virtualDeviceTypeIndex ( Module1.getVirtualDeviceDescriptor (m_pVirData))));
 						// InitializePointers clears every pointer, including m_pRawfile, so the
 						// native file pointer is saved before the call and put back after it.
 						// Without that, the remap would run on null.
@@ -1457,7 +1451,7 @@ namespace ThermoFisher.Foundation.IO
 						{
 							// Selecting the same instrument again rebuilds the virtual device
 							// pointers against the remapped view.
-							ret = SelectInstrument(i,j);
+							ret = SelectInstrument(deviceType,instrumentIndex);
 						}
 					}
 					else
@@ -1504,13 +1498,7 @@ namespace ThermoFisher.Foundation.IO
 			}
 			else
 			{
-				int acq;
-				if (inAcquisition) {
-					acq = 1;
-				} else {
-					acq = 0;
-				}
-				ret = Module1.saveRawFile (m_pRawfile, acq) == 1;
+				ret = Module1.saveRawFile (m_pRawfile, inAcquisition ? 1 : 0) == 1;
 			}
 			// The error code is stored even when the save fails or no file is open. Zero leaves
 			// the current code unchanged.
@@ -1527,13 +1515,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return false;
 			}
-			int acq;
-			if (inAcquisition) {
-				acq = 1;
-			} else {
-				acq = 0;
-			}
-			return Module1.saveRawFile (m_pRawfile, acq) == 1;
+			return Module1.saveRawFile (m_pRawfile, inAcquisition ? 1 : 0) == 1;
 		}
 		public unsafe int GetInstrumentCountOfType(InstrumentType type)
 		{
@@ -1692,7 +1674,7 @@ namespace ThermoFisher.Foundation.IO
 		}
 		public unsafe RawScan GetScan(int position)
 		{
-			RawScan p = null;
+			RawScan rawScan = null;
 			// FirstSpectrum and LastSpectrum return -1 when no file is open or no instrument is
 			// selected, so position -1 passes this test. A scan the file does not have (getScan
 			// gives null) then keeps the result null.
@@ -1701,11 +1683,11 @@ namespace ThermoFisher.Foundation.IO
 				CRawScan* pRawScan = null != m_pRawfile ? Module1.getScan ( m_pRawfile, position) : null;
 				if (null != pRawScan)
 				{
-					p = new RawScan( pRawScan);
+					rawScan = new RawScan( pRawScan);
 				}
-				return p;
+				return rawScan;
 			}
-			return p;
+			return rawScan;
 		}
 		public unsafe int FindScanPosition(double time)
 		{
@@ -1721,33 +1703,33 @@ namespace ThermoFisher.Foundation.IO
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool ReMapViewOfFile()
 		{
-			bool b = false;
+			bool remapped = false;
 			Monitor.Enter(LockObject);
 			try
 			{
 				if (null != m_pRawfile)
 				{
-					b  = 1 == Module1.remapFileView ( m_pRawfile);
+					remapped  = 1 == Module1.remapFileView ( m_pRawfile);
 				}
 			}
 			finally
 			{
 				Monitor.Exit(LockObject);
 			}
-			return b;
+			return remapped;
 		}
 		public unsafe RawScan GetRawScan(int scanNumber)
 		{
-			RawScan p = null;
+			RawScan rawScan = null;
 			if (scanNumber >= this.FirstSpectrum && scanNumber <= this.LastSpectrum)
 			{
 				CRawScan* pRawScan = null != m_pRawfile ? Module1.getScan ( m_pRawfile, scanNumber) : null;
 				if (null != pRawScan)
 				{
-					p = new RawScan( pRawScan);
+					rawScan = new RawScan( pRawScan);
 				}
 			}
-			return p;
+			return rawScan;
 		}
 		public unsafe int GetNextScanIndex(int currentPosition)
 		{
@@ -1904,8 +1886,7 @@ namespace ThermoFisher.Foundation.IO
 			// The value is converted to an object first. Each case then narrows it with Convert,
 			// which throws if the value does not fit the target type.
 			DataItemToObject(item, data, ref val);
-			eGenericDataTypes pGenericDataTypes=Module1.getDataType( item);
-			switch (pGenericDataTypes )
+			switch (Module1.getDataType( item))
 			{
 				case eGenericDataTypes.NODATATYPE:
 					baseGenericDataItem = null;
@@ -1979,7 +1960,7 @@ namespace ThermoFisher.Foundation.IO
 					{
 						FloatDataItem fdi = new FloatDataItem();
 						fdi.DataType = GenericDataTypes.FLOAT;
-						fdi.StringLengthOrPrecision = (int)Module1.getDataPrecision(item);
+						fdi.StringLengthOrPrecision = Module1.getDataPrecision(item);
 						fdi.IsScientificNotation = Convert.ToBoolean(  Module1.getFloatDataIsSci( item));
 						fdi.ItemValue = Convert.ToSingle(val);
 						baseGenericDataItem = fdi;
@@ -1989,7 +1970,7 @@ namespace ThermoFisher.Foundation.IO
 					{
 						DoubleDataItem ddi = new DoubleDataItem();
 						ddi.DataType = GenericDataTypes.DOUBLE;
-						ddi.StringLengthOrPrecision = (int)Module1.getDataPrecision(item);
+						ddi.StringLengthOrPrecision = Module1.getDataPrecision(item);
 						ddi.IsScientificNotation = Convert.ToBoolean(  Module1.getFloatDataIsSci( item));
 						ddi.ItemValue = Convert.ToDouble(val);
 						baseGenericDataItem = ddi;
@@ -1999,7 +1980,7 @@ namespace ThermoFisher.Foundation.IO
 					{
 						StringDataItem sdi1 = new StringDataItem();
 						sdi1.DataType = GenericDataTypes.STRING;
-						sdi1.StringLengthOrPrecision = (int)Module1.getDataPrecision(item);
+						sdi1.StringLengthOrPrecision = Module1.getDataPrecision(item);
 						sdi1.ItemValue = Convert.ToString(val);
 						baseGenericDataItem = sdi1;
 						break;
@@ -2010,7 +1991,7 @@ namespace ThermoFisher.Foundation.IO
 					{
 						StringDataItem sdi2 = new StringDataItem();
 						sdi2.DataType = GenericDataTypes.STRING;
-						sdi2.StringLengthOrPrecision = (int)Module1.getDataPrecision(item);
+						sdi2.StringLengthOrPrecision = Module1.getDataPrecision(item);
 						sdi2.ItemValue = Convert.ToString(val);
 						baseGenericDataItem = sdi2;
 						break;
@@ -2278,7 +2259,7 @@ namespace ThermoFisher.Foundation.IO
 					return (bool)val ? "On" : "Off";
 				case GenericDataTypes.FLOAT:
 				case GenericDataTypes.DOUBLE:
-					return Module1.StringFormat_Format(Convert.ToDouble(val), 0, (int)Module1.getDataPrecision(item), StringUtilities.StringFormat.FormatFlags.AlignNone, 0 != Module1.getFloatDataIsSci(item));
+					return Module1.StringFormat_Format(Convert.ToDouble(val), 0, Module1.getDataPrecision(item), StringUtilities.StringFormat.FormatFlags.AlignNone, 0 != Module1.getFloatDataIsSci(item));
 			}
 			return Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture);
 		}
