@@ -39,26 +39,26 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		private static unsafe CspecList* NewCspecList()
 		{
-			CspecList* ptr = (CspecList*)Module1.@new((uint)sizeof(CspecList));
-			bool flag = false;
+			CspecList* pNativeMemoryRequested = (CspecList*)Module1.@new((uint)sizeof(CspecList));
+			bool constructed = false;
 			CspecList* result;
 			try
 			{
-				if (ptr != null)
+				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.CspecList_Construct(ptr);
+					result = Module1.CspecList_Construct(pNativeMemoryRequested);
 				}
 				else
 				{
 					result = null;
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr);
+					Module1.delete(pNativeMemoryRequested);
 				}
 			}
 			return result;
@@ -81,11 +81,11 @@ namespace ThermoFisher.Foundation.IO
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			CspecList* ptr = pSpecList;
-			if (ptr != null)
+			CspecList* pList = pSpecList;
+			if (pList != null)
 			{
-				Module1.CspecList_Destroy(ptr);
-				Module1.delete(ptr);
+				Module1.CspecList_Destroy(pList);
+				Module1.delete(pList);
 				pSpecList = null;
 			}
 		}

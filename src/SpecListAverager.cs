@@ -28,26 +28,26 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		internal static unsafe CspecListAverager* NewCspecListAverager()
 		{
-			CspecListAverager* ptr = (CspecListAverager*)Module1.@new((uint)sizeof(CspecListAverager));
-			bool flag = false;
+			CspecListAverager* pNativeMemoryRequested = (CspecListAverager*)Module1.@new((uint)sizeof(CspecListAverager));
+			bool constructed = false;
 			CspecListAverager* result;
 			try
 			{
-				if (ptr != null)
+				if (pNativeMemoryRequested != null)
 				{
-					result = Module1.CspecListAverager_Construct(ptr);
+					result = Module1.CspecListAverager_Construct(pNativeMemoryRequested);
 				}
 				else
 				{
 					result = null;
 				}
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr);
+					Module1.delete(pNativeMemoryRequested);
 				}
 			}
 			return result;
@@ -78,13 +78,13 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void ClearScanArray()
 		{
-			CspecListAverager* ptr = pSpecListAverager;
-			uint num = (uint)(*(int*)((nint)ptr + 28));
-			if (num != 0)
+			CspecListAverager* pAverager = pSpecListAverager;
+			uint scanArray = (uint)(*(int*)((nint)pAverager + 28));
+			if (scanArray != 0)
 			{
-				Module1.delete(num);
-				*(int*)((nint)ptr + 28) = 0;
-				*(int*)((nint)ptr + 32) = 0;
+				Module1.delete(scanArray);
+				*(int*)((nint)pAverager + 28) = 0;
+				*(int*)((nint)pAverager + 32) = 0;
 			}
 		}
 
@@ -93,11 +93,11 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe int GetNumSegments()
 		{
-			uint num = (uint)(*(int*)((nint)pSpecListAverager + 24));
+			uint averagedScan = (uint)(*(int*)((nint)pSpecListAverager + 24));
 			int result;
-			if (num != 0)
+			if (averagedScan != 0)
 			{
-				result = Module1.CRawScan_GetNSegments(num);
+				result = Module1.CRawScan_GetNSegments(averagedScan);
 			}
 			else
 			{
@@ -112,22 +112,20 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe int GetNumDataPoints(int nSegment)
 		{
-			uint num, num3;
+			uint scanForPeaks, averagedScan;
 			int result = 0;
-			num3 = (uint)(*(int*)((nint)pSpecListAverager + 24));
-			if (num3 != 0 && Module1.CRawScan_GetNSegments(num3) > 0)
+			averagedScan = (uint)(*(int*)((nint)pSpecListAverager + 24));
+			if (averagedScan != 0 && Module1.CRawScan_GetNSegments(averagedScan) > 0)
 			{
-				num = (uint)(*(int*)((nint)pSpecListAverager + 24));
-				int result2;
-				if (num != 0)
+				scanForPeaks = (uint)(*(int*)((nint)pSpecListAverager + 24));
+				if (scanForPeaks != 0)
 				{
-					result2 = Module1.CRawScan_GetNPeaks(num, nSegment);
+					result = Module1.CRawScan_GetNPeaks(scanForPeaks, nSegment);
 				}
 				else
 				{
-					result2 = 0;
+					result = 0;
 				}
-				result = result2;
 			}
 			return result;
 		}
@@ -138,10 +136,10 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe RawScan GetAverageRawScan()
 		{
 			RawScan result = null;
-			CRawScan* ptr = (CRawScan*)(*(int*)((nint)pSpecListAverager + 24));
-			if (ptr != null)
+			CRawScan* pAverageScan = (CRawScan*)(*(int*)((nint)pSpecListAverager + 24));
+			if (pAverageScan != null)
 			{
-				result = new RawScan(ptr);
+				result = new RawScan(pAverageScan);
 			}
 			return result;
 		}
@@ -153,35 +151,35 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe LabelData GetAverageLabelData()
 		{
-			int num;
-			LabelPeak* ptr;
-			int num3;
-			CRawScan* ptr2 = (CRawScan*)(*(int*)((nint)pSpecListAverager + 24));
-			var val = new LabelData();
-			if (ptr2 != null)
+			int peakIndex;
+			LabelPeak* pCharge;
+			int peakCount;
+			CRawScan* pAverageScan = (CRawScan*)(*(int*)((nint)pSpecListAverager + 24));
+			var labelData = new LabelData();
+			if (pAverageScan != null)
 			{
-				num3 = Module1.CRawScan_GetNLabelPeaks(ptr2);
-				LabelPeak* pRawPeaks = Module1.CRawScan_GetLabelPeaks(ptr2);
-				val.Length = num3;
-				num = 0;
-				if (num < num3)
+				peakCount = Module1.CRawScan_GetNLabelPeaks(pAverageScan);
+				LabelPeak* pRawPeaks = Module1.CRawScan_GetLabelPeaks(pAverageScan);
+				labelData.Length = peakCount;
+				peakIndex = 0;
+				if (peakIndex < peakCount)
 				{
-					ptr = (LabelPeak*)((nint)pRawPeaks + 24);
+					pCharge = (LabelPeak*)((nint)pRawPeaks + 24);
 					do
 					{
-						val.SetBaseline(num, *(float*)((nint)ptr - 8));
-						val.SetCharge(num, *(sbyte*)ptr);
-						val.SetIntensity(num, *(float*)((nint)ptr - 16));
-						val.SetMass(num, *(double*)((nint)ptr - 24));
-						val.SetNoise(num, *(float*)((nint)ptr - 4));
-						val.SetResolution(num, *(float*)((nint)ptr - 12));
-						val.SetOptions(num, (LabelData.LabelOptions)(byte)(*(sbyte*)((nint)ptr + 1)));
-						ptr = (LabelPeak*)((nint)ptr + 26);
+						labelData.SetBaseline(peakIndex, *(float*)((nint)pCharge - 8));
+						labelData.SetCharge(peakIndex, *(sbyte*)pCharge);
+						labelData.SetIntensity(peakIndex, *(float*)((nint)pCharge - 16));
+						labelData.SetMass(peakIndex, *(double*)((nint)pCharge - 24));
+						labelData.SetNoise(peakIndex, *(float*)((nint)pCharge - 4));
+						labelData.SetResolution(peakIndex, *(float*)((nint)pCharge - 12));
+						labelData.SetOptions(peakIndex, (LabelData.LabelOptions)(byte)(*(sbyte*)((nint)pCharge + 1)));
+						pCharge = (LabelPeak*)((nint)pCharge + 26);
 					}
-					while (++num < num3);
+					while (++peakIndex < peakCount);
 				}
 			}
-			return val;
+			return labelData;
 		}
 
 		/// <summary>
@@ -191,11 +189,11 @@ namespace ThermoFisher.Foundation.IO
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			CspecListAverager* ptr = pSpecListAverager;
-			if (ptr != null)
+			CspecListAverager* pAverager = pSpecListAverager;
+			if (pAverager != null)
 			{
-				Module1.CspecListAverager_Destroy(ptr);
-				Module1.delete(ptr);
+				Module1.CspecListAverager_Destroy(pAverager);
+				Module1.delete(pAverager);
 				pSpecListAverager = null;
 			}
 		}
