@@ -90,16 +90,7 @@ namespace ThermoFisher.Foundation.IO
 			RawFile rawFile = m_file;
 			if (rawFile != null)
 			{
-				int result;
-				if ((nint)rawFile.m_pRawfile == 0L)
-				{
-					result = 0;
-				}
-				else
-				{
-					result = 1;
-				}
-				return (byte)result != 0;
+				return (nint)rawFile.m_pRawfile != 0L;
 			}
 			return false;
 		}
@@ -111,29 +102,29 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		private unsafe void SetFilter(ScanFilter filter)
 		{
-			CFilter* ptr = (CFilter*)Module1.@new(456u);
-			bool flag = false;
+			CFilter* pNativeMemoryRequested = (CFilter*)Module1.@new(456u);
+			bool constructed = false;
 			CFilter* cf;
 			try
 			{
-				if (ptr != null)
+				if (pNativeMemoryRequested != null)
 				{
-					cf = Module1.CFilter_Construct(ptr);
-					flag = true;
+					cf = Module1.CFilter_Construct(pNativeMemoryRequested);
+					constructed = true;
 				}
 				else
 				{
 					cf = null;
-					flag = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
 				// Frees the raw allocation only if the constructor call threw before the flag was
 				// set.
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr);
+					Module1.delete(pNativeMemoryRequested);
 				}
 			}
 			m_pCurrentSpectrumFilter.Reset(cf);
@@ -151,17 +142,7 @@ namespace ThermoFisher.Foundation.IO
 				RawFile rawFile = m_file;
 				if (rawFile != null)
 				{
-					int num;
-					if ((nint)rawFile.m_pRawfile == 0L)
-					{
-						num = 0;
-					}
-					else
-					{
-						num = 1;
-					}
-					byte b = (byte)num;
-					if (b != 0 && value >= m_firstSpectrumNumber && value <= m_lastSpectrumNumber)
+					if ((nint)rawFile.m_pRawfile != 0L && value >= m_firstSpectrumNumber && value <= m_lastSpectrumNumber)
 					{
 						m_currentSpectrumNumber = value;
 					}
@@ -181,17 +162,7 @@ namespace ThermoFisher.Foundation.IO
 				RawFile rawFile = m_file;
 				if (rawFile != null)
 				{
-					int num;
-					if ((nint)rawFile.m_pRawfile == 0L)
-					{
-						num = 0;
-					}
-					else
-					{
-						num = 1;
-					}
-					byte b = (byte)num;
-					if (b != 0)
+					if ((nint)rawFile.m_pRawfile != 0L)
 					{
 						return m_currentSpectrumNumber > m_firstSpectrumNumber;
 					}
@@ -212,17 +183,7 @@ namespace ThermoFisher.Foundation.IO
 				RawFile rawFile = m_file;
 				if (rawFile != null)
 				{
-					int num;
-					if ((nint)rawFile.m_pRawfile == 0L)
-					{
-						num = 0;
-					}
-					else
-					{
-						num = 1;
-					}
-					byte b = (byte)num;
-					if (b != 0)
+					if ((nint)rawFile.m_pRawfile != 0L)
 					{
 						return m_currentSpectrumNumber < m_lastSpectrumNumber;
 					}
