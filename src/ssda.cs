@@ -452,18 +452,8 @@ namespace ThermoFisher.Foundation.IO
 			}
 			if (isItNotNull != 0)
 			{
-				int num;
 				// The native call takes an int flag, so the bool is passed as 1 or 0.
-				if (!bUpdateAllInformation)
-				{
-					num = 0;
-				}
-				else
-				{
-					num = 1;
-				}
-				int bUpdateAllInformation2 = num;
-				Module1.CHeader_UpdateHeader(pCHeader, bUpdateAllInformation2);
+				Module1.CHeader_UpdateHeader(pCHeader, bUpdateAllInformation ? 1 : 0);
 			}
 		}
 
@@ -768,16 +758,7 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe void ReleaseManagedResources()
 		{
 			CInstMethod* pCInstMethod = this.m_pCInstMethod;
-			byte isItNotNull;
-			if (pCInstMethod == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCInstMethod != null)
 			{
 				Close();
 			}
@@ -789,16 +770,7 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe void ReleaseUnmanagedResources()
 		{
 			CInstMethod* pCInstMethod = this.m_pCInstMethod;
-			byte isItNotNull;
-			if (pCInstMethod == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCInstMethod != null)
 			{
 				Close();
 			}
@@ -808,31 +780,13 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe bool IsOK()
 		{
 			CInstMethod* pCInstMethod = this.m_pCInstMethod;
-			byte isItNotNull;
-			if (pCInstMethod == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			return isItNotNull != 0;
+			return pCInstMethod != null;
 		}
 
 		public unsafe void Close()
 		{
 			CInstMethod* pCInstMethod = this.m_pCInstMethod;
-			byte isItNotNull;
-			if (pCInstMethod == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCInstMethod != null)
 			{
 				CInstMethod* pToDelete = pCInstMethod;
 				if (pToDelete != null)
@@ -875,16 +829,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void SaveChanges([MarshalAs(UnmanagedType.U1)] bool bShouldSave)
 		{
 			CInstMethod* pCInstMethod = this.m_pCInstMethod;
-			byte isItNotNull;
-			if (pCInstMethod == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0 && m_Storage.IsWriting())
+			if (pCInstMethod != null && m_Storage.IsWriting())
 			{
 				if (bShouldSave)
 				{
@@ -906,16 +851,7 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				CInstMethod* pCInstMethod = this.m_pCInstMethod;
-				byte isItNotNull;
-				if (pCInstMethod == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCInstMethod != null)
 					return Module1.getLastErrorCode((CBaseIO*)pCInstMethod);
 				// With no open method the error code reads as 0, even though IsError is true.
 				return 0u;
@@ -923,16 +859,7 @@ namespace ThermoFisher.Foundation.IO
 			set
 			{
 				CInstMethod* pCInstMethod = this.m_pCInstMethod;
-				byte isItNotNull;
-				if (pCInstMethod == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCInstMethod != null)
 				{
 					// Setting the error code passes zeros for the first two arguments and the
 					// given value as the code, which also allows the error to be cleared.
@@ -950,16 +877,7 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				CInstMethod* pCInstMethod = this.m_pCInstMethod;
-				byte isItNotNull;
-				if (pCInstMethod == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCInstMethod != null)
 					return Module1.isError((CBaseIO*)pCInstMethod) == 1;
 				// With no open method this reports an error, so a closed InstMethod always counts
 				// as failed.
@@ -975,17 +893,8 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe bool SaveToDisk()
 		{
 			CInstMethod* pCInstMethod = this.m_pCInstMethod;
-			byte isItNotNull;
-			if (pCInstMethod == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
 			// Returns true only when the native save returns exactly 1.
-			if (isItNotNull != 0)
+			if (pCInstMethod != null)
 				return Module1.CBaseIO_SaveToDisk((CBaseIO*)pCInstMethod) == 1;
 			return false;
 		}
@@ -998,58 +907,30 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe bool SaveToDiskDoAll()
 		{
 			CInstMethod* pCInstMethod = this.m_pCInstMethod;
-			byte isItNotNull;
-			if (pCInstMethod == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
 			// All changes are committed in the native method before the save, and only when the
 			// storage is writable.
-			if (isItNotNull != 0 && m_Storage.IsWriting())
+			if (pCInstMethod != null && m_Storage.IsWriting())
 			{
 				Module1.saveChanges((CBaseIO*)pCInstMethod);
 			}
-			CInstMethod* pCInstMethod2 = this.m_pCInstMethod;
-			byte isItNotNull2;
-			if (pCInstMethod2 == null)
-			{
-				isItNotNull2 = 0;
-			}
-			else
-			{
-				isItNotNull2 = 1;
-			}
+			pCInstMethod = this.m_pCInstMethod;
 			bool saved;
-			if (isItNotNull2 != 0)
+			if (pCInstMethod != null)
 			{
-				saved = Module1.CBaseIO_SaveToDisk((CBaseIO*)pCInstMethod2) == 1;
+				saved = Module1.CBaseIO_SaveToDisk((CBaseIO*)pCInstMethod) == 1;
 			}
 			else
 			{
 				saved = false;
 			}
-			bool result = saved;
-			CInstMethod* pCInstMethod3 = this.m_pCInstMethod;
-			byte isItNotNull3;
-			if (pCInstMethod3 == null)
-			{
-				isItNotNull3 = 0;
-			}
-			else
-			{
-				isItNotNull3 = 1;
-			}
+			pCInstMethod = this.m_pCInstMethod;
 			// After the save, changes that are still pending are discarded, so the method keeps no
 			// unsaved state whether the save succeeded or not.
-			if (isItNotNull3 != 0 && m_Storage.IsWriting())
+			if (pCInstMethod != null && m_Storage.IsWriting())
 			{
-				Module1.abortChanges((CBaseIO*)pCInstMethod3);
+				Module1.abortChanges((CBaseIO*)pCInstMethod);
 			}
-			return result;
+			return saved;
 		}
 
 		public unsafe Header header
@@ -1058,16 +939,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				CInstMethod* pCInstMethod = this.m_pCInstMethod;
 				Header result = null;
-				byte isItNotNull;
-				if (pCInstMethod == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCInstMethod != null)
 				{
 					// Every access builds a new Header that borrows the native header of the
 					// method; it becomes invalid once Close deletes the method.
@@ -1183,17 +1055,7 @@ namespace ThermoFisher.Foundation.IO
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				bool trueValue = true;
-				int num;
-				if (value == trueValue)
-				{
-					num = 1;
-				}
-				else
-				{
-					num = 0;
-				}
-				*(int*)this.m_pSubtractSettings = num;
+				*(int*)this.m_pSubtractSettings = value ? 1 : 0;
 			}
 		}
 		public unsafe bool SelectedRange2
@@ -1206,17 +1068,7 @@ namespace ThermoFisher.Foundation.IO
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				bool trueValue = true;
-				int num;
-				if (value == trueValue)
-				{
-					num = 1;
-				}
-				else
-				{
-					num = 0;
-				}
-				*(int*)((byte*)(this.m_pSubtractSettings) + 4) = num;
+				*(int*)((byte*)(this.m_pSubtractSettings) + 4) = value ? 1 : 0;
 			}
 		}
 		public unsafe double Range1StartTime
