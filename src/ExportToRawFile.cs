@@ -77,7 +77,7 @@ namespace ThermoFisher.Foundation.IO
 			CGenericDataHeader* pInHeader = Module1.getStatusLogHeader(pInData);
 			double scanTime = Module1.getStartTimeOfScanPosition(inputFile.m_pRawfile, scanNumber);
 			double recordTime = 0.0;
-			byte* pInRecord = (byte*)Module1.CVirtualData_GetStatusLogRecord(pInData, scanTime, &recordTime);
+			byte* pInRecord = Module1.CVirtualData_GetStatusLogRecord(pInData, scanTime, &recordTime);
 			if (scanTime < 0.0 || pInRecord == null)
 			{
 				return;
@@ -131,11 +131,11 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		private unsafe void CopySingleTrailerExtra(RawFile inputFile, int scanNum)
 		{
-			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
-			if (scanNum <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
+			CVirtualMS* pInVMS = Module1.getVirtualMS(inputFile.m_pRawfile);
+			if (scanNum <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(pInVMS)))
 			{
-				byte* value = (byte*)Module1.getTrailerData(ptr, scanNum);
-				Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, value);
+				byte* pTrailerRecord = (byte*)Module1.getTrailerData(pInVMS, scanNum);
+				Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, pTrailerRecord);
 			}
 		}
 
@@ -161,12 +161,12 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void CopyRawFileInfoFields(RawFile inputFile)
 		{
 			Module1.CRawfile_CommitFileInfo(m_rawFile.m_pRawfile);
-			int num = 0;
+			int labelIndex = 0;
 			do
 			{
-				m_rawFile.SetUserLabel(num, inputFile.GetUserLabel(num));
+				m_rawFile.SetUserLabel(labelIndex, inputFile.GetUserLabel(labelIndex));
 			}
-			while (++num < 5);
+			while (++labelIndex < 5);
 			Module1.CRawfile_SetFileInfoChanged(m_rawFile.m_pRawfile, 1);
 			Module1.CRawfile_CommitFileInfo(m_rawFile.m_pRawfile);
 		}
@@ -187,8 +187,8 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe void CopyScanEventData(RawFile inputFile)
 		{
-			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
-			Module1.CVirtualMS_WriteScanEvents(pOutVMS, Module1.CVirtualMS_GetScanEvents(ptr));
+			CVirtualMS* pInVMS = Module1.getVirtualMS(inputFile.m_pRawfile);
+			Module1.CVirtualMS_WriteScanEvents(pOutVMS, Module1.CVirtualMS_GetScanEvents(pInVMS));
 			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
@@ -202,21 +202,21 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void CopyTuneData(RawFile inputFile)
 		{
-			int num, num3;
-			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
-			num3 = Module1.numTuneRecords(Module1.getVirtualDeviceDescriptor(ptr));
-			if (num3 != 0)
+			int tuneIndex, tuneCount;
+			CVirtualMS* pInVMS = Module1.getVirtualMS(inputFile.m_pRawfile);
+			tuneCount = Module1.numTuneRecords(Module1.getVirtualDeviceDescriptor(pInVMS));
+			if (tuneCount != 0)
 			{
-				Module1.CVirtualMS_WriteTuneDataHeader(pOutVMS, Module1.getTuneDataHeaderInformation(ptr));
-				num = 0;
-				if (num < num3)
+				Module1.CVirtualMS_WriteTuneDataHeader(pOutVMS, Module1.getTuneDataHeaderInformation(pInVMS));
+				tuneIndex = 0;
+				if (tuneIndex < tuneCount)
 				{
 					do
 					{
-						byte* value = (byte*)Module1.getTuneData(ptr, num);
-						Module1.CVirtualMS_WriteTuneData(pOutVMS, value);
+						byte* pTuneRecord = (byte*)Module1.getTuneData(pInVMS, tuneIndex);
+						Module1.CVirtualMS_WriteTuneData(pOutVMS, pTuneRecord);
 					}
-					while (++num < num3);
+					while (++tuneIndex < tuneCount);
 				}
 				Module1.saveChanges(m_rawFile.m_pRawfile);
 			}
@@ -227,30 +227,30 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void CopyStatusLog(RawFile inputFile, int[] scanNumbers, string[] customKeys, string[] customValues)
 		{
-			int num = 0;
+			int index = 0;
 			if (0 < scanNumbers.Length)
 			{
 				do
 				{
-					CopySingleStatusLog(inputFile, scanNumbers[num], customKeys, customValues);
+					CopySingleStatusLog(inputFile, scanNumbers[index], customKeys, customValues);
 				}
-				while (++num < scanNumbers.Length);
+				while (++index < scanNumbers.Length);
 			}
 			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
 
 		public unsafe void CopyStatusLog(RawFile inputFile, int[] scanNumbers)
 		{
-			int num = 0;
+			int index = 0;
 			if (0 < scanNumbers.Length)
 			{
 				do
 				{
 					string[] customKeys = new string[0];
 					string[] customValues = new string[0];
-					CopySingleStatusLog(inputFile, scanNumbers[num], customKeys, customValues);
+					CopySingleStatusLog(inputFile, scanNumbers[index], customKeys, customValues);
 				}
-				while (++num < scanNumbers.Length);
+				while (++index < scanNumbers.Length);
 			}
 			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
@@ -260,10 +260,10 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void CopyTrailerExtraHeader(RawFile inputFile)
 		{
-			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
-			if (Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)) != 0)
+			CVirtualMS* pInVMS = Module1.getVirtualMS(inputFile.m_pRawfile);
+			if (Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(pInVMS)) != 0)
 			{
-				Module1.CVirtualMS_WriteTrailerExtraHeader(pOutVMS, Module1.getTrailerDataHeaderInformation(ptr));
+				Module1.CVirtualMS_WriteTrailerExtraHeader(pOutVMS, Module1.getTrailerDataHeaderInformation(pInVMS));
 				Module1.saveChanges(m_rawFile.m_pRawfile);
 			}
 		}
@@ -276,15 +276,15 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe void WriteSpecDataFromPcSet(RawFile inputFile, int[] scanNumbers)
 		{
-			int num = 0;
+			int index = 0;
 			if (0 < scanNumbers.Length)
 			{
 				do
 				{
-					int scanNumber = scanNumbers[num];
+					int scanNumber = scanNumbers[index];
 					WriteSingleSpecDataFromPcSet(inputFile, scanNumber);
 				}
-				while (++num < scanNumbers.Length);
+				while (++index < scanNumbers.Length);
 			}
 			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
@@ -295,21 +295,20 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void CopyTrailerExtra(RawFile inputFile, int[] scanNumbers)
 		{
-			int num = 0;
+			int index = 0;
 			if (0 < scanNumbers.Length)
 			{
 				do
 				{
-					CVirtualMS* ptr;
-					int num2 = scanNumbers[num];
-					ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
-					if (num2 <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
+					int scanNumber = scanNumbers[index];
+					CVirtualMS* pInVMS = Module1.getVirtualMS(inputFile.m_pRawfile);
+					if (scanNumber <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(pInVMS)))
 					{
-						byte* value = (byte*)Module1.getTrailerData(ptr, num2);
-						Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, value);
+						byte* pTrailerRecord = (byte*)Module1.getTrailerData(pInVMS, scanNumber);
+						Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, pTrailerRecord);
 					}
 				}
-				while (++num < scanNumbers.Length);
+				while (++index < scanNumbers.Length);
 			}
 			Module1.saveChanges(m_rawFile.m_pRawfile);
 		}
@@ -319,19 +318,19 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void CopyTrailerExtra(RawFile inputFile)
 		{
-			int num;
-			CVirtualMS* ptr = Module1.getVirtualMS(inputFile.m_pRawfile);
-			if (1 <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
+			int trailerNumber;
+			CVirtualMS* pInVMS = Module1.getVirtualMS(inputFile.m_pRawfile);
+			if (1 <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(pInVMS)))
 			{
-				num = 1;
-				if (num <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)))
+				trailerNumber = 1;
+				if (trailerNumber <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(pInVMS)))
 				{
 					do
 					{
-						byte* value = (byte*)Module1.getTrailerData(ptr, num);
-						Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, value);
+						byte* pTrailerRecord = (byte*)Module1.getTrailerData(pInVMS, trailerNumber);
+						Module1.CVirtualMS_WriteTrailerExtra(pOutVMS, pTrailerRecord);
 					}
-					while (++num <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(ptr)));
+					while (++trailerNumber <= Module1.numTrailerRecords(Module1.getVirtualDeviceDescriptor(pInVMS)));
 				}
 				Module1.saveChanges(m_rawFile.m_pRawfile);
 			}
