@@ -1317,18 +1317,9 @@ namespace ThermoFisher.Foundation.IO
 					}
 				}
 				scanEvent.ToCScanEvent(nativeScanEvent);
-				int recordEventNum;
 				// The managed flag is turned into 0 or 1 because the native call takes an integer
 				// flag.
-				if (recordEventNumInScanEvent)
-				{
-					recordEventNum = 1;
-				}
-				else
-				{
-					recordEventNum = 0;
-				}
-				Module1.CMSScanEvents_SetEvent(m_pMsScanEvents, nativeScanEvent, eventNum, recordEventNum);
+				Module1.CMSScanEvents_SetEvent(m_pMsScanEvents, nativeScanEvent, eventNum, recordEventNumInScanEvent ? 1 : 0);
 				if (nativeScanEvent != null)
 				{
 					// The temporary is released after the insert, so the native insert must not
@@ -1563,7 +1554,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// The index is narrowed to short, and the native string is copied into a managed
 				// string.
-				return new string(Module1.GetString16((ATL.ew*)Module1.getInstIDInstrumentChannelLabel(instId, (short)index)));
+				return new string(Module1.GetString16(Module1.getInstIDInstrumentChannelLabel(instId, (short)index)));
 			}
 			// A released wrapper gives null, not an empty label.
 			return null;
@@ -1580,18 +1571,9 @@ namespace ThermoFisher.Foundation.IO
 				CInstID* instId = m_pInstId;
 				if (instId != null)
 				{
-					int validFlag;
 					// The managed bool is passed as 0 or 1 because the native setter takes an
 					// integer.
-					if (!value)
-					{
-						validFlag = 0;
-					}
-					else
-					{
-						validFlag = 1;
-					}
-					Module1.CInstID_SetValid(instId, validFlag);
+					Module1.CInstID_SetValid(instId, value ? 1 : 0);
 				}
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
@@ -1616,9 +1598,9 @@ namespace ThermoFisher.Foundation.IO
 				CInstID* instId = m_pInstId;
 				if (instId != null)
 				{
-					// The native value is cast straight to the managed enum, so both enums must
-					// keep matching numeric values.
-					return (AbsorbanceUnit)Module1.CInstID_GetAbsorbanceUnit(instId);
+					// The native value comes back as the managed enum, so both enums must keep
+					// matching numeric values.
+					return Module1.CInstID_GetAbsorbanceUnit(instId);
 				}
 				// A released wrapper reports Unknown instead of failing.
 				return AbsorbanceUnit.Unknown;
@@ -1797,7 +1779,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				// There is no null check; using these properties after Dispose passes a null
 				// pointer to the native call.
-				return (GenericDataTypes)Module1.CGenericDataItem_GetDataType(m_pGenericDataItem);
+				return Module1.CGenericDataItem_GetDataType(m_pGenericDataItem);
 			}
 			set
 			{
@@ -1855,16 +1837,7 @@ namespace ThermoFisher.Foundation.IO
 			set
 			{
 				// The native setter takes an integer flag, so the bool is turned into 0 or 1.
-				int scientificFlag;
-				if (!value)
-				{
-					scientificFlag = 0;
-				}
-				else
-				{
-					scientificFlag = 1;
-				}
-				Module1.setFloatDataIsSci(m_pGenericDataItem, scientificFlag);
+				Module1.setFloatDataIsSci(m_pGenericDataItem, value ? 1 : 0);
 			}
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
