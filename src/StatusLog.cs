@@ -33,11 +33,9 @@ namespace ThermoFisher.Foundation.IO
 			// trailing records, and growing adds null labels and values with type NONE.
 			set
 			{
-				bool isNegative = value < 0;
-				if (!isNegative)
+				if (value >= 0)
 				{
-					bool hasNoLabels = this.labelsArray == null;
-					if (hasNoLabels)
+					if (this.labelsArray == null)
 					{
 						this.labelsArray = new string[value];
 					}
@@ -45,8 +43,7 @@ namespace ThermoFisher.Foundation.IO
 					{
 						Array.Resize<string>(ref this.labelsArray, value);
 					}
-					bool hasNoValues = this.valuesArray == null;
-					if (hasNoValues)
+					if (this.valuesArray == null)
 					{
 						this.valuesArray = new object[value];
 					}
@@ -54,8 +51,7 @@ namespace ThermoFisher.Foundation.IO
 					{
 						Array.Resize<object>(ref this.valuesArray, value);
 					}
-					bool hasNoDataTypes = this.dataTypeArray == null;
-					if (hasNoDataTypes)
+					if (this.dataTypeArray == null)
 					{
 						this.dataTypeArray = new GenericDataTypes[value];
 					}
@@ -77,8 +73,7 @@ namespace ThermoFisher.Foundation.IO
 			set
 			{
 				// Only values above zero are stored; zero or negative keeps the previous RT.
-				bool isPositive = value > 0.0;
-				if (isPositive)
+				if (value > 0.0)
 				{
 					this.rt = value;
 				}
@@ -131,8 +126,7 @@ namespace ThermoFisher.Foundation.IO
 		public void AddRecord(int index, string label, GenericDataTypes type, object value)
 		{
 			// An index at or above Length is dropped without error.
-			bool isInRange = index < this.arrayLength;
-			if (isInRange)
+			if (index < this.arrayLength)
 			{
 				this.labelsArray[index] = label;
 				this.dataTypeArray[index] = type;
