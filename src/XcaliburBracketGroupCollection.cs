@@ -19,8 +19,8 @@ namespace ThermoFisher.Foundation.IO
         private unsafe XcaliburBracketGroupCollection(CXQNFile* pXcaliburQuanFile)
         {
             this.m_BracketGroups = new List<XcaliburBracketGroup>();
-            int num = QfbUtilities.CXQNFile_m_vBrackets_m_Length(pXcaliburQuanFile);
-            for (int i = 0; i < num; i++)
+            int bracketCount = QfbUtilities.CXQNFile_m_vBrackets_m_Length(pXcaliburQuanFile);
+            for (int i = 0; i < bracketCount; i++)
             {
                 XcaliburBracketGroup item = XcaliburBracketGroup.FromXcaliburBracketGroup(QfbUtilities.CXQNFile_m_vBrackets(pXcaliburQuanFile, i));
                 this.m_BracketGroups.Add(item);

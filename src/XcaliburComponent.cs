@@ -29,8 +29,8 @@ namespace ThermoFisher.Foundation.IO
             this.m_DetectionMethod = (XcaliburDetectionMethod) Module1.CComponentIO_GetDetectionMethod(pComponent);
             this.m_Identification = XcaliburQuanIdentification.FromXcaliburQuanIdentification(pComponent);
             this.m_CalibrationLevels = new List<XcaliburCalibrationLevel>();
-            int num = Module1.CComponentIO_GetLevelCount(pComponent);
-            for (int i = 0; i < num; i++)
+            int levelCount = Module1.CComponentIO_GetLevelCount(pComponent);
+            for (int i = 0; i < levelCount; i++)
             {
                 this.m_CalibrationLevels.Add(XcaliburCalibrationLevel.FromXcaliburCalibrationLevel(Module1.CComponentIO_GetLevel(pComponent, i)));
             }

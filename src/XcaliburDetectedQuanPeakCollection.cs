@@ -15,8 +15,8 @@ namespace ThermoFisher.Foundation.IO
         private unsafe XcaliburDetectedQuanPeakCollection(CRsltFile* objectResultFile)
         {
             this.m_DetectedQuanPeak = new List<XcaliburDetectedQuanPeak>();
-            int num = Module1.CRsltFile_GetQuanPeakCount(objectResultFile);
-            for (int i = 0; i < num; i++)
+            int peakCount = Module1.CRsltFile_GetQuanPeakCount(objectResultFile);
+            for (int i = 0; i < peakCount; i++)
             {
                 XcaliburDetectedQuanPeak item = XcaliburDetectedQuanPeak.FromXcaliburDetectedQuanPeak(objectResultFile, Module1.CRsltFile_GetQuanPeak(objectResultFile, i));
                 this.m_DetectedQuanPeak.Add(item);

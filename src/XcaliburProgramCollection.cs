@@ -19,8 +19,8 @@ namespace ThermoFisher.Foundation.IO
         private unsafe XcaliburProgramCollection(CProcMethod* pProcMethod)
         {
             this.m_Program = new List<XcaliburProgram>();
-            int num = Module1.CProcMethod_GetProgramCount(pProcMethod);
-            for (int i = 0; i < num; i++)
+            int programCount = Module1.CProcMethod_GetProgramCount(pProcMethod);
+            for (int i = 0; i < programCount; i++)
             {
                 XcaliburProgram item = XcaliburProgram.FromXcaliburProgram(pProcMethod, i);
                 this.m_Program.Add(item);

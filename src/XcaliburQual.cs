@@ -18,8 +18,8 @@ namespace ThermoFisher.Foundation.IO
         {
             this.m_EnhancementType = (XcaliburEnhancementType) Module1.CProcMethod_GetEnhancementType(pProcMethod);
             this.m_AvailableLibraries = XcaliburAvailableLibraryCollection.FromXcaliburAvailableLibraryCollection();
-            int num = Module1.CProcMethod_GetLibraryCount(pProcMethod);
-            for (int i = 0; i < num; i++)
+            int libraryCount = Module1.CProcMethod_GetLibraryCount(pProcMethod);
+            for (int i = 0; i < libraryCount; i++)
             {
                 XcaliburAvailableLibrary library = XcaliburAvailableLibrary.FromXcaliburAvailableLibrary(new string(Module1.CProcMethod_GetLibraryName(pProcMethod, i)));
                 this.m_AvailableLibraries.Add(i, library);

@@ -22,8 +22,8 @@ namespace ThermoFisher.Foundation.IO
             this.m_CalibrationBy = (XcaliburCalibrationBy) Module1.CProcMethod_GetCalibrationBy(pProcMethod);
             this.m_ChromatographyBy = (XcaliburChromatographyBy) Module1.CProcMethod_GetChromatographyBy(pProcMethod);
             this.m_Components = new List<XcaliburComponent>();
-            int num = Module1.CProcMethod_GetComponentCount(pProcMethod);
-            for (int i = 0; i < num; i++)
+            int componentCount = Module1.CProcMethod_GetComponentCount(pProcMethod);
+            for (int i = 0; i < componentCount; i++)
             {
                 this.m_Components.Add(XcaliburComponent.FromXcaliburComponent(Module1.CProcMethod_GetComponent(pProcMethod, i)));
             }

@@ -18,8 +18,8 @@ namespace ThermoFisher.Foundation.IO
         private unsafe XcaliburQuanComponentCollection(int nQuanComponents, CQuanFile* pLCQuanFile, int nPeakType, int nSeqRowIndex)
         {
             this.m_QuanComponent = new List<XcaliburQuanComponent>();
-            int num = Module1.CQuanFile_GetComponentCount(pLCQuanFile);
-            for (int i = 0; (i < num) && (this.m_QuanComponent.Count < nQuanComponents); i++)
+            int componentCount = Module1.CQuanFile_GetComponentCount(pLCQuanFile);
+            for (int i = 0; (i < componentCount) && (this.m_QuanComponent.Count < nQuanComponents); i++)
             {
                 CQuanComponent* pQuanComponent = Module1.CQuanFile_GetComponent(pLCQuanFile, i);
                 if ((nPeakType == -1) || (Module1.CQuanComponent_HasIntegrationType(pQuanComponent, nPeakType, nSeqRowIndex) != 0))

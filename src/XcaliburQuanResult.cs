@@ -16,14 +16,14 @@ namespace ThermoFisher.Foundation.IO
             // count only components of their own type.
             int numberQuanComponents = this.GetNumberQuanComponents(pLCQuanFile, nSeqRowIndex);
             this.m_Selected = XcaliburQuanComponentCollection.FromXcaliburQuanComponentCollection(numberQuanComponents, pLCQuanFile, -1, nSeqRowIndex);
-            int num2 = this.GetNumberQuanComponentsForPeakType(pLCQuanFile, 2, nSeqRowIndex);
-            this.m_Manual = XcaliburQuanComponentCollection.FromXcaliburQuanComponentCollection(num2, pLCQuanFile, 2, nSeqRowIndex);
-            int num3 = this.GetNumberQuanComponentsForPeakType(pLCQuanFile, 0, nSeqRowIndex);
-            this.m_Method = XcaliburQuanComponentCollection.FromXcaliburQuanComponentCollection(num3, pLCQuanFile, 0, nSeqRowIndex);
+            int manualCount = this.GetNumberQuanComponentsForPeakType(pLCQuanFile, 2, nSeqRowIndex);
+            this.m_Manual = XcaliburQuanComponentCollection.FromXcaliburQuanComponentCollection(manualCount, pLCQuanFile, 2, nSeqRowIndex);
+            int methodCount = this.GetNumberQuanComponentsForPeakType(pLCQuanFile, 0, nSeqRowIndex);
+            this.m_Method = XcaliburQuanComponentCollection.FromXcaliburQuanComponentCollection(methodCount, pLCQuanFile, 0, nSeqRowIndex);
             // The sample is read from the same sequence row index as the components.
             this.m_Sample = XcaliburSample.FromXcaliburSample(QfbUtilities.CQuanFile_seqRowPtr(pLCQuanFile, nSeqRowIndex));
-            int num4 = this.GetNumberQuanComponentsForPeakType(pLCQuanFile, 1, nSeqRowIndex);
-            this.m_User = XcaliburQuanComponentCollection.FromXcaliburQuanComponentCollection(num4, pLCQuanFile, 1, nSeqRowIndex);
+            int userCount = this.GetNumberQuanComponentsForPeakType(pLCQuanFile, 1, nSeqRowIndex);
+            this.m_User = XcaliburQuanComponentCollection.FromXcaliburQuanComponentCollection(userCount, pLCQuanFile, 1, nSeqRowIndex);
         }
 
         /// <summary>
@@ -42,8 +42,8 @@ namespace ThermoFisher.Foundation.IO
         private unsafe int GetNumberQuanComponentsForPeakType(CQuanFile* pLCQuanFile, int nPeakType, int nSeqRowIndex)
         {
             int count = 0;
-            int num = Module1.CQuanFile_GetComponentCount(pLCQuanFile);
-            for (int i = 0; i < num; i++)
+            int componentCount = Module1.CQuanFile_GetComponentCount(pLCQuanFile);
+            for (int i = 0; i < componentCount; i++)
             {
                 if (Module1.CQuanComponent_HasIntegrationType(Module1.CQuanFile_GetComponent(pLCQuanFile, i), nPeakType, nSeqRowIndex) != 0)
                 {

@@ -14,11 +14,11 @@ namespace ThermoFisher.Foundation.IO
 
         private unsafe XcaliburRawInfo(CRawfileInfo* rawFileInfo)
         {
-            int num = QfbUtilities.CRawfileInfo_DetectorCount(rawFileInfo);
-            this.m_DetectorCount = num;
+            int detectorCount = QfbUtilities.CRawfileInfo_DetectorCount(rawFileInfo);
+            this.m_DetectorCount = detectorCount;
             // Sized from the native detector count. InitializeRawInfo fills this array, the labels
             // and the per-type table.
-            this.m_DetectorTypes = new int[num];
+            this.m_DetectorTypes = new int[detectorCount];
             this.m_UserLabels = new string[5];
             this.m_DetectorTypesCount = new Hashtable(6);
             this.InitializeRawInfo(rawFileInfo);

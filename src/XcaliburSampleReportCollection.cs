@@ -19,8 +19,8 @@ namespace ThermoFisher.Foundation.IO
         private unsafe XcaliburSampleReportCollection(CProcMethod* pProcMethod)
         {
             this.m_SampleReport = new List<XcaliburSampleReport>();
-            int num = Module1.CProcMethod_GetSampleReportCount(pProcMethod);
-            for (int i = 0; i < num; i++)
+            int reportCount = Module1.CProcMethod_GetSampleReportCount(pProcMethod);
+            for (int i = 0; i < reportCount; i++)
             {
                 XcaliburSampleReport item = XcaliburSampleReport.FromXcaliburSampleReport(pProcMethod, i);
                 this.m_SampleReport.Add(item);

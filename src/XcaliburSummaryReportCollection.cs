@@ -19,8 +19,8 @@ namespace ThermoFisher.Foundation.IO
         private unsafe XcaliburSummaryReportCollection(CProcMethod* pProcMethod)
         {
             this.m_SummaryReport = new List<XcaliburSummaryReport>();
-            int num = Module1.CProcMethod_GetSummaryReportCount(pProcMethod);
-            for (int i = 0; i < num; i++)
+            int reportCount = Module1.CProcMethod_GetSummaryReportCount(pProcMethod);
+            for (int i = 0; i < reportCount; i++)
             {
                 XcaliburSummaryReport item = XcaliburSummaryReport.FromXcaliburSummaryReport(pProcMethod, i);
                 this.m_SummaryReport.Add(item);
