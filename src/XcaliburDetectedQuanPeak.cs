@@ -877,34 +877,34 @@ namespace ThermoFisher.Foundation.IO
       // MemberwiseClone would share the three lists. Each one is rebuilt here and its items
       // cloned, so a clone can be changed without touching the source. m_PeakFound is not rebuilt,
       // so that array stays shared.
-      XcaliburDetectedQuanPeak obj = (XcaliburDetectedQuanPeak)this.MemberwiseClone();
+      XcaliburDetectedQuanPeak peak = (XcaliburDetectedQuanPeak)this.MemberwiseClone();
       if (this.m_DetectedPeaks != null)
       {
-	obj.m_DetectedPeaks = new List<XcaliburDetectedQuanPeak>();
+	peak.m_DetectedPeaks = new List<XcaliburDetectedQuanPeak>();
 	foreach (XcaliburDetectedQuanPeak currentPeak in this.m_DetectedPeaks)
 	{
 	  // Recursive: nested detected peaks are deep-cloned too.
-	  obj.m_DetectedPeaks.Add((XcaliburDetectedQuanPeak)currentPeak.Clone());
+	  peak.m_DetectedPeaks.Add((XcaliburDetectedQuanPeak)currentPeak.Clone());
 	}
       }
       if (this.m_FindCandidates != null)
       {
-	obj.m_FindCandidates = new List<XcaliburFindCandidate>();
+	peak.m_FindCandidates = new List<XcaliburFindCandidate>();
 	foreach (XcaliburFindCandidate currentFindCandidate in this.m_FindCandidates)
 	{
-	  obj.m_FindCandidates.Add((XcaliburFindCandidate)currentFindCandidate.Clone());
+	  peak.m_FindCandidates.Add((XcaliburFindCandidate)currentFindCandidate.Clone());
 	}
       }
       if (this.m_IonRatioQualifierIons != null)
       {
-	obj.m_IonRatioQualifierIons = new List<XcaliburIonRatioQualifierIon>();
+	peak.m_IonRatioQualifierIons = new List<XcaliburIonRatioQualifierIon>();
 	foreach (XcaliburIonRatioQualifierIon currentQualifierIon in this.m_IonRatioQualifierIons)
 	{
-	  obj.m_IonRatioQualifierIons.Add((XcaliburIonRatioQualifierIon)currentQualifierIon.Clone());
+	  peak.m_IonRatioQualifierIons.Add((XcaliburIonRatioQualifierIon)currentQualifierIon.Clone());
 	}
       }
 
-      return obj;
+      return peak;
     }
 
     #endregion

@@ -21,21 +21,21 @@ namespace ThermoFisher.Foundation.IO
         /// </summary>
         private unsafe XcaliburQuanComponent(CQuanComponent* pQuanComponent, int nPeakType, int nSeqRowIndex)
         {
-            CComponentIO* componentioPtr = QfbUtilities.CQuanComponent_GetComponentIO(pQuanComponent, nPeakType, nSeqRowIndex);
-            this.m_CalibrationCurveData = XcaliburCalibrationCurveData.FromXcaliburCalibrationCurveData(componentioPtr);
-            this.m_Component = XcaliburComponent.FromXcaliburComponent(componentioPtr);
+            CComponentIO* pComponent = QfbUtilities.CQuanComponent_GetComponentIO(pQuanComponent, nPeakType, nSeqRowIndex);
+            this.m_CalibrationCurveData = XcaliburCalibrationCurveData.FromXcaliburCalibrationCurveData(pComponent);
+            this.m_Component = XcaliburComponent.FromXcaliburComponent(pComponent);
             // Stays null unless the results row and its peak both exist, so
             // DoesDetectedQuanPeakExist at the end reports exactly whether a peak was read.
-            CPeak* peakPtr = null;
-            CQuanResultsRow* quanResultsRowPtr = QfbUtilities.CQuanComponent_GetQuanResultsRow(pQuanComponent, nSeqRowIndex);
+            CPeak* pPeak = null;
+            CQuanResultsRow* pResultsRow = QfbUtilities.CQuanComponent_GetQuanResultsRow(pQuanComponent, nSeqRowIndex);
             // A row with no quantitation results leaves DetectedQuanPeak null; the calibration and
             // component data above are still read.
-            if (quanResultsRowPtr != null)
+            if (pResultsRow != null)
             {
-                peakPtr = QfbUtilities.CQuanResultsRow_m_qCompPeakAreas(quanResultsRowPtr, nPeakType);
-                if (peakPtr != null)
+                pPeak = QfbUtilities.CQuanResultsRow_m_qCompPeakAreas(pResultsRow, nPeakType);
+                if (pPeak != null)
                 {
-                    this.m_DetectedQuanPeak = XcaliburDetectedQuanPeak.FromXcaliburDetectedQuanPeak1(quanResultsRowPtr, peakPtr, nPeakType);
+                    this.m_DetectedQuanPeak = XcaliburDetectedQuanPeak.FromXcaliburDetectedQuanPeak1(pResultsRow, pPeak, nPeakType);
                 }
             }
             this.m_nPeakType = nPeakType;
@@ -53,7 +53,7 @@ namespace ThermoFisher.Foundation.IO
                     this.m_IntegrationType = XcaliburIntegrationType.XManualIntegration;
                     break;
             }
-            this.m_DoesDetectedQuanPeakExist = peakPtr != null;
+            this.m_DoesDetectedQuanPeakExist = pPeak != null;
         }
 
         /// <summary>

@@ -32,15 +32,15 @@ namespace ThermoFisher.Foundation.IO
     /// <summary>
     /// Copies the native replicate. The date is stored as a boxed DateTime.
     /// </summary>
-    private unsafe XcaliburReplicate(CReplicateTable* oldObject)
+    private unsafe XcaliburReplicate(CReplicateTable* pReplicate)
     {
-      m_CalibrationAmount = Module1.CReplicateTable_GetAmount(oldObject);
-      m_DateTime = DateTime.FromOADate(Module1.CReplicateTable_GetDateTime(oldObject));
-      m_Exclude = Module1.CReplicateTable_GetExclude(oldObject) != 0;
-      m_Id = new string(Module1.CReplicateTable_GetId(oldObject));
-      m_LevelName = new string(Module1.CReplicateTable_GetLevelName(oldObject));
-      m_LogOn = new string(Module1.CReplicateTable_GetLogOn(oldObject));
-      m_RawFileName = new string(Module1.CReplicateTable_GetRawFileName(oldObject));
+      m_CalibrationAmount = Module1.CReplicateTable_GetAmount(pReplicate);
+      m_DateTime = DateTime.FromOADate(Module1.CReplicateTable_GetDateTime(pReplicate));
+      m_Exclude = Module1.CReplicateTable_GetExclude(pReplicate) != 0;
+      m_Id = new string(Module1.CReplicateTable_GetId(pReplicate));
+      m_LevelName = new string(Module1.CReplicateTable_GetLevelName(pReplicate));
+      m_LogOn = new string(Module1.CReplicateTable_GetLogOn(pReplicate));
+      m_RawFileName = new string(Module1.CReplicateTable_GetRawFileName(pReplicate));
     }
 
     /// <summary>
@@ -116,11 +116,11 @@ namespace ThermoFisher.Foundation.IO
     #endregion
 
     /// <summary>
-    /// oldObject must be a valid native replicate table pointer.
+    /// pReplicate must be a valid native replicate table pointer.
     /// </summary>
-    internal static unsafe XcaliburReplicate FromXcaliburReplicate(CReplicateTable* oldObject)
+    internal static unsafe XcaliburReplicate FromXcaliburReplicate(CReplicateTable* pReplicate)
     {
-      return new XcaliburReplicate(oldObject);
+      return new XcaliburReplicate(pReplicate);
     }
   }
 }

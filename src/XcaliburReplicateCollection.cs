@@ -101,18 +101,18 @@ namespace ThermoFisher.Foundation.IO
     [SuppressMessage("Microsoft.Design", "CA1306:SetLocaleForDataTypes", MessageId = "Clone")]
     public virtual object Clone()
     {
-      XcaliburReplicateCollection obj = (XcaliburReplicateCollection)this.MemberwiseClone();
+      XcaliburReplicateCollection collection = (XcaliburReplicateCollection)this.MemberwiseClone();
       if (this.m_Replicate != null)
       {
         // Rebuilds the list and clones each replicate, so replacing an entry in the copy leaves
         // the source alone.
-        obj.m_Replicate = new List<XcaliburReplicate>();
+        collection.m_Replicate = new List<XcaliburReplicate>();
         foreach (XcaliburReplicate currentReplicate in this.m_Replicate)
         {
-          obj.m_Replicate.Add((XcaliburReplicate)currentReplicate.Clone());
+          collection.m_Replicate.Add((XcaliburReplicate)currentReplicate.Clone());
         }
       }
-      return obj;
+      return collection;
     }
 
     #endregion

@@ -29,17 +29,17 @@ namespace ThermoFisher.Foundation.IO
     /// <summary>
     /// Copies the native ion ratio table. The date is stored as a boxed DateTime.
     /// </summary>
-    private unsafe XcaliburTargetIonRatio(CIonRatioTable* oldObject)
+    private unsafe XcaliburTargetIonRatio(CIonRatioTable* pIonRatio)
     {
-      m_AmountCount = Module1.CIonRatioTable_GetAmountCount(oldObject);
-      m_DateTime = DateTime.FromOADate(Module1.CIonRatioTable_GetDateTime(oldObject));
-      m_Id = new string(Module1.CIonRatioTable_GetId(oldObject));
-      m_LogOn = new string(Module1.CIonRatioTable_GetLogOn(oldObject));
-      m_RawFileName = new string(Module1.CIonRatioTable_GetRawFileName(oldObject));
+      m_AmountCount = Module1.CIonRatioTable_GetAmountCount(pIonRatio);
+      m_DateTime = DateTime.FromOADate(Module1.CIonRatioTable_GetDateTime(pIonRatio));
+      m_Id = new string(Module1.CIonRatioTable_GetId(pIonRatio));
+      m_LogOn = new string(Module1.CIonRatioTable_GetLogOn(pIonRatio));
+      m_RawFileName = new string(Module1.CIonRatioTable_GetRawFileName(pIonRatio));
       m_Amounts = new double[MAX_ION_RATIO_AMOUNTS];
       for (int i = 1; i <= MAX_ION_RATIO_AMOUNTS; i++)
       {
-        m_Amounts[i - 1] = Module1.CIonRatioTable_GetAmount(oldObject, i);
+        m_Amounts[i - 1] = Module1.CIonRatioTable_GetAmount(pIonRatio, i);
       }
     }
 
@@ -113,9 +113,9 @@ namespace ThermoFisher.Foundation.IO
 
     #endregion
 
-    internal static unsafe XcaliburTargetIonRatio FromXcaliburTargetIonRatio(CIonRatioTable* oldObject)
+    internal static unsafe XcaliburTargetIonRatio FromXcaliburTargetIonRatio(CIonRatioTable* pIonRatio)
     {
-      return new XcaliburTargetIonRatio(oldObject);
+      return new XcaliburTargetIonRatio(pIonRatio);
     }
   }
 }
