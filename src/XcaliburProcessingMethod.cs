@@ -176,42 +176,36 @@ namespace ThermoFisher.Foundation.IO
     {
       // The clone is a managed copy: it does not take the native pointers m_ProcFile and
       // component, so only the source deletes the native object.
-      XcaliburProcessingMethod obj = (XcaliburProcessingMethod)this.MemberwiseClone();
-      obj.m_ProcFile = null;
-      obj.component = null;
+      XcaliburProcessingMethod method = (XcaliburProcessingMethod)this.MemberwiseClone();
+      method.m_ProcFile = null;
+      method.component = null;
       // Each managed child is deep-cloned only when present, so a null child stays null in the
       // copy.
-      XcaliburHeader mHeader = this.m_Header;
-      if (mHeader != null)
+      if (this.m_Header != null)
       {
-        obj.m_Header = (XcaliburHeader)mHeader.Clone();
+        method.m_Header = (XcaliburHeader)this.m_Header.Clone();
       }
-      XcaliburProgramCollection mPrograms = this.m_Programs;
-      if (mPrograms != null)
+      if (this.m_Programs != null)
       {
-        obj.m_Programs = (XcaliburProgramCollection)mPrograms.Clone();
+        method.m_Programs = (XcaliburProgramCollection)this.m_Programs.Clone();
       }
-      XcaliburSummaryReportCollection mSummaryReports = this.m_SummaryReports;
-      if (mSummaryReports != null)
+      if (this.m_SummaryReports != null)
       {
-        obj.m_SummaryReports = (XcaliburSummaryReportCollection)mSummaryReports.Clone();
+        method.m_SummaryReports = (XcaliburSummaryReportCollection)this.m_SummaryReports.Clone();
       }
-      XcaliburSampleReportCollection mSampleReports = this.m_SampleReports;
-      if (mSampleReports != null)
+      if (this.m_SampleReports != null)
       {
-        obj.m_SampleReports = (XcaliburSampleReportCollection)mSampleReports.Clone();
+        method.m_SampleReports = (XcaliburSampleReportCollection)this.m_SampleReports.Clone();
       }
-      XcaliburQuan mQuan = this.m_Quan;
-      if (mQuan != null)
+      if (this.m_Quan != null)
       {
-        obj.m_Quan = (XcaliburQuan)mQuan.Clone();
+        method.m_Quan = (XcaliburQuan)this.m_Quan.Clone();
       }
-      XcaliburQual mQual = this.m_Qual;
-      if (mQual != null)
+      if (this.m_Qual != null)
       {
-        obj.m_Qual = (XcaliburQual)mQual.Clone();
+        method.m_Qual = (XcaliburQual)this.m_Qual.Clone();
       }
-      return obj;
+      return method;
     }
 
 #region Managed code data.

@@ -90,7 +90,6 @@ namespace ThermoFisher.Foundation.IO
         /// </summary>
         private XcaliburBarcodeStatus getBarcodeStatus(int status)
         {
-            XcaliburBarcodeStatus xBarcodeNoRead = XcaliburBarcodeStatus.XBarcodeNoRead;
             switch (status)
             {
                 case 0:
@@ -105,7 +104,7 @@ namespace ThermoFisher.Foundation.IO
                 case 3:
                     return XcaliburBarcodeStatus.XBarcodeError;
             }
-            return xBarcodeNoRead;
+            return XcaliburBarcodeStatus.XBarcodeNoRead;
         }
 
         /// <summary>
@@ -113,7 +112,6 @@ namespace ThermoFisher.Foundation.IO
         /// </summary>
         private XcaliburSampleType getSampleType(int sample)
         {
-            XcaliburSampleType xSampleUnknown = XcaliburSampleType.XSampleUnknown;
             switch (sample)
             {
                 case 0:
@@ -146,7 +144,7 @@ namespace ThermoFisher.Foundation.IO
                 case 9:
                     return XcaliburSampleType.XSampleNumbersOfDifferentTypes;
             }
-            return xSampleUnknown;
+            return XcaliburSampleType.XSampleUnknown;
         }
 
         internal static unsafe XcaliburSample FromXcaliburSample(CSeqRow* seqRow)
