@@ -142,11 +142,11 @@ namespace ThermoFisher.Foundation.IO
         internal XcaliburTargetIonRatioCollection m_TargetIonRatios;
         #endregion Variable declarations
         #region Constructors
-        unsafe private XcaliburCalibrationData(CCalibrationData* oldObject)
+        unsafe private XcaliburCalibrationData(CCalibrationData* pCalibrationData)
         {
-            this.m_ComponentName = new string(Module1.CCalibrationData_GetComponentName(oldObject));
-            this.m_ReplicateCollection = XcaliburReplicateCollection.FromXcaliburReplicateCollection(oldObject);
-            this.m_TargetIonRatios = XcaliburTargetIonRatioCollection.FromXcaliburTargetIonRatioCollection(oldObject);
+            this.m_ComponentName = new string(Module1.CCalibrationData_GetComponentName(pCalibrationData));
+            this.m_ReplicateCollection = XcaliburReplicateCollection.FromXcaliburReplicateCollection(pCalibrationData);
+            this.m_TargetIonRatios = XcaliburTargetIonRatioCollection.FromXcaliburTargetIonRatioCollection(pCalibrationData);
         }
         #endregion Constructors
 
@@ -200,12 +200,12 @@ namespace ThermoFisher.Foundation.IO
         /// <summary>
         /// Converts the unmanaged object into the C# object
         /// </summary>
-        /// <param name="oldObject">calibration data unmanaged handle</param>
+        /// <param name="pCalibrationData">calibration data unmanaged handle</param>
         /// <returns>C# version of calibration data object</returns>
         unsafe internal static XcaliburCalibrationData
-            FromXcaliburCalibrationData(CCalibrationData* oldObject)
+            FromXcaliburCalibrationData(CCalibrationData* pCalibrationData)
         {
-            return new XcaliburCalibrationData(oldObject);
+            return new XcaliburCalibrationData(pCalibrationData);
         }
         #endregion Internal static Methods
     }
@@ -275,11 +275,10 @@ namespace ThermoFisher.Foundation.IO
                 CCalibrationFile* calibrationFile = this.pCalibrationFile;
                 if (calibrationFile != null)
                 {
-                    CCalibrationFile* fileToDelete = calibrationFile;
                     // The native Destroy call runs before the memory is freed, because the object
                     // must still be valid while it is destroyed.
-                    calibration.CCalibrationFile.Destroy(fileToDelete);
-                    IOUtil.delete(fileToDelete);
+                    calibration.CCalibrationFile.Destroy(calibrationFile);
+                    IOUtil.delete(calibrationFile);
                     // The pointers are cleared so that no later call can destroy or read freed
                     // native memory.
                     this.pCalibrationFile = null;
@@ -298,9 +297,8 @@ namespace ThermoFisher.Foundation.IO
                 CCalibrationFile* calibrationFile = this.pCalibrationFile;
                 if (calibrationFile != null)
                 {
-                    CCalibrationFile* fileToDelete = calibrationFile;
-                    calibration.CCalibrationFile.Destroy(fileToDelete);
-                    IOUtil.delete(fileToDelete);
+                    calibration.CCalibrationFile.Destroy(calibrationFile);
+                    IOUtil.delete(calibrationFile);
                     this.pCalibrationFile = null;
                     this.pCalibrationData = null;
                 }
@@ -318,9 +316,8 @@ namespace ThermoFisher.Foundation.IO
                 CCalibrationFile* calibrationFile = this.pCalibrationFile;
                 if (calibrationFile != null)
                 {
-                    CCalibrationFile* fileToDelete = calibrationFile;
-                    calibration.CCalibrationFile.Destroy(fileToDelete);
-                    IOUtil.delete(fileToDelete);
+                    calibration.CCalibrationFile.Destroy(calibrationFile);
+                    IOUtil.delete(calibrationFile);
                     this.pCalibrationFile = null;
                     this.pCalibrationData = null;
                 }
@@ -355,10 +352,9 @@ namespace ThermoFisher.Foundation.IO
             newCalibrationCollection.pCalibrationFile = null;
             newCalibrationCollection.pCalibrationData = null;
             //Clone the Header object.
-            XcaliburHeader newHeader = this.m_Header as XcaliburHeader;
-            if (newHeader != null)
+            if (this.m_Header != null)
             {
-                newCalibrationCollection.m_Header = (XcaliburHeader)newHeader.Clone();
+                newCalibrationCollection.m_Header = (XcaliburHeader)this.m_Header.Clone();
             }
             //Clone the Calibration Data.
             if (m_CalibrationData != null)
@@ -470,9 +466,8 @@ namespace ThermoFisher.Foundation.IO
                     CCalibrationFile* calibrationFile = this.pCalibrationFile;
                     if (calibrationFile != null)
                     {
-                        CCalibrationFile* fileToDelete = calibrationFile;
-                        calibration.CCalibrationFile.Destroy(fileToDelete);
-                        IOUtil.delete(fileToDelete);
+                        calibration.CCalibrationFile.Destroy(calibrationFile);
+                        IOUtil.delete(calibrationFile);
                         this.pCalibrationFile = null;
                         this.pCalibrationData = null;
                     }
@@ -1129,9 +1124,9 @@ namespace ThermoFisher.Foundation.IO
             // count is read from the native peak on every pass.
             for (int index = 0; index < peak->GetLibraryHitCount(); index++)
             {
-                XcaliburLibrarySearchResult newDetectedQualPeak =
+                XcaliburLibrarySearchResult newSearchResult =
                     XcaliburLibrarySearchResult.FromXcaliburLibrarySearchResult(peak->GetLibraryHit(index));
-                this.m_LibSearchResult.Add(newDetectedQualPeak);
+                this.m_LibSearchResult.Add(newSearchResult);
             }
         }
         #endregion Constructors
@@ -1278,11 +1273,10 @@ namespace ThermoFisher.Foundation.IO
             // individual elements.
             XcaliburDetectedQualPeak newQualPeak = (XcaliburDetectedQualPeak)this.MemberwiseClone();
             // A null result collection stays null in the clone.
-            XcaliburLibrarySearchResultCollection ptr = this.m_LibrarySearchResults;
-            if (ptr != null)
+            if (this.m_LibrarySearchResults != null)
             {
                 newQualPeak.m_LibrarySearchResults =
-                    (XcaliburLibrarySearchResultCollection)ptr.Clone();
+                    (XcaliburLibrarySearchResultCollection)this.m_LibrarySearchResults.Clone();
             }
             return newQualPeak;
         }
@@ -1434,14 +1428,14 @@ namespace ThermoFisher.Foundation.IO
         internal string m_ResultFileName;
         #endregion Variable declarations
         #region Constructors
-        unsafe private XcaliburReplicateRow(CReplicate* oldObject, string nameOfLevel)
+        unsafe private XcaliburReplicateRow(CReplicate* pReplicate, string nameOfLevel)
         {
-            this.m_Amount = Module1.CReplicate_GetAmount(oldObject);
-            this.m_AreaRatio = Module1.CReplicate_GetAreaRatio(oldObject);
-            this.m_ExcludeFromCalibration = Module1.CReplicate_GetExclude(oldObject) != 0;
-            this.m_HeightRatio = Module1.CReplicate_GetHeightRatio(oldObject);
+            this.m_Amount = Module1.CReplicate_GetAmount(pReplicate);
+            this.m_AreaRatio = Module1.CReplicate_GetAreaRatio(pReplicate);
+            this.m_ExcludeFromCalibration = Module1.CReplicate_GetExclude(pReplicate) != 0;
+            this.m_HeightRatio = Module1.CReplicate_GetHeightRatio(pReplicate);
             this.m_LevelName = nameOfLevel;
-            this.m_ResultFileName = new string(Module1.CReplicate_GetResultFileName(oldObject));
+            this.m_ResultFileName = new string(Module1.CReplicate_GetResultFileName(pReplicate));
         }
         #endregion Constructors
         #region Public Methods
@@ -1508,13 +1502,13 @@ namespace ThermoFisher.Foundation.IO
         /// <summary>
         /// Converts the unmanaged object into the C# object
         /// </summary>
-        /// <param name="oldObject">pointer to CReplicate component</param>
+        /// <param name="pReplicate">pointer to CReplicate component</param>
         /// <param name="nameOfLevel">name of the level</param>
         /// <returns>C# version of XcaliburReplicateRow object</returns>
         unsafe internal static XcaliburReplicateRow
-            FromXcaliburReplicateRow(CReplicate* oldObject, string nameOfLevel)
+            FromXcaliburReplicateRow(CReplicate* pReplicate, string nameOfLevel)
         {
-            return new XcaliburReplicateRow(oldObject, nameOfLevel);
+            return new XcaliburReplicateRow(pReplicate, nameOfLevel);
         }
         #endregion Internal Static Methods
     }
