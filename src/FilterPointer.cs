@@ -25,11 +25,11 @@ namespace ThermoFisher.Foundation.IO
 
 		private unsafe void ReleaseFilter()
 		{
-			CFilter* ptr = m_ptr;
-			if (ptr != null)
+			CFilter* filter = m_ptr;
+			if (filter != null)
 			{
-				Module1.CFilter_Destroy(ptr);
-				Module1.delete(ptr);
+				Module1.CFilter_Destroy(filter);
+				Module1.delete(filter);
 			}
 			m_ptr = null;
 		}
@@ -51,22 +51,22 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void Reset(CFilter* ptr)
 		{
-			CFilter* ptr2 = m_ptr;
-			if (ptr2 != null)
+			CFilter* oldFilter = m_ptr;
+			if (oldFilter != null)
 			{
-				Module1.CFilter_Destroy(ptr2);
-				Module1.delete(ptr2);
+				Module1.CFilter_Destroy(oldFilter);
+				Module1.delete(oldFilter);
 			}
 			m_ptr = ptr;
 		}
 
 		public unsafe void Reset()
 		{
-			CFilter* ptr = m_ptr;
-			if (ptr != null)
+			CFilter* filter = m_ptr;
+			if (filter != null)
 			{
-				Module1.CFilter_Destroy(ptr);
-				Module1.delete(ptr);
+				Module1.CFilter_Destroy(filter);
+				Module1.delete(filter);
 			}
 			m_ptr = null;
 		}
@@ -80,11 +80,11 @@ namespace ThermoFisher.Foundation.IO
 		{
 			if (disposing)
 			{
-				CFilter* ptr = m_ptr;
-				if (ptr != null)
+				CFilter* filter = m_ptr;
+				if (filter != null)
 				{
-					Module1.CFilter_Destroy(ptr);
-					Module1.delete(ptr);
+					Module1.CFilter_Destroy(filter);
+					Module1.delete(filter);
 				}
 				m_ptr = null;
 				return;
