@@ -123,17 +123,17 @@ namespace ThermoFisher.Foundation.IO
 				base.Detector = scanEvent.Detector;
 			}
 			base.DetectorValue = scanEvent.DetectorValue;
-			int num;
+			int cappedOrder;
 			// MS orders at or above 100 are capped at 100 before the cast back to the enum.
 			if ((int)scanEvent.MSOrder >= 100)
 			{
-				num = 100;
+				cappedOrder = 100;
 			}
 			else
 			{
-				num = (int)scanEvent.MSOrder;
+				cappedOrder = (int)scanEvent.MSOrder;
 			}
-			base.MSOrder = (MSOrderType)num;
+			base.MSOrder = (MSOrderType)cappedOrder;
 			base.ScanMode = scanEvent.ScanMode;
 			base.ScanData = scanEvent.ScanData;
 			// Fragmentation is copied only when it is on and has values. Otherwise both option and
@@ -154,11 +154,11 @@ namespace ThermoFisher.Foundation.IO
 				{
 					base.SourceFragmentationInfoCount = 1;
 					SetSourceFragmentationInfo(0, scanEvent.GetSourceFragmentationInfo(0));
-					SourceFragmentationInfoValidType[] array = m_sourceFragmentationInfoValid;
+					SourceFragmentationInfoValidType[] validFlags = m_sourceFragmentationInfoValid;
 					// The length guard protects against resizing that did not reach this array.
-					if (0 < array.Length)
+					if (0 < validFlags.Length)
 					{
-						array[0] = SourceFragmentationInfoValidType.Any;
+						validFlags[0] = SourceFragmentationInfoValidType.Any;
 					}
 					break;
 				}
@@ -166,16 +166,16 @@ namespace ThermoFisher.Foundation.IO
 				{
 					base.SourceFragmentationInfoCount = 2;
 					SetSourceFragmentationInfo(0, scanEvent.GetSourceFragmentationInfo(0));
-					SourceFragmentationInfoValidType[] array = m_sourceFragmentationInfoValid;
-					if (0 < array.Length)
+					SourceFragmentationInfoValidType[] validFlags = m_sourceFragmentationInfoValid;
+					if (0 < validFlags.Length)
 					{
-						array[0] = SourceFragmentationInfoValidType.Any;
+						validFlags[0] = SourceFragmentationInfoValidType.Any;
 					}
 					SetSourceFragmentationInfo(1, scanEvent.GetSourceFragmentationInfo(1));
-					array = m_sourceFragmentationInfoValid;
-					if (1 < array.Length)
+					validFlags = m_sourceFragmentationInfoValid;
+					if (1 < validFlags.Length)
 					{
-						array[1] = SourceFragmentationInfoValidType.Any;
+						validFlags[1] = SourceFragmentationInfoValidType.Any;
 					}
 					break;
 				}
@@ -225,8 +225,7 @@ namespace ThermoFisher.Foundation.IO
 			base.MassRangeCount = scanEvent.MassRangeCount;
 			for (int k = 0; k < scanEvent.MassRangeCount; k++)
 			{
-				Range massRange = scanEvent.GetMassRange(k);
-				SetMassRange(k, massRange);
+				SetMassRange(k, scanEvent.GetMassRange(k));
 			}
 			base.MassAnalyzer = scanEvent.MassAnalyzer;
 			base.SectorScan = scanEvent.SectorScan;
@@ -1098,15 +1097,15 @@ namespace ThermoFisher.Foundation.IO
 		{
 			get
 			{
-				int num = MassCount;
+				int uniqueCount = MassCount;
 				for (int i = 0; i < MassCount; i++)
 				{
 					if (GetIsMultipleActivation(i))
 					{
-						num--;
+						uniqueCount--;
 					}
 				}
-				return num;
+				return uniqueCount;
 			}
 		}
 
@@ -1223,12 +1222,12 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		private uint EnergyFlagsToFileIOEnergyValidEx(EnergyType energyValid, ActivationType activation, bool isMultipleActivation)
 		{
-			int num = 0;
+			int multipleActivationFlag = 0;
 			if (isMultipleActivation)
 			{
-				num = 4096;
+				multipleActivationFlag = 4096;
 			}
-			return (uint)((num & 65534) | ((int)activation << 1) | (int)energyValid);
+			return (uint)((multipleActivationFlag & 65534) | ((int)activation << 1) | (int)energyValid);
 		}
 
 		/// <summary>
