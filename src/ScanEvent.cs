@@ -421,8 +421,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return sourceFragmentationMassRanges[index];
 			}
-			Range result = new Range(0.0, 0.0);
-			return result;
+			return new Range(0.0, 0.0);
 		}
 
 		public bool SetSourceFragmentationMassRange(int index, Range value)

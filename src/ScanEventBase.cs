@@ -899,8 +899,7 @@ namespace ThermoFisher.Foundation.IO
 			{
 				return massRanges[index];
 			}
-			Range result = new Range(0.0, 0.0);
-			return result;
+			return new Range(0.0, 0.0);
 		}
 
 		public bool SetMassRange(int index, Range value)
