@@ -18,11 +18,11 @@ internal partial class Module1
     private static unsafe char* emptyStringText;
 
     /// <summary>GetString(): the text pointer as an int; an empty string gives a "" buffer, never 0.</summary>
-    internal static unsafe int CSimpleString_GetString(ATL.CSimpleString* a0)
+    internal static unsafe int CSimpleString_GetString(ATL.CSimpleString* s)
     {
-        if (a0->pszData != 0)
+        if (s->pszData != 0)
         {
-            return a0->pszData;
+            return s->pszData;
         }
         if (emptyStringText == null)
         {

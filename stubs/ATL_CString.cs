@@ -32,22 +32,22 @@ internal partial class Module1
     }
 
     /// <summary>operator=(const CString&amp;).</summary>
-    internal static unsafe void CString_Assign(ATL.CString* a0, ATL.CString* a1)
+    internal static unsafe void CString_Assign(ATL.CString* s, ATL.CString* source)
     {
-        Module1.CString_SetText(a0, Module1.CString_Text(a1));
+        Module1.CString_SetText(s, Module1.CString_Text(source));
     }
 
-    /// <summary>Compare(psz): ordinal comparison with the UTF-16 text at a1 (&lt;0, 0, &gt;0).</summary>
-    internal static unsafe int CString_Compare(ATL.CString* a0, int a1)
+    /// <summary>Compare(psz): ordinal comparison with the UTF-16 text at other (&lt;0, 0, &gt;0).</summary>
+    internal static unsafe int CString_Compare(ATL.CString* s, int other)
     {
-        return Math.Sign(string.CompareOrdinal(Module1.CString_Text(a0), NativeObjects.Text((char*)a1)));
+        return Math.Sign(string.CompareOrdinal(Module1.CString_Text(s), NativeObjects.Text((char*)other)));
     }
 
     /// <summary>Empty(): frees the text.</summary>
-    internal static unsafe void CString_Empty(ATL.CString* a0)
+    internal static unsafe void CString_Empty(ATL.CString* s)
     {
-        int old = a0->pszData;
-        a0->pszData = 0;
+        int old = s->pszData;
+        s->pszData = 0;
         Module1.delete((uint)old);
     }
 }
