@@ -50,35 +50,35 @@ internal partial class Module1
         return (CASInfo*)NativeObjects.New(ASInfoState.FromXml(e), 4u);
     }
 
-    internal static unsafe void CASInfo_GetNumbers(CASInfo* a0, int* a1, int* a2, int* a3, int* a4, int* a5, int* a6)
+    internal static unsafe void CASInfo_GetNumbers(CASInfo* asInfo, int* trayIndex, int* vialIndex, int* vialsPerTray, int* vialsPerTrayX, int* vialsPerTrayY, int* trayShape)
     {
-        int[] n = NativeObjects.Get<ASInfoState>(a0).Numbers;
-        *a1 = n[0];
-        *a2 = n[1];
-        *a3 = n[2];
-        *a4 = n[3];
-        *a5 = n[4];
-        *a6 = n[5];
+        int[] numbers = NativeObjects.Get<ASInfoState>(asInfo).Numbers;
+        *trayIndex = numbers[0];
+        *vialIndex = numbers[1];
+        *vialsPerTray = numbers[2];
+        *vialsPerTrayX = numbers[3];
+        *vialsPerTrayY = numbers[4];
+        *trayShape = numbers[5];
     }
 
-    internal static unsafe char* CASInfo_GetTrayName(CASInfo* a0)
+    internal static unsafe char* CASInfo_GetTrayName(CASInfo* asInfo)
     {
-        return NativeObjects.Chars(NativeObjects.Get<ASInfoState>(a0).TrayName);
+        return NativeObjects.Chars(NativeObjects.Get<ASInfoState>(asInfo).TrayName);
     }
 
-    internal static unsafe void CASInfo_SetNumbers(CASInfo* a0, int a1, int a2, int a3, int a4, int a5, int a6)
+    internal static unsafe void CASInfo_SetNumbers(CASInfo* asInfo, int trayIndex, int vialIndex, int vialsPerTray, int vialsPerTrayX, int vialsPerTrayY, int trayShape)
     {
-        int[] n = NativeObjects.Get<ASInfoState>(a0).Numbers;
-        n[0] = a1;
-        n[1] = a2;
-        n[2] = a3;
-        n[3] = a4;
-        n[4] = a5;
-        n[5] = a6;
+        int[] numbers = NativeObjects.Get<ASInfoState>(asInfo).Numbers;
+        numbers[0] = trayIndex;
+        numbers[1] = vialIndex;
+        numbers[2] = vialsPerTray;
+        numbers[3] = vialsPerTrayX;
+        numbers[4] = vialsPerTrayY;
+        numbers[5] = trayShape;
     }
 
-    internal static unsafe void CASInfo_SetTrayName(CASInfo* a0, char* a1)
+    internal static unsafe void CASInfo_SetTrayName(CASInfo* asInfo, char* trayName)
     {
-        NativeObjects.Get<ASInfoState>(a0).TrayName = NativeObjects.Text(a1);
+        NativeObjects.Get<ASInfoState>(asInfo).TrayName = NativeObjects.Text(trayName);
     }
 }

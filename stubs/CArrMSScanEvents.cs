@@ -4,20 +4,20 @@
 internal partial class Module1
 {
     // the number of events in the segment (0 for null)
-    internal static unsafe int CArrMSScanEvents_GetCount(CArrMSScanEvents* a0)
+    internal static unsafe int CArrMSScanEvents_GetCount(CArrMSScanEvents* events)
     {
-        EventSegment segment = NativeObjects.Get<EventSegment>(a0);
+        EventSegment segment = NativeObjects.Get<EventSegment>(events);
         return segment == null ? 0 : segment.Events.Count;
     }
 
-    // event a1 of the segment (borrowed from the table), or null
-    internal static unsafe CScanEvent* CArrMSScanEvents_GetEvent(CArrMSScanEvents* a0, int a1)
+    // the index-th event of the segment (borrowed from the table), or null
+    internal static unsafe CScanEvent* CArrMSScanEvents_GetEvent(CArrMSScanEvents* events, int index)
     {
-        EventSegment segment = NativeObjects.Get<EventSegment>(a0);
-        if (segment == null || a1 < 0 || a1 >= segment.Events.Count)
+        EventSegment segment = NativeObjects.Get<EventSegment>(events);
+        if (segment == null || index < 0 || index >= segment.Events.Count)
         {
             return null;
         }
-        return segment.Table.EventBlock(segment.Events[a1]);
+        return segment.Table.EventBlock(segment.Events[index]);
     }
 }

@@ -18,24 +18,24 @@ internal interface IBaseIOState
 
 internal partial class Module1
 {
-    internal static unsafe IBaseIOState BaseIO(CBaseIO* p)
+    internal static unsafe IBaseIOState BaseIO(CBaseIO* document)
     {
-        return NativeObjects.Get<IBaseIOState>(p);
+        return NativeObjects.Get<IBaseIOState>(document);
     }
 
     // roll back to the last commit point; a null object has nothing to undo
-    internal static unsafe void abortChanges(CBaseIO* a0)
+    internal static unsafe void abortChanges(CBaseIO* document)
     {
-        if (a0 != null)
+        if (document != null)
         {
-            Module1.EndChanges(a0, false);
+            Module1.EndChanges(document, false);
         }
     }
 
     // commit the changes (or roll them back to the last commit point); a read-only raw file has none
-    private static unsafe void EndChanges(CBaseIO* a0, bool commit)
+    private static unsafe void EndChanges(CBaseIO* document, bool commit)
     {
-        InstMethodState method = Module1.InstMethodOf(a0);
+        InstMethodState method = Module1.InstMethodOf(document);
         if (method != null)
         {
             if (commit)
@@ -49,7 +49,7 @@ internal partial class Module1
             return;
         }
         // a raw file (RawWriter.cs): the document as it is becomes the commit point, or goes back to it
-        RawDocument raw = NativeObjects.Get<RawDocument>(a0);
+        RawDocument raw = NativeObjects.Get<RawDocument>(document);
         if (raw == null)
         {
             throw NotThisDocument();
@@ -72,14 +72,14 @@ internal partial class Module1
         return new ArgumentException("not a document of the stand-in that has this operation", "a0");
     }
 
-    internal static unsafe IPreference* BaseIOToIPreference(CBaseIO* a0)
+    internal static unsafe IPreference* BaseIOToIPreference(CBaseIO* document)
     {
-        return (IPreference*)a0;
+        return (IPreference*)document;
     }
 
-    internal static unsafe CHeader* CBaseIO_GetHeader(CBaseIO* a0)
+    internal static unsafe CHeader* CBaseIO_GetHeader(CBaseIO* document)
     {
-        InstMethodState method = Module1.InstMethodOf(a0);
+        InstMethodState method = Module1.InstMethodOf(document);
         if (method != null)
         {
             return Module1.InstMethod_Header(method);
@@ -87,9 +87,9 @@ internal partial class Module1
         throw NotThisDocument();
     }
 
-    internal static unsafe int CBaseIO_SaveToDisk(CBaseIO* a0)
+    internal static unsafe int CBaseIO_SaveToDisk(CBaseIO* document)
     {
-        InstMethodState method = Module1.InstMethodOf(a0);
+        InstMethodState method = Module1.InstMethodOf(document);
         if (method != null)
         {
             return Module1.InstMethod_SaveToDisk(method);
@@ -97,34 +97,34 @@ internal partial class Module1
         throw NotThisDocument();
     }
 
-    internal static unsafe uint getLastErrorCode(CBaseIO* a0)
+    internal static unsafe uint getLastErrorCode(CBaseIO* document)
     {
-        return Module1.BaseIO(a0).LastErrorCode;
+        return Module1.BaseIO(document).LastErrorCode;
     }
 
-    internal static unsafe int isError(CBaseIO* a0)
+    internal static unsafe int isError(CBaseIO* document)
     {
-        return Module1.BaseIO(a0).IsError ? 1 : 0;
+        return Module1.BaseIO(document).IsError ? 1 : 0;
     }
 
-    internal static unsafe int isNewFile(CBaseIO* a0)
+    internal static unsafe int isNewFile(CBaseIO* document)
     {
-        return Module1.BaseIO(a0).IsNewFile ? 1 : 0;
+        return Module1.BaseIO(document).IsNewFile ? 1 : 0;
     }
 
-    internal static unsafe int isWarning(CBaseIO* a0)
+    internal static unsafe int isWarning(CBaseIO* document)
     {
-        return Module1.BaseIO(a0).IsWarning ? 1 : 0;
+        return Module1.BaseIO(document).IsWarning ? 1 : 0;
     }
 
-    internal static unsafe void saveChanges(CBaseIO* a0)
+    internal static unsafe void saveChanges(CBaseIO* document)
     {
-        Module1.EndChanges(a0, true);
+        Module1.EndChanges(document, true);
     }
 
-    internal static unsafe void setLastErrorCode(CBaseIO* a0, uint a1, uint a2, uint a3)
+    internal static unsafe void setLastErrorCode(CBaseIO* document, uint facility, uint severity, uint code)
     {
         // facility (12 bits), severity (2 bits) and code (16 bits) put together as ErrorCode splits them
-        Module1.BaseIO(a0).LastErrorCode = (a2 << 30) | ((a1 & 0xfffu) << 16) | (a3 & 0xffffu);
+        Module1.BaseIO(document).LastErrorCode = (severity << 30) | ((facility & 0xfffu) << 16) | (code & 0xffffu);
     }
 }

@@ -2,8 +2,8 @@
 // (24 bytes, CspecList.cs) names a device of a raw file: +8 its number, +12 the CRawfile*, +16 its type.
 internal partial class Module1
 {
-    internal static unsafe CVirtualData* GetVirtualDevice(CDataObj* a0)
+    internal static unsafe CVirtualData* GetVirtualDevice(CDataObj* dataObj)
     {
-        return Module1.CRawfile_GetVirtualDevice((void*)(*(int*)((byte*)a0 + 12)), (VirtualDeviceType)(*(int*)((byte*)a0 + 16)), *(int*)((byte*)a0 + 8));
+        return Module1.CRawfile_GetVirtualDevice((void*)(*(int*)((byte*)dataObj + 12)), (VirtualDeviceType)(*(int*)((byte*)dataObj + 16)), *(int*)((byte*)dataObj + 8));
     }
 }

@@ -1,9 +1,9 @@
 // Stand-in for the missing native engine: the CErrorLogItem natives that the managed code calls.
 internal partial class Module1
 {
-    internal static unsafe void CErrorLogItem_Destroy(CErrorLogItem* a0)
+    internal static unsafe void CErrorLogItem_Destroy(CErrorLogItem* item)
     {
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(item);
     }
 
 }

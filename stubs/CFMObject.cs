@@ -24,19 +24,19 @@ internal sealed class FMObjectState
 
 internal partial class Module1
 {
-    /// <summary>Reads the whole stream a1 into the object; 1 = read, 0 = no stream.</summary>
-    internal static unsafe int CFMObject_Read(CFMObject* a0, IStream* a1)
+    /// <summary>Reads the whole input stream into the object; 1 = read, 0 = no stream.</summary>
+    internal static unsafe int CFMObject_Read(CFMObject* fmObject, IStream* input)
     {
-        StreamNode stream = NativeObjects.Get<StreamNode>(a1);
+        StreamNode stream = NativeObjects.Get<StreamNode>(input);
         if (stream == null)
         {
             return 0;
         }
-        FMObjectState s = NativeObjects.Get<FMObjectState>(a0);
+        FMObjectState s = NativeObjects.Get<FMObjectState>(fmObject);
         if (s == null)
         {
             s = new FMObjectState();
-            NativeObjects.Attach(a0, s);
+            NativeObjects.Attach(fmObject, s);
         }
         s.Data = stream.Bytes;
         s.Position = 0;
@@ -44,15 +44,15 @@ internal partial class Module1
     }
 
     /// <summary>Reads from a handle: the stand-in's only handles are its streams.</summary>
-    internal static unsafe int CFMObject_Read(CFMObject* a0, void* a1)
+    internal static unsafe int CFMObject_Read(CFMObject* fmObject, void* handle)
     {
-        return Module1.CFMObject_Read(a0, (IStream*)a1);
+        return Module1.CFMObject_Read(fmObject, (IStream*)handle);
     }
 
     /// <summary>The next 4 bytes as a little-endian int; 0 past the end.</summary>
-    internal static unsafe int CFMObject_ReadInt(CFMObject* a0)
+    internal static unsafe int CFMObject_ReadInt(CFMObject* fmObject)
     {
-        FMObjectState s = NativeObjects.Get<FMObjectState>(a0);
+        FMObjectState s = NativeObjects.Get<FMObjectState>(fmObject);
         if (s == null || s.Position < 0 || s.Position + 4 > s.Data.Length)
         {
             return 0;
@@ -62,13 +62,13 @@ internal partial class Module1
         return value;
     }
 
-    /// <summary>Moves the read position a1 bytes on.</summary>
-    internal static unsafe void CFMObject_Skip(CFMObject* a0, uint a1)
+    /// <summary>Moves the read position byteCount bytes on.</summary>
+    internal static unsafe void CFMObject_Skip(CFMObject* fmObject, uint byteCount)
     {
-        FMObjectState s = NativeObjects.Get<FMObjectState>(a0);
+        FMObjectState s = NativeObjects.Get<FMObjectState>(fmObject);
         if (s != null)
         {
-            s.Position += (int)a1;
+            s.Position += (int)byteCount;
         }
     }
 }

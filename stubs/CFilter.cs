@@ -5,9 +5,9 @@
 using System;
 internal partial class Module1
 {
-    internal static unsafe FilterRecord FilterOf(CFilter* p)
+    internal static unsafe FilterRecord FilterOf(CFilter* filter)
     {
-        FilterRecord f = NativeObjects.Get<FilterRecord>(p);
+        FilterRecord f = NativeObjects.Get<FilterRecord>(filter);
         if (f == null)
         {
             throw new InvalidOperationException("not a constructed filter");
@@ -15,77 +15,77 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe void CFilter_SetActivationOptions(CFilter* a0, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
+    internal static unsafe void CFilter_SetActivationOptions(CFilter* filter, int ecd, double ecdValue, int mpd, double mpdValue, int pqd, double pqdValue, int etd, double etdValue, int hcd, double hcdValue)
     {
-        Module1.SetActivationOptions(FilterOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
+        Module1.SetActivationOptions(FilterOf(filter), ecd, ecdValue, mpd, mpdValue, pqd, pqdValue, etd, etdValue, hcd, hcdValue);
     }
 
     // accurate mass, mass precision, mass resolution, meta filters, scan type index, name, locale,
     // compensation voltage count, compensation voltages (what the match rule does not compare is not kept)
-    internal static unsafe void CFilter_SetFilterInfo(CFilter* a0, int a1, int a2, double a3, uint a4, int a5, char* a6, char* a7, int a8, double* a9)
+    internal static unsafe void CFilter_SetFilterInfo(CFilter* filter, int accurateMass, int massPrecision, double massResolution, uint metaFilters, int scanTypeIndex, char* name, char* locale, int voltageCount, double* voltages)
     {
-        FilterRecord f = FilterOf(a0);
-        f.Settings[EventFields.AccurateMass] = a1;
-        f.MassPrecision = a2;
-        f.Settings[EventFields.ScanTypeIndex] = a5;
-        f.Name = NativeObjects.Text(a6);
+        FilterRecord f = FilterOf(filter);
+        f.Settings[EventFields.AccurateMass] = accurateMass;
+        f.MassPrecision = massPrecision;
+        f.Settings[EventFields.ScanTypeIndex] = scanTypeIndex;
+        f.Name = NativeObjects.Text(name);
     }
 
-    internal static unsafe void CFilter_SetMassRanges(CFilter* a0, int a1, double* a2, double* a3)
+    internal static unsafe void CFilter_SetMassRanges(CFilter* filter, int count, double* lows, double* highs)
     {
-        Module1.SetMassRanges(FilterOf(a0), a1, a2, a3);
+        Module1.SetMassRanges(FilterOf(filter), count, lows, highs);
     }
 
     // dependent, wideband, corona, turbo scan, lock, ultra, enhanced, photo ionization, detector, detector value
-    internal static unsafe void CFilter_SetOptions(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
+    internal static unsafe void CFilter_SetOptions(CFilter* filter, int dependent, int wideband, int corona, int turboScan, int lockMass, int ultra, int enhanced, int photoIonization, int detector, double detectorValue)
     {
-        Module1.SetOptions(FilterOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
+        Module1.SetOptions(FilterOf(filter), dependent, wideband, corona, turboScan, lockMass, ultra, enhanced, photoIonization, detector, detectorValue);
     }
 
     // masses, energies, packed energy flags, range validity, first and last masses
-    internal static unsafe void CFilter_SetPrecursors(CFilter* a0, int a1, double* a2, double* a3, uint* a4, int* a5, double* a6, double* a7)
+    internal static unsafe void CFilter_SetPrecursors(CFilter* filter, int count, double* masses, double* energies, uint* energyFlags, int* rangeValidity, double* firstMasses, double* lastMasses)
     {
-        Module1.SetPrecursors(FilterOf(a0), a1, a2, a3, a4, null, a5, a6, a7);
+        Module1.SetPrecursors(FilterOf(filter), count, masses, energies, energyFlags, null, rangeValidity, firstMasses, lastMasses);
     }
 
     // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
-    internal static unsafe void CFilter_SetScanType(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
+    internal static unsafe void CFilter_SetScanType(CFilter* filter, int analyzer, int polarity, int scanData, int ionization, int scanMode, int msOrder, int sectorScan, int fieldFreeRegion)
     {
-        Module1.SetScanType(FilterOf(a0), a1, a2, a3, a4, a5, a6, a7, a8);
+        Module1.SetScanType(FilterOf(filter), analyzer, polarity, scanData, ionization, scanMode, msOrder, sectorScan, fieldFreeRegion);
     }
 
     // option, value type, multiplex, parameters A, B, F, R, V, value count, values, valid flags
-    internal static unsafe void CFilter_SetSourceFragmentation(CFilter* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10, int* a11)
+    internal static unsafe void CFilter_SetSourceFragmentation(CFilter* filter, int option, int valueType, int multiplex, int paramA, int paramB, int paramF, int paramR, int paramV, int valueCount, double* values, int* validFlags)
     {
-        FilterRecord f = FilterOf(a0);
-        Module1.SetSourceFragmentation(f, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
+        FilterRecord f = FilterOf(filter);
+        Module1.SetSourceFragmentation(f, option, valueType, multiplex, paramA, paramB, paramF, paramR, paramV, valueCount, values);
         f.SfValid = new int[f.SfValues.Length];
         for (int i = 0; i < f.SfValid.Length; i++)
         {
-            f.SfValid[i] = a11[i];
+            f.SfValid[i] = validFlags[i];
         }
     }
 
     // in-place constructor: a filter that every scan event passes (all settings Any)
-    internal static unsafe CFilter* CFilter_Construct(CFilter* a0)
+    internal static unsafe CFilter* CFilter_Construct(CFilter* filter)
     {
-        NativeObjects.Attach(a0, new FilterRecord());
-        return a0;
+        NativeObjects.Attach(filter, new FilterRecord());
+        return filter;
     }
 
     // destructor (the memory is freed by delete)
-    internal static unsafe void CFilter_Destroy(CFilter* a0)
+    internal static unsafe void CFilter_Destroy(CFilter* filter)
     {
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(filter);
     }
 
-    // the a1-th precursor mass, counting each multiple-activation entry with the mass before it
-    internal static unsafe double FilterInterface_GetMassList(CFilter* a0, int a1)
+    // the index-th precursor mass, counting each multiple-activation entry with the mass before it
+    internal static unsafe double FilterInterface_GetMassList(CFilter* filter, int index)
     {
         int n = -1;
-        foreach (PrecursorRecord p in FilterOf(a0).Precursors)
+        foreach (PrecursorRecord p in FilterOf(filter).Precursors)
         {
-            if (!p.MultipleActivation && ++n == a1)
+            if (!p.MultipleActivation && ++n == index)
             {
                 return p.Mass;
             }
@@ -94,10 +94,10 @@ internal partial class Module1
     }
 
     // the number of distinct precursor masses (multiple-activation entries share the mass before them)
-    internal static unsafe int FilterInterface_GetMassListRangeCount(CFilter* a0)
+    internal static unsafe int FilterInterface_GetMassListRangeCount(CFilter* filter)
     {
         int n = 0;
-        foreach (PrecursorRecord p in FilterOf(a0).Precursors)
+        foreach (PrecursorRecord p in FilterOf(filter).Precursors)
         {
             if (!p.MultipleActivation)
             {
@@ -109,15 +109,15 @@ internal partial class Module1
 
     // the tolerance precursor masses are matched with: half a unit in the filter's last mass decimal
     // place, 0.5 when the filter's mass precision is not set
-    internal static unsafe double FilterInterface_GetMassPrecisionEstimate(CFilter* a0)
+    internal static unsafe double FilterInterface_GetMassPrecisionEstimate(CFilter* filter)
     {
-        return RawEvents.MassTolerance(FilterOf(a0).MassPrecision);
+        return RawEvents.MassTolerance(FilterOf(filter).MassPrecision);
     }
 
-    // 1 when scan a2 of the file's current device passes the filter (RawEvents.ScanMatches), else 0
-    internal static unsafe int CFilter_Matches(CFilter* a0, CRawfile* a1, int a2)
+    // 1 when scan scanNumber of the file's current device passes the filter (RawEvents.ScanMatches), else 0
+    internal static unsafe int CFilter_Matches(CFilter* filter, CRawfile* rawFile, int scanNumber)
     {
-        RawDocument raw = Module1.Raw(a1);
-        return raw != null && RawEvents.ScanMatches(raw.Current, a2, FilterOf(a0)) ? 1 : 0;
+        RawDocument raw = Module1.Raw(rawFile);
+        return raw != null && RawEvents.ScanMatches(raw.Current, scanNumber, FilterOf(filter)) ? 1 : 0;
     }
 }

@@ -72,38 +72,38 @@ internal partial class Module1
         return (CInstID*)NativeObjects.New(InstIdState.FromXml(e), 112u);
     }
 
-    private static unsafe InstIdState InstId(CInstID* p)
+    private static unsafe InstIdState InstId(CInstID* instrumentId)
     {
-        return NativeObjects.Get<InstIdState>(p);
+        return NativeObjects.Get<InstIdState>(instrumentId);
     }
 
     // destructor
-    internal static unsafe void CInstID_Destroy(CInstID* a0)
+    internal static unsafe void CInstID_Destroy(CInstID* instrumentId)
     {
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(instrumentId);
     }
 
     // valid flag: set / get
-    internal static unsafe void CInstID_SetValid(CInstID* a0, int a1)
+    internal static unsafe void CInstID_SetValid(CInstID* instrumentId, int valid)
     {
-        InstId(a0).Valid = a1;
+        InstId(instrumentId).Valid = valid;
     }
 
-    internal static unsafe int CInstID_GetValid(CInstID* a0)
+    internal static unsafe int CInstID_GetValid(CInstID* instrumentId)
     {
-        return InstId(a0).Valid;
+        return InstId(instrumentId).Valid;
     }
 
-    internal static unsafe ThermoFisher.Foundation.IO.AbsorbanceUnit CInstID_GetAbsorbanceUnit(CInstID* a0)
+    internal static unsafe ThermoFisher.Foundation.IO.AbsorbanceUnit CInstID_GetAbsorbanceUnit(CInstID* instrumentId)
     {
-        return (ThermoFisher.Foundation.IO.AbsorbanceUnit)InstId(a0).AbsorbanceUnits;
+        return (ThermoFisher.Foundation.IO.AbsorbanceUnit)InstId(instrumentId).AbsorbanceUnits;
     }
 
     // channel label count: set (labels past it are dropped, new ones are empty)
-    internal static unsafe void setInstIDInstrumentChannelLabelLength(CInstID* a0, short a1)
+    internal static unsafe void setInstIDInstrumentChannelLabelLength(CInstID* instrumentId, short length)
     {
-        List<string> labels = InstId(a0).ChannelLabels;
-        int n = Math.Max((int)a1, 0);
+        List<string> labels = InstId(instrumentId).ChannelLabels;
+        int n = Math.Max((int)length, 0);
         if (labels.Count > n)
         {
             labels.RemoveRange(n, labels.Count - n);
@@ -114,36 +114,36 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void CInstID_SetAbsorbanceUnit(CInstID* a0, enumAbsorbanceUnits a1)
+    internal static unsafe void CInstID_SetAbsorbanceUnit(CInstID* instrumentId, enumAbsorbanceUnits units)
     {
-        InstId(a0).AbsorbanceUnits = (int)a1;
+        InstId(instrumentId).AbsorbanceUnits = (int)units;
     }
 
     // copy constructor in place
-    internal static unsafe CInstID* CInstID_CopyConstruct(CInstID* a0, CInstID* a1)
+    internal static unsafe CInstID* CInstID_CopyConstruct(CInstID* instrumentId, CInstID* source)
     {
         InstIdState s = new InstIdState();
-        s.CopyFrom(InstId(a1));
-        NativeObjects.Attach(a0, s);
-        return a0;
+        s.CopyFrom(InstId(source));
+        NativeObjects.Attach(instrumentId, s);
+        return instrumentId;
     }
 
     // constructor in place
-    internal static unsafe CInstID* CInstID_Construct(CInstID* a0)
+    internal static unsafe CInstID* CInstID_Construct(CInstID* instrumentId)
     {
-        NativeObjects.Attach(a0, new InstIdState());
-        return a0;
+        NativeObjects.Attach(instrumentId, new InstIdState());
+        return instrumentId;
     }
 
-    // channel label a1 as a string object; an index outside the labels gives ""
-    internal static unsafe ATL.ew* getInstIDInstrumentChannelLabel(CInstID* a0, short a1)
+    // channel label index as a string object; an index outside the labels gives ""
+    internal static unsafe ATL.ew* getInstIDInstrumentChannelLabel(CInstID* instrumentId, short index)
     {
-        List<string> labels = InstId(a0).ChannelLabels;
-        return (ATL.ew*)NativeObjects.Chars(a1 >= 0 && a1 < labels.Count ? labels[a1] : string.Empty);
+        List<string> labels = InstId(instrumentId).ChannelLabels;
+        return (ATL.ew*)NativeObjects.Chars(index >= 0 && index < labels.Count ? labels[index] : string.Empty);
     }
 
-    internal static unsafe int getInstIDInstrumentChannelLabelLength(CInstID* a0)
+    internal static unsafe int getInstIDInstrumentChannelLabelLength(CInstID* instrumentId)
     {
-        return InstId(a0).ChannelLabels.Count;
+        return InstId(instrumentId).ChannelLabels.Count;
     }
 }

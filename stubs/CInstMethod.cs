@@ -88,18 +88,18 @@ internal sealed unsafe class InstMethodState : IBaseIOState
 internal partial class Module1
 {
     /// <summary>The instrument-method state behind a CBaseIO*, or null when the block is another object.</summary>
-    internal static unsafe InstMethodState InstMethodOf(CBaseIO* p)
+    internal static unsafe InstMethodState InstMethodOf(CBaseIO* document)
     {
-        return NativeObjects.Get<InstMethodState>(p);
+        return NativeObjects.Get<InstMethodState>(document);
     }
 
     /// <summary>CInstMethod::CInstMethod(): an empty method with a fresh header and no storage.</summary>
-    internal static unsafe CInstMethod* CInstMethod_Construct(CInstMethod* a0)
+    internal static unsafe CInstMethod* CInstMethod_Construct(CInstMethod* method)
     {
         InstMethodState s = new InstMethodState();
         s.LoadHeader();
-        NativeObjects.Attach(a0, s);
-        return a0;
+        NativeObjects.Attach(method, s);
+        return method;
     }
 
     /// <summary>
@@ -107,13 +107,13 @@ internal partial class Module1
     /// storage opened for writing gets a method-file header stamped as created now; a header that
     /// does not parse is a binary read (or write-open) error.
     /// </summary>
-    internal static unsafe ThermoFisher.Foundation.IO.InstMethod.FileIOErrors CInstMethod_Open(CInstMethod* a0, IStorage* a1, int a2)
+    internal static unsafe ThermoFisher.Foundation.IO.InstMethod.FileIOErrors CInstMethod_Open(CInstMethod* method, IStorage* storage, int forWriting)
     {
-        InstMethodState s = NativeObjects.Get<InstMethodState>(a0);
-        StorageNode node = Module1.StorageOf(a1);
+        InstMethodState s = NativeObjects.Get<InstMethodState>(method);
+        StorageNode node = Module1.StorageOf(storage);
         if (node == null)
         {
-            return a2 != 0 ? ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileWriteStorageOpenError : ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileReadStorageOpenError;
+            return forWriting != 0 ? ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileWriteStorageOpenError : ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileReadStorageOpenError;
         }
         s.Storage = node;
         bool isNew = !node.Element.HasElements;
@@ -123,9 +123,9 @@ internal partial class Module1
         }
         catch (Exception e) when (e is FormatException || e is OverflowException)
         {
-            return a2 != 0 ? ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileWriteBinaryError : ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileReadBinaryError;
+            return forWriting != 0 ? ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileWriteBinaryError : ThermoFisher.Foundation.IO.InstMethod.FileIOErrors.FileReadBinaryError;
         }
-        if (isNew && a2 != 0)
+        if (isNew && forWriting != 0)
         {
             Module1.CHeader_SetFileType(s.Header, InstMethodState.MethodFileType);
             Module1.CHeader_OnCreate(s.Header);
@@ -136,16 +136,16 @@ internal partial class Module1
     }
 
     /// <summary>~CInstMethod: frees the header; the storage belongs to its caller.</summary>
-    internal static unsafe void CInstMethod_Destroy(CInstMethod* a0)
+    internal static unsafe void CInstMethod_Destroy(CInstMethod* method)
     {
-        InstMethodState s = NativeObjects.Get<InstMethodState>(a0);
+        InstMethodState s = NativeObjects.Get<InstMethodState>(method);
         if (s != null && s.Header != null)
         {
             Module1.CHeader_Destroy(s.Header);
             Module1.delete(s.Header);
             s.Header = null;
         }
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(method);
     }
 
     /// <summary>saveChanges: the working state becomes the committed state (in the storage).</summary>

@@ -6,71 +6,72 @@
 internal partial class Module1
 {
     // destructor (the memory is freed by delete): frees the segment and event blocks handed out
-    internal static unsafe void CMSScanEvents_Destroy(CMSScanEvents* a0)
+    internal static unsafe void CMSScanEvents_Destroy(CMSScanEvents* scanEvents)
     {
-        RawEventTable table = RawEventTable.Of(a0);
+        RawEventTable table = RawEventTable.Of(scanEvents);
         if (table != null)
         {
             table.Free();
         }
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(scanEvents);
     }
 
     // set the number of segments (new segments are empty; a negative count is ignored)
-    internal static unsafe void CMSScanEvents_SetSegmentCount(CMSScanEvents* a0, int a1)
+    internal static unsafe void CMSScanEvents_SetSegmentCount(CMSScanEvents* scanEvents, int count)
     {
-        RawEventTable table = RawEventTable.Of(a0);
+        RawEventTable table = RawEventTable.Of(scanEvents);
         if (table != null)
         {
-            table.SegmentCount = a1;
+            table.SegmentCount = count;
         }
     }
 
     // the number of segments
-    internal static unsafe int CMSScanEvents_GetSegmentCount(CMSScanEvents* a0)
+    internal static unsafe int CMSScanEvents_GetSegmentCount(CMSScanEvents* scanEvents)
     {
-        RawEventTable table = RawEventTable.Of(a0);
+        RawEventTable table = RawEventTable.Of(scanEvents);
         return table == null ? 0 : table.SegmentCount;
     }
 
     // in-place constructor: an empty table
-    internal static unsafe CMSScanEvents* CMSScanEvents_Construct(CMSScanEvents* a0)
+    internal static unsafe CMSScanEvents* CMSScanEvents_Construct(CMSScanEvents* scanEvents)
     {
         RawEventTable table = new RawEventTable();
-        table.Block = a0;
-        NativeObjects.Attach(a0, table);
-        return a0;
+        table.Block = scanEvents;
+        NativeObjects.Attach(scanEvents, table);
+        return scanEvents;
     }
 
     // the event at a position counted over all segments (borrowed), or null
-    internal static unsafe CScanEvent* CMSScanEvents_GetEvent(CMSScanEvents* a0, int a1)
+    internal static unsafe CScanEvent* CMSScanEvents_GetEvent(CMSScanEvents* scanEvents, int position)
     {
-        RawEventTable table = RawEventTable.Of(a0);
-        return table == null ? null : table.EventBlock(table.EventAt(a1));
+        RawEventTable table = RawEventTable.Of(scanEvents);
+        return table == null ? null : table.EventBlock(table.EventAt(position));
     }
 
-    // store a copy of event a1 at position a2 (RawEventTable.Put); a3 != 0 records a2 in the copy
-    internal static unsafe void CMSScanEvents_SetEvent(CMSScanEvents* a0, CScanEvent* a1, int a2, int a3)
+    // store a copy of scanEvent at position (RawEventTable.Put); recordPosition != 0 records the
+    // position in the copy
+    internal static unsafe void CMSScanEvents_SetEvent(CMSScanEvents* scanEvents, CScanEvent* scanEvent, int position, int recordPosition)
     {
-        RawEventTable table = RawEventTable.Of(a0);
-        EventRecord e = NativeObjects.Get<EventRecord>(a1);
+        RawEventTable table = RawEventTable.Of(scanEvents);
+        EventRecord e = NativeObjects.Get<EventRecord>(scanEvent);
         if (table != null)
         {
-            table.Put(e, a2, a3 != 0);
+            table.Put(e, position, recordPosition != 0);
         }
     }
 
     // the number of events in all segments
-    internal static unsafe int CMSScanEvents_GetEventCount(CMSScanEvents* a0)
+    internal static unsafe int CMSScanEvents_GetEventCount(CMSScanEvents* scanEvents)
     {
-        RawEventTable table = RawEventTable.Of(a0);
+        RawEventTable table = RawEventTable.Of(scanEvents);
         return table == null ? 0 : table.EventCount;
     }
 
-    // the events of segment a1 (borrowed), or null
-    internal static unsafe CArrMSScanEvents* CMSScanEvents_GetSegment(CMSScanEvents* a0, int a1)
+    // the events of segment index (borrowed), or null
+    internal static unsafe CArrMSScanEvents* CMSScanEvents_GetSegment(CMSScanEvents* scanEvents, int index)
     {
-        RawEventTable table = RawEventTable.Of(a0);
-        return table == null ? null : table.SegmentBlock(a1);
+        RawEventTable table = RawEventTable.Of(scanEvents);
+        return table == null ? null : table.SegmentBlock(index);
     }
 }

@@ -27,20 +27,20 @@ internal partial class Module1
         return (CMethodStg*)NativeObjects.New(storage ?? new XElement(StorageFile.StorageElement), (uint)sizeof(CMethodStg));
     }
 
-    internal static unsafe void CMethodStg_Delete(CMethodStg* a0)
+    internal static unsafe void CMethodStg_Delete(CMethodStg* methodStorage)
     {
-        NativeObjects.Free(a0);
+        NativeObjects.Free(methodStorage);
     }
 
     /// <summary>The directory of methods, as last read by readInstrumentMethodInformation.</summary>
-    internal static unsafe CMethodInformation* getMethodInformation(CMethodStg* a0)
+    internal static unsafe CMethodInformation* getMethodInformation(CMethodStg* methodStorage)
     {
-        return &a0->information;
+        return &methodStorage->information;
     }
 
     /// <summary>Reads the directory of methods: one per device sub-storage.</summary>
-    internal static unsafe void readInstrumentMethodInformation(CMethodStg* a0)
+    internal static unsafe void readInstrumentMethodInformation(CMethodStg* methodStorage)
     {
-        a0->information.InstrumentMethodCount = NativeObjects.Get<XElement>(a0).Elements(StorageFile.StorageElement).Count();
+        methodStorage->information.InstrumentMethodCount = NativeObjects.Get<XElement>(methodStorage).Elements(StorageFile.StorageElement).Count();
     }
 }

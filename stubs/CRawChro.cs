@@ -94,34 +94,35 @@ internal sealed class ChroTrace
 
 internal partial class Module1
 {
-    // computes a trace of the file's current device over scans a7..a8 (see the top of this file)
-    internal static unsafe CRawChro* CRawChro_Create(CRawfile* a0, int a1, CFilter* a2, int a3, double* a4, double* a5, double a6, int a7, int a8, int a9)
+    // computes a trace of the file's current device over scans firstScan..lastScan
+    // (see the top of this file)
+    internal static unsafe CRawChro* CRawChro_Create(CRawfile* rawFile, int traceType, CFilter* filter, int rangeCount, double* lows, double* highs, double fragmentMass, int includeReference, int firstScan, int lastScan)
     {
-        ChroTrace c = ChroTrace.Compute(a0, (ChromatogramSettings.TraceType)a1, a2, EventFields.Ranges(a3, a4, a5), a6, a7 != 0, a8, a9);
+        ChroTrace c = ChroTrace.Compute(rawFile, (ChromatogramSettings.TraceType)traceType, filter, EventFields.Ranges(rangeCount, lows, highs), fragmentMass, includeReference != 0, firstScan, lastScan);
         return (CRawChro*)NativeObjects.New(c, 4u);
     }
 
-    internal static unsafe int CRawChro_GetNumReadings(CRawChro* a0)
+    internal static unsafe int CRawChro_GetNumReadings(CRawChro* chromatogram)
     {
-        return NativeObjects.Get<ChroTrace>(a0).Times.Count;
+        return NativeObjects.Get<ChroTrace>(chromatogram).Times.Count;
     }
 
     // copies the readings into the four arrays (each of CRawChro_GetNumReadings elements)
-    internal static unsafe void CRawChro_GetReadings(CRawChro* a0, double* a1, double* a2, int* a3, double* a4)
+    internal static unsafe void CRawChro_GetReadings(CRawChro* chromatogram, double* times, double* intensities, int* scans, double* basePeaks)
     {
-        ChroTrace c = NativeObjects.Get<ChroTrace>(a0);
+        ChroTrace c = NativeObjects.Get<ChroTrace>(chromatogram);
         for (int i = 0; i < c.Times.Count; i++)
         {
-            a1[i] = c.Times[i];
-            a2[i] = c.Intensities[i];
-            a3[i] = c.Scans[i];
-            a4[i] = c.BasePeaks[i];
+            times[i] = c.Times[i];
+            intensities[i] = c.Intensities[i];
+            scans[i] = c.Scans[i];
+            basePeaks[i] = c.BasePeaks[i];
         }
     }
 
     // destructor (the block is freed by delete)
-    internal static unsafe void CRawChro_Destroy(CRawChro* a0)
+    internal static unsafe void CRawChro_Destroy(CRawChro* chromatogram)
     {
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(chromatogram);
     }
 }
