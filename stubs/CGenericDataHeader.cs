@@ -30,34 +30,34 @@ internal partial class Module1
         return Module1.CGenericDataHeader_Construct((CGenericDataHeader*)Module1.@new((uint)sizeof(CGenericDataHeader)));
     }
 
-    internal static unsafe void CGenericDataHeader_Delete(CGenericDataHeader* a0)
+    internal static unsafe void CGenericDataHeader_Delete(CGenericDataHeader* header)
     {
-        Module1.CGenericDataHeader_Destroy(a0);
-        Module1.delete(a0);
+        Module1.CGenericDataHeader_Destroy(header);
+        Module1.delete(header);
     }
 
     // destructor: frees the fields
-    internal static unsafe void CGenericDataHeader_Destroy(CGenericDataHeader* a0)
+    internal static unsafe void CGenericDataHeader_Destroy(CGenericDataHeader* header)
     {
-        Module1.setNumberFields(a0, 0);
+        Module1.setNumberFields(header, 0);
     }
 
     // number of fields: set (new fields have no type and no label; dropped ones are freed) / get
-    internal static unsafe void setNumberFields(CGenericDataHeader* a0, int a1)
+    internal static unsafe void setNumberFields(CGenericDataHeader* header, int fieldCount)
     {
-        int count = Math.Max(a1, 0);
-        if (count == a0->Count)
+        int count = Math.Max(fieldCount, 0);
+        if (count == header->Count)
         {
             return;
         }
-        CGenericDataItem* old = (CGenericDataItem*)a0->Items;
+        CGenericDataItem* old = (CGenericDataItem*)header->Items;
         CGenericDataItem* items = null;
         if (count > 0)
         {
             items = (CGenericDataItem*)Module1.@new((uint)(count * sizeof(CGenericDataItem)));
             for (int i = 0; i < count; i++)
             {
-                if (i < a0->Count)
+                if (i < header->Count)
                 {
                     items[i] = old[i];
                 }
@@ -67,62 +67,62 @@ internal partial class Module1
                 }
             }
         }
-        for (int i = count; i < a0->Count; i++)
+        for (int i = count; i < header->Count; i++)
         {
             Module1.CGenericDataItem_Destroy(old + i);
         }
         Module1.delete(old);
-        a0->Items = (int)(long)items;
-        a0->Count = count;
+        header->Items = (int)(long)items;
+        header->Count = count;
     }
 
-    internal static unsafe int getNumberFields(CGenericDataHeader* a0)
+    internal static unsafe int getNumberFields(CGenericDataHeader* header)
     {
-        return a0->Count;
+        return header->Count;
     }
 
     // constructor (placement): no fields
-    internal static unsafe CGenericDataHeader* CGenericDataHeader_Construct(CGenericDataHeader* a0)
+    internal static unsafe CGenericDataHeader* CGenericDataHeader_Construct(CGenericDataHeader* header)
     {
-        a0->Count = 0;
-        a0->Items = 0;
-        return a0;
+        header->Count = 0;
+        header->Items = 0;
+        return header;
     }
 
-    // byte offset of field a1 in a record; -1 for an index out of range or after a field of unknown size
-    internal static unsafe int CGenericDataHeader_GetFieldOffset(CGenericDataHeader* a0, int a1)
+    // byte offset of field index in a record; -1 for an index out of range or after a field of unknown size
+    internal static unsafe int CGenericDataHeader_GetFieldOffset(CGenericDataHeader* header, int index)
     {
-        return a1 < 0 || a1 >= a0->Count ? -1 : Module1.FieldsSize(a0, a1);
+        return index < 0 || index >= header->Count ? -1 : Module1.FieldsSize(header, index);
     }
 
-    // assignment: a0 becomes a copy of a1 (labels copied)
-    internal static unsafe void CGenericDataHeader_Assign(CGenericDataHeader* a0, CGenericDataHeader* a1)
+    // assignment: header becomes a copy of source (labels copied)
+    internal static unsafe void CGenericDataHeader_Assign(CGenericDataHeader* header, CGenericDataHeader* source)
     {
-        if (a0 == a1)
+        if (header == source)
         {
             return;
         }
-        Module1.setNumberFields(a0, 0);
-        Module1.setNumberFields(a0, a1->Count);
-        for (int i = 0; i < a1->Count; i++)
+        Module1.setNumberFields(header, 0);
+        Module1.setNumberFields(header, source->Count);
+        for (int i = 0; i < source->Count; i++)
         {
-            Module1.CGenericDataItem_CopyConstruct(Module1.CGenericDataHeader_GetItem(a0, i), Module1.CGenericDataHeader_GetItem(a1, i));
+            Module1.CGenericDataItem_CopyConstruct(Module1.CGenericDataHeader_GetItem(header, i), Module1.CGenericDataHeader_GetItem(source, i));
         }
     }
 
     // record size: the sum of the field sizes, or -1 if one is unknown
-    internal static unsafe int CGenericDataHeader_GetRecordSize(CGenericDataHeader* a0)
+    internal static unsafe int CGenericDataHeader_GetRecordSize(CGenericDataHeader* header)
     {
-        return Module1.FieldsSize(a0, a0->Count);
+        return Module1.FieldsSize(header, header->Count);
     }
 
     // the bytes the first n fields take in a record, or -1 if one of them is of unknown size
-    private static unsafe int FieldsSize(CGenericDataHeader* a0, int n)
+    private static unsafe int FieldsSize(CGenericDataHeader* header, int n)
     {
         int total = 0;
         for (int i = 0; i < n; i++)
         {
-            int size = Module1.CGenericDataItem_GetSize(Module1.CGenericDataHeader_GetItem(a0, i));
+            int size = Module1.CGenericDataItem_GetSize(Module1.CGenericDataHeader_GetItem(header, i));
             if (size < 0)
             {
                 return -1;
@@ -132,9 +132,9 @@ internal partial class Module1
         return total;
     }
 
-    // field a1, owned by the header; null for an index out of range
-    internal static unsafe CGenericDataItem* CGenericDataHeader_GetItem(CGenericDataHeader* a0, int a1)
+    // field index, owned by the header; null for an index out of range
+    internal static unsafe CGenericDataItem* CGenericDataHeader_GetItem(CGenericDataHeader* header, int index)
     {
-        return a1 < 0 || a1 >= a0->Count ? null : (CGenericDataItem*)a0->Items + a1;
+        return index < 0 || index >= header->Count ? null : (CGenericDataItem*)header->Items + index;
     }
 }

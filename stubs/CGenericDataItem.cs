@@ -84,90 +84,90 @@ internal partial class Module1
     }
 
     // destructor: frees the label
-    internal static unsafe void CGenericDataItem_Destroy(CGenericDataItem* a0)
+    internal static unsafe void CGenericDataItem_Destroy(CGenericDataItem* item)
     {
-        Module1.delete((void*)a0->Label);
-        a0->Label = 0;
+        Module1.delete((void*)item->Label);
+        item->Label = 0;
     }
 
     // data type: set / get
-    internal static unsafe void CGenericDataItem_SetDataType(CGenericDataItem* a0, eGenericDataTypes a1)
+    internal static unsafe void CGenericDataItem_SetDataType(CGenericDataItem* item, eGenericDataTypes dataType)
     {
-        a0->DataType = (int)a1;
+        item->DataType = (int)dataType;
     }
 
-    internal static unsafe ThermoFisher.Foundation.IO.GenericDataTypes CGenericDataItem_GetDataType(CGenericDataItem* a0)
+    internal static unsafe ThermoFisher.Foundation.IO.GenericDataTypes CGenericDataItem_GetDataType(CGenericDataItem* item)
     {
-        return (ThermoFisher.Foundation.IO.GenericDataTypes)a0->DataType;
+        return (ThermoFisher.Foundation.IO.GenericDataTypes)item->DataType;
     }
 
     // length (strings) or precision (float, double): set / get
-    internal static unsafe void CGenericDataItem_SetPrecision(CGenericDataItem* a0, uint a1)
+    internal static unsafe void CGenericDataItem_SetPrecision(CGenericDataItem* item, uint precision)
     {
-        a0->Precision = a1;
+        item->Precision = precision;
     }
 
-    internal static unsafe uint CGenericDataItem_GetPrecision(CGenericDataItem* a0)
+    internal static unsafe uint CGenericDataItem_GetPrecision(CGenericDataItem* item)
     {
-        return a0->Precision;
+        return item->Precision;
     }
 
-    internal static unsafe char* CGenericDataItem_GetLabel(CGenericDataItem* a0)
+    internal static unsafe char* CGenericDataItem_GetLabel(CGenericDataItem* item)
     {
         // the item's own buffer (valid until the label changes or the item is destroyed)
-        return a0->Label == 0 ? NativeObjects.Chars(string.Empty) : (char*)a0->Label;
+        return item->Label == 0 ? NativeObjects.Chars(string.Empty) : (char*)item->Label;
     }
 
-    internal static unsafe void CGenericDataItem_SetLabel(CGenericDataItem* a0, char* a1)
+    internal static unsafe void CGenericDataItem_SetLabel(CGenericDataItem* item, char* label)
     {
-        Module1.SetItemLabel(a0, NativeObjects.Text(a1));
+        Module1.SetItemLabel(item, NativeObjects.Text(label));
     }
 
     // bytes the field takes in a record
-    internal static unsafe int CGenericDataItem_GetSize(CGenericDataItem* a0)
+    internal static unsafe int CGenericDataItem_GetSize(CGenericDataItem* item)
     {
-        return Module1.GenericItemSize(a0->DataType, a0->Precision);
+        return Module1.GenericItemSize(item->DataType, item->Precision);
     }
 
     // scientific-notation flag: set / get
-    internal static unsafe void setFloatDataIsSci(CGenericDataItem* a0, int a1)
+    internal static unsafe void setFloatDataIsSci(CGenericDataItem* item, int scientific)
     {
-        a0->Scientific = a1 != 0 ? 1 : 0;
+        item->Scientific = scientific != 0 ? 1 : 0;
     }
 
-    internal static unsafe int getFloatDataIsSci(CGenericDataItem* a0)
+    internal static unsafe int getFloatDataIsSci(CGenericDataItem* item)
     {
-        return a0->Scientific;
+        return item->Scientific;
     }
 
     // copy constructor (placement): the label is copied
-    internal static unsafe CGenericDataItem* CGenericDataItem_CopyConstruct(CGenericDataItem* a0, CGenericDataItem* a1)
+    internal static unsafe CGenericDataItem* CGenericDataItem_CopyConstruct(CGenericDataItem* item, CGenericDataItem* source)
     {
-        a0->DataType = a1->DataType;
-        a0->Precision = a1->Precision;
-        a0->Scientific = a1->Scientific;
-        a0->Label = 0;
-        Module1.SetItemLabel(a0, Module1.ItemLabel(a1));
-        return a0;
+        item->DataType = source->DataType;
+        item->Precision = source->Precision;
+        item->Scientific = source->Scientific;
+        item->Label = 0;
+        Module1.SetItemLabel(item, Module1.ItemLabel(source));
+        return item;
     }
 
     // constructor (placement): no type, no label
-    internal static unsafe CGenericDataItem* CGenericDataItem_Construct(CGenericDataItem* a0)
+    internal static unsafe CGenericDataItem* CGenericDataItem_Construct(CGenericDataItem* item)
     {
-        a0->DataType = (int)eGenericDataTypes.NODATATYPE;
-        a0->Precision = 0;
-        a0->Scientific = 0;
-        a0->Label = 0;
-        return a0;
+        item->DataType = (int)eGenericDataTypes.NODATATYPE;
+        item->Precision = 0;
+        item->Scientific = 0;
+        item->Label = 0;
+        return item;
     }
 
-    internal static unsafe int getDataPrecision(CGenericDataItem* a0)
+    internal static unsafe int getDataPrecision(CGenericDataItem* item)
     {
-        return (int)Module1.CGenericDataItem_GetPrecision(a0);
+        return (int)Module1.CGenericDataItem_GetPrecision(item);
     }
 
-    internal static unsafe eGenericDataTypes getDataType(CGenericDataItem* a0)
+    internal static unsafe eGenericDataTypes getDataType(CGenericDataItem* item)
     {
-        return (eGenericDataTypes)a0->DataType;
+        return (eGenericDataTypes)item->DataType;
     }
 }

@@ -67,116 +67,116 @@ internal partial class Module1
     }
 
     /// <summary>CHeader::CHeader(): a fresh header of the current format.</summary>
-    internal static unsafe CHeader* CHeader_Construct(CHeader* a0)
+    internal static unsafe CHeader* CHeader_Construct(CHeader* header)
     {
-        *a0 = default(CHeader);
-        a0->fileId = HeaderFileId;
-        a0->revision = HeaderCurrentRevision;
-        HeaderPut(a0->signature, 16, HeaderSignature);
-        return a0;
+        *header = default(CHeader);
+        header->fileId = HeaderFileId;
+        header->revision = HeaderCurrentRevision;
+        HeaderPut(header->signature, 16, HeaderSignature);
+        return header;
     }
 
     /// <summary>CHeader::CHeader(const CHeader&amp;).</summary>
-    internal static unsafe CHeader* CHeader_CopyConstruct(CHeader* a0, CHeader* a1)
+    internal static unsafe CHeader* CHeader_CopyConstruct(CHeader* header, CHeader* source)
     {
-        *a0 = *a1;
-        return a0;
+        *header = *source;
+        return header;
     }
 
     /// <summary>~CHeader: nothing is held outside the block.</summary>
-    internal static unsafe void CHeader_Destroy(CHeader* a0)
+    internal static unsafe void CHeader_Destroy(CHeader* header)
     {
     }
 
     /// <summary>File id.</summary>
-    internal static unsafe int CHeader_GetFileId(CHeader* a0)
+    internal static unsafe int CHeader_GetFileId(CHeader* header)
     {
-        return a0->fileId;
+        return header->fileId;
     }
 
     /// <summary>Set the format revision.</summary>
-    internal static unsafe void CHeader_SetRevision(CHeader* a0, ushort a1)
+    internal static unsafe void CHeader_SetRevision(CHeader* header, ushort revision)
     {
-        a0->revision = a1;
+        header->revision = revision;
     }
 
     /// <summary>Format revision.</summary>
-    internal static unsafe ushort CHeader_GetRevision(CHeader* a0)
+    internal static unsafe ushort CHeader_GetRevision(CHeader* header)
     {
-        return a0->revision;
+        return header->revision;
     }
 
     /// <summary>Set the file type.</summary>
-    internal static unsafe void CHeader_SetFileType(CHeader* a0, ushort a1)
+    internal static unsafe void CHeader_SetFileType(CHeader* header, ushort fileType)
     {
-        a0->fileType = a1;
+        header->fileType = fileType;
     }
 
     /// <summary>File type.</summary>
-    internal static unsafe ushort CHeader_GetFileType(CHeader* a0)
+    internal static unsafe ushort CHeader_GetFileType(CHeader* header)
     {
-        return a0->fileType;
+        return header->fileType;
     }
 
     /// <summary>Times edited.</summary>
-    internal static unsafe int CHeader_GetTimesEdited(CHeader* a0)
+    internal static unsafe int CHeader_GetTimesEdited(CHeader* header)
     {
-        return a0->timesEdited;
+        return header->timesEdited;
     }
 
     /// <summary>Times calibrated.</summary>
-    internal static unsafe int CHeader_GetTimesCalibrated(CHeader* a0)
+    internal static unsafe int CHeader_GetTimesCalibrated(CHeader* header)
     {
-        return a0->timesCalibrated;
+        return header->timesCalibrated;
     }
 
     /// <summary>Times edited + 1.</summary>
-    internal static unsafe void CHeader_IncrementTimesEdited(CHeader* a0)
+    internal static unsafe void CHeader_IncrementTimesEdited(CHeader* header)
     {
-        a0->timesEdited++;
+        header->timesEdited++;
     }
 
     /// <summary>Times calibrated + 1.</summary>
-    internal static unsafe void CHeader_IncrementTimesCalibrated(CHeader* a0)
+    internal static unsafe void CHeader_IncrementTimesCalibrated(CHeader* header)
     {
-        a0->timesCalibrated++;
+        header->timesCalibrated++;
     }
 
     /// <summary>Times edited = 0.</summary>
-    internal static unsafe void CHeader_ResetTimesEdited(CHeader* a0)
+    internal static unsafe void CHeader_ResetTimesEdited(CHeader* header)
     {
-        a0->timesEdited = 0;
+        header->timesEdited = 0;
     }
 
     /// <summary>Times calibrated = 0.</summary>
-    internal static unsafe void CHeader_ResetTimesCalibrated(CHeader* a0)
+    internal static unsafe void CHeader_ResetTimesCalibrated(CHeader* header)
     {
-        a0->timesCalibrated = 0;
+        header->timesCalibrated = 0;
     }
 
-    /// <summary>UpdateHeader: the current user changed the file now; bAll also restamps the file id,
+    /// <summary>UpdateHeader: the current user changed the file now; updateAll also restamps the file id,
     /// revision and signature of the current format.</summary>
-    internal static unsafe void CHeader_UpdateHeader(CHeader* a0, int a1)
+    internal static unsafe void CHeader_UpdateHeader(CHeader* header, int updateAll)
     {
-        if (a1 != 0)
+        if (updateAll != 0)
         {
-            a0->fileId = HeaderFileId;
-            a0->revision = HeaderCurrentRevision;
-            HeaderPut(a0->signature, 16, HeaderSignature);
+            header->fileId = HeaderFileId;
+            header->revision = HeaderCurrentRevision;
+            HeaderPut(header->signature, 16, HeaderSignature);
         }
-        a0->changedTicks = DateTime.UtcNow.Ticks;
-        HeaderPut(a0->changedBy, 64, HeaderUser());
+        header->changedTicks = DateTime.UtcNow.Ticks;
+        HeaderPut(header->changedBy, 64, HeaderUser());
     }
 
     /// <summary>OnCreate: the current user created (and so last changed) the file now.</summary>
-    internal static unsafe void CHeader_OnCreate(CHeader* a0)
+    internal static unsafe void CHeader_OnCreate(CHeader* header)
     {
         long now = DateTime.UtcNow.Ticks;
         string user = HeaderUser();
-        a0->createdTicks = now;
-        a0->changedTicks = now;
-        HeaderPut(a0->createdBy, 64, user);
-        HeaderPut(a0->changedBy, 64, user);
+        header->createdTicks = now;
+        header->changedTicks = now;
+        HeaderPut(header->createdBy, 64, user);
+        HeaderPut(header->changedBy, 64, user);
     }
 
     /// <summary>A new native header (operator new) from its XML element (form at the top of this file);
