@@ -4,18 +4,18 @@
 internal partial class Module1
 {
     // the bracket's method; a bracket without one has an empty method (no reports)
-    internal static unsafe CProcMethod* CBracket_GetProcMethod(CBracket* a0)
+    internal static unsafe CProcMethod* CBracket_GetProcMethod(CBracket* bracket)
     {
-        return QuanDocuments.Method(a0);
+        return QuanDocuments.Method(bracket);
     }
 
-    internal static unsafe CQuanFile* CBracket_GetQuanFile(CBracket* a0)
+    internal static unsafe CQuanFile* CBracket_GetQuanFile(CBracket* bracket)
     {
-        return (CQuanFile*)a0;
+        return (CQuanFile*)bracket;
     }
 
-    internal static unsafe int CBracket_GetRowCount(CBracket* a0)
+    internal static unsafe int CBracket_GetRowCount(CBracket* bracket)
     {
-        return QuanDocuments.Count(a0, "SeqRow");
+        return QuanDocuments.Count(bracket, "SeqRow");
     }
 }

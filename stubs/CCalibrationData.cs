@@ -4,30 +4,30 @@
 // <TargetIonRatio> elements.
 internal partial class Module1
 {
-    internal static unsafe char* CCalibrationData_GetComponentName(CCalibrationData* a0)
+    internal static unsafe char* CCalibrationData_GetComponentName(CCalibrationData* calibrationData)
     {
-        return QuanDocuments.Chars(a0, "Component");
+        return QuanDocuments.Chars(calibrationData, "Component");
     }
 
     // number of replicates
-    internal static unsafe int CCalibrationData_GetReplicateCount(CCalibrationData* a0)
+    internal static unsafe int CCalibrationData_GetReplicateCount(CCalibrationData* calibrationData)
     {
-        return QuanDocuments.Count(a0, "Replicate");
+        return QuanDocuments.Count(calibrationData, "Replicate");
     }
 
-    // replicate a1 (0-based)
-    internal static unsafe CReplicateTable* CCalibrationData_GetReplicate(CCalibrationData* a0, int a1)
+    // replicate index (0-based)
+    internal static unsafe CReplicateTable* CCalibrationData_GetReplicate(CCalibrationData* calibrationData, int index)
     {
-        return (CReplicateTable*)QuanDocuments.Child(a0, "Replicate", a1);
+        return (CReplicateTable*)QuanDocuments.Child(calibrationData, "Replicate", index);
     }
 
-    internal static unsafe int CCalibrationData_GetTargetIonRatioCount(CCalibrationData* a0)
+    internal static unsafe int CCalibrationData_GetTargetIonRatioCount(CCalibrationData* calibrationData)
     {
-        return QuanDocuments.Count(a0, "TargetIonRatio");
+        return QuanDocuments.Count(calibrationData, "TargetIonRatio");
     }
 
-    internal static unsafe CIonRatioTable* CCalibrationData_GetTargetIonRatio(CCalibrationData* a0, int a1)
+    internal static unsafe CIonRatioTable* CCalibrationData_GetTargetIonRatio(CCalibrationData* calibrationData, int index)
     {
-        return (CIonRatioTable*)QuanDocuments.Child(a0, "TargetIonRatio", a1);
+        return (CIonRatioTable*)QuanDocuments.Child(calibrationData, "TargetIonRatio", index);
     }
 }

@@ -3,31 +3,31 @@
 // QuanNode block that owns its header and the blocks of its <CalibrationData> elements.
 internal partial class Module1
 {
-    internal static unsafe CCalibrationData* CCalibrationFile_GetCalibrationData(CCalibrationFile* a0, int a1)
+    internal static unsafe CCalibrationData* CCalibrationFile_GetCalibrationData(CCalibrationFile* file, int index)
     {
-        return (CCalibrationData*)QuanDocuments.Child(a0, "CalibrationData", a1);
+        return (CCalibrationData*)QuanDocuments.Child(file, "CalibrationData", index);
     }
 
-    internal static unsafe int CCalibrationFile_GetCalibrationDataCount(CCalibrationFile* a0)
+    internal static unsafe int CCalibrationFile_GetCalibrationDataCount(CCalibrationFile* file)
     {
-        return QuanDocuments.Count(a0, "CalibrationData");
+        return QuanDocuments.Count(file, "CalibrationData");
     }
 
-    internal static unsafe CHeader* CCalibrationFile_GetHeader(CCalibrationFile* a0)
+    internal static unsafe CHeader* CCalibrationFile_GetHeader(CCalibrationFile* file)
     {
-        return QuanDocuments.Header(a0);
+        return QuanDocuments.Header(file);
     }
 
-    internal static unsafe CCalibrationFile* CCalibrationFile_Open(char* a0, int a1)
+    internal static unsafe CCalibrationFile* CCalibrationFile_Open(char* fileName, int readOnly)
     {
-        return (CCalibrationFile*)QuanDocuments.Open(a0, a1, "CalibrationFile");
+        return (CCalibrationFile*)QuanDocuments.Open(fileName, readOnly, "CalibrationFile");
     }
 
     // destructor: releases the blocks the file owns and unties it (IOUtil.delete frees the block);
     // destroying a block that is not an open calibration file (already destroyed) is an error
-    internal static unsafe void CCalibrationFile_Destroy(CCalibrationFile* a0)
+    internal static unsafe void CCalibrationFile_Destroy(CCalibrationFile* file)
     {
-        QuanDocuments.Node(a0);
-        QuanDocuments.Close(a0);
+        QuanDocuments.Node(file);
+        QuanDocuments.Close(file);
     }
 }

@@ -5,107 +5,107 @@ using System.Xml.Linq;
 using ThermoFisher.Foundation.IO;
 internal partial class Module1
 {
-    private static unsafe XElement Identification(CComponentIO* a0)
+    private static unsafe XElement Identification(CComponentIO* component)
     {
-        return QuanDocuments.Part(QuanDocuments.Element(a0), "Identification");
+        return QuanDocuments.Part(QuanDocuments.Element(component), "Identification");
     }
 
-    internal static unsafe char* CComponentIO_GetName(CComponentIO* a0)
+    internal static unsafe char* CComponentIO_GetName(CComponentIO* component)
     {
-        return QuanDocuments.Chars(a0, "Name");
+        return QuanDocuments.Chars(component, "Name");
     }
 
-    internal static unsafe XcaliburComponentType CComponentIO_GetComponentType(CComponentIO* a0)
+    internal static unsafe XcaliburComponentType CComponentIO_GetComponentType(CComponentIO* component)
     {
-        return QuanDocuments.Choice<XcaliburComponentType>(a0, "Type");
+        return QuanDocuments.Choice<XcaliburComponentType>(component, "Type");
     }
 
-    internal static unsafe XcaliburCurveType CComponentIO_GetCurveType(CComponentIO* a0)
+    internal static unsafe XcaliburCurveType CComponentIO_GetCurveType(CComponentIO* component)
     {
-        return QuanDocuments.Choice<XcaliburCurveType>(a0, "CurveType");
+        return QuanDocuments.Choice<XcaliburCurveType>(component, "CurveType");
     }
 
-    internal static unsafe XcaliburDetectionMethod CComponentIO_GetDetectionMethod(CComponentIO* a0)
+    internal static unsafe XcaliburDetectionMethod CComponentIO_GetDetectionMethod(CComponentIO* component)
     {
-        return QuanDocuments.Choice<XcaliburDetectionMethod>(a0, "DetectionMethod");
+        return QuanDocuments.Choice<XcaliburDetectionMethod>(component, "DetectionMethod");
     }
 
-    internal static unsafe int CComponentIO_GetLevelCount(CComponentIO* a0)
+    internal static unsafe int CComponentIO_GetLevelCount(CComponentIO* component)
     {
-        return QuanDocuments.Count(a0, "Level");
+        return QuanDocuments.Count(component, "Level");
     }
 
-    internal static unsafe CLevel* CComponentIO_GetLevel(CComponentIO* a0, int a1)
+    internal static unsafe CLevel* CComponentIO_GetLevel(CComponentIO* component, int index)
     {
-        return (CLevel*)QuanDocuments.Child(a0, "Level", a1);
+        return (CLevel*)QuanDocuments.Child(component, "Level", index);
     }
 
-    internal static unsafe int CComponentIO_GetAdjust(CComponentIO* a0)
+    internal static unsafe int CComponentIO_GetAdjust(CComponentIO* component)
     {
-        return QuanDocuments.Flag(Identification(a0), "Adjust");
+        return QuanDocuments.Flag(Identification(component), "Adjust");
     }
 
-    internal static unsafe char* CComponentIO_GetAdjustedUsing(CComponentIO* a0)
+    internal static unsafe char* CComponentIO_GetAdjustedUsing(CComponentIO* component)
     {
-        return QuanDocuments.Chars(Identification(a0), "AdjustedUsing");
+        return QuanDocuments.Chars(Identification(component), "AdjustedUsing");
     }
 
     // a missing DetectorType is XNoDevice
-    internal static unsafe XcaliburDetectorType CComponentIO_GetDetectorType(CComponentIO* a0)
+    internal static unsafe XcaliburDetectorType CComponentIO_GetDetectorType(CComponentIO* component)
     {
-        XElement e = Identification(a0);
+        XElement e = Identification(component);
         return e.Attribute("DetectorType") == null ? XcaliburDetectorType.XNoDevice : QuanDocuments.Choice<XcaliburDetectorType>(e, "DetectorType");
     }
 
-    internal static unsafe double CComponentIO_GetExpectedRT(CComponentIO* a0)
+    internal static unsafe double CComponentIO_GetExpectedRT(CComponentIO* component)
     {
-        return QuanDocuments.Number(Identification(a0), "ExpectedRT");
+        return QuanDocuments.Number(Identification(component), "ExpectedRT");
     }
 
-    internal static unsafe char* CComponentIO_GetFilter(CComponentIO* a0)
+    internal static unsafe char* CComponentIO_GetFilter(CComponentIO* component)
     {
-        return QuanDocuments.Chars(Identification(a0), "Filter");
+        return QuanDocuments.Chars(Identification(component), "Filter");
     }
 
-    internal static unsafe char* CComponentIO_GetKeys(CComponentIO* a0)
+    internal static unsafe char* CComponentIO_GetKeys(CComponentIO* component)
     {
-        return QuanDocuments.Chars(Identification(a0), "Keys");
+        return QuanDocuments.Chars(Identification(component), "Keys");
     }
 
-    // a1 is the trace, 1 or 2
-    internal static unsafe int CComponentIO_GetMassRangeCount(CComponentIO* a0, int a1)
+    // trace is 1 or 2
+    internal static unsafe int CComponentIO_GetMassRangeCount(CComponentIO* component, int trace)
     {
-        return QuanDocuments.Count(a0, "Identification/MassRange" + a1 + "/Range");
+        return QuanDocuments.Count(component, "Identification/MassRange" + trace + "/Range");
     }
 
-    internal static unsafe CMassRange* CComponentIO_GetMassRange(CComponentIO* a0, int a1, int a2)
+    internal static unsafe CMassRange* CComponentIO_GetMassRange(CComponentIO* component, int trace, int index)
     {
-        return (CMassRange*)QuanDocuments.Child(a0, "Identification/MassRange" + a1 + "/Range", a2);
+        return (CMassRange*)QuanDocuments.Child(component, "Identification/MassRange" + trace + "/Range", index);
     }
 
-    internal static unsafe int CComponentIO_GetRTReference(CComponentIO* a0)
+    internal static unsafe int CComponentIO_GetRTReference(CComponentIO* component)
     {
-        return QuanDocuments.Flag(Identification(a0), "RTReference");
+        return QuanDocuments.Flag(Identification(component), "RTReference");
     }
 
-    internal static unsafe double CComponentIO_GetRTViewWidth(CComponentIO* a0)
+    internal static unsafe double CComponentIO_GetRTViewWidth(CComponentIO* component)
     {
-        return QuanDocuments.Number(Identification(a0), "RTViewWidth");
+        return QuanDocuments.Number(Identification(component), "RTViewWidth");
     }
 
-    internal static unsafe double CComponentIO_GetRTWindow(CComponentIO* a0)
+    internal static unsafe double CComponentIO_GetRTWindow(CComponentIO* component)
     {
-        return QuanDocuments.Number(Identification(a0), "RTWindow");
+        return QuanDocuments.Number(Identification(component), "RTWindow");
     }
 
-    internal static unsafe XcaliburTraceOperator CComponentIO_GetTraceOperator(CComponentIO* a0)
+    internal static unsafe XcaliburTraceOperator CComponentIO_GetTraceOperator(CComponentIO* component)
     {
-        return QuanDocuments.Choice<XcaliburTraceOperator>(Identification(a0), "TraceOperator");
+        return QuanDocuments.Choice<XcaliburTraceOperator>(Identification(component), "TraceOperator");
     }
 
-    // a1 is the trace, 1 or 2
-    internal static unsafe XcaliburTraceType CComponentIO_GetTraceType(CComponentIO* a0, int a1)
+    // trace is 1 or 2
+    internal static unsafe XcaliburTraceType CComponentIO_GetTraceType(CComponentIO* component, int trace)
     {
-        return QuanDocuments.Choice<XcaliburTraceType>(Identification(a0), "Trace" + a1 + "Type");
+        return QuanDocuments.Choice<XcaliburTraceType>(Identification(component), "Trace" + trace + "Type");
     }
 }

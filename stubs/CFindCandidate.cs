@@ -4,50 +4,50 @@
 internal partial class Module1
 {
     // forward fit
-    internal static unsafe double CFindCandidate_GetForwardFit(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetForwardFit(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "ForwardFit");
+        return QuanDocuments.Number(candidate, "ForwardFit");
     }
 
     // reverse fit
-    internal static unsafe double CFindCandidate_GetReverseFit(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetReverseFit(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "ReverseFit");
+        return QuanDocuments.Number(candidate, "ReverseFit");
     }
 
     // match
-    internal static unsafe double CFindCandidate_GetMatch(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetMatch(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "Match");
+        return QuanDocuments.Number(candidate, "Match");
     }
 
     // found RT
-    internal static unsafe double CFindCandidate_GetFoundRT(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetFoundRT(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "FoundRT");
+        return QuanDocuments.Number(candidate, "FoundRT");
     }
 
     // start RT
-    internal static unsafe double CFindCandidate_GetStartRT(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetStartRT(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "StartRT");
+        return QuanDocuments.Number(candidate, "StartRT");
     }
 
     // end RT
-    internal static unsafe double CFindCandidate_GetEndRT(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetEndRT(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "EndRT");
+        return QuanDocuments.Number(candidate, "EndRT");
     }
 
     // area
-    internal static unsafe double CFindCandidate_GetArea(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetArea(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "Area");
+        return QuanDocuments.Number(candidate, "Area");
     }
 
     // height
-    internal static unsafe double CFindCandidate_GetHeight(CFindCandidate* a0)
+    internal static unsafe double CFindCandidate_GetHeight(CFindCandidate* candidate)
     {
-        return QuanDocuments.Number(a0, "Height");
+        return QuanDocuments.Number(candidate, "Height");
     }
 }

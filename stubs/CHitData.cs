@@ -4,63 +4,63 @@
 // blocks of its <Synonym> elements; its structure is a block HitDataPtr builds (HitDataPtr.cs).
 internal partial class Module1
 {
-    internal static unsafe int CHitData_GetCASNumber(CHitData* a0)
+    internal static unsafe int CHitData_GetCASNumber(CHitData* hit)
     {
-        return QuanDocuments.Integer(a0, "CASNumber");
+        return QuanDocuments.Integer(hit, "CASNumber");
     }
 
-    internal static unsafe char* CHitData_GetComment(CHitData* a0)
+    internal static unsafe char* CHitData_GetComment(CHitData* hit)
     {
-        return QuanDocuments.Chars(a0, "Comment");
+        return QuanDocuments.Chars(hit, "Comment");
     }
 
-    internal static unsafe char* CHitData_GetFormula(CHitData* a0)
+    internal static unsafe char* CHitData_GetFormula(CHitData* hit)
     {
-        return QuanDocuments.Chars(a0, "Formula");
+        return QuanDocuments.Chars(hit, "Formula");
     }
 
-    internal static unsafe int CHitData_GetLibraryId(CHitData* a0)
+    internal static unsafe int CHitData_GetLibraryId(CHitData* hit)
     {
-        return QuanDocuments.Integer(a0, "LibraryId");
+        return QuanDocuments.Integer(hit, "LibraryId");
     }
 
-    internal static unsafe char* CHitData_GetLibraryName(CHitData* a0)
+    internal static unsafe char* CHitData_GetLibraryName(CHitData* hit)
     {
-        return QuanDocuments.Chars(a0, "LibraryName");
+        return QuanDocuments.Chars(hit, "LibraryName");
     }
 
-    internal static unsafe int CHitData_GetMolWeight(CHitData* a0)
+    internal static unsafe int CHitData_GetMolWeight(CHitData* hit)
     {
-        return QuanDocuments.Integer(a0, "MolWeight");
+        return QuanDocuments.Integer(hit, "MolWeight");
     }
 
-    internal static unsafe char* CHitData_GetName(CHitData* a0)
+    internal static unsafe char* CHitData_GetName(CHitData* hit)
     {
-        return QuanDocuments.Chars(a0, "Name");
+        return QuanDocuments.Chars(hit, "Name");
     }
 
-    internal static unsafe int CHitData_GetOtherDatabases(CHitData* a0)
+    internal static unsafe int CHitData_GetOtherDatabases(CHitData* hit)
     {
-        return QuanDocuments.Integer(a0, "OtherDatabases");
+        return QuanDocuments.Integer(hit, "OtherDatabases");
     }
 
-    internal static unsafe int CHitData_GetProbability(CHitData* a0)
+    internal static unsafe int CHitData_GetProbability(CHitData* hit)
     {
-        return QuanDocuments.Integer(a0, "Probability");
+        return QuanDocuments.Integer(hit, "Probability");
     }
 
-    internal static unsafe int CHitData_GetReverseSimilarity(CHitData* a0)
+    internal static unsafe int CHitData_GetReverseSimilarity(CHitData* hit)
     {
-        return QuanDocuments.Integer(a0, "RSI");
+        return QuanDocuments.Integer(hit, "RSI");
     }
 
-    internal static unsafe int CHitData_GetSimilarity(CHitData* a0)
+    internal static unsafe int CHitData_GetSimilarity(CHitData* hit)
     {
-        return QuanDocuments.Integer(a0, "SI");
+        return QuanDocuments.Integer(hit, "SI");
     }
 
-    internal static unsafe char* CHitData_GetSpectrumComment(CHitData* a0)
+    internal static unsafe char* CHitData_GetSpectrumComment(CHitData* hit)
     {
-        return QuanDocuments.Chars(a0, "SpectrumComment");
+        return QuanDocuments.Chars(hit, "SpectrumComment");
     }
 }

@@ -3,35 +3,35 @@
 // file's <CalibrationData> (form in XqnDocuments.cs).
 internal partial class Module1
 {
-    internal static unsafe int CIonRatioTable_GetAmountCount(CIonRatioTable* a0)
+    internal static unsafe int CIonRatioTable_GetAmountCount(CIonRatioTable* table)
     {
-        return XqnDocuments.Amounts(QuanDocuments.Element(a0)).Length;
+        return XqnDocuments.Amounts(QuanDocuments.Element(table)).Length;
     }
 
-    internal static unsafe double CIonRatioTable_GetDateTime(CIonRatioTable* a0)
+    internal static unsafe double CIonRatioTable_GetDateTime(CIonRatioTable* table)
     {
-        return XqnDocuments.OleDate(QuanDocuments.Element(a0), "DateTime");
+        return XqnDocuments.OleDate(QuanDocuments.Element(table), "DateTime");
     }
 
-    internal static unsafe char* CIonRatioTable_GetId(CIonRatioTable* a0)
+    internal static unsafe char* CIonRatioTable_GetId(CIonRatioTable* table)
     {
-        return QuanDocuments.Chars(a0, "Id");
+        return QuanDocuments.Chars(table, "Id");
     }
 
-    internal static unsafe char* CIonRatioTable_GetLogOn(CIonRatioTable* a0)
+    internal static unsafe char* CIonRatioTable_GetLogOn(CIonRatioTable* table)
     {
-        return QuanDocuments.Chars(a0, "LogOn");
+        return QuanDocuments.Chars(table, "LogOn");
     }
 
-    internal static unsafe char* CIonRatioTable_GetRawFileName(CIonRatioTable* a0)
+    internal static unsafe char* CIonRatioTable_GetRawFileName(CIonRatioTable* table)
     {
-        return QuanDocuments.Chars(a0, "RawFile");
+        return QuanDocuments.Chars(table, "RawFile");
     }
 
-    // amount a1 (1..5); an amount the table does not list is 0
-    internal static unsafe double CIonRatioTable_GetAmount(CIonRatioTable* a0, int a1)
+    // amount number (1..5); an amount the table does not list is 0
+    internal static unsafe double CIonRatioTable_GetAmount(CIonRatioTable* table, int number)
     {
-        double[] amounts = XqnDocuments.Amounts(QuanDocuments.Element(a0));
-        return a1 >= 1 && a1 <= amounts.Length ? amounts[a1 - 1] : 0.0;
+        double[] amounts = XqnDocuments.Amounts(QuanDocuments.Element(table));
+        return number >= 1 && number <= amounts.Length ? amounts[number - 1] : 0.0;
     }
 }

@@ -3,23 +3,23 @@
 // replicates are QuanNode blocks of its <Replicate> elements.
 internal partial class Module1
 {
-    internal static unsafe double CLevel_GetAmount(CLevel* a0)
+    internal static unsafe double CLevel_GetAmount(CLevel* level)
     {
-        return QuanDocuments.Number(a0, "Amount");
+        return QuanDocuments.Number(level, "Amount");
     }
 
-    internal static unsafe char* CLevel_GetName(CLevel* a0)
+    internal static unsafe char* CLevel_GetName(CLevel* level)
     {
-        return QuanDocuments.Chars(a0, "Name");
+        return QuanDocuments.Chars(level, "Name");
     }
 
-    internal static unsafe CReplicate* CLevel_GetReplicate(CLevel* a0, int a1)
+    internal static unsafe CReplicate* CLevel_GetReplicate(CLevel* level, int index)
     {
-        return (CReplicate*)QuanDocuments.Child(a0, "Replicate", a1);
+        return (CReplicate*)QuanDocuments.Child(level, "Replicate", index);
     }
 
-    internal static unsafe int CLevel_GetReplicateCount(CLevel* a0)
+    internal static unsafe int CLevel_GetReplicateCount(CLevel* level)
     {
-        return QuanDocuments.Count(a0, "Replicate");
+        return QuanDocuments.Count(level, "Replicate");
     }
 }

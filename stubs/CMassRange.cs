@@ -3,14 +3,14 @@
 internal partial class Module1
 {
     // low end
-    internal static unsafe double CMassRange_GetMin(CMassRange* a0)
+    internal static unsafe double CMassRange_GetMin(CMassRange* range)
     {
-        return QuanDocuments.Number(a0, "Min");
+        return QuanDocuments.Number(range, "Min");
     }
 
     // high end
-    internal static unsafe double CMassRange_GetMax(CMassRange* a0)
+    internal static unsafe double CMassRange_GetMax(CMassRange* range)
     {
-        return QuanDocuments.Number(a0, "Max");
+        return QuanDocuments.Number(range, "Max");
     }
 }

@@ -4,32 +4,32 @@
 internal partial class Module1
 {
     // peak found
-    internal static unsafe bool CQualifierIon_GetPeakFound(CQualifierIon* a0)
+    internal static unsafe bool CQualifierIon_GetPeakFound(CQualifierIon* ion)
     {
-        return QuanDocuments.Flag(a0, "PeakFound") != 0;
+        return QuanDocuments.Flag(ion, "PeakFound") != 0;
     }
 
     // passed the ion ratio test
-    internal static unsafe bool CQualifierIon_GetPassedRatio(CQualifierIon* a0)
+    internal static unsafe bool CQualifierIon_GetPassedRatio(CQualifierIon* ion)
     {
-        return QuanDocuments.Flag(a0, "PassedRatio") != 0;
+        return QuanDocuments.Flag(ion, "PassedRatio") != 0;
     }
 
     // passed the ion coelution test
-    internal static unsafe bool CQualifierIon_GetPassedCoelution(CQualifierIon* a0)
+    internal static unsafe bool CQualifierIon_GetPassedCoelution(CQualifierIon* ion)
     {
-        return QuanDocuments.Flag(a0, "PassedCoelution") != 0;
+        return QuanDocuments.Flag(ion, "PassedCoelution") != 0;
     }
 
     // target ratio in percent
-    internal static unsafe double CQualifierIon_GetTargetRatioPercent(CQualifierIon* a0)
+    internal static unsafe double CQualifierIon_GetTargetRatioPercent(CQualifierIon* ion)
     {
-        return QuanDocuments.Number(a0, "TargetRatioPercent");
+        return QuanDocuments.Number(ion, "TargetRatioPercent");
     }
 
     // absolute window
-    internal static unsafe double CQualifierIon_GetAbsoluteWindow(CQualifierIon* a0)
+    internal static unsafe double CQualifierIon_GetAbsoluteWindow(CQualifierIon* ion)
     {
-        return QuanDocuments.Number(a0, "AbsoluteWindow");
+        return QuanDocuments.Number(ion, "AbsoluteWindow");
     }
 }

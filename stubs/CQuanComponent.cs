@@ -4,26 +4,26 @@
 using System.Xml.Linq;
 internal partial class Module1
 {
-    internal static unsafe int CQuanComponent_HasIntegrationType(CQuanComponent* a0, int a1, int a2)
+    internal static unsafe int CQuanComponent_HasIntegrationType(CQuanComponent* component, int peakType, int rowIndex)
     {
-        return XqnDocuments.Integration(XqnDocuments.RowResult(QuanDocuments.Element(a0), a2), a1) != null ? 1 : 0;
+        return XqnDocuments.Integration(XqnDocuments.RowResult(QuanDocuments.Element(component), rowIndex), peakType) != null ? 1 : 0;
     }
 
     // the component's results in the row, or null when the row has none
-    internal static unsafe CQuanResultsRow* CQuanComponent_GetQuanResultsRow(CQuanComponent* a0, int a1)
+    internal static unsafe CQuanResultsRow* CQuanComponent_GetQuanResultsRow(CQuanComponent* component, int rowIndex)
     {
-        QuanNode node = QuanDocuments.Node(a0);
-        return (CQuanResultsRow*)node.OwnedNode("RowResult " + a1, XqnDocuments.RowResult(node.Element, a1));
+        QuanNode node = QuanDocuments.Node(component);
+        return (CQuanResultsRow*)node.OwnedNode("RowResult " + rowIndex, XqnDocuments.RowResult(node.Element, rowIndex));
     }
 
     // the settings of the component in the row for the peak type (-1 selected, 0 method, 1 user,
     // 2 manual): the integration's own settings, else the component's (never null)
-    internal static unsafe CComponentIO* CQuanComponent_GetComponentIO(CQuanComponent* a0, int a1, int a2)
+    internal static unsafe CComponentIO* CQuanComponent_GetComponentIO(CQuanComponent* component, int peakType, int rowIndex)
     {
-        QuanNode node = QuanDocuments.Node(a0);
-        XElement integration = XqnDocuments.Integration(XqnDocuments.RowResult(node.Element, a2), a1);
+        QuanNode node = QuanDocuments.Node(component);
+        XElement integration = XqnDocuments.Integration(XqnDocuments.RowResult(node.Element, rowIndex), peakType);
         XElement settings = integration == null ? null : integration.Element("ComponentSettings");
-        string key = settings == null ? "ComponentSettings" : "ComponentSettings " + a2 + " " + a1;
+        string key = settings == null ? "ComponentSettings" : "ComponentSettings " + rowIndex + " " + peakType;
         settings = settings ?? node.Element.Element("ComponentSettings") ?? new XElement("ComponentSettings");
         return (CComponentIO*)node.OwnedNode(key, settings);
     }

@@ -5,22 +5,22 @@ using System;
 using System.Linq;
 internal partial class Module1
 {
-    internal static unsafe CQuanComponent* CQuanFile_GetComponent(CQuanFile* a0, int a1)
+    internal static unsafe CQuanComponent* CQuanFile_GetComponent(CQuanFile* quanFile, int index)
     {
-        return (CQuanComponent*)QuanDocuments.Child(a0, "Component", a1);
+        return (CQuanComponent*)QuanDocuments.Child(quanFile, "Component", index);
     }
 
-    internal static unsafe int CQuanFile_GetComponentCount(CQuanFile* a0)
+    internal static unsafe int CQuanFile_GetComponentCount(CQuanFile* quanFile)
     {
-        return QuanDocuments.Count(a0, "Component");
+        return QuanDocuments.Count(quanFile, "Component");
     }
 
     // the row's sequence row block (owned by the quan file); a row outside the list reads as an empty row
-    internal static unsafe CSeqRow* CQuanFile_GetSeqRow(CQuanFile* a0, int a1)
+    internal static unsafe CSeqRow* CQuanFile_GetSeqRow(CQuanFile* quanFile, int rowIndex)
     {
-        QuanNode node = QuanDocuments.Node(a0);
-        return (CSeqRow*)node.Owned("SeqRow " + a1,
-            () => (IntPtr)Module1.CSeqRow_FromXml(a1 < 0 ? null : node.Element.Elements("SeqRow").ElementAtOrDefault(a1)),
+        QuanNode node = QuanDocuments.Node(quanFile);
+        return (CSeqRow*)node.Owned("SeqRow " + rowIndex,
+            () => (IntPtr)Module1.CSeqRow_FromXml(rowIndex < 0 ? null : node.Element.Elements("SeqRow").ElementAtOrDefault(rowIndex)),
             block => NativeObjects.Free((void*)block));
     }
 }

@@ -6,10 +6,10 @@ internal partial class Module1
 {
     // the detected peak of the integration (-1 selected, 0 method, 1 user, 2 manual), or null when the
     // row has no such integration or it found no peak
-    internal static unsafe CPeak* CQuanResultsRow_GetPeak(CQuanResultsRow* a0, int a1)
+    internal static unsafe CPeak* CQuanResultsRow_GetPeak(CQuanResultsRow* row, int peakType)
     {
-        QuanNode node = QuanDocuments.Node(a0);
-        int type = XqnDocuments.ResolveType(node.Element, a1);
+        QuanNode node = QuanDocuments.Node(row);
+        int type = XqnDocuments.ResolveType(node.Element, peakType);
         XElement integration = XqnDocuments.Integration(node.Element, type);
         return (CPeak*)node.OwnedNode("Peak " + type, integration == null ? null : integration.Element("Peak"));
     }
