@@ -77,8 +77,7 @@ namespace ThermoFisher.Foundation.IO
         /// </summary>
         public virtual unsafe object Clone()
         {
-            object result = new RUNHEADERINFO(this.m_pRunHeaderInfo);
-            return result;
+            return new RUNHEADERINFO(this.m_pRunHeaderInfo);
         }
 
         /// <summary>
@@ -92,8 +91,8 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                short* result = (short*)this.m_pRunHeaderInfo;
-                *result = value;
+                short* pField = (short*)this.m_pRunHeaderInfo;
+                *pField = value;
             }
         }
 
@@ -103,15 +102,15 @@ namespace ThermoFisher.Foundation.IO
             {
                 // Scalar fields are read straight out of native memory. A getter never returns a
                 // cached value, so native writes show up at once.
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 4);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 4);
+                return *pField;
             }
             set
             {
                 // Setters write straight into the record, and nothing checks the range or the
                 // value against other fields.
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 4);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 4);
+                *pField = value;
             }
         }
 
@@ -123,13 +122,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 8);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 8);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 8);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 8);
+                *pField = value;
             }
         }
 
@@ -137,13 +136,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 12);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 12);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 12);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 12);
+                *pField = value;
             }
         }
 
@@ -151,13 +150,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 16);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 16);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 16);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 16);
+                *pField = value;
             }
         }
 
@@ -165,13 +164,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 20);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 20);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 20);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 20);
+                *pField = value;
             }
         }
 
@@ -179,13 +178,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 24);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 24);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 24);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 24);
+                *pField = value;
             }
         }
 
@@ -198,13 +197,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7408);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7408);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7408);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7408);
+                *pField = value;
             }
         }
 
@@ -212,13 +211,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7416);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7416);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7416);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7416);
+                *pField = value;
             }
         }
 
@@ -226,13 +225,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7424);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7424);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7424);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7424);
+                *pField = value;
             }
         }
 
@@ -240,13 +239,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7432);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7432);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7432);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7432);
+                *pField = value;
             }
         }
 
@@ -258,13 +257,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 44);
-                return *result;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 44);
+                return *pField;
             }
             set
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 44);
-                *result = value;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 44);
+                *pField = value;
             }
         }
 
@@ -276,13 +275,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 48);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 48);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 48);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 48);
+                *pField = value;
             }
         }
 
@@ -293,13 +292,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 56);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 56);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 56);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 56);
+                *pField = value;
             }
         }
 
@@ -307,13 +306,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 64);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 64);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 64);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 64);
+                *pField = value;
             }
         }
 
@@ -324,13 +323,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 72);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 72);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 72);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 72);
+                *pField = value;
             }
         }
 
@@ -338,13 +337,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 80);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 80);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 80);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 80);
+                *pField = value;
             }
         }
 
@@ -352,13 +351,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 88);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 88);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 88);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 88);
+                *pField = value;
             }
         }
 
@@ -366,13 +365,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 92);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 92);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 92);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 92);
+                *pField = value;
             }
         }
 
@@ -384,13 +383,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 96);
-                return *result;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 96);
+                return *pField;
             }
             set
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 96);
-                *result = value;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 96);
+                *pField = value;
             }
         }
 
@@ -398,13 +397,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 98);
-                return *result;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 98);
+                return *pField;
             }
             set
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 98);
-                *result = value;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 98);
+                *pField = value;
             }
         }
 
@@ -412,13 +411,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 104);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 104);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 104);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 104);
+                *pField = value;
             }
         }
 
@@ -426,13 +425,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 112);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 112);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 112);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 112);
+                *pField = value;
             }
         }
 
@@ -444,13 +443,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 120);
-                return *result;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 120);
+                return *pField;
             }
             set
             {
-                short* result = (short*)((byte*)this.m_pRunHeaderInfo + 120);
-                *result = value;
+                short* pField = (short*)((byte*)this.m_pRunHeaderInfo + 120);
+                *pField = value;
             }
         }
 
@@ -458,13 +457,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 128);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 128);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 128);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 128);
+                *pField = value;
             }
         }
 
@@ -475,45 +474,45 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int num;
+                int index;
                 // The getter always returns a new 8-element array, so changing it does not touch
                 // the record. Assign the property to write back.
-                char[] array = new char[8];
-                for (num = 0; num < 8; ++num)
+                char[] flags = new char[8];
+                for (index = 0; index < 8; ++index)
                 {
                     // Each byte is widened to a char with no decoding, so values 0 to 255 map one
                     // to one.
-                    array[num] = (char)*((byte*)this.m_pRunHeaderInfo + 136 + num);
+                    flags[index] = (char)*((byte*)this.m_pRunHeaderInfo + 136 + index);
                 }
-                return array;
+                return flags;
             }
             set
             {
-                int num;
+                int count;
                 // A null array throws at this point, before any byte is written.
-                int num2 = value.Length;
+                int length = value.Length;
                 // At most 8 bytes are written, and extra characters are ignored. For example, a
                 // 10-char array writes only its first 8.
-                if (num2 > 8)
+                if (length > 8)
                 {
-                    num = 8;
+                    count = 8;
                 }
                 else
                 {
-                    num = num2;
+                    count = length;
                 }
                 // A shorter array overwrites only the leading bytes, and the remaining flag bytes
                 // keep their old contents. For example, a 3-char array changes bytes 0 to 2 and
                 // leaves 3 to 7 as they were.
-                int num3 = 0;
-                if (num3 < num)
+                int index = 0;
+                if (index < count)
                 {
                     do
                     {
-                        *((byte*)this.m_pRunHeaderInfo + 136 + num3) = Convert.ToByte(value[num3]);
-                        num3++;
+                        *((byte*)this.m_pRunHeaderInfo + 136 + index) = Convert.ToByte(value[index]);
+                        index++;
                     }
-                    while (num3 < num);
+                    while (index < count);
                 }
             }
         }
@@ -530,15 +529,14 @@ namespace ThermoFisher.Foundation.IO
             {
                 // The managed string is copied into unmanaged memory so wcscpy_s gets a
                 // null-terminated wide-character source. The copy is freed right after.
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // The count is in wide characters, not bytes, and includes the terminator.
                 // wcscpy_s does not truncate: a value that does not fit is treated as an error and
                 // not copied in part.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 144), 34u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 144), 34u, pValue);
                 // Freed after the copy in every normal path. If wcscpy_s raises an error, this
                 // line is not reached.
-                Marshal.FreeHGlobal(ptr2);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -552,12 +550,11 @@ namespace ThermoFisher.Foundation.IO
             {
                 // Same pattern as AcqFile. The managed string is copied to unmanaged memory, then
                 // to the record, then freed.
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // InstDesc takes at most 10 wide characters including the terminator, so 9
                 // visible characters at most.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 212), 10u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 212), 10u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -569,11 +566,10 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // AcqDate is stored as free text, and nothing here checks its format.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 232), 20u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 232), 20u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -585,12 +581,11 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // Operator, Comment1 and Comment2 are copied the same way. Only the character
                 // count passed to wcscpy_s differs.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 272), 40u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 272), 40u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -602,10 +597,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 352), 40u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 352), 40u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -617,11 +611,10 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // Comment2 allows 64 wide characters, more than Comment1.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 432), 64u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 432), 64u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -633,12 +626,11 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // The units fields allow 4 wide characters including the terminator, so a units
                 // string can have at most 3 characters.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 560), 4u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 560), 4u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -650,10 +642,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 568), 4u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 568), 4u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -665,10 +656,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 576), 4u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 576), 4u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -680,13 +670,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 584);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 584);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 584);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 584);
+                *pField = value;
             }
         }
 
@@ -698,13 +688,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7440);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7440);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7440);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7440);
+                *pField = value;
             }
         }
 
@@ -718,12 +708,11 @@ namespace ThermoFisher.Foundation.IO
             {
                 // The file-path fields below all follow the same copy-then-free pattern, each with
                 // a 260 wide-character limit.
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
                 // A path of 260 or more characters does not fit once the terminator is counted,
                 // and wcscpy_s treats it as an error.
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 592), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 592), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -735,10 +724,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1112), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1112), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -750,10 +738,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1632), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 1632), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -765,10 +752,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2152), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2152), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -780,10 +766,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2672), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 2672), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -795,10 +780,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3192), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3192), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -809,13 +793,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 3712);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 3712);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 3712);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 3712);
+                *pField = value;
             }
         }
 
@@ -823,13 +807,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 3720);
-                return *result;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 3720);
+                return *pField;
             }
             set
             {
-                double* result = (double*)((byte*)this.m_pRunHeaderInfo + 3720);
-                *result = value;
+                double* pField = (double*)((byte*)this.m_pRunHeaderInfo + 3720);
+                *pField = value;
             }
         }
 
@@ -841,10 +825,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3728), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 3728), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -856,10 +839,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4248), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4248), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -871,10 +853,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4768), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 4768), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -886,10 +867,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5288), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5288), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -901,10 +881,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5808), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 5808), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -916,10 +895,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6328), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6328), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -931,10 +909,9 @@ namespace ThermoFisher.Foundation.IO
             }
             set
             {
-                char* ptr = (char*)(void*)Marshal.StringToHGlobalUni(value);
-                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6848), 260u, ptr);
-                IntPtr ptr2 = new IntPtr((void*)ptr);
-                Marshal.FreeHGlobal(ptr2);
+                char* pValue = (char*)(void*)Marshal.StringToHGlobalUni(value);
+                Module1.wcscpy_s((char*)((byte*)this.m_pRunHeaderInfo + 6848), 260u, pValue);
+                Marshal.FreeHGlobal(new IntPtr((void*)pValue));
             }
         }
 
@@ -942,13 +919,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7448);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7448);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7448);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7448);
+                *pField = value;
             }
         }
 
@@ -956,13 +933,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7456);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7456);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7456);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7456);
+                *pField = value;
             }
         }
 
@@ -974,13 +951,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7376);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7376);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7376);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7376);
+                *pField = value;
             }
         }
 
@@ -988,13 +965,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7380);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7380);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7380);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7380);
+                *pField = value;
             }
         }
 
@@ -1002,13 +979,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7384);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7384);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7384);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7384);
+                *pField = value;
             }
         }
 
@@ -1023,8 +1000,8 @@ namespace ThermoFisher.Foundation.IO
             set
             {
                 // The enum is stored as its underlying int value.
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7464);
-                *result = (int)value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7464);
+                *pField = (int)value;
             }
         }
 
@@ -1032,13 +1009,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7468);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7468);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7468);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7468);
+                *pField = value;
             }
         }
 
@@ -1046,13 +1023,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7472);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7472);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7472);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7472);
+                *pField = value;
             }
         }
 
@@ -1064,13 +1041,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7400);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7400);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7400);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7400);
+                *pField = value;
             }
         }
 
@@ -1078,13 +1055,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7404);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7404);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7404);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7404);
+                *pField = value;
             }
         }
 
@@ -1097,13 +1074,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7480);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7480);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7480);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7480);
+                *pField = value;
             }
         }
 
@@ -1111,13 +1088,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7488);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7488);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7488);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7488);
+                *pField = value;
             }
         }
 
@@ -1125,13 +1102,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7496);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7496);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7496);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7496);
+                *pField = value;
             }
         }
 
@@ -1139,13 +1116,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7504);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7504);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7504);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7504);
+                *pField = value;
             }
         }
 
@@ -1153,13 +1130,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7512);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7512);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7512);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7512);
+                *pField = value;
             }
         }
 
@@ -1167,13 +1144,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7520);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7520);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7520);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7520);
+                *pField = value;
             }
         }
 
@@ -1181,13 +1158,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7528);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7528);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7528);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7528);
+                *pField = value;
             }
         }
 
@@ -1195,13 +1172,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7536);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7536);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7536);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7536);
+                *pField = value;
             }
         }
 
@@ -1209,13 +1186,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7544);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7544);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7544);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7544);
+                *pField = value;
             }
         }
 
@@ -1223,13 +1200,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7552);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7552);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7552);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7552);
+                *pField = value;
             }
         }
 
@@ -1237,13 +1214,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7560);
-                return *result;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7560);
+                return *pField;
             }
             set
             {
-                long* result = (long*)((byte*)this.m_pRunHeaderInfo + 7560);
-                *result = value;
+                long* pField = (long*)((byte*)this.m_pRunHeaderInfo + 7560);
+                *pField = value;
             }
         }
 
@@ -1251,13 +1228,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7568);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7568);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7568);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7568);
+                *pField = value;
             }
         }
 
@@ -1268,13 +1245,13 @@ namespace ThermoFisher.Foundation.IO
         {
             get
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7572);
-                return *result;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7572);
+                return *pField;
             }
             set
             {
-                int* result = (int*)((byte*)this.m_pRunHeaderInfo + 7572);
-                *result = value;
+                int* pField = (int*)((byte*)this.m_pRunHeaderInfo + 7572);
+                *pField = value;
             }
         }
 
