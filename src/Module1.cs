@@ -214,9 +214,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ATL.CHandle* Assign(ATL.CHandle* pThis, ATL.CHandle* h)
     {
-        void* h2 = *(void**)h;
+        void* handle = *(void**)h;
         *(int*)h = 0;
-        *(int*)pThis = (int)h2;
+        *(int*)pThis = (int)handle;
         return pThis;
     }
 
@@ -439,14 +439,12 @@ internal partial class Module1
 
     internal static unsafe int ReadFromStream(CFMFile* pThis, IStream* pStream)
     {
-        int result = ((Module1.CFMObject_Read((CFMObject*)pThis, pStream) != 0) ? 1 : 0);
-        return result;
+        return ((Module1.CFMObject_Read((CFMObject*)pThis, pStream) != 0) ? 1 : 0);
     }
 
     internal static unsafe int ReadFromStream(CFMFile* pThis, void* h)
     {
-        int result = ((Module1.CFMObject_Read((CFMObject*)pThis, h) != 0) ? 1 : 0);
-        return result;
+        return ((Module1.CFMObject_Read((CFMObject*)pThis, h) != 0) ? 1 : 0);
     }
 
     internal static unsafe int SkipAndRead(CFMFile* pThis)
@@ -490,7 +488,7 @@ internal partial class Module1
         {
             return null;
         }
-        return (CVirtualMS*)Module1.CRawfile_GetVirtualMS((CRawfile*)rf, VirtualDeviceType.NoDevice);
+        return Module1.CRawfile_GetVirtualMS((CRawfile*)rf, VirtualDeviceType.NoDevice);
     }
 
     /// <summary>
@@ -535,10 +533,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeData(CspecListAverager* pThis)
     {
-        void* d = (void*)(*(int*)((byte*)pThis + 28));
-        if ((IntPtr)d != default(IntPtr))
+        void* data = (void*)(*(int*)((byte*)pThis + 28));
+        if ((IntPtr)data != default(IntPtr))
         {
-            Module1.delete(d);
+            Module1.delete(data);
             *(int*)((byte*)pThis + 28) = 0;
             *(int*)((byte*)pThis + 32) = 0;
         }
@@ -566,16 +564,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool NoMatch(CspecList* pThis, VirtualDeviceType t)
     {
-        int result;
-        if (*(int*)((byte*)pThis + 108) == (int)t)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return (byte)result != 0;
+        return (byte)((*(int*)((byte*)pThis + 108) == (int)t) ? 0 : 1) != 0;
     }
 
     internal static unsafe CmassRanges* CmassRanges(CmassRanges* pThis)
@@ -594,17 +583,17 @@ internal partial class Module1
     {
         *(int*)((byte*)pThis + 164) = 1;
         *(int*)((byte*)pThis + 160) = Module1.CRawScan_GetNSegments(scan);
-        int n = 0;
+        int segment = 0;
         if (0 < *(int*)((byte*)pThis + 160))
         {
             CmassRanges* range = pThis;
             do
             {
-                // One pointer serves both arrays: the pair for segment n is at range and range+80.
-                Module1.CRawScan_GetSegmentMassRange(scan, (double*)range, (double*)((byte*)range + 80), n);
-                n = n + 1;
+                // One pointer serves both arrays: the pair for a segment is at range and range+80.
+                Module1.CRawScan_GetSegmentMassRange(scan, (double*)range, (double*)((byte*)range + 80), segment);
+                segment = segment + 1;
                 range = (CmassRanges*)((byte*)range + 8);
-            } while (n < *(int*)((byte*)pThis + 160));
+            } while (segment < *(int*)((byte*)pThis + 160));
         }
         return pThis;
     }
@@ -617,21 +606,21 @@ internal partial class Module1
     {
         *(int*)((byte*)pThis + 160) = *(int*)((byte*)rRng + 160);
         *(int*)((byte*)pThis + 164) = *(int*)((byte*)rRng + 164);
-        int n = 0;
+        int segment = 0;
         if (0 < *(int*)((byte*)pThis + 160))
         {
-            CmassRanges* range = (CmassRanges*)((byte*)pThis + 80);
-            // n2 is the byte distance from this object to the source. Adding it to an address
+            CmassRanges* endMass = (CmassRanges*)((byte*)pThis + 80);
+            // toSource is the byte distance from this object to the source. Adding it to an address
             // inside this object reaches the same field in the source, here the end mass at the
             // same index.
-            int n2 = (int)((byte*)rRng - (byte*)pThis);
+            int toSource = (int)((byte*)rRng - (byte*)pThis);
             do
             {
-                *(double*)((byte*)range - 80) = *(double*)(n * 8 + (byte*)rRng);
-                *(double*)range = *(double*)(n2 + (byte*)range);
-                ++n;
-                range = (CmassRanges*)((byte*)range + 8);
-            } while (n < *(int*)((byte*)pThis + 160));
+                *(double*)((byte*)endMass - 80) = *(double*)(segment * 8 + (byte*)rRng);
+                *(double*)endMass = *(double*)(toSource + (byte*)endMass);
+                ++segment;
+                endMass = (CmassRanges*)((byte*)endMass + 8);
+            } while (segment < *(int*)((byte*)pThis + 160));
         }
     }
 
@@ -642,57 +631,49 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int IsEqual(CmassRanges* pThis, CmassRanges* rRng)
     {
-        int n = *(int*)((byte*)pThis + 160);
-        if (n != *(int*)((byte*)rRng + 160))
+        int count = *(int*)((byte*)pThis + 160);
+        if (count != *(int*)((byte*)rRng + 160))
         {
             return 0;
         }
-        int n2 = 0;
-        if (0 < n)
+        int matched = 0;
+        if (0 < count)
         {
-            CmassRanges* range = rRng;
-            int n3 = (int)((byte*)pThis - (byte*)rRng);
-            while (*(double*)(n3 + (byte*)range) == *(double*)range)
+            CmassRanges* startMass = rRng;
+            int toThis = (int)((byte*)pThis - (byte*)rRng);
+            while (*(double*)(toThis + (byte*)startMass) == *(double*)startMass)
             {
-                n2 = n2 + 1;
-                range = (CmassRanges*)((byte*)range + 8);
-                if (n2 >= n)
+                matched = matched + 1;
+                startMass = (CmassRanges*)((byte*)startMass + 8);
+                if (matched >= count)
                 {
                     break;
                 }
             }
         }
-        // Any start mismatch ends the loop early with n2 < n, so the end masses are not examined.
-        if (n2 < n)
+        // Any start mismatch ends the loop early with matched < count, so the end masses are not
+        // examined.
+        if (matched < count)
         {
             return 0;
         }
-        n2 = 0;
-        int n4 = n;
-        if (0 < n4)
+        matched = 0;
+        int endCount = count;
+        if (0 < endCount)
         {
-            CmassRanges* range2 = (CmassRanges*)((byte*)rRng + 80);
-            int n5 = (int)((byte*)pThis - (byte*)rRng);
-            while (*(double*)((byte*)range2 + n5) == *(double*)range2)
+            CmassRanges* endMass = (CmassRanges*)((byte*)rRng + 80);
+            int endToThis = (int)((byte*)pThis - (byte*)rRng);
+            while (*(double*)((byte*)endMass + endToThis) == *(double*)endMass)
             {
-                n2 = n2 + 1;
-                range2 = (CmassRanges*)((byte*)range2 + 8);
-                if (n2 >= n4)
+                matched = matched + 1;
+                endMass = (CmassRanges*)((byte*)endMass + 8);
+                if (matched >= endCount)
                 {
                     break;
                 }
             }
         }
-        int result;
-        if (n2 < n)
-        {
-            result = 0;
-        }
-        else
-        {
-            result = 1;
-        }
-        return result;
+        return matched < count ? 0 : 1;
     }
 
     internal static unsafe int NotEqual(CmassRanges* pThis, CmassRanges* rRng)
@@ -721,14 +702,14 @@ internal partial class Module1
         *(int*)((byte*)pThis + 84) = 1;
         *(int*)((byte*)pThis + 80) = Module1.FilterInterface_GetMassListRangeCount(filter);
         *(double*)((byte*)pThis + 88) = Module1.FilterInterface_GetMassPrecisionEstimate(filter);
-        int n = 0;
+        int index = 0;
         if (0 < *(int*)((byte*)pThis + 80))
         {
             do
             {
-                *(double*)(n * 8 + (byte*)pThis) = Module1.FilterInterface_GetMassList(filter, n);
-                n = n + 1;
-            } while (n < *(int*)((byte*)pThis + 80));
+                *(double*)(index * 8 + (byte*)pThis) = Module1.FilterInterface_GetMassList(filter, index);
+                index = index + 1;
+            } while (index < *(int*)((byte*)pThis + 80));
         }
         return pThis;
     }
@@ -741,17 +722,17 @@ internal partial class Module1
     {
         *(int*)((byte*)pThis + 80) = *(int*)((byte*)rPML + 80);
         *(int*)((byte*)pThis + 84) = *(int*)((byte*)rPML + 84);
-        int n = 0;
+        int index = 0;
         if (0 < *(int*)((byte*)pThis + 80))
         {
             CparentMassList* mass = pThis;
-            int n2 = (int)((byte*)rPML - (byte*)pThis);
+            int toSource = (int)((byte*)rPML - (byte*)pThis);
             do
             {
-                *(double*)mass = *(double*)(n2 + (byte*)mass);
-                n = n + 1;
+                *(double*)mass = *(double*)(toSource + (byte*)mass);
+                index = index + 1;
                 mass = (CparentMassList*)((byte*)mass + 8);
-            } while (n < *(int*)((byte*)pThis + 80));
+            } while (index < *(int*)((byte*)pThis + 80));
         }
     }
 
@@ -761,37 +742,28 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int IsEqual(CparentMassList* pThis, CparentMassList* rPML)
     {
-        int n = *(int*)((byte*)pThis + 80);
-        if (n != *(int*)((byte*)rPML + 80))
+        int count = *(int*)((byte*)pThis + 80);
+        if (count != *(int*)((byte*)rPML + 80))
         {
             return 0;
         }
-        int n2 = 0;
-        int n3 = n;
-        if (0 < n3)
+        int matched = 0;
+        int compareCount = count;
+        if (0 < compareCount)
         {
             CparentMassList* mass = rPML;
-            int n4 = (int)((byte*)pThis - (byte*)rPML);
-            while (Math.Abs(*(double*)(n4 + (byte*)mass) - *(double*)mass) < ma_epsilon)
+            int toThis = (int)((byte*)pThis - (byte*)rPML);
+            while (Math.Abs(*(double*)(toThis + (byte*)mass) - *(double*)mass) < ma_epsilon)
             {
-                n2 = n2 + 1;
+                matched = matched + 1;
                 mass = (CparentMassList*)((byte*)mass + 8);
-                if (n2 >= n3)
+                if (matched >= compareCount)
                 {
                     break;
                 }
             }
         }
-        int result;
-        if (n2 >= n)
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return result;
+        return matched >= count ? 1 : 0;
     }
 
     internal static unsafe int NotEqual(CparentMassList* pThis, CparentMassList* rPML)
@@ -867,16 +839,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int IsEqual(CDataObj* pThis, CDataObj* r)
     {
-        int result;
-        if (*(byte*)((byte*)pThis + 4) == *(byte*)((byte*)r + 4) && *(int*)((byte*)pThis + 8) == *(int*)((byte*)r + 8) && *(int*)((byte*)pThis + 12) == *(int*)((byte*)r + 12) && *(int*)((byte*)pThis + 16) == *(int*)((byte*)r + 16) && *(int*)((byte*)pThis + 20) == *(int*)((byte*)r + 20))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return result;
+        return (*(byte*)((byte*)pThis + 4) == *(byte*)((byte*)r + 4) && *(int*)((byte*)pThis + 8) == *(int*)((byte*)r + 8) && *(int*)((byte*)pThis + 12) == *(int*)((byte*)r + 12) && *(int*)((byte*)pThis + 16) == *(int*)((byte*)r + 16) && *(int*)((byte*)pThis + 20) == *(int*)((byte*)r + 20)) ? 1 : 0;
     }
 
     internal static unsafe int NotEqual(CDataObj* pThis, CDataObj* r)
@@ -897,8 +860,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetTraceCBType(CDataObj* pThis, VirtualDeviceType t)
     {
-        uint num = (uint)(t + 1);
-        if (num <= 5u)
+        if ((uint)(t + 1) <= 5u)
         {
             *(int*)((byte*)pThis + 16) = (int)t;
             // MS and PDA devices use fixed trace indices. Other types are translated from the
@@ -984,8 +946,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void GetMassRange(CRawDataFile* pThis, double* dStartMass, double* dEndMass)
     {
-        double num;
-        double num2;
+        double lowLimit;
+        double highLimit;
         int ty = *(int*)((byte*)pThis + 16);
         if (ty != -1)
         {
@@ -995,32 +957,32 @@ internal partial class Module1
                 if (*(int*)((byte*)pThis + 56) != 0)
                 {
                     runheader* header = Module1.GetRunHeader(Module1.GetVirtualDevice((CDataObj*)pThis));
-                    num = *(double*)((byte*)header + 56);
-                    num2 = *(double*)((byte*)header + 64);
+                    lowLimit = *(double*)((byte*)header + 56);
+                    highLimit = *(double*)((byte*)header + 64);
                 }
                 else
                 {
-                    num = *(double*)((byte*)pThis + 40);
-                    num2 = *(double*)((byte*)pThis + 48);
+                    lowLimit = *(double*)((byte*)pThis + 40);
+                    highLimit = *(double*)((byte*)pThis + 48);
                 }
                 // A window lying wholly below or wholly above the limits is replaced by the full
                 // range rather than collapsed to one edge. With limits 10..2000, a request of
                 // 2100..3000 gives 10..2000, not 2000..2000.
-                if (*dStartMass < num && *dEndMass < num || *dStartMass > num2 && *dEndMass > num2)
+                if (*dStartMass < lowLimit && *dEndMass < lowLimit || *dStartMass > highLimit && *dEndMass > highLimit)
                 {
-                    *dStartMass = num;
-                    *dEndMass = num2;
+                    *dStartMass = lowLimit;
+                    *dEndMass = highLimit;
                     return;
                 }
                 // Start is clamped first because the end checks below compare against the clamped
                 // start.
-                if (*dStartMass < num)
+                if (*dStartMass < lowLimit)
                 {
-                    *dStartMass = num;
+                    *dStartMass = lowLimit;
                 }
-                if (*dStartMass > num2)
+                if (*dStartMass > highLimit)
                 {
-                    *dStartMass = num2;
+                    *dStartMass = highLimit;
                 }
                 // An end below the start is raised to the start, so a request of 100..50 gives
                 // 100..100 and the window is never inverted.
@@ -1028,9 +990,9 @@ internal partial class Module1
                 {
                     *dEndMass = *dStartMass;
                 }
-                if (*dEndMass > num2)
+                if (*dEndMass > highLimit)
                 {
-                    *dEndMass = num2;
+                    *dEndMass = highLimit;
                     return;
                 }
             }
@@ -1095,17 +1057,17 @@ internal partial class Module1
             if ((IntPtr)rf != default(IntPtr) && Module1.CRawfile_GetVirtualDevice(rf, (VirtualDeviceType)ty, *(int*)((byte*)pThis + 8)) != null && *(int*)((byte*)pThis + 56) != 0 && *(int*)((byte*)pThis + 24) != 0)
             {
                 runheader* header = Module1.GetRunHeader(Module1.GetVirtualDevice((CDataObj*)pThis));
-                int num = *iStartScan;
-                int num2 = *(int*)((byte*)header + 8);
-                if (num < num2 && *iEndScan < num2 || num > *(int*)((byte*)header + 12) && *iEndScan > *(int*)((byte*)header + 12))
+                int startScan = *iStartScan;
+                int firstScan = *(int*)((byte*)header + 8);
+                if (startScan < firstScan && *iEndScan < firstScan || startScan > *(int*)((byte*)header + 12) && *iEndScan > *(int*)((byte*)header + 12))
                 {
                     *iStartScan = *(int*)((byte*)header + 8);
                     *iEndScan = *(int*)((byte*)header + 12);
                     return;
                 }
-                if (num < num2)
+                if (startScan < firstScan)
                 {
-                    *iStartScan = num2;
+                    *iStartScan = firstScan;
                 }
                 if (*iStartScan > *(int*)((byte*)header + 12))
                 {
@@ -1113,10 +1075,10 @@ internal partial class Module1
                 }
                 // Reads the start again after clamping so the end is compared against the
                 // corrected value.
-                int num3 = *iStartScan;
-                if (*iEndScan <= num3)
+                int clampedStart = *iStartScan;
+                if (*iEndScan <= clampedStart)
                 {
-                    *iEndScan = num3;
+                    *iEndScan = clampedStart;
                 }
                 if (*iEndScan > *(int*)((byte*)header + 12))
                 {
@@ -1220,46 +1182,19 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool Invoke(Xcalibur.FTMS.PointIntensityEqual* pThis, Xcalibur.FTMS.Point* lhs, Xcalibur.FTMS.Point* rhs)
     {
-        int result;
-        if (*(double*)((byte*)lhs + 8) == *(double*)((byte*)rhs + 8))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return (byte)((*(double*)((byte*)lhs + 8) == *(double*)((byte*)rhs + 8)) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool Invoke(Xcalibur.FTMS.PointIntensityLess* pThis, Xcalibur.FTMS.Point* lhs, Xcalibur.FTMS.Point* rhs)
     {
-        int result;
-        if (*(double*)((byte*)lhs + 8) < *(double*)((byte*)rhs + 8))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return (byte)((*(double*)((byte*)lhs + 8) < *(double*)((byte*)rhs + 8)) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool Invoke(Xcalibur.FTMS.CentroidIntensityLess* pThis, Xcalibur.FTMS.Centroid* lhs, Xcalibur.FTMS.Centroid* rhs)
     {
-        int result;
-        if (*(double*)((byte*)lhs + 8) < *(double*)((byte*)rhs + 8))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return (byte)((*(double*)((byte*)lhs + 8) < *(double*)((byte*)rhs + 8)) ? 1 : 0) != 0;
     }
 
     /// <summary>
