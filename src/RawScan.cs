@@ -50,50 +50,50 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe DATAPEAK[] GetReadings()
 		{
-			int num = Module1.CRawScan_GetNPeaks(m_pRawScan, 0);
-			DATAPEAK[] array = new DATAPEAK[num];
+			int count = Module1.CRawScan_GetNPeaks(m_pRawScan, 0);
+			DATAPEAK[] readings = new DATAPEAK[count];
 			_fi_data_peak* peaks = Module1.CRawScan_GetPeaks(m_pRawScan, 0);
-			int num2 = 0;
-			if (0 < num)
+			int index = 0;
+			if (0 < count)
 			{
-				_fi_data_peak* ptr = peaks;
+				_fi_data_peak* peak = peaks;
 				while (true)
 				{
-					array[num2] = new DATAPEAK();
-					array[num2].CopyFrom(ptr);
-					num2++;
-					ptr = (_fi_data_peak*)((nint)ptr + 32);
-					if (num2 >= num)
+					readings[index] = new DATAPEAK();
+					readings[index].CopyFrom(peak);
+					index++;
+					peak = (_fi_data_peak*)((nint)peak + 32);
+					if (index >= count)
 					{
 						break;
 					}
 				}
 			}
-			return array;
+			return readings;
 		}
 
 		public unsafe DATAPEAK[] GetReadings(int segment)
 		{
-			int num = Module1.CRawScan_GetNPeaks(m_pRawScan, segment);
-			DATAPEAK[] array = new DATAPEAK[num];
+			int count = Module1.CRawScan_GetNPeaks(m_pRawScan, segment);
+			DATAPEAK[] readings = new DATAPEAK[count];
 			_fi_data_peak* peaks = Module1.CRawScan_GetPeaks(m_pRawScan, segment);
-			int num2 = 0;
-			if (0 < num)
+			int index = 0;
+			if (0 < count)
 			{
-				_fi_data_peak* ptr = peaks;
+				_fi_data_peak* peak = peaks;
 				while (true)
 				{
-					array[num2] = new DATAPEAK();
-					array[num2].CopyFrom(ptr);
-					num2++;
-					ptr = (_fi_data_peak*)((nint)ptr + 32);
-					if (num2 >= num)
+					readings[index] = new DATAPEAK();
+					readings[index].CopyFrom(peak);
+					index++;
+					peak = (_fi_data_peak*)((nint)peak + 32);
+					if (index >= count)
 					{
 						break;
 					}
 				}
 			}
-			return array;
+			return readings;
 		}
 
 		public unsafe SegmentedScanData GetSegmentedScan(int scanNumber)
@@ -119,78 +119,77 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe Tuple<double[], double[]> GetSimpleScanData()
 		{
-			int num = Module1.CRawScan_GetNSegments(m_pRawScan);
-			int num2 = 0;
-			int[] array = new int[num - 1 + 1];
-			int num3 = 0;
-			if (0 < num)
+			int segmentCount = Module1.CRawScan_GetNSegments(m_pRawScan);
+			int totalPeaks = 0;
+			int[] peakCounts = new int[segmentCount - 1 + 1];
+			int segment = 0;
+			if (0 < segmentCount)
 			{
 				do
 				{
-					int num4 = Module1.CRawScan_GetNPeaks(m_pRawScan, num3);
-					array[num3] = num4;
-					num2 = num4 + num2;
-					num3++;
+					int peakCount = Module1.CRawScan_GetNPeaks(m_pRawScan, segment);
+					peakCounts[segment] = peakCount;
+					totalPeaks = peakCount + totalPeaks;
+					segment++;
 				}
-				while (num3 < num);
+				while (segment < segmentCount);
 			}
-			double[] array2 = new double[num2];
-			double[] array3 = new double[num2];
-			int num5 = 0;
-			num3 = 0;
-			if (0 < num)
+			double[] positions = new double[totalPeaks];
+			double[] intensities = new double[totalPeaks];
+			int index = 0;
+			segment = 0;
+			if (0 < segmentCount)
 			{
 				do
 				{
-					_fi_data_peak* ptr = Module1.CRawScan_GetPeaks(m_pRawScan, num3);
+					_fi_data_peak* peak = Module1.CRawScan_GetPeaks(m_pRawScan, segment);
 					// A segment with no peak buffer is skipped. Its slots are never written, so
 					// they stay 0 at the tail of both arrays.
-					if (ptr != null)
+					if (peak != null)
 					{
-						int num6 = array[num3];
 						// End pointer for this segment: count times the 32-byte peak size.
-						_fi_data_peak* ptr2 = (_fi_data_peak*)((nint)ptr + num6 * 32);
-						if (ptr < ptr2)
+						_fi_data_peak* end = (_fi_data_peak*)((nint)peak + peakCounts[segment] * 32);
+						if (peak < end)
 						{
 							do
 							{
-								array2[num5] = *(double*)((nint)ptr + 8);
-								array3[num5] = *(double*)ptr;
-								num5++;
-								ptr = (_fi_data_peak*)((nint)ptr + 32);
+								positions[index] = *(double*)((nint)peak + 8);
+								intensities[index] = *(double*)peak;
+								index++;
+								peak = (_fi_data_peak*)((nint)peak + 32);
 							}
-							while (ptr < ptr2);
+							while (peak < end);
 						}
 					}
-					num3++;
+					segment++;
 				}
-				while (num3 < num);
+				while (segment < segmentCount);
 			}
-			return Tuple.Create(array2, array3);
+			return Tuple.Create(positions, intensities);
 		}
 
 		public unsafe LABELPEAK[] GetLabelPeaks()
 		{
-			int num = Module1.CRawScan_GetNLabelPeaks(m_pRawScan);
-			LABELPEAK[] array = new LABELPEAK[num];
+			int count = Module1.CRawScan_GetNLabelPeaks(m_pRawScan);
+			LABELPEAK[] labels = new LABELPEAK[count];
 			LabelPeak* labelPeaks = Module1.CRawScan_GetLabelPeaks(m_pRawScan);
-			int num2 = 0;
-			if (0 < num)
+			int index = 0;
+			if (0 < count)
 			{
-				LabelPeak* ptr = labelPeaks;
+				LabelPeak* label = labelPeaks;
 				while (true)
 				{
-					array[num2] = new LABELPEAK();
-					array[num2].CopyFrom(ptr);
-					num2++;
-					ptr = (LabelPeak*)((nint)ptr + 26);
-					if (num2 >= num)
+					labels[index] = new LABELPEAK();
+					labels[index].CopyFrom(label);
+					index++;
+					label = (LabelPeak*)((nint)label + 26);
+					if (index >= count)
 					{
 						break;
 					}
 				}
 			}
-			return array;
+			return labels;
 		}
 
 		/// <summary>
@@ -198,13 +197,13 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe LabelData GetLabelData()
 		{
-			int num = Module1.CRawScan_GetNLabelPeaks(m_pRawScan);
+			int count = Module1.CRawScan_GetNLabelPeaks(m_pRawScan);
 			LabelPeak* labelPeaks = Module1.CRawScan_GetLabelPeaks(m_pRawScan);
 			if (labelPeaks == null)
 			{
 				return null;
 			}
-			return new LabelData(num, labelPeaks);
+			return new LabelData(count, labelPeaks);
 		}
 
 		public unsafe int GetNrOfLabelPeaks()
@@ -219,26 +218,26 @@ namespace ThermoFisher.Foundation.IO
 
 		public unsafe NOISEINFOPACKET[] GetNoiseInfoPackets()
 		{
-			int num = Module1.CRawScan_GetNNoisePackets(m_pRawScan);
-			NOISEINFOPACKET[] array = new NOISEINFOPACKET[num];
+			int count = Module1.CRawScan_GetNNoisePackets(m_pRawScan);
+			NOISEINFOPACKET[] packets = new NOISEINFOPACKET[count];
 			NoiseInfoPacket* noiseInfoPacket = Module1.CRawScan_GetNoisePackets(m_pRawScan);
-			int num2 = 0;
-			if (0 < num)
+			int index = 0;
+			if (0 < count)
 			{
-				NoiseInfoPacket* ptr = noiseInfoPacket;
+				NoiseInfoPacket* packet = noiseInfoPacket;
 				while (true)
 				{
-					array[num2] = new NOISEINFOPACKET();
-					array[num2].CopyFrom(ptr);
-					num2++;
-					ptr = (NoiseInfoPacket*)((nint)ptr + 12);
-					if (num2 >= num)
+					packets[index] = new NOISEINFOPACKET();
+					packets[index].CopyFrom(packet);
+					index++;
+					packet = (NoiseInfoPacket*)((nint)packet + 12);
+					if (index >= count)
 					{
 						break;
 					}
 				}
 			}
-			return array;
+			return packets;
 		}
 
 		public unsafe void SetNumberOfSegments(int segment)
@@ -256,22 +255,22 @@ namespace ThermoFisher.Foundation.IO
 		{
 			unchecked
 			{
-				uint num = (uint)labels.Length;
+				uint count = (uint)labels.Length;
 				// Caps the byte count so it cannot wrap. 165191049 × 26 = 4294967274 still fits in
 				// a uint; one more label would overflow, so larger counts request uint.MaxValue
 				// instead.
-				uint num2 = ((num <= 165191049) ? (num * 26) : uint.MaxValue);
-				LabelPeak* ptr = (LabelPeak*)Module1.@new(num2);
-				int num3 = 0;
+				uint byteCount = ((count <= 165191049) ? (count * 26) : uint.MaxValue);
+				LabelPeak* buffer = (LabelPeak*)Module1.@new(byteCount);
+				int index = 0;
 				if (0 < labels.Length)
 				{
-					LabelPeak* ptr2 = ptr;
+					LabelPeak* current = buffer;
 					while (true)
 					{
-						labels[num3].CopyTo(ptr2);
-						num3++;
-						ptr2 = (LabelPeak*)((nint)ptr2 + 26);
-						if (num3 >= labels.Length)
+						labels[index].CopyTo(current);
+						index++;
+						current = (LabelPeak*)((nint)current + 26);
+						if (index >= labels.Length)
 						{
 							break;
 						}
@@ -279,8 +278,8 @@ namespace ThermoFisher.Foundation.IO
 				}
 				// The result is captured before the temporary buffer is freed, so the native call
 				// finishes reading the buffer before it is deleted.
-				bool result = Module1.CRawScan_SetLabelPeaks(m_pRawScan, ptr, labels.Length);
-				Module1.delete((void*)ptr);
+				bool result = Module1.CRawScan_SetLabelPeaks(m_pRawScan, buffer, labels.Length);
+				Module1.delete((void*)buffer);
 				return result;
 			}
 		}
@@ -290,29 +289,29 @@ namespace ThermoFisher.Foundation.IO
 		{
 			unchecked
 			{
-				uint num = (uint)packets.Length;
+				uint count = (uint)packets.Length;
 				// The same overflow cap for 12-byte packets: 357913941 × 12 = 4294967292 is the
 				// largest size that fits.
-				uint num2 = ((num <= 357913941) ? (num * 12) : uint.MaxValue);
-				NoiseInfoPacket* ptr = (NoiseInfoPacket*)Module1.@new(num2);
-				int num3 = 0;
+				uint byteCount = ((count <= 357913941) ? (count * 12) : uint.MaxValue);
+				NoiseInfoPacket* buffer = (NoiseInfoPacket*)Module1.@new(byteCount);
+				int index = 0;
 				if (0 < packets.Length)
 				{
-					NoiseInfoPacket* ptr2 = ptr;
+					NoiseInfoPacket* current = buffer;
 					while (true)
 					{
-						packets[num3].CopyTo(ptr2);
-						num3++;
-						ptr2 = (NoiseInfoPacket*)((nint)ptr2 + 12);
-						if (num3 >= packets.Length)
+						packets[index].CopyTo(current);
+						index++;
+						current = (NoiseInfoPacket*)((nint)current + 12);
+						if (index >= packets.Length)
 						{
 							break;
 						}
 					}
 				}
 				// As in SetLabelPeaks, the temporary buffer is freed once the native call has read it.
-				bool result = Module1.CRawScan_SetNoisePackets(m_pRawScan, ptr, packets.Length);
-				Module1.delete((void*)ptr);
+				bool result = Module1.CRawScan_SetNoisePackets(m_pRawScan, buffer, packets.Length);
+				Module1.delete((void*)buffer);
 				return result;
 			}
 		}
@@ -321,43 +320,43 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe bool WriteInstData(ScanEvent scanEvent)
 		{
 			bool result = false;
-			CScanEvent* value;
+			CScanEvent* nativeEvent;
 			if (m_pRawScan != null && scanEvent != null)
 			{
 				// Raw 260-byte allocation, constructed in place. The flag makes the catch free the
 				// raw memory only if construction threw, so a half-built object is never
 				// destroyed.
-				CScanEvent* ptr = (CScanEvent*)Module1.@new(260u);
-				bool flag = default(bool);
+				CScanEvent* memory = (CScanEvent*)Module1.@new(260u);
+				bool constructed = default(bool);
 				try
 				{
-					if (ptr != null)
+					if (memory != null)
 					{
-						value = Module1.CScanEvent_Construct(ptr);
-						flag = true;
+						nativeEvent = Module1.CScanEvent_Construct(memory);
+						constructed = true;
 					}
 					else
 					{
-						value = null;
-						flag = true;
+						nativeEvent = null;
+						constructed = true;
 					}
 				}
 				catch
 				{
-					if (!flag)
+					if (!constructed)
 					{
-						Module1.delete((void*)ptr);
+						Module1.delete((void*)memory);
 					}
 					throw;
 				}
-				scanEvent.ToCScanEvent(value);
-				result = Module1.CVirtualMS_WriteScan(Module1.CRawScan_GetVirtualMS(m_pRawScan), m_pRawScan, value) > 0;
+				scanEvent.ToCScanEvent(nativeEvent);
+				result = Module1.CVirtualMS_WriteScan(Module1.CRawScan_GetVirtualMS(m_pRawScan), m_pRawScan, nativeEvent) > 0;
 				// A constructed event is torn down first and then its memory is freed; the order
 				// matches how it was built.
-				if (value != null)
+				if (nativeEvent != null)
 				{
-					Module1.CScanEvent_Destroy(value);
-					Module1.delete((void*)value);
+					Module1.CScanEvent_Destroy(nativeEvent);
+					Module1.delete((void*)nativeEvent);
 				}
 			}
 			return result;
@@ -366,13 +365,13 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe RawScan op_SubtractionAssignment(RawScan inScan)
 		{
 			RawScan result = null;
-			CRawScan* ptr = m_pRawScan;
-			if (ptr != null)
+			CRawScan* pThisScan = m_pRawScan;
+			if (pThisScan != null)
 			{
 				CRawScan* pRawScan = inScan.m_pRawScan;
 				if (pRawScan != null)
 				{
-					Module1.CRawScan_Subtract(ptr, pRawScan);
+					Module1.CRawScan_Subtract(pThisScan, pRawScan);
 					result = this;
 				}
 			}
@@ -384,13 +383,13 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		public unsafe void Subtract(RawScan inScan)
 		{
-			CRawScan* ptr = m_pRawScan;
-			if (ptr != null)
+			CRawScan* pThisScan = m_pRawScan;
+			if (pThisScan != null)
 			{
 				CRawScan* pRawScan = inScan.m_pRawScan;
 				if (pRawScan != null)
 				{
-					Module1.CRawScan_Subtract(ptr, pRawScan);
+					Module1.CRawScan_Subtract(pThisScan, pRawScan);
 				}
 			}
 		}
