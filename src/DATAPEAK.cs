@@ -189,38 +189,31 @@ namespace ThermoFisher.Foundation.IO
 			*(int*)((byte*)sink + 20) = m_Scan;
 			// Each flag rewrites only its own bit of byte 24 and keeps the other bits of that
 			// byte, so bit 7 is never changed here.
-			sbyte* ptr = (sbyte*)((byte*)sink + 24);
+			sbyte* pFlags = (sbyte*)((byte*)sink + 24);
 			int saturated = m_Saturated ? 1 : 0;
 			// (new ^ old) & mask ^ old takes the masked bit from the new value and every other bit
 			// from the old; saturated 1 on old 0x06 gives 0x07.
-			sbyte b = (sbyte)((saturated ^ *ptr) & 1 ^ *ptr);
-			*ptr = b;
+			sbyte withSaturated = (sbyte)((saturated ^ *pFlags) & 1 ^ *pFlags);
+			*pFlags = withSaturated;
 			// Each step starts from the byte the previous step produced, so the bit order 1, 2, 4
 			// through 0x40 must match CopyFrom.
-			sbyte* ptr2 = (sbyte*)((byte*)sink + 24);
 			int fragmented = m_Fragmented ? 1 : 0;
-			sbyte b2 = (sbyte)((fragmented * 2 ^ b) & 2 ^ b);
-			*ptr2 = b2;
-			sbyte* ptr3 = (sbyte*)((byte*)sink + 24);
+			sbyte withFragmented = (sbyte)((fragmented * 2 ^ withSaturated) & 2 ^ withSaturated);
+			*pFlags = withFragmented;
 			int merged = m_Merged ? 1 : 0;
-			sbyte b3 = (sbyte)((merged * 4 ^ b2) & 4 ^ b2);
-			*ptr3 = b3;
-			sbyte* ptr4 = (sbyte*)((byte*)sink + 24);
+			sbyte withMerged = (sbyte)((merged * 4 ^ withFragmented) & 4 ^ withFragmented);
+			*pFlags = withMerged;
 			int exception = m_Exception ? 1 : 0;
-			sbyte b4 = (sbyte)((exception * 8 ^ b3) & 8 ^ b3);
-			*ptr4 = b4;
-			sbyte* ptr5 = (sbyte*)((byte*)sink + 24);
+			sbyte withException = (sbyte)((exception * 8 ^ withMerged) & 8 ^ withMerged);
+			*pFlags = withException;
 			int @reference = m_Reference ? 1 : 0;
-			sbyte b5 = (sbyte)((@reference * 16 ^ b4) & 0x10 ^ b4);
-			*ptr5 = b5;
-			sbyte* ptr6 = (sbyte*)((byte*)sink + 24);
+			sbyte withReference = (sbyte)((@reference * 16 ^ withException) & 0x10 ^ withException);
+			*pFlags = withReference;
 			int modified = m_Modified ? 1 : 0;
-			sbyte b6 = (sbyte)((modified * 32 ^ b5) & 0x20 ^ b5);
-			*ptr6 = b6;
-			sbyte* ptr7 = (sbyte*)((byte*)sink + 24);
+			sbyte withModified = (sbyte)((modified * 32 ^ withReference) & 0x20 ^ withReference);
+			*pFlags = withModified;
 			int lockPeak = m_LockPeak ? 1 : 0;
-			sbyte b7 = (sbyte)((lockPeak * 64 ^ b6) & 0x40 ^ b6);
-			*ptr7 = b7;
+			*pFlags = (sbyte)((lockPeak * 64 ^ withModified) & 0x40 ^ withModified);
 		}
 
 		internal unsafe void CopyFrom(_fi_data_peak* source)
