@@ -191,17 +191,8 @@ namespace ThermoFisher.Foundation.IO
 		/// </summary>
 		internal unsafe void CopyTo(tagASR_PROF_INDEX_DATA_PKT* profindex)
 		{
-			int validValue;
 			// The flag is stored as a 4-byte int, 1 or 0.
-			if (this.m_bValidScan)
-			{
-				validValue = 1;
-			}
-			else
-			{
-				validValue = 0;
-			}
-			*(int*)profindex = validValue;
+			*(int*)profindex = this.m_bValidScan ? 1 : 0;
 			*(double*)((byte*)profindex + 48) = this.m_dAUOffset;
 			*(double*)((byte*)profindex + 56) = this.m_dAUScale;
 			*(double*)((byte*)profindex + 24) = this.m_dWavEnd;

@@ -62,7 +62,7 @@ namespace ThermoFisher.Foundation.IO
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool IsCentroidScan()
 		{
-			return ((bool) (Module1.IsCentroidScan(this.m_packetType) == 1));
+			return (Module1.IsCentroidScan(this.m_packetType) == 1);
 		}
 
 		/// <summary>

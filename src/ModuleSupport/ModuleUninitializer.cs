@@ -57,11 +57,11 @@ namespace ModuleSupport
 		[SecuritySafeCritical]
 		private ModuleUninitializer()
 		{
-			EventHandler value = new EventHandler(this.SingletonDomainUnload);
+			EventHandler unloadHandler = new EventHandler(this.SingletonDomainUnload);
 			// Both events are hooked because the default domain raises ProcessExit, not
 			// DomainUnload.
-			AppDomain.CurrentDomain.DomainUnload += value;
-			AppDomain.CurrentDomain.ProcessExit += value;
+			AppDomain.CurrentDomain.DomainUnload += unloadHandler;
+			AppDomain.CurrentDomain.ProcessExit += unloadHandler;
 		}
 
 		[PrePrepareMethod]
