@@ -160,141 +160,141 @@ internal partial class Module1
     }
 
     // isInstrumentMethodEmbedded: set / get
-    internal static unsafe void setInstrumentMethodEmbedded(CRawfileInfo* a0, int a1)
+    internal static unsafe void setInstrumentMethodEmbedded(CRawfileInfo* fileInfo, int embedded)
     {
-        Info(a0).MethodEmbedded = a1;
+        Info(fileInfo).MethodEmbedded = embedded;
     }
 
-    internal static unsafe int isInstrumentMethodEmbedded(CRawfileInfo* a0)
+    internal static unsafe int isInstrumentMethodEmbedded(CRawfileInfo* fileInfo)
     {
-        return Info(a0).MethodEmbedded;
+        return Info(fileInfo).MethodEmbedded;
     }
 
     // MS data offset: set / get
-    internal static unsafe void CRawfileInfo_SetMSDataOffset(CRawfileInfo* a0, long a1)
+    internal static unsafe void CRawfileInfo_SetMSDataOffset(CRawfileInfo* fileInfo, long offset)
     {
-        Info(a0).MSDataOffset = a1;
+        Info(fileInfo).MSDataOffset = offset;
     }
 
-    internal static unsafe long CRawfileInfo_GetMSDataOffset(CRawfileInfo* a0)
+    internal static unsafe long CRawfileInfo_GetMSDataOffset(CRawfileInfo* fileInfo)
     {
-        return Info(a0).MSDataOffset;
+        return Info(fileInfo).MSDataOffset;
     }
 
     // isInAcquisition: set / get
-    internal static unsafe void setInAcquisition(CRawfileInfo* a0, int a1)
+    internal static unsafe void setInAcquisition(CRawfileInfo* fileInfo, int inAcquisition)
     {
-        Info(a0).InAcquisition = a1;
+        Info(fileInfo).InAcquisition = inAcquisition;
     }
 
-    internal static unsafe int isInAcquisition(CRawfileInfo* a0)
+    internal static unsafe int isInAcquisition(CRawfileInfo* fileInfo)
     {
-        return Info(a0).InAcquisition;
+        return Info(fileInfo).InAcquisition;
     }
 
     // destructor: frees the controller records and unties the block (delete frees the block)
-    internal static unsafe void CRawfileInfo_Destroy(CRawfileInfo* a0)
+    internal static unsafe void CRawfileInfo_Destroy(CRawfileInfo* fileInfo)
     {
-        RawfileInfoState s = Info(a0);
+        RawfileInfoState s = Info(fileInfo);
         if (s != null)
         {
             s.FreeControllers();
         }
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(fileInfo);
     }
 
     // OnCreate, OnConvert, OnSave, ReMapViewOfFile: RawWriter.cs (FileInfoWrites)
-    internal static unsafe int CRawfileInfo_OnCreate(CRawfileInfo* a0)
+    internal static unsafe int CRawfileInfo_OnCreate(CRawfileInfo* fileInfo)
     {
-        return FileInfoWrites.OnCreate(Info(a0));
+        return FileInfoWrites.OnCreate(Info(fileInfo));
     }
 
-    internal static unsafe int CRawfileInfo_OnConvert(CRawfileInfo* a0, void* a1, uint a2, int a3, ushort a4)
+    internal static unsafe int CRawfileInfo_OnConvert(CRawfileInfo* fileInfo, void* memory, uint offset, int readFlag, ushort revision)
     {
-        return FileInfoWrites.Convert(Info(a0), (byte*)a1, a2, a3 != 0, a4);
+        return FileInfoWrites.Convert(Info(fileInfo), (byte*)memory, offset, readFlag != 0, revision);
     }
 
-    internal static unsafe int CRawfileInfo_OnSave(CRawfileInfo* a0, void* a1)
+    internal static unsafe int CRawfileInfo_OnSave(CRawfileInfo* fileInfo, void* handle)
     {
-        return FileInfoWrites.WriteToHandle(Info(a0), (IntPtr)a1);
+        return FileInfoWrites.WriteToHandle(Info(fileInfo), (IntPtr)handle);
     }
 
-    internal static unsafe int CRawfileInfo_ReMapViewOfFile(CRawfileInfo* a0)
+    internal static unsafe int CRawfileInfo_ReMapViewOfFile(CRawfileInfo* fileInfo)
     {
-        return FileInfoWrites.Remap(Info(a0));
+        return FileInfoWrites.Remap(Info(fileInfo));
     }
 
     // getNumInstRecordsOfType
-    internal static unsafe int getNumInstRecordsOfType(CRawfileInfo* a0, VirtualDeviceType a1)
+    internal static unsafe int getNumInstRecordsOfType(CRawfileInfo* fileInfo, VirtualDeviceType type)
     {
-        return Info(a0).CountOfType(a1);
+        return Info(fileInfo).CountOfType(type);
     }
 
     // add a controller record (a copy of the given one)
-    internal static unsafe void CRawfileInfo_AddController(CRawfileInfo* a0, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a1, int a2)
+    internal static unsafe void CRawfileInfo_AddController(CRawfileInfo* fileInfo, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO controller, int controllerIndex)
     {
-        Info(a0).AddController((byte*)(VirtualControllerInfo*)a1);
+        Info(fileInfo).AddController((byte*)(VirtualControllerInfo*)controller);
     }
 
-    // overwrite controller record a1 with a copy of the given one
-    internal static unsafe void CRawfileInfo_SetController(CRawfileInfo* a0, int a1, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO a2)
+    // overwrite controller record index with a copy of the given one
+    internal static unsafe void CRawfileInfo_SetController(CRawfileInfo* fileInfo, int index, ThermoFisher.Foundation.IO.VIRTUALCONTROLLERINFO controller)
     {
-        RawfileInfoState s = Info(a0);
-        if (a1 >= 0 && a1 < s.Controllers.Count)
+        RawfileInfoState s = Info(fileInfo);
+        if (index >= 0 && index < s.Controllers.Count)
         {
-            Buffer.MemoryCopy((VirtualControllerInfo*)a2, (void*)s.Controllers[a1], 16, 16);
+            Buffer.MemoryCopy((VirtualControllerInfo*)controller, (void*)s.Controllers[index], 16, 16);
         }
     }
 
-    // set user label a2 (0..4) to a copy of the text
-    internal static unsafe void CRawfileInfo_SetUserLabel(CRawfileInfo* a0, char* a1, int a2)
+    // set user label index (0..4) to a copy of the label text
+    internal static unsafe void CRawfileInfo_SetUserLabel(CRawfileInfo* fileInfo, char* label, int index)
     {
-        RawfileInfoState s = Info(a0);
-        if (a2 >= 0 && a2 < RawfileInfoState.UserLabelCount)
+        RawfileInfoState s = Info(fileInfo);
+        if (index >= 0 && index < RawfileInfoState.UserLabelCount)
         {
-            s.UserLabels[a2] = NativeObjects.Text(a1);
+            s.UserLabels[index] = NativeObjects.Text(label);
         }
     }
 
     // getNumInstRecords: set (records past the count are dropped, new ones have no device) / get
-    internal static unsafe void setNumInstRecords(CRawfileInfo* a0, int a1)
+    internal static unsafe void setNumInstRecords(CRawfileInfo* fileInfo, int count)
     {
-        RawfileInfoState s = Info(a0);
-        s.TrimControllers(a1);
-        while (s.Controllers.Count < a1)
+        RawfileInfoState s = Info(fileInfo);
+        s.TrimControllers(count);
+        while (s.Controllers.Count < count)
         {
             s.AddController(VirtualDeviceType.NoDevice, 0, 0L);
         }
     }
 
-    internal static unsafe int getNumInstRecords(CRawfileInfo* a0)
+    internal static unsafe int getNumInstRecords(CRawfileInfo* fileInfo)
     {
-        return Info(a0).Controllers.Count;
+        return Info(fileInfo).Controllers.Count;
     }
 
     // constructor in place
-    internal static unsafe CRawfileInfo* CRawfileInfo_Construct(CRawfileInfo* a0)
+    internal static unsafe CRawfileInfo* CRawfileInfo_Construct(CRawfileInfo* fileInfo)
     {
-        NativeObjects.Attach(a0, new RawfileInfoState());
-        return a0;
+        NativeObjects.Attach(fileInfo, new RawfileInfoState());
+        return fileInfo;
     }
 
-    // assignment: a0 becomes a copy of a1
-    internal static unsafe void CRawfileInfo_Assign(CRawfileInfo* a0, CRawfileInfo* a1)
+    // assignment: fileInfo becomes a copy of source
+    internal static unsafe void CRawfileInfo_Assign(CRawfileInfo* fileInfo, CRawfileInfo* source)
     {
-        Info(a0).CopyFrom(Info(a1));
+        Info(fileInfo).CopyFrom(Info(source));
     }
 
-    internal static unsafe char* CRawfileInfo_GetUserLabel(CRawfileInfo* a0, int a1)
+    internal static unsafe char* CRawfileInfo_GetUserLabel(CRawfileInfo* fileInfo, int index)
     {
-        RawfileInfoState s = Info(a0);
-        return NativeObjects.Chars(a1 >= 0 && a1 < RawfileInfoState.UserLabelCount ? s.UserLabels[a1] : string.Empty);
+        RawfileInfoState s = Info(fileInfo);
+        return NativeObjects.Chars(index >= 0 && index < RawfileInfoState.UserLabelCount ? s.UserLabels[index] : string.Empty);
     }
 
-    // controller record a1 (VirtualControllerInfo, 16 bytes), or null outside the table
-    internal static unsafe int* GetInstRecordAt(CRawfileInfo* a0, int a1)
+    // controller record index (VirtualControllerInfo, 16 bytes), or null outside the table
+    internal static unsafe int* GetInstRecordAt(CRawfileInfo* fileInfo, int index)
     {
-        RawfileInfoState s = Info(a0);
-        return a1 >= 0 && a1 < s.Controllers.Count ? (int*)s.Controllers[a1] : null;
+        RawfileInfoState s = Info(fileInfo);
+        return index >= 0 && index < s.Controllers.Count ? (int*)s.Controllers[index] : null;
     }
 }
