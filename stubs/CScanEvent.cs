@@ -17,23 +17,23 @@ internal partial class Module1
     }
 
     // destructor (the memory is freed by delete)
-    internal static unsafe void CScanEvent_Destroy(CScanEvent* a0)
+    internal static unsafe void CScanEvent_Destroy(CScanEvent* scanEvent)
     {
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(scanEvent);
     }
 
     // in-place constructor: an empty event (the values of a new ScanEvent, valid, accurate mass off)
-    internal static unsafe CScanEvent* CScanEvent_Construct(CScanEvent* a0)
+    internal static unsafe CScanEvent* CScanEvent_Construct(CScanEvent* scanEvent)
     {
-        NativeObjects.Attach(a0, new EventRecord());
-        return a0;
+        NativeObjects.Attach(scanEvent, new EventRecord());
+        return scanEvent;
     }
 
-    internal static unsafe void CScanEvent_GetActivationOptions(CScanEvent* a0, int* a1, double* a2, int* a3, double* a4, int* a5, double* a6, int* a7, double* a8, int* a9, double* a10)
+    internal static unsafe void CScanEvent_GetActivationOptions(CScanEvent* scanEvent, int* ecd, double* ecdValue, int* mpd, double* mpdValue, int* pqd, double* pqdValue, int* etd, double* etdValue, int* hcd, double* hcdValue)
     {
-        EventRecord e = ScanEventOf(a0);
-        int*[] settings = { a1, a3, a5, a7, a9 };
-        double*[] values = { a2, a4, a6, a8, a10 };
+        EventRecord e = ScanEventOf(scanEvent);
+        int*[] settings = { ecd, mpd, pqd, etd, hcd };
+        double*[] values = { ecdValue, mpdValue, pqdValue, etdValue, hcdValue };
         for (int i = 0; i < 5; i++)
         {
             *settings[i] = e.Settings[EventFields.ECD + i];
@@ -42,73 +42,73 @@ internal partial class Module1
     }
 
     // precursors, mass ranges, source fragmentation values, their mass ranges, mass calibrators
-    internal static unsafe void CScanEvent_GetCounts(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5)
+    internal static unsafe void CScanEvent_GetCounts(CScanEvent* scanEvent, int* precursorCount, int* massRangeCount, int* sfValueCount, int* sfMassRangeCount, int* calibratorCount)
     {
-        EventRecord e = ScanEventOf(a0);
-        *a1 = e.Precursors.Count;
-        *a2 = e.MassRanges.Count;
-        *a3 = e.SfValues.Length;
-        *a4 = e.SfMassRanges.Count;
-        *a5 = e.Calibrators.Length;
+        EventRecord e = ScanEventOf(scanEvent);
+        *precursorCount = e.Precursors.Count;
+        *massRangeCount = e.MassRanges.Count;
+        *sfValueCount = e.SfValues.Length;
+        *sfMassRangeCount = e.SfMassRanges.Count;
+        *calibratorCount = e.Calibrators.Length;
     }
 
     // valid, custom, accurate mass, scan type index, mass calibrators
-    internal static unsafe void CScanEvent_GetEventInfo(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, double* a5)
+    internal static unsafe void CScanEvent_GetEventInfo(CScanEvent* scanEvent, int* valid, int* custom, int* accurateMass, int* scanTypeIndex, double* calibrators)
     {
-        EventRecord e = ScanEventOf(a0);
-        *a1 = e.Settings[EventFields.Valid];
-        *a2 = e.Settings[EventFields.Custom];
-        *a3 = e.Settings[EventFields.AccurateMass];
-        *a4 = e.Settings[EventFields.ScanTypeIndex];
+        EventRecord e = ScanEventOf(scanEvent);
+        *valid = e.Settings[EventFields.Valid];
+        *custom = e.Settings[EventFields.Custom];
+        *accurateMass = e.Settings[EventFields.AccurateMass];
+        *scanTypeIndex = e.Settings[EventFields.ScanTypeIndex];
         for (int i = 0; i < e.Calibrators.Length; i++)
         {
-            a5[i] = e.Calibrators[i];
+            calibrators[i] = e.Calibrators[i];
         }
     }
 
-    internal static unsafe void CScanEvent_GetMassRanges(CScanEvent* a0, double* a1, double* a2)
+    internal static unsafe void CScanEvent_GetMassRanges(CScanEvent* scanEvent, double* lows, double* highs)
     {
-        EventFields.WriteRanges(ScanEventOf(a0).MassRanges, a1, a2);
+        EventFields.WriteRanges(ScanEventOf(scanEvent).MassRanges, lows, highs);
     }
 
-    internal static unsafe char* CScanEvent_GetName(CScanEvent* a0)
+    internal static unsafe char* CScanEvent_GetName(CScanEvent* scanEvent)
     {
-        return NativeObjects.Chars(ScanEventOf(a0).Name);
+        return NativeObjects.Chars(ScanEventOf(scanEvent).Name);
     }
 
     // dependent, wideband, corona, turbo scan, lock, ultra, enhanced, photo ionization, detector, detector value
-    internal static unsafe void CScanEvent_GetOptions(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5, int* a6, int* a7, int* a8, int* a9, double* a10)
+    internal static unsafe void CScanEvent_GetOptions(CScanEvent* scanEvent, int* dependent, int* wideband, int* corona, int* turboScan, int* lockType, int* ultra, int* enhanced, int* photoIonization, int* detector, double* detectorValue)
     {
-        EventRecord e = ScanEventOf(a0);
-        int*[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
+        EventRecord e = ScanEventOf(scanEvent);
+        int*[] settings = { dependent, wideband, corona, turboScan, lockType, ultra, enhanced, photoIonization, detector };
         for (int i = 0; i < settings.Length; i++)
         {
             *settings[i] = e.Settings[EventFields.Dependent + i];
         }
-        *a10 = e.Values[EventFields.DetectorValue];
+        *detectorValue = e.Values[EventFields.DetectorValue];
     }
 
     // masses, energies, packed energy flags, isolation widths, range validity, first and last masses
-    internal static unsafe void CScanEvent_GetPrecursors(CScanEvent* a0, double* a1, double* a2, uint* a3, double* a4, int* a5, double* a6, double* a7)
+    internal static unsafe void CScanEvent_GetPrecursors(CScanEvent* scanEvent, double* masses, double* energies, uint* flags, double* widths, int* validity, double* first, double* last)
     {
-        List<PrecursorRecord> list = ScanEventOf(a0).Precursors;
+        List<PrecursorRecord> list = ScanEventOf(scanEvent).Precursors;
         for (int i = 0; i < list.Count; i++)
         {
-            a1[i] = list[i].Mass;
-            a2[i] = list[i].Energy;
-            a3[i] = list[i].EnergyValidEx;
-            a4[i] = list[i].IsolationWidth;
-            a5[i] = list[i].RangeValidity;
-            a6[i] = list[i].FirstMass;
-            a7[i] = list[i].LastMass;
+            masses[i] = list[i].Mass;
+            energies[i] = list[i].Energy;
+            flags[i] = list[i].EnergyValidEx;
+            widths[i] = list[i].IsolationWidth;
+            validity[i] = list[i].RangeValidity;
+            first[i] = list[i].FirstMass;
+            last[i] = list[i].LastMass;
         }
     }
 
     // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
-    internal static unsafe void CScanEvent_GetScanType(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5, int* a6, int* a7, int* a8)
+    internal static unsafe void CScanEvent_GetScanType(CScanEvent* scanEvent, int* massAnalyzer, int* polarity, int* scanData, int* ionizationMode, int* scanMode, int* msOrder, int* sectorScan, int* fieldFreeRegion)
     {
-        EventRecord e = ScanEventOf(a0);
-        int*[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        EventRecord e = ScanEventOf(scanEvent);
+        int*[] settings = { massAnalyzer, polarity, scanData, ionizationMode, scanMode, msOrder, sectorScan, fieldFreeRegion };
         for (int i = 0; i < settings.Length; i++)
         {
             *settings[i] = e.Settings[EventFields.MassAnalyzer + i];
@@ -116,76 +116,76 @@ internal partial class Module1
     }
 
     // option, value type, multiplex, parameters A, B, F, R, V, values
-    internal static unsafe void CScanEvent_GetSourceFragmentation(CScanEvent* a0, int* a1, int* a2, int* a3, int* a4, int* a5, int* a6, int* a7, int* a8, double* a9)
+    internal static unsafe void CScanEvent_GetSourceFragmentation(CScanEvent* scanEvent, int* sfOption, int* sfValueType, int* sfMultiplex, int* sfParamA, int* sfParamB, int* sfParamF, int* sfParamR, int* sfParamV, double* sfValues)
     {
-        EventRecord e = ScanEventOf(a0);
-        int*[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        EventRecord e = ScanEventOf(scanEvent);
+        int*[] settings = { sfOption, sfValueType, sfMultiplex, sfParamA, sfParamB, sfParamF, sfParamR, sfParamV };
         for (int i = 0; i < settings.Length; i++)
         {
             *settings[i] = e.Settings[EventFields.SfOption + i];
         }
         for (int i = 0; i < e.SfValues.Length; i++)
         {
-            a9[i] = e.SfValues[i];
+            sfValues[i] = e.SfValues[i];
         }
     }
 
-    internal static unsafe void CScanEvent_GetSourceFragmentationMassRanges(CScanEvent* a0, double* a1, double* a2)
+    internal static unsafe void CScanEvent_GetSourceFragmentationMassRanges(CScanEvent* scanEvent, double* lows, double* highs)
     {
-        EventFields.WriteRanges(ScanEventOf(a0).SfMassRanges, a1, a2);
+        EventFields.WriteRanges(ScanEventOf(scanEvent).SfMassRanges, lows, highs);
     }
 
-    internal static unsafe void CScanEvent_SetActivationOptions(CScanEvent* a0, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
+    internal static unsafe void CScanEvent_SetActivationOptions(CScanEvent* scanEvent, int ecd, double ecdValue, int mpd, double mpdValue, int pqd, double pqdValue, int etd, double etdValue, int hcd, double hcdValue)
     {
-        Module1.SetActivationOptions(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
+        Module1.SetActivationOptions(ScanEventOf(scanEvent), ecd, ecdValue, mpd, mpdValue, pqd, pqdValue, etd, etdValue, hcd, hcdValue);
     }
 
     // valid, custom, accurate mass, scan type index, name, calibrator count, calibrators
-    internal static unsafe void CScanEvent_SetEventInfo(CScanEvent* a0, int a1, int a2, int a3, int a4, char* a5, int a6, double* a7)
+    internal static unsafe void CScanEvent_SetEventInfo(CScanEvent* scanEvent, int valid, int custom, int accurateMass, int scanTypeIndex, char* name, int calibratorCount, double* calibrators)
     {
-        EventRecord e = ScanEventOf(a0);
-        e.Settings[EventFields.Valid] = a1 != 0 ? 1 : 0;
-        e.Settings[EventFields.Custom] = a2 != 0 ? 1 : 0;
-        e.Settings[EventFields.AccurateMass] = a3;
-        e.Settings[EventFields.ScanTypeIndex] = a4;
-        e.Name = NativeObjects.Text(a5);
-        e.Calibrators = EventFields.Doubles(a6, a7);
+        EventRecord e = ScanEventOf(scanEvent);
+        e.Settings[EventFields.Valid] = valid != 0 ? 1 : 0;
+        e.Settings[EventFields.Custom] = custom != 0 ? 1 : 0;
+        e.Settings[EventFields.AccurateMass] = accurateMass;
+        e.Settings[EventFields.ScanTypeIndex] = scanTypeIndex;
+        e.Name = NativeObjects.Text(name);
+        e.Calibrators = EventFields.Doubles(calibratorCount, calibrators);
     }
 
-    internal static unsafe void CScanEvent_SetMassRanges(CScanEvent* a0, int a1, double* a2, double* a3)
+    internal static unsafe void CScanEvent_SetMassRanges(CScanEvent* scanEvent, int count, double* lows, double* highs)
     {
-        Module1.SetMassRanges(ScanEventOf(a0), a1, a2, a3);
+        Module1.SetMassRanges(ScanEventOf(scanEvent), count, lows, highs);
     }
 
-    internal static unsafe void CScanEvent_SetOptions(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
+    internal static unsafe void CScanEvent_SetOptions(CScanEvent* scanEvent, int dependent, int wideband, int corona, int turboScan, int lockType, int ultra, int enhanced, int photoIonization, int detector, double detectorValue)
     {
-        Module1.SetOptions(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
+        Module1.SetOptions(ScanEventOf(scanEvent), dependent, wideband, corona, turboScan, lockType, ultra, enhanced, photoIonization, detector, detectorValue);
     }
 
-    internal static unsafe void CScanEvent_SetPrecursors(CScanEvent* a0, int a1, double* a2, double* a3, uint* a4, double* a5, int* a6, double* a7, double* a8)
+    internal static unsafe void CScanEvent_SetPrecursors(CScanEvent* scanEvent, int count, double* masses, double* energies, uint* flags, double* widths, int* validity, double* first, double* last)
     {
-        Module1.SetPrecursors(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8);
+        Module1.SetPrecursors(ScanEventOf(scanEvent), count, masses, energies, flags, widths, validity, first, last);
     }
 
-    internal static unsafe void CScanEvent_SetScanType(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
+    internal static unsafe void CScanEvent_SetScanType(CScanEvent* scanEvent, int massAnalyzer, int polarity, int scanData, int ionizationMode, int scanMode, int msOrder, int sectorScan, int fieldFreeRegion)
     {
-        Module1.SetScanType(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8);
+        Module1.SetScanType(ScanEventOf(scanEvent), massAnalyzer, polarity, scanData, ionizationMode, scanMode, msOrder, sectorScan, fieldFreeRegion);
     }
 
-    internal static unsafe void CScanEvent_SetSourceFragmentation(CScanEvent* a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10)
+    internal static unsafe void CScanEvent_SetSourceFragmentation(CScanEvent* scanEvent, int sfOption, int sfValueType, int sfMultiplex, int sfParamA, int sfParamB, int sfParamF, int sfParamR, int sfParamV, int sfCount, double* sfValues)
     {
-        Module1.SetSourceFragmentation(ScanEventOf(a0), a1, a2, a3, a4, a5, a6, a7, a8, a9, a10);
+        Module1.SetSourceFragmentation(ScanEventOf(scanEvent), sfOption, sfValueType, sfMultiplex, sfParamA, sfParamB, sfParamF, sfParamR, sfParamV, sfCount, sfValues);
     }
 
-    internal static unsafe void CScanEvent_SetSourceFragmentationMassRanges(CScanEvent* a0, int a1, double* a2, double* a3)
+    internal static unsafe void CScanEvent_SetSourceFragmentationMassRanges(CScanEvent* scanEvent, int count, double* lows, double* highs)
     {
-        ScanEventOf(a0).SfMassRanges = EventFields.Ranges(a1, a2, a3);
+        ScanEventOf(scanEvent).SfMassRanges = EventFields.Ranges(count, lows, highs);
     }
 
-    internal static unsafe void SetActivationOptions(EventFields e, int a1, double a2, int a3, double a4, int a5, double a6, int a7, double a8, int a9, double a10)
+    internal static unsafe void SetActivationOptions(EventFields e, int ecd, double ecdValue, int mpd, double mpdValue, int pqd, double pqdValue, int etd, double etdValue, int hcd, double hcdValue)
     {
-        int[] settings = { a1, a3, a5, a7, a9 };
-        double[] values = { a2, a4, a6, a8, a10 };
+        int[] settings = { ecd, mpd, pqd, etd, hcd };
+        double[] values = { ecdValue, mpdValue, pqdValue, etdValue, hcdValue };
         for (int i = 0; i < 5; i++)
         {
             e.Settings[EventFields.ECD + i] = settings[i];
@@ -194,23 +194,23 @@ internal partial class Module1
     }
 
     // dependent, wideband, corona, turbo scan, lock, ultra, enhanced, photo ionization, detector, detector value
-    internal static unsafe void SetOptions(EventFields e, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double a10)
+    internal static unsafe void SetOptions(EventFields e, int dependent, int wideband, int corona, int turboScan, int lockType, int ultra, int enhanced, int photoIonization, int detector, double detectorValue)
     {
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8, a9 };
+        int[] settings = { dependent, wideband, corona, turboScan, lockType, ultra, enhanced, photoIonization, detector };
         Array.Copy(settings, 0, e.Settings, EventFields.Dependent, settings.Length);
-        e.Values[EventFields.DetectorValue] = a10;
+        e.Values[EventFields.DetectorValue] = detectorValue;
     }
 
     // analyzer, polarity, scan data, ionization, scan mode, MS order, sector scan, field-free region
-    internal static unsafe void SetScanType(EventFields e, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8)
+    internal static unsafe void SetScanType(EventFields e, int massAnalyzer, int polarity, int scanData, int ionizationMode, int scanMode, int msOrder, int sectorScan, int fieldFreeRegion)
     {
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        int[] settings = { massAnalyzer, polarity, scanData, ionizationMode, scanMode, msOrder, sectorScan, fieldFreeRegion };
         Array.Copy(settings, 0, e.Settings, EventFields.MassAnalyzer, settings.Length);
     }
 
-    internal static unsafe void SetMassRanges(EventFields e, int a1, double* a2, double* a3)
+    internal static unsafe void SetMassRanges(EventFields e, int count, double* lows, double* highs)
     {
-        e.MassRanges = EventFields.Ranges(a1, a2, a3);
+        e.MassRanges = EventFields.Ranges(count, lows, highs);
     }
 
     // masses, energies, packed energy flags, isolation widths (null: none), range validity, first and last masses
@@ -233,10 +233,10 @@ internal partial class Module1
     }
 
     // option, value type, multiplex, parameters A, B, F, R, V, value count, values
-    internal static unsafe void SetSourceFragmentation(EventFields e, int a1, int a2, int a3, int a4, int a5, int a6, int a7, int a8, int a9, double* a10)
+    internal static unsafe void SetSourceFragmentation(EventFields e, int sfOption, int sfValueType, int sfMultiplex, int sfParamA, int sfParamB, int sfParamF, int sfParamR, int sfParamV, int sfCount, double* sfValues)
     {
-        int[] settings = { a1, a2, a3, a4, a5, a6, a7, a8 };
+        int[] settings = { sfOption, sfValueType, sfMultiplex, sfParamA, sfParamB, sfParamF, sfParamR, sfParamV };
         Array.Copy(settings, 0, e.Settings, EventFields.SfOption, settings.Length);
-        e.SfValues = EventFields.Doubles(a9, a10);
+        e.SfValues = EventFields.Doubles(sfCount, sfValues);
     }
 }

@@ -147,46 +147,46 @@ internal partial class Module1
         return (CSeqRow*)NativeObjects.New(SeqRowState.FromXml(e), 4u);
     }
 
-    internal static unsafe void CSeqRow_GetNumbers(CSeqRow* a0, int* a1, int* a2, int* a3, int* a4, double* a5, double* a6, double* a7, double* a8, double* a9)
+    internal static unsafe void CSeqRow_GetNumbers(CSeqRow* row, int* sampleType, int* barcodeStatus, int* rowNumber, int* revision, double* injectionVolume, double* sampleWeight, double* sampleVolume, double* istdAmount, double* dilutionFactor)
     {
-        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
-        *a1 = s.Ints[0];
-        *a2 = s.Ints[1];
-        *a3 = s.Ints[2];
-        *a4 = s.Ints[3];
-        *a5 = s.Doubles[0];
-        *a6 = s.Doubles[1];
-        *a7 = s.Doubles[2];
-        *a8 = s.Doubles[3];
-        *a9 = s.Doubles[4];
+        SeqRowState s = NativeObjects.Get<SeqRowState>(row);
+        *sampleType = s.Ints[0];
+        *barcodeStatus = s.Ints[1];
+        *rowNumber = s.Ints[2];
+        *revision = s.Ints[3];
+        *injectionVolume = s.Doubles[0];
+        *sampleWeight = s.Doubles[1];
+        *sampleVolume = s.Doubles[2];
+        *istdAmount = s.Doubles[3];
+        *dilutionFactor = s.Doubles[4];
     }
 
-    internal static unsafe char* CSeqRow_GetText(CSeqRow* a0, int a1)
+    internal static unsafe char* CSeqRow_GetText(CSeqRow* row, int field)
     {
-        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
-        return NativeObjects.Chars(a1 >= 0 && a1 < s.Texts.Length ? s.Texts[a1] : string.Empty);
+        SeqRowState s = NativeObjects.Get<SeqRowState>(row);
+        return NativeObjects.Chars(field >= 0 && field < s.Texts.Length ? s.Texts[field] : string.Empty);
     }
 
-    internal static unsafe void CSeqRow_SetNumbers(CSeqRow* a0, int a1, int a2, int a3, int a4, double a5, double a6, double a7, double a8, double a9)
+    internal static unsafe void CSeqRow_SetNumbers(CSeqRow* row, int sampleType, int barcodeStatus, int rowNumber, int revision, double injectionVolume, double sampleWeight, double sampleVolume, double istdAmount, double dilutionFactor)
     {
-        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
-        s.Ints[0] = a1;
-        s.Ints[1] = a2;
-        s.Ints[2] = a3;
-        s.Ints[3] = a4;
-        s.Doubles[0] = a5;
-        s.Doubles[1] = a6;
-        s.Doubles[2] = a7;
-        s.Doubles[3] = a8;
-        s.Doubles[4] = a9;
+        SeqRowState s = NativeObjects.Get<SeqRowState>(row);
+        s.Ints[0] = sampleType;
+        s.Ints[1] = barcodeStatus;
+        s.Ints[2] = rowNumber;
+        s.Ints[3] = revision;
+        s.Doubles[0] = injectionVolume;
+        s.Doubles[1] = sampleWeight;
+        s.Doubles[2] = sampleVolume;
+        s.Doubles[3] = istdAmount;
+        s.Doubles[4] = dilutionFactor;
     }
 
-    internal static unsafe void CSeqRow_SetText(CSeqRow* a0, int a1, char* a2)
+    internal static unsafe void CSeqRow_SetText(CSeqRow* row, int field, char* text)
     {
-        SeqRowState s = NativeObjects.Get<SeqRowState>(a0);
-        if (a1 >= 0 && a1 < s.Texts.Length)
+        SeqRowState s = NativeObjects.Get<SeqRowState>(row);
+        if (field >= 0 && field < s.Texts.Length)
         {
-            s.Texts[a1] = NativeObjects.Text(a2);
+            s.Texts[field] = NativeObjects.Text(text);
         }
     }
 }
