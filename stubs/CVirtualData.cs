@@ -4,16 +4,16 @@
 internal partial class Module1
 {
     // number of error-log records
-    internal static unsafe int numErrorLogRecords(CVirtualData* a0)
+    internal static unsafe int numErrorLogRecords(CVirtualData* virtualData)
     {
-        return Module1.numErrorLogRecords(Module1.getVirtualDeviceDescriptor(a0));
+        return Module1.numErrorLogRecords(Module1.getVirtualDeviceDescriptor(virtualData));
     }
 
-    // assignment: device a0 (of a file open for writing) gets a copy of a1's data (RawWriter.cs)
-    internal static unsafe void CVirtualData_Assign(CVirtualData* a0, CVirtualData* a1)
+    // assignment: virtualData (of a file open for writing) gets a copy of sourceData's data (RawWriter.cs)
+    internal static unsafe void CVirtualData_Assign(CVirtualData* virtualData, CVirtualData* sourceData)
     {
-        RawDevice target = RawDocument.DeviceOf(a0);
-        RawDevice source = RawDocument.DeviceOf(a1);
+        RawDevice target = RawDocument.DeviceOf(virtualData);
+        RawDevice source = RawDocument.DeviceOf(sourceData);
         if (target != null && source != null)
         {
             target.CopyFrom(source);
@@ -21,77 +21,78 @@ internal partial class Module1
     }
 
     // write the expected run time (run header); 0 for a read-only file
-    internal static unsafe int CVirtualData_WriteExpectedRunTime(CVirtualData* a0, double a1)
+    internal static unsafe int CVirtualData_WriteExpectedRunTime(CVirtualData* virtualData, double runTime)
     {
-        RawDevice device = RawDocument.DeviceOf(a0);
-        return device == null ? 0 : device.WriteExpectedRunTime(a1);
+        RawDevice device = RawDocument.DeviceOf(virtualData);
+        return device == null ? 0 : device.WriteExpectedRunTime(runTime);
     }
 
     // write the instrument ID (a copy); 0 for a read-only file or no ID
-    internal static unsafe int CVirtualData_WriteInstID(CVirtualData* a0, CInstID* a1)
+    internal static unsafe int CVirtualData_WriteInstID(CVirtualData* virtualData, CInstID* instId)
     {
-        RawDevice device = RawDocument.DeviceOf(a0);
-        return device == null ? 0 : device.WriteInstID(a1);
+        RawDevice device = RawDocument.DeviceOf(virtualData);
+        return device == null ? 0 : device.WriteInstID(instId);
     }
 
     // write the status-log header (a copy), while the log has no records; 0 otherwise
-    internal static unsafe int CVirtualData_WriteStatusLogHeader(CVirtualData* a0, CGenericDataHeader* a1)
+    internal static unsafe int CVirtualData_WriteStatusLogHeader(CVirtualData* virtualData, CGenericDataHeader* header)
     {
-        RawDevice device = RawDocument.DeviceOf(a0);
-        return device == null ? 0 : device.WriteLogHeader(device.StatusLog, a1);
+        RawDevice device = RawDocument.DeviceOf(virtualData);
+        return device == null ? 0 : device.WriteLogHeader(device.StatusLog, header);
     }
 
-    // the status record nearest to time a1 (RawLogs.cs), its time in *a2; null when the log is empty
-    internal static unsafe byte* CVirtualData_GetStatusLogRecord(CVirtualData* a0, double a1, double* a2)
+    // the status record nearest to retentionTime (RawLogs.cs), its time in *recordTime; null when
+    // the log is empty
+    internal static unsafe byte* CVirtualData_GetStatusLogRecord(CVirtualData* virtualData, double retentionTime, double* recordTime)
     {
-        return RawDocument.DeviceOf(a0).StatusLog.Nearest(a1, a2);
+        return RawDocument.DeviceOf(virtualData).StatusLog.Nearest(retentionTime, recordTime);
     }
 
-    // status record a1 (log index), its time in *a2; null when there is no such record
-    internal static unsafe byte* CVirtualData_GetStatusLogRecordAt(CVirtualData* a0, int a1, double* a2)
+    // status record logIndex, its time in *recordTime; null when there is no such record
+    internal static unsafe byte* CVirtualData_GetStatusLogRecordAt(CVirtualData* virtualData, int logIndex, double* recordTime)
     {
-        GenericLog log = RawDocument.DeviceOf(a0).StatusLog;
-        byte* record = log.At(a1);
-        if (record != null && a2 != null)
+        GenericLog log = RawDocument.DeviceOf(virtualData).StatusLog;
+        byte* record = log.At(logIndex);
+        if (record != null && recordTime != null)
         {
-            *a2 = log.Times[a1];
+            *recordTime = log.Times[logIndex];
         }
         return record;
     }
 
-    // append a status record (a copy, the size the status-log header gives) at time a1
-    internal static unsafe void CVirtualData_WriteStatusLogRecord(CVirtualData* a0, double a1, byte* a2)
+    // append a status record (a copy, the size the status-log header gives) at retentionTime
+    internal static unsafe void CVirtualData_WriteStatusLogRecord(CVirtualData* virtualData, double retentionTime, byte* record)
     {
-        RawDevice device = RawDocument.DeviceOf(a0);
+        RawDevice device = RawDocument.DeviceOf(virtualData);
         if (device != null)
         {
-            device.AppendLogRecord(device.StatusLog, a2, a1, 0);
+            device.AppendLogRecord(device.StatusLog, record, retentionTime, 0);
         }
     }
 
-    internal static unsafe int getLogRecordCount(CVirtualData* a0)
+    internal static unsafe int getLogRecordCount(CVirtualData* virtualData)
     {
-        return RawDocument.DeviceOf(a0).StatusLog.Count;
+        return RawDocument.DeviceOf(virtualData).StatusLog.Count;
     }
 
     // the status-log header, owned by the device (no fields when the device has no status log)
-    internal static unsafe CGenericDataHeader* getStatusLogHeader(CVirtualData* a0)
+    internal static unsafe CGenericDataHeader* getStatusLogHeader(CVirtualData* virtualData)
     {
-        return RawDocument.DeviceOf(a0).StatusLog.Header;
+        return RawDocument.DeviceOf(virtualData).StatusLog.Header;
     }
 
-    internal static unsafe runheader* getVirtualDataRunheader(CVirtualData* a0)
+    internal static unsafe runheader* getVirtualDataRunheader(CVirtualData* virtualData)
     {
-        return RawDocument.DeviceOf(a0).Record;
+        return RawDocument.DeviceOf(virtualData).Record;
     }
 
-    internal static unsafe CRunHeader* getVirtualDeviceDescriptor(CVirtualData* a0)
+    internal static unsafe CRunHeader* getVirtualDeviceDescriptor(CVirtualData* virtualData)
     {
-        return RawDocument.DeviceOf(a0).Descriptor;
+        return RawDocument.DeviceOf(virtualData).Descriptor;
     }
 
-    internal static unsafe CInstID* getVirtualDeviceID(CVirtualData* a0)
+    internal static unsafe CInstID* getVirtualDeviceID(CVirtualData* virtualData)
     {
-        return RawDocument.DeviceOf(a0).InstID;
+        return RawDocument.DeviceOf(virtualData).InstID;
     }
 }

@@ -1,9 +1,9 @@
 // Stand-in for the missing native engine: the CVirtualUV natives that the managed code calls, the scan
 // writes of the UV-type devices (MSAnalog, Analog, PDA, UV). A CVirtualUV is the block of a device of a
 // raw file (CVirtualData.cs); a scan written here becomes one <Scan> of the device (RawScans.cs form):
-//   CVirtualUV_SetScanIndexPosition  initializes the index of the device's scan at position a1
-//                             (0-based) with packet type a2 (a PacketType code); only the next free
-//                             position counts
+//   CVirtualUV_SetScanIndexPosition  initializes the index of the device's scan at position index
+//                             (0-based) with packet type packetType (a PacketType code); only the
+//                             next free position counts
 //   CVirtualUV_WriteScanData  appends that scan: one segment whose peaks are the values with their
 //                             channel number 1, 2, ... as position, or with profile index records
 //                             (tagASR_PROF_INDEX_DATA_PKT, 80 bytes) each valid record's NumberOfPackets
@@ -69,38 +69,38 @@ internal sealed unsafe partial class RawDevice
 
 internal partial class Module1
 {
-    internal static unsafe void CVirtualUV_SetScanIndexPosition(CVirtualUV* a0, int a1, int a2)
+    internal static unsafe void CVirtualUV_SetScanIndexPosition(CVirtualUV* virtualUV, int index, int packetType)
     {
-        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)virtualUV);
         if (device != null)
         {
-            device.UVIndexPosition = a1;
-            device.UVIndexPacketType = a2;
+            device.UVIndexPosition = index;
+            device.UVIndexPacketType = packetType;
         }
     }
 
-    // the scan number written, 0 when nothing was written (a2: a1 values; a4: a5 index records or null)
-    internal static unsafe int CVirtualUV_WriteScanData(CVirtualUV* a0, double a1, double* a2, int a3, tagASR_PROF_INDEX_DATA_PKT* a4, int a5)
+    // the scan number written, 0 when nothing was written (dataSize values; indexCount index records or null)
+    internal static unsafe int CVirtualUV_WriteScanData(CVirtualUV* virtualUV, double startTime, double* data, int dataSize, tagASR_PROF_INDEX_DATA_PKT* index, int indexCount)
     {
-        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
-        return device == null ? 0 : device.AppendUVScan(a1, a2, a3, (byte*)a4, a5);
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)virtualUV);
+        return device == null ? 0 : device.AppendUVScan(startTime, data, dataSize, (byte*)index, indexCount);
     }
 
-    // assignment: the device a0 gets a copy of a1's data
-    internal static unsafe void CVirtualUV_Assign(CVirtualUV* a0, CVirtualUV* a1)
+    // assignment: the device virtualUV gets a copy of source's data
+    internal static unsafe void CVirtualUV_Assign(CVirtualUV* virtualUV, CVirtualUV* source)
     {
-        Module1.CVirtualData_Assign((CVirtualData*)a0, (CVirtualData*)a1);
+        Module1.CVirtualData_Assign((CVirtualData*)virtualUV, (CVirtualData*)source);
     }
 
     // destructor: every CVirtualUV is a device of a raw file, freed with the file (RawDocument.Destroy)
-    internal static unsafe void CVirtualUV_Destroy(CVirtualUV* a0)
+    internal static unsafe void CVirtualUV_Destroy(CVirtualUV* virtualUV)
     {
     }
 
-    internal static unsafe _fi_uv_scan_index* CVirtualUV_GetScanIndex(CVirtualUV* a0, int a1)
+    internal static unsafe _fi_uv_scan_index* CVirtualUV_GetScanIndex(CVirtualUV* virtualUV, int scanNumber)
     {
-        // the UV index record of the device's scan a1 (RawScans.cs), null when there is no such scan
-        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a0);
-        return device == null ? null : device.GetUVIndex(a1);
+        // the UV index record of the device's scan scanNumber (RawScans.cs), null when there is no such scan
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)virtualUV);
+        return device == null ? null : device.GetUVIndex(scanNumber);
     }
 }
