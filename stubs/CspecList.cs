@@ -31,20 +31,20 @@ internal partial class Module1
 {
     // copy: the index array is copied; the copy's master filter is a new block of the same (never
     // changed) filter record
-    internal static unsafe void CspecList_Assign(CspecList* a0, CspecList* a1)
+    internal static unsafe void CspecList_Assign(CspecList* specList, CspecList* source)
     {
-        if (a0 == a1)
+        if (specList == source)
         {
             return;
         }
-        Module1.FreeSpecList(a0);
-        byte* d = (byte*)a0;
-        byte* s = (byte*)a1;
+        Module1.FreeSpecList(specList);
+        byte* d = (byte*)specList;
+        byte* s = (byte*)source;
         for (int i = 4; i < 120; i++)
         {
             d[i] = s[i];
         }
-        *(int*)(d + 52) = (int)Module1.CopyOf(Module1.GetIndex(a1), Module1.GetSize(a1) * sizeof(_fi_scan_index));
+        *(int*)(d + 52) = (int)Module1.CopyOf(Module1.GetIndex(source), Module1.GetSize(source) * sizeof(_fi_scan_index));
         if (*(int*)(s + 48) != 0)
         {
             CFilter* filter = (CFilter*)Module1.@new(456u);
@@ -54,40 +54,41 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Fills the list with the scans a2..a3 of the file's current device that pass the filter a4
-    /// (which the list takes over). With a6 (force all to the same type) only scans of the first
-    /// kept scan's packet type (profile or centroid) are kept, with a8 (validate segment mass
-    /// ranges) only scans whose segment mass ranges are exactly those of the first kept scan.
+    /// Fills the list with the scans firstScan..lastScan of the file's current device that pass
+    /// filter (which the list takes over). With forceSameType (force all to the same type) only scans
+    /// of the first kept scan's packet type (profile or centroid) are kept, with validateRanges
+    /// (validate segment mass ranges) only scans whose segment mass ranges are exactly those of the
+    /// first kept scan.
     /// 0 when there is no file or current device, or the range is not a scan range (a bound below
     /// 0, or the end before the start); the list is then empty.
     /// </summary>
-    internal static unsafe int CspecList_Build(CspecList* a0, CRawfile* a1, int a2, int a3, CFilter* a4, int a5, int a6, int a7, int a8)
+    internal static unsafe int CspecList_Build(CspecList* specList, CRawfile* rawFile, int firstScan, int lastScan, CFilter* filter, int average, int forceSameType, int includeReference, int validateRanges)
     {
-        Module1.FreeSpecList(a0);
-        byte* p = (byte*)a0;
-        *(int*)(p + 48) = (int)a4;
-        *(p + 100) = (byte)(a5 != 0 ? 1 : 0);
-        *(p + 101) = (byte)(a6 != 0 ? 1 : 0);
-        *(p + 102) = (byte)(a7 != 0 ? 1 : 0);
-        RawDocument doc = Module1.Raw(a1);
+        Module1.FreeSpecList(specList);
+        byte* p = (byte*)specList;
+        *(int*)(p + 48) = (int)filter;
+        *(p + 100) = (byte)(average != 0 ? 1 : 0);
+        *(p + 101) = (byte)(forceSameType != 0 ? 1 : 0);
+        *(p + 102) = (byte)(includeReference != 0 ? 1 : 0);
+        RawDocument doc = Module1.Raw(rawFile);
         RawDevice device = doc == null ? null : doc.Current;
-        if (device == null || a2 < 0 || a3 < a2)
+        if (device == null || firstScan < 0 || lastScan < firstScan)
         {
             return 0;
         }
-        Module1.SetRawFile(a0, a1);
-        *(int*)(p + 12) = (int)a1;
+        Module1.SetRawFile(specList, rawFile);
+        *(int*)(p + 12) = (int)rawFile;
         *(int*)(p + 16) = *(int*)(p + 108) = (int)device.Type;
         *(int*)(p + 8) = *(int*)(p + 112) = device.Number;
         List<RawScanState> kept = new List<RawScanState>();
         foreach (ScanRecord r in device.Scans)
         {
-            if (r.Number < a2 || r.Number > a3 || Module1.CFilter_Matches(a4, a1, r.Number) == 0)
+            if (r.Number < firstScan || r.Number > lastScan || Module1.CFilter_Matches(filter, rawFile, r.Number) == 0)
             {
                 continue;
             }
             RawScanState s = Module1.Scan(device.GetScan(r.Number));
-            if (kept.Count > 0 && ((a6 != 0 && s.Index->PacketType != kept[0].Index->PacketType) || (a8 != 0 && !SameSegments(s, kept[0]))))
+            if (kept.Count > 0 && ((forceSameType != 0 && s.Index->PacketType != kept[0].Index->PacketType) || (validateRanges != 0 && !SameSegments(s, kept[0]))))
             {
                 continue;
             }
@@ -97,7 +98,7 @@ internal partial class Module1
         for (int i = 0; i < kept.Count; i++)
         {
             index[i] = *kept[i].Index;
-            index[i].ReferenceAndException = a7 != 0 ? 1 : 0;
+            index[i].ReferenceAndException = includeReference != 0 ? 1 : 0;
         }
         *(int*)(p + 52) = (int)index;
         *(int*)(p + 44) = kept.Count;
@@ -120,15 +121,15 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe CspecList* CspecList_Construct(CspecList* a0)
+    internal static unsafe CspecList* CspecList_Construct(CspecList* specList)
     {
-        Module1.CDataObj((CDataObj*)a0);
-        Module1.Initialize(a0);
-        return a0;
+        Module1.CDataObj((CDataObj*)specList);
+        Module1.Initialize(specList);
+        return specList;
     }
 
-    internal static unsafe void CspecList_Destroy(CspecList* a0)
+    internal static unsafe void CspecList_Destroy(CspecList* specList)
     {
-        Module1.FreeSpecList(a0);
+        Module1.FreeSpecList(specList);
     }
 }

@@ -17,32 +17,32 @@ public partial struct CspecListAverager
 internal partial class Module1
 {
     /// <summary>
-    /// Adds the a2 scans of the index array a1 to the scans averaged so far and replaces the
-    /// averaged scan (in place) by the average of them all, read from the device a4 with their
+    /// Adds the count scans of the index array scanIndex to the scans averaged so far and replaces the
+    /// averaged scan (in place) by the average of them all, read from the device virtualMS with their
     /// reference and exception points where the index says so.
     /// </summary>
-    internal static unsafe void CspecListAverager_AddScans(CspecListAverager* a0, _fi_scan_index* a1, int a2, VirtualDeviceType a3, CVirtualMS* a4)
+    internal static unsafe void CspecListAverager_AddScans(CspecListAverager* averager, _fi_scan_index* scanIndex, int count, VirtualDeviceType deviceType, CVirtualMS* virtualMS)
     {
-        RawDevice device = RawDocument.DeviceOf((CVirtualData*)a4);
-        if (device == null || a1 == null || a2 <= 0)
+        RawDevice device = RawDocument.DeviceOf((CVirtualData*)virtualMS);
+        if (device == null || scanIndex == null || count <= 0)
         {
             return;
         }
-        byte* p = (byte*)a0;
+        byte* p = (byte*)averager;
         int old = *(int*)(p + 32);
         _fi_scan_index* from = (_fi_scan_index*)*(int*)(p + 28);
-        _fi_scan_index* index = (_fi_scan_index*)Module1.@new((uint)((old + a2) * sizeof(_fi_scan_index)));
-        for (int i = 0; i < old + a2; i++)
+        _fi_scan_index* index = (_fi_scan_index*)Module1.@new((uint)((old + count) * sizeof(_fi_scan_index)));
+        for (int i = 0; i < old + count; i++)
         {
-            index[i] = i < old ? from[i] : a1[i - old];
+            index[i] = i < old ? from[i] : scanIndex[i - old];
         }
-        Module1.FreeData(a0);
+        Module1.FreeData(averager);
         *(int*)(p + 28) = (int)index;
-        *(int*)(p + 32) = old + a2;
-        *(int*)p = (int)a4;
-        *(int*)(p + 16) = (int)a3;
+        *(int*)(p + 32) = old + count;
+        *(int*)p = (int)virtualMS;
+        *(int*)(p + 16) = (int)deviceType;
         List<RawScanState> scans = new List<RawScanState>();
-        for (int i = 0; i < old + a2; i++)
+        for (int i = 0; i < old + count; i++)
         {
             CRawScan* scan = device.GetScan(index[i].ScanNumber, index[i].ReferenceAndException != 0);
             if (scan != null)
@@ -66,37 +66,37 @@ internal partial class Module1
         average.Free();
     }
 
-    internal static unsafe CspecListAverager* CspecListAverager_Construct(CspecListAverager* a0)
+    internal static unsafe CspecListAverager* CspecListAverager_Construct(CspecListAverager* averager)
     {
-        Module1.CDataObj((CDataObj*)a0);
-        *(int*)a0 = 0;
-        *(int*)((byte*)a0 + 24) = 0;
-        *(int*)((byte*)a0 + 28) = 0;
-        *(int*)((byte*)a0 + 32) = 0;
-        return a0;
+        Module1.CDataObj((CDataObj*)averager);
+        *(int*)averager = 0;
+        *(int*)((byte*)averager + 24) = 0;
+        *(int*)((byte*)averager + 28) = 0;
+        *(int*)((byte*)averager + 32) = 0;
+        return averager;
     }
 
-    internal static unsafe void CspecListAverager_Destroy(CspecListAverager* a0)
+    internal static unsafe void CspecListAverager_Destroy(CspecListAverager* averager)
     {
-        RawScanState average = Module1.Scan(Module1.GetScans(a0));
+        RawScanState average = Module1.Scan(Module1.GetScans(averager));
         if (average != null)
         {
             average.Free();
         }
-        *(int*)((byte*)a0 + 24) = 0;
-        Module1.FreeData(a0);
+        *(int*)((byte*)averager + 24) = 0;
+        Module1.FreeData(averager);
     }
 
-    // copy: a0 gets a1's device, scan array and a copy of its averaged scan
-    internal static unsafe void CspecListAverager_Assign(CspecListAverager* a0, CspecListAverager* a1)
+    // copy: averager gets source's device, scan array and a copy of its averaged scan
+    internal static unsafe void CspecListAverager_Assign(CspecListAverager* averager, CspecListAverager* source)
     {
-        if (a0 == a1)
+        if (averager == source)
         {
             return;
         }
-        Module1.CspecListAverager_Destroy(a0);
-        byte* d = (byte*)a0;
-        byte* s = (byte*)a1;
+        Module1.CspecListAverager_Destroy(averager);
+        byte* d = (byte*)averager;
+        byte* s = (byte*)source;
         *(int*)d = *(int*)s;
         *(int*)(d + 16) = *(int*)(s + 16);
         int n = *(int*)(s + 32);
@@ -105,7 +105,7 @@ internal partial class Module1
             *(int*)(d + 28) = (int)Module1.CopyOf((void*)*(int*)(s + 28), n * sizeof(_fi_scan_index));
             *(int*)(d + 32) = n;
         }
-        RawScanState average = Module1.Scan(Module1.GetScans(a1));
+        RawScanState average = Module1.Scan(Module1.GetScans(source));
         if (average != null)
         {
             *(int*)(d + 24) = (int)RawScanState.Build(average.Device, RawScanWrites.ToRecord(average, average.Index->ScanNumber), true).Block;
