@@ -3,28 +3,28 @@
 // level of component settings (form in QuanDocuments.cs).
 internal partial class Module1
 {
-    internal static unsafe double CReplicate_GetAmount(CReplicate* a0)
+    internal static unsafe double CReplicate_GetAmount(CReplicate* replicate)
     {
-        return QuanDocuments.Number(a0, "Amount");
+        return QuanDocuments.Number(replicate, "Amount");
     }
 
-    internal static unsafe double CReplicate_GetAreaRatio(CReplicate* a0)
+    internal static unsafe double CReplicate_GetAreaRatio(CReplicate* replicate)
     {
-        return QuanDocuments.Number(a0, "AreaRatio");
+        return QuanDocuments.Number(replicate, "AreaRatio");
     }
 
-    internal static unsafe int CReplicate_GetExclude(CReplicate* a0)
+    internal static unsafe int CReplicate_GetExclude(CReplicate* replicate)
     {
-        return QuanDocuments.Flag(a0, "Exclude");
+        return QuanDocuments.Flag(replicate, "Exclude");
     }
 
-    internal static unsafe double CReplicate_GetHeightRatio(CReplicate* a0)
+    internal static unsafe double CReplicate_GetHeightRatio(CReplicate* replicate)
     {
-        return QuanDocuments.Number(a0, "HeightRatio");
+        return QuanDocuments.Number(replicate, "HeightRatio");
     }
 
-    internal static unsafe char* CReplicate_GetResultFileName(CReplicate* a0)
+    internal static unsafe char* CReplicate_GetResultFileName(CReplicate* replicate)
     {
-        return QuanDocuments.Chars(a0, "ResultFile");
+        return QuanDocuments.Chars(replicate, "ResultFile");
     }
 }

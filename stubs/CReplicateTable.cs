@@ -3,38 +3,38 @@
 // calibration file's <CalibrationData> (form in XqnDocuments.cs).
 internal partial class Module1
 {
-    internal static unsafe double CReplicateTable_GetAmount(CReplicateTable* a0)
+    internal static unsafe double CReplicateTable_GetAmount(CReplicateTable* replicate)
     {
-        return QuanDocuments.Number(a0, "Amount");
+        return QuanDocuments.Number(replicate, "Amount");
     }
 
-    internal static unsafe double CReplicateTable_GetDateTime(CReplicateTable* a0)
+    internal static unsafe double CReplicateTable_GetDateTime(CReplicateTable* replicate)
     {
-        return XqnDocuments.OleDate(QuanDocuments.Element(a0), "DateTime");
+        return XqnDocuments.OleDate(QuanDocuments.Element(replicate), "DateTime");
     }
 
-    internal static unsafe int CReplicateTable_GetExclude(CReplicateTable* a0)
+    internal static unsafe int CReplicateTable_GetExclude(CReplicateTable* replicate)
     {
-        return QuanDocuments.Flag(a0, "Exclude");
+        return QuanDocuments.Flag(replicate, "Exclude");
     }
 
-    internal static unsafe char* CReplicateTable_GetId(CReplicateTable* a0)
+    internal static unsafe char* CReplicateTable_GetId(CReplicateTable* replicate)
     {
-        return QuanDocuments.Chars(a0, "Id");
+        return QuanDocuments.Chars(replicate, "Id");
     }
 
-    internal static unsafe char* CReplicateTable_GetLevelName(CReplicateTable* a0)
+    internal static unsafe char* CReplicateTable_GetLevelName(CReplicateTable* replicate)
     {
-        return QuanDocuments.Chars(a0, "Level");
+        return QuanDocuments.Chars(replicate, "Level");
     }
 
-    internal static unsafe char* CReplicateTable_GetLogOn(CReplicateTable* a0)
+    internal static unsafe char* CReplicateTable_GetLogOn(CReplicateTable* replicate)
     {
-        return QuanDocuments.Chars(a0, "LogOn");
+        return QuanDocuments.Chars(replicate, "LogOn");
     }
 
-    internal static unsafe char* CReplicateTable_GetRawFileName(CReplicateTable* a0)
+    internal static unsafe char* CReplicateTable_GetRawFileName(CReplicateTable* replicate)
     {
-        return QuanDocuments.Chars(a0, "RawFile");
+        return QuanDocuments.Chars(replicate, "RawFile");
     }
 }

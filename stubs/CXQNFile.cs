@@ -4,34 +4,34 @@
 internal partial class Module1
 {
     // closing a block that is not an open XQN file (already closed) is an error
-    internal static unsafe void CXQNFile_Close(CXQNFile* a0)
+    internal static unsafe void CXQNFile_Close(CXQNFile* xqnFile)
     {
-        QuanDocuments.Node(a0);
-        QuanDocuments.Close(a0);
+        QuanDocuments.Node(xqnFile);
+        QuanDocuments.Close(xqnFile);
     }
 
-    internal static unsafe ThermoFisher.Foundation.IO.XcaliburBracketType CXQNFile_GetBracketType(CXQNFile* a0)
+    internal static unsafe ThermoFisher.Foundation.IO.XcaliburBracketType CXQNFile_GetBracketType(CXQNFile* xqnFile)
     {
-        return QuanDocuments.Choice<ThermoFisher.Foundation.IO.XcaliburBracketType>(a0, "BracketType");
+        return QuanDocuments.Choice<ThermoFisher.Foundation.IO.XcaliburBracketType>(xqnFile, "BracketType");
     }
 
-    internal static unsafe CHeader* CXQNFile_GetHeader(CXQNFile* a0)
+    internal static unsafe CHeader* CXQNFile_GetHeader(CXQNFile* xqnFile)
     {
-        return QuanDocuments.Header(a0);
+        return QuanDocuments.Header(xqnFile);
     }
 
-    internal static unsafe CXQNFile* CXQNFile_Open(char* a0, int a1)
+    internal static unsafe CXQNFile* CXQNFile_Open(char* fileName, int readOnly)
     {
-        return (CXQNFile*)QuanDocuments.Open(a0, a1, "XqnFile");
+        return (CXQNFile*)QuanDocuments.Open(fileName, readOnly, "XqnFile");
     }
 
-    internal static unsafe int CXQNFile_GetBracketCount(CXQNFile* a0)
+    internal static unsafe int CXQNFile_GetBracketCount(CXQNFile* xqnFile)
     {
-        return QuanDocuments.Count(a0, "Bracket");
+        return QuanDocuments.Count(xqnFile, "Bracket");
     }
 
-    internal static unsafe CBracket* CXQNFile_GetBracket(CXQNFile* a0, int a1)
+    internal static unsafe CBracket* CXQNFile_GetBracket(CXQNFile* xqnFile, int index)
     {
-        return (CBracket*)QuanDocuments.Child(a0, "Bracket", a1);
+        return (CBracket*)QuanDocuments.Child(xqnFile, "Bracket", index);
     }
 }

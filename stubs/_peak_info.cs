@@ -2,74 +2,74 @@
 // A sub-peak is a <SubPeak> element of a <Peak> (form in QuanDocuments.cs).
 internal partial class Module1
 {
-    internal static unsafe double _peak_info_GetApexBase(_peak_info* a0)
+    internal static unsafe double _peak_info_GetApexBase(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "ApexBase");
+        return QuanDocuments.Number(peakInfo, "ApexBase");
     }
 
-    internal static unsafe double _peak_info_GetApexHeight(_peak_info* a0)
+    internal static unsafe double _peak_info_GetApexHeight(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "ApexHeight");
+        return QuanDocuments.Number(peakInfo, "ApexHeight");
     }
 
-    internal static unsafe double _peak_info_GetApexRT(_peak_info* a0)
+    internal static unsafe double _peak_info_GetApexRT(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "ApexRT");
+        return QuanDocuments.Number(peakInfo, "ApexRT");
     }
 
-    internal static unsafe double _peak_info_GetArea(_peak_info* a0)
+    internal static unsafe double _peak_info_GetArea(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "Area");
+        return QuanDocuments.Number(peakInfo, "Area");
     }
 
-    internal static unsafe double _peak_info_GetBasePeak(_peak_info* a0)
+    internal static unsafe double _peak_info_GetBasePeak(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "BasePeak");
+        return QuanDocuments.Number(peakInfo, "BasePeak");
     }
 
-    internal static unsafe double _peak_info_GetLeftBase(_peak_info* a0)
+    internal static unsafe double _peak_info_GetLeftBase(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "LeftBase");
+        return QuanDocuments.Number(peakInfo, "LeftBase");
     }
 
-    internal static unsafe int _peak_info_GetLeftEdge(_peak_info* a0)
+    internal static unsafe int _peak_info_GetLeftEdge(_peak_info* peakInfo)
     {
-        return QuanDocuments.Integer(a0, "LeftEdge");
+        return QuanDocuments.Integer(peakInfo, "LeftEdge");
     }
 
-    internal static unsafe double _peak_info_GetLeftHeight(_peak_info* a0)
+    internal static unsafe double _peak_info_GetLeftHeight(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "LeftHeight");
+        return QuanDocuments.Number(peakInfo, "LeftHeight");
     }
 
-    internal static unsafe double _peak_info_GetLeftRT(_peak_info* a0)
+    internal static unsafe double _peak_info_GetLeftRT(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "LeftRT");
+        return QuanDocuments.Number(peakInfo, "LeftRT");
     }
 
-    internal static unsafe double _peak_info_GetRightBase(_peak_info* a0)
+    internal static unsafe double _peak_info_GetRightBase(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "RightBase");
+        return QuanDocuments.Number(peakInfo, "RightBase");
     }
 
-    internal static unsafe int _peak_info_GetRightEdge(_peak_info* a0)
+    internal static unsafe int _peak_info_GetRightEdge(_peak_info* peakInfo)
     {
-        return QuanDocuments.Integer(a0, "RightEdge");
+        return QuanDocuments.Integer(peakInfo, "RightEdge");
     }
 
-    internal static unsafe double _peak_info_GetRightHeight(_peak_info* a0)
+    internal static unsafe double _peak_info_GetRightHeight(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "RightHeight");
+        return QuanDocuments.Number(peakInfo, "RightHeight");
     }
 
-    internal static unsafe double _peak_info_GetRightRT(_peak_info* a0)
+    internal static unsafe double _peak_info_GetRightRT(_peak_info* peakInfo)
     {
-        return QuanDocuments.Number(a0, "RightRT");
+        return QuanDocuments.Number(peakInfo, "RightRT");
     }
 
-    internal static unsafe int _peak_info_GetScans(_peak_info* a0)
+    internal static unsafe int _peak_info_GetScans(_peak_info* peakInfo)
     {
-        return QuanDocuments.Integer(a0, "Scans");
+        return QuanDocuments.Integer(peakInfo, "Scans");
     }
 
 }
