@@ -24,18 +24,18 @@ internal partial class Module1
     }
 
     // copies the source's run-header record into the target's
-    internal static unsafe void CRunHeader_Assign(CRunHeader* a0, CRunHeader* a1)
+    internal static unsafe void CRunHeader_Assign(CRunHeader* descriptor, CRunHeader* source)
     {
-        Buffer.MemoryCopy(RecordOf(a1), RecordOf(a0), RunHeaderFields.Size, RunHeaderFields.Size);
+        Buffer.MemoryCopy(RecordOf(source), RecordOf(descriptor), RunHeaderFields.Size, RunHeaderFields.Size);
     }
 
-    internal static unsafe void CRunHeader_Destroy(CRunHeader* a0)
+    internal static unsafe void CRunHeader_Destroy(CRunHeader* descriptor)
     {
-        RunHeaderState s = NativeObjects.Get<RunHeaderState>(a0);
+        RunHeaderState s = NativeObjects.Get<RunHeaderState>(descriptor);
         if (s != null && s.OwnsRecord)
         {
             Module1.delete(s.Record);
         }
-        NativeObjects.Detach(a0);
+        NativeObjects.Detach(descriptor);
     }
 }

@@ -22,70 +22,70 @@ internal partial class Module1
     /// SetSize(nNewSize, nGrowBy): frees the strings past the new size, adds empty strings up to it,
     /// and grows the buffer when needed; nGrowBy -1 keeps the current grow-by.
     /// </summary>
-    internal static unsafe void CStringArray_SetSize(CStringArray* a0, int a1, int a2)
+    internal static unsafe void CStringArray_SetSize(CStringArray* array, int newSize, int growBy)
     {
-        if (a1 < 0)
+        if (newSize < 0)
         {
             Module1.AfxThrowInvalidArgException();
         }
-        if (a2 >= 0)
+        if (growBy >= 0)
         {
-            a0->nGrowBy = a2;
+            array->nGrowBy = growBy;
         }
-        ATL.CString* data = (ATL.CString*)a0->pData;
-        for (int i = a1; i < a0->nSize; i++)
+        ATL.CString* data = (ATL.CString*)array->pData;
+        for (int i = newSize; i < array->nSize; i++)
         {
             Module1.CString_Empty(data + i);
         }
-        if (a1 > a0->nMaxSize)
+        if (newSize > array->nMaxSize)
         {
-            int grow = a0->nGrowBy > 0 ? a0->nGrowBy : Math.Max(4, a0->nSize / 8);
-            int capacity = Math.Max(a1, a0->nMaxSize + grow);
+            int grow = array->nGrowBy > 0 ? array->nGrowBy : Math.Max(4, array->nSize / 8);
+            int capacity = Math.Max(newSize, array->nMaxSize + grow);
             ATL.CString* grown = (ATL.CString*)Module1.@new((uint)capacity * 4u);
-            for (int i = 0; i < a0->nSize; i++)
+            for (int i = 0; i < array->nSize; i++)
             {
                 grown[i] = data[i];
             }
-            Module1.delete((uint)a0->pData);
-            a0->pData = (int)(long)grown;
-            a0->nMaxSize = capacity;
+            Module1.delete((uint)array->pData);
+            array->pData = (int)(long)grown;
+            array->nMaxSize = capacity;
             data = grown;
         }
-        for (int i = a0->nSize; i < a1; i++)
+        for (int i = array->nSize; i < newSize; i++)
         {
             data[i].pszData = 0;
         }
-        a0->nSize = a1;
-        if (a1 == 0 && a2 == -1)
+        array->nSize = newSize;
+        if (newSize == 0 && growBy == -1)
         {
-            Module1.delete((uint)a0->pData);
-            a0->pData = 0;
-            a0->nMaxSize = 0;
+            Module1.delete((uint)array->pData);
+            array->pData = 0;
+            array->nMaxSize = 0;
         }
     }
 
-    /// <summary>SetAtGrow(nIndex, psz): sets element a1 to a copy of the text, growing the array.</summary>
-    internal static unsafe void CStringArray_SetAtGrow(CStringArray* a0, int a1, char* a2)
+    /// <summary>SetAtGrow(nIndex, psz): sets element index to a copy of the text, growing the array.</summary>
+    internal static unsafe void CStringArray_SetAtGrow(CStringArray* array, int index, char* text)
     {
-        Module1.CStringArray_SetAtGrowText(a0, a1, NativeObjects.Text(a2));
+        Module1.CStringArray_SetAtGrowText(array, index, NativeObjects.Text(text));
     }
 
     /// <summary>SetAtGrow(nIndex, const CString&amp;).</summary>
-    internal static unsafe void CStringArray_SetAtGrow(CStringArray* a0, int a1, ATL.CString* a2)
+    internal static unsafe void CStringArray_SetAtGrow(CStringArray* array, int index, ATL.CString* element)
     {
-        Module1.CStringArray_SetAtGrowText(a0, a1, Module1.CString_Text(a2));
+        Module1.CStringArray_SetAtGrowText(array, index, Module1.CString_Text(element));
     }
 
-    private static unsafe void CStringArray_SetAtGrowText(CStringArray* a0, int a1, string text)
+    private static unsafe void CStringArray_SetAtGrowText(CStringArray* array, int index, string text)
     {
-        if (a1 < 0)
+        if (index < 0)
         {
             Module1.AfxThrowInvalidArgException();
         }
-        if (a1 >= a0->nSize)
+        if (index >= array->nSize)
         {
-            Module1.CStringArray_SetSize(a0, a1 + 1, -1);
+            Module1.CStringArray_SetSize(array, index + 1, -1);
         }
-        Module1.CString_SetText((ATL.CString*)a0->pData + a1, text);
+        Module1.CString_SetText((ATL.CString*)array->pData + index, text);
     }
 }

@@ -129,11 +129,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Opens (or, for FileCreate with a1 = write, creates) the storage file a0; null on failure.
+    /// Opens (or, for openType FileCreate and write, creates) the storage file fileName; null on failure.
     /// </summary>
-    internal static unsafe IStorage* IStorage_Open(char* a0, int a1, int a2)
+    internal static unsafe IStorage* IStorage_Open(char* fileName, int openType, int write)
     {
-        StorageFile file = StorageFile.Open(NativeObjects.Text(a0), a1, a2 != 0);
+        StorageFile file = StorageFile.Open(NativeObjects.Text(fileName), openType, write != 0);
         if (file == null)
         {
             return null;
@@ -144,9 +144,9 @@ internal partial class Module1
     /// <summary>
     /// IStorage::Commit: writes the storage's file. A storage opened for reading cannot commit.
     /// </summary>
-    internal static unsafe uint IStorage_Commit(IStorage* a0, uint a1)
+    internal static unsafe uint IStorage_Commit(IStorage* storage, uint commitFlags)
     {
-        StorageNode node = Module1.StorageOf(a0);
+        StorageNode node = Module1.StorageOf(storage);
         if (node == null)
         {
             return E_POINTER;
@@ -159,19 +159,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Adds the name of every sub-storage of a0, in file order, to the string array a1.
+    /// Adds the name of every sub-storage of storage, in file order, to the string array names.
     /// </summary>
-    internal static unsafe uint IStorage_EnumSubstorages(IStorage* a0, CStringArray* a1)
+    internal static unsafe uint IStorage_EnumSubstorages(IStorage* storage, CStringArray* names)
     {
-        StorageNode node = Module1.StorageOf(a0);
-        if (node == null || a1 == null)
+        StorageNode node = Module1.StorageOf(storage);
+        if (node == null || names == null)
         {
             return E_POINTER;
         }
         foreach (XElement child in node.Element.Elements(StorageFile.StorageElement))
         {
             char* name = NativeObjects.Chars((string)child.Attribute(StorageFile.NameAttribute));
-            Module1.Add(a1, name);
+            Module1.Add(names, name);
         }
         return S_OK;
     }
@@ -179,8 +179,8 @@ internal partial class Module1
     /// <summary>
     /// IStorage::Release: frees the handle; what was not committed is dropped with the document.
     /// </summary>
-    internal static unsafe void IStorage_Release(IStorage* a0)
+    internal static unsafe void IStorage_Release(IStorage* storage)
     {
-        NativeObjects.Free(a0);
+        NativeObjects.Free(storage);
     }
 }
