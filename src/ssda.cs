@@ -51,18 +51,9 @@ namespace ThermoFisher.Foundation.IO
 		private unsafe void ReleaseUnmanagedResources()
 		{
 			CHeader* pCHeader = m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
 			// The native header is deleted only when this wrapper allocated it; a header attached
 			// through the pointer constructor is left to its owner.
-			if (isItNotNull != 0 && m_bWasAllocated)
+			if (pCHeader != null && m_bWasAllocated)
 			{
 				CHeader* pToDelete = pCHeader;
 				if (pToDelete != null)
@@ -148,17 +139,7 @@ namespace ThermoFisher.Foundation.IO
 		[return: MarshalAs(UnmanagedType.U1)]
 		private unsafe bool IsOK()
 		{
-			CHeader* pCHeader = m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			return isItNotNull != 0;
+			return m_pCHeader != null;
 		}
 
 		/// <summary>
@@ -181,18 +162,9 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				CHeader* pCHeader = this.m_pCHeader;
-				byte isItNotNull;
-				if (pCHeader == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
 				// A detached header reports -1 for the id, and for the edit and calibration counts
 				// as well.
-				if (isItNotNull != 0)
+				if (pCHeader != null)
 					return Module1.CHeader_GetFileId(pCHeader);
 				return -1;
 			}
@@ -207,16 +179,7 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				CHeader* pCHeader = this.m_pCHeader;
-				byte isItNotNull;
-				if (pCHeader == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCHeader != null)
 					return Module1.CHeader_GetRevision(pCHeader);
 				// Revision and FileType read as 0 without a native header, and writing them is
 				// ignored.
@@ -225,16 +188,7 @@ namespace ThermoFisher.Foundation.IO
 			set
 			{
 				CHeader* pCHeader = this.m_pCHeader;
-				byte isItNotNull;
-				if (pCHeader == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCHeader != null)
 				{
 					Module1.CHeader_SetRevision(pCHeader, value);
 				}
@@ -250,32 +204,14 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				CHeader* pCHeader = this.m_pCHeader;
-				byte isItNotNull;
-				if (pCHeader == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCHeader != null)
 					return Module1.CHeader_GetFileType(pCHeader);
 				return 0;
 			}
 			set
 			{
 				CHeader* pCHeader = this.m_pCHeader;
-				byte isItNotNull;
-				if (pCHeader == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCHeader != null)
 				{
 					Module1.CHeader_SetFileType(pCHeader, value);
 				}
@@ -291,16 +227,7 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				CHeader* pCHeader = this.m_pCHeader;
-				byte isItNotNull;
-				if (pCHeader == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCHeader != null)
 					return Module1.CHeader_GetTimesEdited(pCHeader);
 				return -1;
 			}
@@ -312,16 +239,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void ResetTimesEdited()
 		{
 			CHeader* pCHeader = this.m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCHeader != null)
 			{
 				Module1.CHeader_ResetTimesEdited(pCHeader);
 			}
@@ -333,16 +251,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void IncTimesEdited()
 		{
 			CHeader* pCHeader = this.m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCHeader != null)
 			{
 				Module1.CHeader_IncrementTimesEdited(pCHeader);
 			}
@@ -357,16 +266,7 @@ namespace ThermoFisher.Foundation.IO
 			get
 			{
 				CHeader* pCHeader = this.m_pCHeader;
-				byte isItNotNull;
-				if (pCHeader == null)
-				{
-					isItNotNull = 0;
-				}
-				else
-				{
-					isItNotNull = 1;
-				}
-				if (isItNotNull != 0)
+				if (pCHeader != null)
 					return Module1.CHeader_GetTimesCalibrated(pCHeader);
 				return -1;
 			}
@@ -378,16 +278,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void ResetTimesCalibrated()
 		{
 			CHeader* pCHeader = this.m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCHeader != null)
 			{
 				Module1.CHeader_ResetTimesCalibrated(pCHeader);
 			}
@@ -399,16 +290,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void IncTimesCalibrated()
 		{
 			CHeader* pCHeader = this.m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCHeader != null)
 			{
 				Module1.CHeader_IncrementTimesCalibrated(pCHeader);
 			}
@@ -420,16 +302,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void OnCreate()
 		{
 			CHeader* pCHeader = this.m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCHeader != null)
 			{
 				Module1.CHeader_OnCreate(pCHeader);
 			}
@@ -441,16 +314,7 @@ namespace ThermoFisher.Foundation.IO
 		public unsafe void UpdateHeader([MarshalAs(UnmanagedType.U1)] bool bUpdateAllInformation)
 		{
 			CHeader* pCHeader = this.m_pCHeader;
-			byte isItNotNull;
-			if (pCHeader == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			if (isItNotNull != 0)
+			if (pCHeader != null)
 			{
 				// The native call takes an int flag, so the bool is passed as 1 or 0.
 				Module1.CHeader_UpdateHeader(pCHeader, bUpdateAllInformation ? 1 : 0);
@@ -566,17 +430,7 @@ namespace ThermoFisher.Foundation.IO
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsValid()
 		{
-			IStorage* mainStorage = this.m_mainStorage;
-			byte isItNotNull;
-			if (mainStorage == null)
-			{
-				isItNotNull = 0;
-			}
-			else
-			{
-				isItNotNull = 1;
-			}
-			return isItNotNull != 0;
+			return this.m_mainStorage != null;
 		}
 
 		/// <summary>

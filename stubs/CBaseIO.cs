@@ -69,7 +69,7 @@ internal partial class Module1
 
     private static ArgumentException NotThisDocument()
     {
-        return new ArgumentException("not a document of the stand-in that has this operation", "a0");
+        return new ArgumentException("not a document of the stand-in that has this operation", "document");
     }
 
     internal static unsafe IPreference* BaseIOToIPreference(CBaseIO* document)

@@ -26,16 +26,16 @@ public partial struct HitDataPtr
     private const int MaxItems = 254;
     private const int StringsOffset = 6626;
 
-    public static unsafe int GetStructure(CHitData* a0)
+    public static unsafe int GetStructure(CHitData* hitData)
     {
-        QuanNode hit = QuanDocuments.Node(a0);
+        QuanNode hit = QuanDocuments.Node(hitData);
         return (int)hit.Owned("Structure", () => (IntPtr)BuildStructure(hit.Element.Element("Structure")),
             block => Module1.delete((void*)block));
     }
 
-    public static unsafe sbyte* GetStructurePointer(int a0)
+    public static unsafe sbyte* GetStructurePointer(int handle)
     {
-        return (sbyte*)a0;
+        return (sbyte*)handle;
     }
 
     private static List<XElement> Items(XElement structure, string name)

@@ -2,8 +2,8 @@
 // IOUtil::delete frees a calibration file's block (after calibration::CCalibrationFile::Destroy).
 public partial struct IOUtil
 {
-    public static unsafe void delete(CCalibrationFile* a0)
+    public static unsafe void delete(CCalibrationFile* calibrationFile)
     {
-        Module1.delete(a0);
+        Module1.delete(calibrationFile);
     }
 }

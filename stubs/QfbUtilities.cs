@@ -3,51 +3,51 @@
 // CQuanComponent, CQuanResultsRow).
 public partial struct QfbUtilities
 {
-    public static unsafe CComponentIO* CQuanComponent_GetComponentIO(CQuanComponent* a0, int a1, int a2)
+    public static unsafe CComponentIO* CQuanComponent_GetComponentIO(CQuanComponent* component, int peakType, int rowIndex)
     {
-        return Module1.CQuanComponent_GetComponentIO(a0, a1, a2);
+        return Module1.CQuanComponent_GetComponentIO(component, peakType, rowIndex);
     }
 
-    public static unsafe CQuanResultsRow* CQuanComponent_GetQuanResultsRow(CQuanComponent* a0, int a1)
+    public static unsafe CQuanResultsRow* CQuanComponent_GetQuanResultsRow(CQuanComponent* component, int rowIndex)
     {
-        return Module1.CQuanComponent_GetQuanResultsRow(a0, a1);
+        return Module1.CQuanComponent_GetQuanResultsRow(component, rowIndex);
     }
 
-    public static unsafe CSeqRow* CQuanFile_seqRowPtr(CQuanFile* a0, int a1)
+    public static unsafe CSeqRow* CQuanFile_seqRowPtr(CQuanFile* quanFile, int rowIndex)
     {
-        return Module1.CQuanFile_GetSeqRow(a0, a1);
+        return Module1.CQuanFile_GetSeqRow(quanFile, rowIndex);
     }
 
-    public static unsafe CPeak* CQuanResultsRow_m_qCompPeakAreas(CQuanResultsRow* a0, int a1)
+    public static unsafe CPeak* CQuanResultsRow_m_qCompPeakAreas(CQuanResultsRow* row, int peakType)
     {
-        return Module1.CQuanResultsRow_GetPeak(a0, a1);
+        return Module1.CQuanResultsRow_GetPeak(row, peakType);
     }
 
     // number of controllers of the file info
-    public static unsafe int CRawfileInfo_DetectorCount(CRawfileInfo* a0)
+    public static unsafe int CRawfileInfo_DetectorCount(CRawfileInfo* fileInfo)
     {
-        return Module1.getNumInstRecords(a0);
+        return Module1.getNumInstRecords(fileInfo);
     }
 
     // releases what the results file owns and unties its block (delete frees it)
-    public static unsafe void CRsltFile_CloseResults(CRsltFile* a0)
+    public static unsafe void CRsltFile_CloseResults(CRsltFile* resultsFile)
     {
-        QuanDocuments.Close(a0);
+        QuanDocuments.Close(resultsFile);
     }
 
-    public static unsafe int CXQNFile_m_vBrackets_m_Length(CXQNFile* a0)
+    public static unsafe int CXQNFile_m_vBrackets_m_Length(CXQNFile* xqnFile)
     {
-        return Module1.CXQNFile_GetBracketCount(a0);
+        return Module1.CXQNFile_GetBracketCount(xqnFile);
     }
 
-    public static unsafe CBracket* CXQNFile_m_vBrackets(CXQNFile* a0, int a1)
+    public static unsafe CBracket* CXQNFile_m_vBrackets(CXQNFile* xqnFile, int index)
     {
-        return Module1.CXQNFile_GetBracket(a0, a1);
+        return Module1.CXQNFile_GetBracket(xqnFile, index);
     }
 
-    public static unsafe void delete(CRsltFile* a0)
+    public static unsafe void delete(CRsltFile* resultsFile)
     {
-        Module1.delete(a0);
+        Module1.delete(resultsFile);
     }
 
 }
